@@ -1,0 +1,6 @@
+namespace Com.Ralraria.Barcodemanagerservice
+{
+    public abstract partial class BarcodeScannerStub : global::Android.OS.IInterface
+    {
+    }
+}

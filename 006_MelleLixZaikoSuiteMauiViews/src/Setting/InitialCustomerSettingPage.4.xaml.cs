@@ -1,0 +1,16 @@
+using MelleLix.ZaikoSuite.Maui.UIControls;
+using Plugin.Maui.Audio;
+
+namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
+
+public partial class InitialCustomerSettingPage : ContentPage, IBasePage
+{
+    /// <summary>
+    /// Which of the two setup steps the page is currently showing.
+    /// </summary>
+    private enum PageStatus
+    {
+        CustomerInput,
+        CustomerConfirm,
+    }
+}

@@ -1,0 +1,903 @@
+using System;
+using System.Threading;
+using MelleLix.ZaikoSuite.DataModel.Code;
+using MelleLix.ZaikoSuite.DataModel.Master;
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui.Common;
+using MelleLix.ZaikoSuite.Maui.UIControls;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Platform;
+
+namespace MelleLix.ZaikoSuite.Maui.Views.Stock
+{
+    public partial class StockDetailSearchPage : ContentPage, IBasePage
+    {
+        #region 各項目の結果チェック後処理
+        /// <summary>品目コードの結果チェック後処理</summary>
+        private void AfterArticleInputProcess()
+        {
+            // Runs only when an article was actually resolved; a null article or an empty key code
+            // leaves every field and the input mode untouched.
+            if ((vcHelper.resultDetail.Article != null)
+                && (vcHelper.resultDetail.Article.Barcode.CodeValue != ""))
+            {
+                // With code-input search on, the entry shows the article code and the label shows
+                // the key code; otherwise the two swap places, so each stays consistent with what
+                // the user typed.
+                if (vmodel.SystemSettings.ArticleCodeInputSearch)
+                {
+                    ArticleEntry.Text = vcHelper.GetArticleCode(); // GS1の場合は加工されているので直接表示文字列を参照する
+                    ArticleCodeLabel.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+                }
+                else
+                {
+                    ArticleEntry.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+                    ArticleCodeLabel.Text = vcHelper.GetArticleCode(); // GS1の場合は加工されているので直接表示文字列を参照する
+                }
+
+                // 戻ってきたときのための退避
+                articleKeycode_BAK = vcHelper.resultDetail.Article.Barcode.CodeValue; // GS1の場合は加工されていないキーコードを持っているので問題ないが、表示文字列と統一
+                // Both backups are compared later by the skip handler to decide whether the
+                // displayed article still matches the last resolved one; they must be taken from
+                // the same sources as the displayed text.
+                articleCode_BAK = vcHelper.GetArticleCode(); // 表示文字列を直接参照する
+                if (CommonFunc.IsQRorGS1Input(vcHelper.ArticleBarType)) // QRまたはGS1入力の場合
+                {
+                    // A QR or GS1 barcode can carry lot values as well as the article, so lots the
+                    // warehouse settings do not use are cleared first, then each lot is copied
+                    // into both start and end so the range covers exactly that one lot.
+                    CommonFunc.ClearUnusedLot(vcHelper.resultDetail, vmodel.LoginStatus.Warehouse, vmodel.SystemSettings);
+                    Lot1StartEntry.Text = vcHelper.resultDetail.Lot;
+                    Lot1EndEntry.Text = vcHelper.resultDetail.Lot;
+                    Lot2StartEntry.Text = vcHelper.resultDetail.Lot2;
+                    Lot2EndEntry.Text = vcHelper.resultDetail.Lot2;
+                }
+                // Focus moves to the article name field right after a successful article input.
+                ArticleNameInputActivation();
+                // Name mode is not a valid mode to return to for the article field, so it is reset
+                // to code or key-code mode according to the search setting.
+                if (vcHelper.articleInputMode == InputMode.ArticleName)
+                {
+                    vcHelper.articleInputMode = (vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode);
+                }
+            }
+        }
+
+        /// <summary>Lot1の結果チェック後処理</summary>
+        /// <param name="inputData">入力文字列</param>
+        /// <param name="bartype">バーコード種別</param>
+        /// <param name="afterInput">入力処理完了後に実行したいデリゲート</param>
+        private void Lot1InputProcess(string inputData, string bartype, Action<bool> afterInput)
+        {
+            try
+            {
+                // The first callback runs on success and the second on rejected input; both clear
+                // or fill only the field that matches the current page status, start or end.
+                vcHelper.Lot1Input(inputData, bartype,
+                    (lot1, lot2, isGS1Input) =>
+                    {
+                        // A scanned input is assumed to have beeped already, so the OK beep is
+                        // given only for typed or assisted input.
+                        if (!vcHelper.scanned) { vmodel.BeepOK(); }
+                        if (pageStatus == PageStatus.Lot1Input)
+                        {
+                            // The chained assignment keeps the result detail, the display label
+                            // and the entry holding the same lot value.
+                            vcHelper.resultDetail.Lot = Lot1StartDisplayLabel.Text = Lot1StartEntry.Text = lot1;
+                            // GS1 input carries both lots at once, so the other side of the Lot1
+                            // range and both Lot2 fields are filled with the same values, making
+                            // each a single-value range.
+                            if (isGS1Input)
+                            {
+                                Lot1EndEntry.Text = lot1;
+                                Lot2StartEntry.Text = lot2;
+                                Lot2EndEntry.Text = lot2;
+                            }
+                        }
+                        else
+                        {
+                            vcHelper.resultDetail.Lot = Lot1EndDisplayLabel.Text = Lot1EndEntry.Text = lot1;
+                            if (isGS1Input)
+                            {
+                                Lot1StartEntry.Text = lot1;
+                                Lot2StartEntry.Text = lot2;
+                                Lot2EndEntry.Text = lot2;
+                            }
+                        }
+                        // The GS1 flag is passed on so the caller can skip the end field and Lot2
+                        // fields that were already filled.
+                        afterInput(isGS1Input);
+                    },
+                    () =>
+                    {
+                        if (pageStatus == PageStatus.Lot1Input) { Lot1StartEntry.Text = ""; Lot1InputActivation(); }
+                        else { Lot1EndEntry.Text = ""; Lot1EndInputActivation(); }
+                    });
+            }
+            catch (Exception)
+            {
+                // On any exception the field being edited is emptied and refocused before the
+                // exception is rethrown to the page-level handler.
+                if (pageStatus == PageStatus.Lot1Input) { Lot1StartEntry.Text = ""; Lot1InputActivation(); }
+                else { Lot1EndEntry.Text = ""; Lot1EndInputActivation(); }
+                throw;
+            }
+        }
+
+        /// <summary>Lot2の結果チェック後処理</summary>
+        /// <param name="inputData">入力文字列</param>
+        /// <param name="bartype">バーコード種別</param>
+        /// <param name="afterInput">入力処理完了後に実行したいデリゲート</param>
+        private void Lot2InputProcess(string inputData, string bartype, Action afterInput)
+        {
+            try
+            {
+                vcHelper.Lot2Input(inputData, bartype,
+                    lot =>
+                    {
+                        // As with Lot1, the OK beep is given only when the value did not come from
+                        // a scan.
+                        if (!vcHelper.scanned) { vmodel.BeepOK(); }
+                        if (pageStatus == PageStatus.Lot2Input)
+                            vcHelper.resultDetail.Lot2 = Lot2StartDisplayLabel.Text = Lot2StartEntry.Text = lot;
+                        else
+                            vcHelper.resultDetail.Lot2 = Lot2EndDisplayLabel.Text = Lot2EndEntry.Text = lot;
+                        afterInput();
+                    });
+            }
+            catch (Exception)
+            {
+                // The current field is cleared and refocused, then the exception is rethrown so
+                // the page-level handler can report it.
+                if (pageStatus == PageStatus.Lot2Input) { Lot2StartEntry.Text = ""; Lot2InputActivation(); }
+                else { Lot2EndEntry.Text = ""; Lot2EndInputActivation(); }
+                throw;
+            }
+        }
+
+        /// <summary>ロケーションの結果チェック後処理</summary>
+        /// <param name="inputData">入力文字列</param>
+        /// <param name="bartype">バーコード種別</param>
+        private void LocationInputProcess(string inputData, string bartype)
+        {
+            try
+            {
+                // While the warehouse picker still shows its placeholder label no warehouse is
+                // chosen, so a non-empty location cannot be validated against it; an empty
+                // location is allowed through.
+                if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.Warehouse_Label]) && inputData != "")
+                {
+                    throw new ApplicationException(ErrInfo.ErrCode.NOT_SELECTED_WAREHOUSE.ToString());
+                }
+
+                vcHelper.LocationInput(inputData, bartype,
+                    location =>
+                    {
+                        if (!vcHelper.scanned) { vmodel.BeepOK(); }
+                        // The accepted code is also kept in the location backup as well as in the
+                        // result detail, label and entry.
+                        vcHelper.resultDetail.Location.Code.CodeValue =
+                            LocationDisplayLabel.Text = LocationEntry.Text = location_BAK = location.Code.CodeValue;
+                    }, true, selectedWarehouse.Code as WarehouseCode);
+            }
+            catch (Exception)
+            {
+                LocationEntry.Text = "";
+                LocationInputActivation();
+                throw;
+            }
+        }
+        #endregion
+
+        #region 画面入力時の処理
+        /// <summary>
+        /// The hardware back key is swallowed so the page is only left through the on-screen back
+        /// button or the back flow.
+        /// </summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return true;
+        }
+
+        /// <summary>戻るボタンをタップしたときの処理</summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベント引数</param>
+        private void BackButton_Clicked(object sender, EventArgs e)
+        {
+            try
+            {
+                // The view-model handler is detached before popping so property changes do not
+                // reach a page that is being left.
+                vmodel.PropertyChanged -= Vmodel_PropertyChanged;
+                PopAsync();
+            }
+            catch (System.Reflection.TargetInvocationException)
+            { }
+        }
+
+        /// <summary>入力方法切替をタップしたときの処理</summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベント引数</param>
+        private void InputSwitchButton_Clicked(object sender, EventArgs e)
+        {
+            if (pageStatus == PageStatus.ArticleInput)
+            {
+                PageStatusUpdate("EL_InputChange");
+            }
+        }
+
+        /// <summary>日付入力支援をタップしたときの処理</summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベント引数</param>
+        private void DateInputButton_Clicked(object sender, EventArgs e)
+        {
+            // Date assistance only applies while one of the four lot fields is active; in any
+            // other state the tap does nothing.
+            if ((pageStatus == PageStatus.Lot1Input) || (pageStatus == PageStatus.Lot1EndInput) ||
+                (pageStatus == PageStatus.Lot2Input) || (pageStatus == PageStatus.Lot2EndInput))
+            {
+                PageStatusUpdate("EL_Assist");
+            }
+        }
+
+        /// <summary>スキップボタンタップ時の処理</summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベント引数</param>
+        private void SkipButton_Clicked(object sender, EventArgs e)
+        {
+            PageStatusUpdate("EL_Skip");
+        }
+
+        /// <summary>スキャンを開始するボタンをタップしたときの処理</summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベント引数</param>
+        private void ScanButton_Clicked(object sender, EventArgs e)
+        {
+            // The soft keyboard of the focused field is hidden before the camera scanner page is
+            // shown over it.
+            var entry = GetCurrentEntry();
+            (entry as ITextInput)?.HideSoftInputAsync(CancellationToken.None);
+            vcHelper.ShowScannerPage();
+        }
+        #endregion
+
+        #region ページステータスの更新と各項目の表示制御
+        /// <summary>ページステータスを更新する</summary>
+        /// <param name="element">更新キーを示すエレメント</param>
+        public void PageStatusUpdate(string element = "")
+        {
+            // Every input event is routed by the current page status to that field's handler, so
+            // the same event name means different things in different states.
+            try
+            {
+                // The flag marks that a status update is in progress and is always cleared in the
+                // finally block, even when a handler throws.
+                vcHelper.isPageStatusUpdate = true;
+                switch (pageStatus)
+                {
+                    case PageStatus.WarehouseInput:
+                        WarehouseInputOperation(element);
+                        break;
+                    case PageStatus.ArticleInput:
+                        ArticleInputOperation(element);
+                        break;
+                    case PageStatus.ArticleNameInput:
+                        ArticleNameInputOperation(element);
+                        break;
+                    case PageStatus.ArticleCategoryInput:
+                        ArticleCategoryInputOperation(element);
+                        break;
+                    case PageStatus.Lot1Input:
+                        Lot1InputOperation(element);
+                        break;
+                    case PageStatus.Lot1EndInput:
+                        Lot1EndInputOperation(element);
+                        break;
+                    case PageStatus.Lot2Input:
+                        Lot2InputOperation(element);
+                        break;
+                    case PageStatus.Lot2EndInput:
+                        Lot2EndInputOperation(element);
+                        break;
+                    case PageStatus.LocationInput:
+                        LocationInputOperation(element);
+                        break;
+                    case PageStatus.StockStatusInput:
+                        StockStatusInputOperation(element);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                // Exceptions rethrown from the input processes end up here, after the field has
+                // already been cleared and refocused.
+                vcHelper.ExceptionHandling(e);
+            }
+            finally
+            {
+                // Any input event counts as user activity, so the auto-logout timer is restarted
+                // after every update.
+                AutoLogoutManager.UpdateAutoLogoutTimer();
+                vcHelper.isPageStatusUpdate = false;
+            }
+        }
+
+        /// <summary>倉庫入力有効時の処理</summary>
+        private void WarehouseInputActivation()
+        {
+            pageStatus = PageStatus.WarehouseInput;
+            EnableControls(pageStatus);
+            WarehouseSetFocus();
+        }
+
+        /// <summary>品目入力有効時の処理</summary>
+        private void ArticleInputActivation()
+        {
+            // Name mode cannot be used in the article field, so it is reset to code or key-code
+            // mode according to the search setting.
+            if (vcHelper.articleInputMode == InputMode.ArticleName)
+            {
+                vcHelper.articleInputMode = (vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode);
+            }
+            pageStatus = PageStatus.ArticleInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(ArticleEntry);
+            // Selecting the whole existing text lets the next scan or typed value replace it
+            // instead of appending.
+            ArticleEntry.SelectionLength = ArticleEntry.Text.Length;
+            vcHelper.DisplayInputMode(vcHelper.articleInputMode, ArticleInputModeLabel, ArticleEntry);
+        }
+
+        /// <summary>品目名入力有効時の処理</summary>
+        private void ArticleNameInputActivation()
+        {
+            pageStatus = PageStatus.ArticleNameInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(ArticleNameEntry);
+            ArticleNameEntry.SelectionLength = ArticleNameEntry.Text.Length;
+        }
+
+        /// <summary>品目分類入力有効時の処理</summary>
+        private void ArticleCategoryInputActivation()
+        {
+            pageStatus = PageStatus.ArticleCategoryInput;
+            EnableControls(pageStatus);
+            ArticleCategorySetFocus();
+        }
+
+        /// <summary>Lot1入力有効時の処理</summary>
+        private void Lot1InputActivation()
+        {
+            pageStatus = PageStatus.Lot1Input;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(Lot1StartEntry);
+            Lot1StartEntry.SelectionLength = Lot1StartEntry.Text.Length;
+        }
+
+        /// <summary>Lot1(終了)入力有効時の処理</summary>
+        private void Lot1EndInputActivation()
+        {
+            pageStatus = PageStatus.Lot1EndInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(Lot1EndEntry);
+            Lot1EndEntry.SelectionLength = Lot1EndEntry.Text.Length;
+        }
+
+        /// <summary>Lot2入力有効時の処理</summary>
+        private void Lot2InputActivation()
+        {
+            pageStatus = PageStatus.Lot2Input;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(Lot2StartEntry);
+            Lot2StartEntry.SelectionLength = Lot2StartEntry.Text.Length;
+        }
+
+        /// <summary>Lot2(終了)入力有効時の処理</summary>
+        private void Lot2EndInputActivation()
+        {
+            pageStatus = PageStatus.Lot2EndInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(Lot2EndEntry);
+            Lot2EndEntry.SelectionLength = Lot2EndEntry.Text.Length;
+        }
+
+        /// <summary>ロケーション入力有効時の処理</summary>
+        private void LocationInputActivation()
+        {
+            pageStatus = PageStatus.LocationInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(LocationEntry);
+            LocationEntry.SelectionLength = LocationEntry.Text.Length;
+        }
+
+        /// <summary>在庫ステータス入力有効時の処理</summary>
+        private void StockStatusInputActivation()
+        {
+            pageStatus = PageStatus.StockStatusInput;
+            EnableControls(pageStatus);
+            StockStatusSetFocus();
+        }
+
+        /// <summary>倉庫入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void WarehouseInputOperation(string element)
+        {
+            // Completion and skip are ignored when the helper reports that the next step is not
+            // allowed.
+            try
+            {
+                // 次処理へ進めるかチェック
+                if ((element == "EL_InputCompleted" ||
+                     element == "EL_Skip") &&
+                    !vcHelper.IsEnabledNextEvent(false)) return;
+
+                switch (element)
+                {
+                    // Skipping the warehouse always leads to article input.
+                    case "EL_Skip":
+                        vmodel.BeepOK();
+                        ArticleInputActivation();
+                        break;
+                    case "EL_Back":
+                        PopAsync();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                vcHelper.ExceptionHandling(e);
+            }
+        }
+
+        /// <summary>品目入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void ArticleInputOperation(string element)
+        {
+            // The same guard as in the other fields stops completion and skip while moving on is
+            // blocked.
+            try
+            {
+                // 次処理へ進めるチェック
+                if ((element == "EL_InputCompleted" ||
+                     element == "EL_Skip") &&
+                    !vcHelper.IsEnabledNextEvent(false)) return;
+
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        // When the scan button is turned off in settings it is never shown;
+                        // otherwise it is visible only while the entry is empty.
+                        if (vmodel.ScanButtonOff)
+                            break;
+                        ArticleScanButton.IsVisible = (ArticleEntry.Text == "");
+                        break;
+                    case "EL_InputScan":
+                        ArticleInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                        break;
+                    case "EL_InputCompleted":
+                        ArticleInputProcess(ArticleEntry.Text, "");
+                        break;
+                    case "EL_Article_Select":
+                        // Raised after an article is chosen from a list; it runs the same
+                        // post-processing as a directly entered article.
+                        AfterArticleInputProcess();
+                        break;
+                    case "EL_InputChange":
+                        // Cycles to the next input mode, taking into account whether article codes
+                        // are displayed.
+                        vcHelper.articleInputMode = CommonFunc.NextInputMode(vcHelper.articleInputMode, vmodel.SystemSettings.DisplayArticleCode);
+                        vcHelper.DisplayInputMode(vcHelper.articleInputMode, ArticleInputModeLabel, ArticleEntry);
+                        break;
+                    case "EL_Skip":
+                        ArticleEntry.HideSoftInputAsync(CancellationToken.None);
+                        vmodel.BeepOK();
+                        // If the text is empty or no longer equals the backup of the last resolved
+                        // article, the article display is cleared so a stale article is not used
+                        // as a search key.
+                        if (ArticleEntry.Text == "" ||
+                            ArticleEntry.Text != (vmodel.SystemSettings.ArticleCodeInputSearch ? articleCode_BAK : articleKeycode_BAK))
+                        {
+                            ArticleDispClear();
+                        }
+                        ArticleNameInputActivation();
+                        break;
+                    case "EL_Back":
+                        PopAsync();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                vcHelper.ExceptionHandling(e);
+            }
+        }
+
+        /// <summary>品目名入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void ArticleNameInputOperation(string element)
+        {
+            try
+            {
+                // 次処理へ進めるチェック
+                if ((element == "EL_InputCompleted" ||
+                     element == "EL_Skip") &&
+                    !vcHelper.IsEnabledNextEvent(false)) return;
+
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        if (vmodel.ScanButtonOff)
+                            break;
+                        ArticleNameScanButton.IsVisible = (ArticleNameEntry.Text == "");
+                        break;
+                    case "EL_InputScan":
+                        // A scanned value is taken as the article name as it is, with no check and
+                        // no beep.
+                        ArticleNameEntry.Text = vcHelper.scanData;
+                        ArticleCategoryInputActivation();
+                        break;
+                    case "EL_InputCompleted":
+                        vmodel.BeepOK();
+                        ArticleCategoryInputActivation();
+                        break;
+                    case "EL_Skip":
+                        ArticleNameEntry.HideSoftInputAsync(CancellationToken.None);
+                        vmodel.BeepOK();
+                        ArticleCategoryInputActivation();
+                        break;
+                    case "EL_Back":
+                        PopAsync();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                vcHelper.ExceptionHandling(e);
+            }
+        }
+
+        /// <summary>品目分類入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void ArticleCategoryInputOperation(string element)
+        {
+            try
+            {
+                // 次処理へ進めるチェック
+                if ((element == "EL_InputCompleted" ||
+                     element == "EL_Skip") &&
+                     !vcHelper.IsEnabledNextEvent(false)) return;
+
+                switch (element)
+                {
+                    case "EL_Skip":
+                        vmodel.BeepOK();
+                        // Skipping the category moves on to the first field the warehouse settings
+                        // enable, in the order Lot1, Lot2, location, stock status.
+                        if (CommonFunc.UseLot1(warehouse, vmodel.SystemSettings))
+                            Lot1InputActivation();
+                        else if (CommonFunc.UseLot2(warehouse, vmodel.SystemSettings))
+                            Lot2InputActivation();
+                        else if (CommonFunc.UseLocation(warehouse, vmodel.SystemSettings))
+                            LocationInputActivation();
+                        else
+                            StockStatusInputActivation();
+                        break;
+                    case "EL_Back":
+                        PopAsync();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                vcHelper.ExceptionHandling(e);
+            }
+        }
+
+        /// <summary>Lot1入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void Lot1InputOperation(string element)
+        {
+            // 次処理へ進めるチェック
+            if ((element == "EL_InputCompleted" ||
+                 element == "EL_Skip") &&
+                !vcHelper.IsEnabledNextEvent(false)) return;
+
+            // Shared by scan, completion, skip and date assistance; scans use the scanned data and
+            // barcode type, all other events read the entry text with an empty barcode type.
+            var commonProcess = new Action<string>((el) =>
+            {
+                var inputData = "";
+                var bartype = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist" || el == "EL_Skip")
+                {
+                    Lot1StartEntry.HideSoftInputAsync(CancellationToken.None);
+                    inputData = Lot1StartEntry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    inputData = vcHelper.scanData;
+                    bartype = vcHelper.barcodeType;
+                }
+                Lot1InputProcess(inputData, bartype,
+                    (isGS1Input) =>
+                    {
+                        // The Lot1 end field is offered only when the date helper is on for Lot1
+                        // and the input was not GS1; a GS1 input already filled the end field and
+                        // Lot2, so it goes straight to location or stock status.
+                        if (!isGS1Input && vmodel.SystemSettings.UseDateInputHelperForLot1)
+                            Lot1EndInputActivation();
+                        else if (!isGS1Input && CommonFunc.UseLot2(warehouse, vmodel.SystemSettings))
+                            Lot2InputActivation();
+                        else if (CommonFunc.UseLocation(warehouse, vmodel.SystemSettings))
+                            LocationInputActivation();
+                        else
+                            StockStatusInputActivation();
+                    });
+            });
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot1StartScanButton.IsVisible = (Lot1StartEntry.Text == "");
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    vmodel.BeepOK();
+                    Lot1StartEntry.HideSoftInputAsync(CancellationToken.None);
+                    // The date picker fills the entry and then runs the callback, which processes
+                    // the picked value as if completion had been pressed; errors there are handled
+                    // here because the page-level handler has already returned.
+                    vcHelper.LotDateSelect(Lot1StartEntry, vmodel.SystemSettings.DateFormatingLot1,
+                        () => {
+                            try {
+                                commonProcess(element);
+                            }
+                            catch (Exception e)
+                            {
+                                vcHelper.ExceptionHandling(e);
+                            }
+                        }); // 自動進行制御
+                    break;
+                case "EL_Back":
+                    PopAsync();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>Lot1(終了)入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void Lot1EndInputOperation(string element)
+        {
+            // 次処理へ進めるチェック
+            if ((element == "EL_InputCompleted" ||
+                 element == "EL_Skip") &&
+                !vcHelper.IsEnabledNextEvent(false)) return;
+
+            // Works like the Lot1 start handler but writes the end field.
+            var commonProcess = new Action<string>((el) =>
+            {
+                var inputData = "";
+                var bartype = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist" || el == "EL_Skip")
+                {
+                    Lot1EndEntry.HideSoftInputAsync(CancellationToken.None);
+                    inputData = Lot1EndEntry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    inputData = vcHelper.scanData;
+                    bartype = vcHelper.barcodeType;
+                }
+                Lot1InputProcess(inputData, bartype,
+                    (isGS1Input) =>
+                    {
+                        // A GS1 input already filled Lot2, so Lot2 is offered only for non-GS1
+                        // input and when the warehouse uses it.
+                        if (!isGS1Input && CommonFunc.UseLot2(warehouse, vmodel.SystemSettings))
+                            Lot2InputActivation();
+                        else if (CommonFunc.UseLocation(warehouse, vmodel.SystemSettings))
+                            LocationInputActivation();
+                        else
+                            StockStatusInputActivation();
+                    });
+            });
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot1EndScanButton.IsVisible = (Lot1EndEntry.Text == "");
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    vmodel.BeepOK();
+                    Lot1EndEntry.HideSoftInputAsync(CancellationToken.None);
+                    vcHelper.LotDateSelect(Lot1EndEntry, vmodel.SystemSettings.DateFormatingLot1,
+                        () => {
+                            try
+                            {
+                                commonProcess(element);
+                            }
+                            catch (Exception e)
+                            {
+                                vcHelper.ExceptionHandling(e);
+                            }
+                        }); // 自動進行制御
+                    break;
+                case "EL_Back":
+                    PopAsync();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>Lot2入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void Lot2InputOperation(string element)
+        {
+            // 次処理へ進めるチェック
+            if ((element == "EL_InputCompleted" ||
+                 element == "EL_Skip") &&
+                !vcHelper.IsEnabledNextEvent(false)) return;
+
+            var commonProcess = new Action<string>((el) =>
+            {
+                var inputData = "";
+                var bartype = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist" || el == "EL_Skip")
+                {
+                    Lot2StartEntry.HideSoftInputAsync(CancellationToken.None);
+                    inputData = Lot2StartEntry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    inputData = vcHelper.scanData;
+                    bartype = vcHelper.barcodeType;
+                }
+                Lot2InputProcess(inputData, bartype,
+                    () =>
+                    {
+                        // The Lot2 end field is offered only when the date helper is on for Lot2;
+                        // Lot2 has no GS1 shortcut.
+                        if (vmodel.SystemSettings.UseDateInputHelperForLot2)
+                            Lot2EndInputActivation();
+                        else if (CommonFunc.UseLocation(warehouse, vmodel.SystemSettings))
+                            LocationInputActivation();
+                        else
+                            StockStatusInputActivation();
+                    });
+            });
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot2StartScanButton.IsVisible = (Lot2StartEntry.Text == "");
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    vmodel.BeepOK();
+                    Lot2StartEntry.HideSoftInputAsync(CancellationToken.None);
+                    vcHelper.LotDateSelect(Lot2StartEntry, vmodel.SystemSettings.DateFormatingLot2,
+                        () => {
+                            try
+                            {
+                                commonProcess(element);
+                            }
+                            catch (Exception e)
+                            {
+                                vcHelper.ExceptionHandling(e);
+                            }
+                        }); // 自動進行制御
+                    break;
+                case "EL_Back":
+                    PopAsync();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary> Lot2(終了)入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void Lot2EndInputOperation(string element)
+        {
+            // 次処理へ進めるチェック
+            if ((element == "EL_InputCompleted" ||
+                 element == "EL_Skip") &&
+                !vcHelper.IsEnabledNextEvent(false)) return;
+
+            var commonProcess = new Action<string>((el) =>
+            {
+                var inputData = "";
+                var bartype = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist" || el == "EL_Skip")
+                {
+                    Lot2EndEntry.HideSoftInputAsync(CancellationToken.None);
+                    inputData = Lot2EndEntry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    inputData = vcHelper.scanData;
+                    bartype = vcHelper.barcodeType;
+                }
+                Lot2InputProcess(inputData, bartype,
+                    () =>
+                    {
+                        // Lot2 end is the last lot field, so the next step is location when the
+                        // warehouse uses it, otherwise stock status.
+                        if (CommonFunc.UseLocation(warehouse, vmodel.SystemSettings))
+                            LocationInputActivation();
+                        else
+                            StockStatusInputActivation();
+                    });
+            });
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot2EndScanButton.IsVisible = (Lot2EndEntry.Text == "");
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    vmodel.BeepOK();
+                    Lot2EndEntry.HideSoftInputAsync(CancellationToken.None);
+                    vcHelper.LotDateSelect(Lot2EndEntry, vmodel.SystemSettings.DateFormatingLot2,
+                        () => {
+                            try
+                            {
+                                commonProcess(element);
+                            }
+                            catch (Exception e)
+                            {
+                                vcHelper.ExceptionHandling(e);
+                            }
+                        }); // 自動進行制御
+                    break;
+
+                case "EL_Back":
+                    PopAsync();
+                    break;
+                default:
+                    break;
+            }
+
+        }
+        #endregion
+    }
+}
