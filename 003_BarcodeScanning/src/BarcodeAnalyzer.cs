@@ -11,7 +11,7 @@ namespace BarcodeScanning;
 /// <summary>
 /// A barcode analyzer for the image analysis.
 /// </summary>
-internal class BarcodeAnalyzer : Java.Lang.Object, ImageAnalysis.IAnalyzer
+public class BarcodeAnalyzer : Java.Lang.Object, ImageAnalysis.IAnalyzer
 {
     /// <summary>
     /// Receives the chosen barcode with its input image, or null for both when closing the image

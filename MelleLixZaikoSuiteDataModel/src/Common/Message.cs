@@ -1,0 +1,12 @@
+// handwritten
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Common
+{
+    /// <summary>
+    /// メッセージ
+    /// </summary>
+    public static class Message
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Common
+{
+    using MelleLix.ZaikoSuite.DataModel.Stock;
+
+    /// <summary>
+    /// 在庫検索結果
+    /// </summary>
+    public class StockSearchResult
+    {
+        /// <summary>
+        /// 検索結果の一覧を取得、または設定します。
+        /// </summary>
+        public List<Stock> Results { get; set; } = new List<Stock>();
+
+        /// <summary>
+        /// 該当件数を取得、または設定します。
+        /// </summary>
+        public int ResultCount { get; set; }
+    }
+}

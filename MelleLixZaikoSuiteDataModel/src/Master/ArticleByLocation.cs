@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Master
+{
+    /// <summary>
+    /// ロケーション別品目
+    /// </summary>
+    public class ArticleByLocation
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Master
+{
+    /// <summary>
+    /// 作業者
+    /// </summary>
+    public class Worker : Master 
+    {
+    }
+}

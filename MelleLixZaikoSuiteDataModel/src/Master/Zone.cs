@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Master
+{
+    /// <summary>
+    /// ゾーン
+    /// </summary>
+    public class Zone : Master 
+    {
+    }
+}

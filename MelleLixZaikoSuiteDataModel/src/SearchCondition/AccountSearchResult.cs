@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
+{
+    using MelleLix.ZaikoSuite.DataModel.Master;
+
+    /// <summary>
+    /// アカウント検索結果
+    /// </summary>
+    public class AccountSearchResult
+    {
+        /// <summary>
+        /// 検索結果の一覧を取得、または設定します。
+        /// </summary>
+        public List<Account> Results { get; set; } = new List<Account>();
+
+        /// <summary>
+        /// 該当件数を取得、または設定します。
+        /// </summary>
+        public int ResultCount { get; set; }
+    }
+}

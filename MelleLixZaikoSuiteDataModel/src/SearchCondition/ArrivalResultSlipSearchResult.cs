@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
+{
+    using MelleLix.ZaikoSuite.DataModel.Slip;
+
+    /// <summary>
+    /// 入荷実績伝票検索結果
+    /// </summary>
+    public class ArrivalResultSlipSearchResult
+    {
+        /// <summary>
+        /// 検索結果の一覧を取得、または設定します。
+        /// </summary>
+        public List<ArrivalResultSlip> Results { get; set; } = new List<ArrivalResultSlip>();
+
+        /// <summary>
+        /// 該当件数を取得、または設定します。
+        /// </summary>
+        public int ResultCount { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
+{
+    /// <summary>
+    /// ロケーションマスタ検索条件
+    /// </summary>
+    public class LocationMasterSearchCondition
+    {
+    }
+}

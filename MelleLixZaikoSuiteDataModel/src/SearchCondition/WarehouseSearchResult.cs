@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
+{
+    using MelleLix.ZaikoSuite.DataModel.Master;
+
+    /// <summary>
+    /// 倉庫検索結果
+    /// </summary>
+    public class WarehouseSearchResult
+    {
+        /// <summary>
+        /// 検索結果の一覧を取得、または設定します。
+        /// </summary>
+        public List<Warehouse> Results { get; set; } = new List<Warehouse>();
+
+        /// <summary>
+        /// 該当件数を取得、または設定します。
+        /// </summary>
+        public int ResultCount { get; set; }
+    }
+}

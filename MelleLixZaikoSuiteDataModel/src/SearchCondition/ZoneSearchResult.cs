@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
+{
+    using MelleLix.ZaikoSuite.DataModel.Master;
+
+    /// <summary>
+    /// ゾーン検索結果
+    /// </summary>
+    public class ZoneSearchResult
+    {
+        /// <summary>
+        /// 検索結果の一覧を取得、または設定します。
+        /// </summary>
+        public List<Zone> Results { get; set; } = new List<Zone>();
+
+        /// <summary>
+        /// 該当件数を取得、または設定します。
+        /// </summary>
+        public int ResultCount { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Setting
+{
+    /// <summary>
+    /// モジュール
+    /// </summary>
+    public class Module
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Slip
+{
+    /// <summary>
+    /// 入荷実績
+    /// </summary>
+    public class ArrivalResult
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Slip
+{
+    using MelleLix.ZaikoSuite.DataModel.Common;
+    using MelleLix.ZaikoSuite.DataModel.Master;
+
+    /// <summary>
+    /// 出荷指示伝票明細
+    /// </summary>
+    public class ShipmentIndicationSlipDetail : IndicationSlipDetail 
+    {
+        /// <summary>
+        /// 理由を取得、または設定します。
+        /// </summary>
+        public Reason Reason { get; set; }
+
+        /// <summary>
+        /// 備考を取得、または設定します。
+        /// </summary>
+        public string Remark { get; set; }
+
+        /// <summary>
+        /// 売上明細パラメータを取得、または設定します。
+        /// </summary>
+        public string SalesDetailParams { get; set; }
+
+        /// <summary>
+        /// 未出荷数量を取得、または設定します。
+        /// </summary>
+        public Quantity UndoneQuantity { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Slip
+{
+    using MelleLix.ZaikoSuite.DataModel.Master;
+
+    /// <summary>
+    /// 出荷引当伝票
+    /// </summary>
+    public class ShipmentReservationSlip : ReservationSlip 
+    {
+        /// <summary>
+        /// 出荷引当伝票種別を取得、または設定します。
+        /// </summary>
+        public ShipmentReservationSlipType SlipType { get; set; }
+
+        /// <summary>
+        /// 届け先を取得、または設定します。
+        /// </summary>
+        public Receiver Receiver { get; set; }
+
+        /// <summary>
+        /// 検品を開始したアカウントを取得、または設定します。
+        /// </summary>
+        public Account Inspection1StartAccount { get; set; }
+
+        /// <summary>
+        /// 作業状態を取得、または設定します。
+        /// </summary>
+        public ResultWorkingStatus WorkingStatus { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Stock
+{
+    /// <summary>
+    /// 在庫マイナスチェックの結果
+    /// </summary>
+    public class CheckStockMinusResult
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System;
+
+namespace MelleLix.ZaikoSuite.DataModel.Stock
+{
+    /// <summary>
+    /// 在庫計上の明細
+    /// </summary>
+    public class ResultDetail
+    {
+    }
+}
