@@ -15,6 +15,15 @@ using Location = MelleLix.ZaikoSuite.DataModel.Master.Location;
 
 namespace ZaikoSuite.Tests.DataModel
 {
+    /// <summary>
+    /// 独自ラベルの解析は最後に受信したシステム設定を使うため、他のテストと並行させない。
+    /// </summary>
+    [CollectionDefinition(nameof(DataModelTests), DisableParallelization = true)]
+    public class DataModelCollection
+    {
+    }
+
+    [Collection(nameof(DataModelTests))]
     public class DataModelTests
     {
         // ZSAPIAccess の送信（getArgsContent）と受信（invokeAPI）と同じ設定
@@ -150,6 +159,29 @@ namespace ZaikoSuite.Tests.DataModel
             Assert.True(ProductTag.MatchesGS1_128("011490123456789110LOT1"));
             Assert.True(ProductTag.MatchesGS1_128_2("(01)14901234567891(10)LOT1"));
             Assert.False(ProductTag.MatchesGS1_128("4901234567894"));
+        }
+
+        [Fact]
+        public void OriginalLabelIsReadWithTheReceivedLayout()
+        {
+            // 独自ラベルの書式はサーバーから受信したシステム設定に従う（固定長：キーコード1-13桁、ロット14-19桁、数量20-24桁・小数2桁）
+            var settings = new SystemSettings
+            {
+                EnabledOriginalLabel = true, OriginalLabelIsFixedLength = true,
+                OriginalLabelFixLenMinLength = 24, OriginalLabelFixLenMaxLength = 24,
+                OriginalLabelFixLenKeyCodeHeadPos = 1, OriginalLabelFixLenKeyCodeTailPos = 13,
+                OriginalLabelFixLenLot1HeadPos = 14, OriginalLabelFixLenLot1TailPos = 19,
+                OriginalLabelFixLenQuantityHeadPos = 20, OriginalLabelFixLenQuantityTailPos = 24, OriginalLabelFixLenQuantityDecimalDigits = 2,
+            };
+            JsonConvert.DeserializeObject<SystemSettings>(JsonConvert.SerializeObject(settings), readSetting);
+
+            var tag = ProductTag.ParseOriginalLabel("4901234567894LOT00100150");
+            Assert.Equal("4901234567894", tag.Article.Barcode.CodeValue);
+            Assert.Equal("LOT001", tag.Lot);
+            Assert.Equal(1.5m, (decimal)tag.Quantity);
+            Assert.Null(ProductTag.ParseOriginalLabel("4901234567894"));
+            var ex = Assert.Throws<FormatException>(() => ProductTag.ParseOriginalLabel("4901234567894LOT0010015X"));
+            Assert.Contains("小数点を自動挿入できません", ex.InnerException.Message);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Code
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Code
     /// <summary>
     /// アカウントID
     /// </summary>
-    public class AccountID : Code 
+    public class AccountID : Code
     {
         /// <summary>
         /// 空のコードで初期化します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Code
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Code
     /// <summary>
     /// 得意先コード
     /// </summary>
-    public class CustomerCode : Code 
+    public class CustomerCode : Code
     {
         /// <summary>
         /// 空のコードで初期化します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Code
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Code
     /// <summary>
     /// 理由コード
     /// </summary>
-    public class ReasonCode : Code 
+    public class ReasonCode : Code
     {
         /// <summary>
         /// 空のコードで初期化します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Code
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Code
     /// <summary>
     /// 届け先コード
     /// </summary>
-    public class ReceiverCode : Code 
+    public class ReceiverCode : Code
     {
         /// <summary>
         /// 空のコードで初期化します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Code
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Code
     /// <summary>
     /// 在庫状態コード
     /// </summary>
-    public class StockStatusCode : Code 
+    public class StockStatusCode : Code
     {
         /// <summary>
         /// 空のコードで初期化します。

@@ -1,4 +1,3 @@
-// handwritten
 using System;
 using System.Globalization;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-// handwritten
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,3 @@
-// handwritten
 using System;
 using System.Collections.Generic;
 

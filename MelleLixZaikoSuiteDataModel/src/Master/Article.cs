@@ -1,4 +1,3 @@
-// handwritten
 using System;
 using Newtonsoft.Json;
 
@@ -14,9 +13,9 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     public class Article : Master
     {
         /// <summary>
-        /// 品名の最大文字数
+        /// 品名1の最大長
         /// </summary>
-        public static int MAX_LENGTH_NAME1 = 40;
+        public const int MAX_LENGTH_NAME1 = 40;
 
         /// <summary>
         /// 品目バーコード（キーコード）を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 品目分類
     /// </summary>
-    public class ArticleCategory : Master 
+    public class ArticleCategory : Master
     {
     }
 }

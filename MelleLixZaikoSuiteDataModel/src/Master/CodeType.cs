@@ -1,4 +1,3 @@
-// handwritten
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master

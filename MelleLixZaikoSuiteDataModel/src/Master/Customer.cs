@@ -1,6 +1,5 @@
-using Newtonsoft.Json;
-using System.Collections.Generic;
 using System;
+using Newtonsoft.Json;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
 {
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 得意先
     /// </summary>
-    public class Customer : Partner 
+    public class Customer : Partner
     {
         /// <summary>
         /// 得意先コードを取得、または設定します。

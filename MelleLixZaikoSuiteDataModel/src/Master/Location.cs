@@ -1,6 +1,5 @@
-using Newtonsoft.Json;
-using System.Collections.Generic;
 using System;
+using Newtonsoft.Json;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
 {
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// ロケーション
     /// </summary>
-    public class Location : Master 
+    public class Location : Master
     {
         /// <summary>
         /// ロケーションコードを取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 取引先（仕入先・得意先・届け先の基底）
     /// </summary>
-    public class Partner : Master 
+    public class Partner : Master
     {
         /// <summary>
         /// 名称1を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 理由
     /// </summary>
-    public class Reason : Master 
+    public class Reason : Master
     {
         /// <summary>
         /// 理由名を取得、または設定します。

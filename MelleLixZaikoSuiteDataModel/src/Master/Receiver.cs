@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 届け先
     /// </summary>
-    public class Receiver : Partner 
+    public class Receiver : Partner
     {
         /// <summary>
         /// 届け先の得意先を取得、または設定します。

@@ -1,6 +1,5 @@
-using Newtonsoft.Json;
-using System.Collections.Generic;
 using System;
+using Newtonsoft.Json;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
 {
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 在庫状態
     /// </summary>
-    public class StockStatus : Master 
+    public class StockStatus : Master
     {
         /// <summary>
         /// 在庫状態コードを取得、または設定します。

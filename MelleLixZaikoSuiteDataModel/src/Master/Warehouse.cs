@@ -1,4 +1,3 @@
-// handwritten
 using System;
 using Newtonsoft.Json;
 

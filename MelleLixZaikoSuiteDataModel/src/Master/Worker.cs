@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Master
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
     /// <summary>
     /// 作業者
     /// </summary>
-    public class Worker : Master 
+    public class Worker : Master
     {
     }
 }

@@ -1,11 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Setting
 {
     /// <summary>
-    /// システム設定<br />サーバーで管理される設定値です。
+    /// システム設定<br />
+    /// サーバーで管理される設定値です。
     /// </summary>
     public class SystemSettings
     {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 入荷指示伝票明細
     /// </summary>
-    public class ArrivalIndicationSlipDetail : IndicationSlipDetail 
+    public class ArrivalIndicationSlipDetail : IndicationSlipDetail
     {
         /// <summary>
         /// 理由を取得、または設定します。

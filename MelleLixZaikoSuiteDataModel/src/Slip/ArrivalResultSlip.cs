@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 入荷実績伝票
     /// </summary>
-    public class ArrivalResultSlip : ResultSlip 
+    public class ArrivalResultSlip : ResultSlip
     {
         /// <summary>
         /// 入荷実績伝票種別を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 入荷実績伝票明細
     /// </summary>
-    public class ArrivalResultSlipDetail : ResultSlipDetail 
+    public class ArrivalResultSlipDetail : ResultSlipDetail
     {
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 指示伝票明細
     /// </summary>
-    public class IndicationSlipDetail : SlipDetail 
+    public class IndicationSlipDetail : SlipDetail
     {
         /// <summary>
         /// 未完了数量を取得、または設定します。

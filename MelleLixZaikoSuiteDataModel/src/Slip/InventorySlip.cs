@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 棚卸伝票
     /// </summary>
-    public class InventorySlip : Slip 
+    public class InventorySlip : Slip
     {
         /// <summary>
         /// 全ゾーンが対象かどうかを取得、または設定します。

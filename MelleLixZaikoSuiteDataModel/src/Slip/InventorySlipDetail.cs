@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 棚卸伝票明細
     /// </summary>
-    public class InventorySlipDetail : SlipDetail 
+    public class InventorySlipDetail : SlipDetail
     {
         /// <summary>
         /// ハンディで入力した棚卸数量を取得、または設定します。

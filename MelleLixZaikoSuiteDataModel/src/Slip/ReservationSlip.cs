@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 引当伝票
     /// </summary>
-    public class ReservationSlip : Slip 
+    public class ReservationSlip : Slip
     {
         /// <summary>
         /// 相手倉庫を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 実績伝票明細
     /// </summary>
-    public class ResultSlipDetail : SlipDetail 
+    public class ResultSlipDetail : SlipDetail
     {
         /// <summary>
         /// 関連伝票番号を取得、または設定します。

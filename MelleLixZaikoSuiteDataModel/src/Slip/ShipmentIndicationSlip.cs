@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 出荷指示伝票
     /// </summary>
-    public class ShipmentIndicationSlip : Slip 
+    public class ShipmentIndicationSlip : Slip
     {
         /// <summary>
         /// 出荷指示伝票種別を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -9,7 +8,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 出荷指示伝票明細
     /// </summary>
-    public class ShipmentIndicationSlipDetail : IndicationSlipDetail 
+    public class ShipmentIndicationSlipDetail : IndicationSlipDetail
     {
         /// <summary>
         /// 理由を取得、または設定します。

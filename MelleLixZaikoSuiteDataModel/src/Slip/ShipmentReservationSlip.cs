@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 出荷引当伝票
     /// </summary>
-    public class ShipmentReservationSlip : ReservationSlip 
+    public class ShipmentReservationSlip : ReservationSlip
     {
         /// <summary>
         /// 出荷引当伝票種別を取得、または設定します。

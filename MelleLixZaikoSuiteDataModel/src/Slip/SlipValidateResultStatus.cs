@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -9,7 +8,11 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     public enum SlipValidateResultStatus
     {
         /// <summary>
-        /// エラー
+        /// 警告（利用者の確認で登録できる）
+        /// </summary>
+        Warning = 0,
+        /// <summary>
+        /// エラー（登録できない）
         /// </summary>
         Error = 1
     }

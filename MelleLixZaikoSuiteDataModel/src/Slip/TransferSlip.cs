@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -6,7 +5,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 移動伝票
     /// </summary>
-    public class TransferSlip : ResultSlip 
+    public class TransferSlip : ResultSlip
     {
         /// <summary>
         /// 移動伝票種別を取得、または設定します。

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 
 namespace MelleLix.ZaikoSuite.DataModel.Slip
@@ -8,7 +7,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
     /// <summary>
     /// 移動伝票明細
     /// </summary>
-    public class TransferSlipDetail : ResultSlipDetail 
+    public class TransferSlipDetail : ResultSlipDetail
     {
         /// <summary>
         /// 移動先ロケーションを取得、または設定します。

@@ -99,5 +99,28 @@ namespace Square.Picasso
 
         /// <summary>画像を取ってくる（呼び出し元を止める）。</summary>
         public Bitmap Get() => picasso.Fetch(path, width, height);
+
+        /// <summary>裏で画像を取ってきて、UI キューでビューに載せ、成功または失敗を知らせる。</summary>
+        public void Into(Android.Widget.ImageView target, Action onSuccess, Action<Exception> onError)
+        {
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                try
+                {
+                    var bitmap = picasso.Fetch(path, width, height);
+                    target.Post(() =>
+                    {
+                        target.SetImageBitmap(bitmap);
+                        onSuccess?.Invoke();
+                    });
+                }
+                catch (Exception e)
+                {
+                    target.Post(() => onError?.Invoke(e));
+                }
+            });
+        }
+
+        public void Into(Android.Widget.ImageView target) => Into(target, null, null);
     }
 }

@@ -39,12 +39,12 @@ namespace Com.Ralraria.Bhtsdk.Barcode {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.ralraria.bhtsdk.barcode']/class[@name='BarcodeScannerSettings']/field[@name='editing']"
 		[Register ("editing")]
-		public global::Com.Ralraria.Bhtsdk.Barcode.DataEditingSettings_? Editing {
+		public global::Com.Ralraria.Bhtsdk.Barcode.DataEditingSettings? Editing {
 			get {
 				if (editing_jfieldId == IntPtr.Zero)
 					editing_jfieldId = JNIEnv.GetFieldID (class_ref, "editing", "Lcom/ralraria/bhtsdk/barcode/DataEditingSettings;");
 				IntPtr __ret = JNIEnv.GetObjectField (Handle, editing_jfieldId);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralraria.Bhtsdk.Barcode.DataEditingSettings_> (__ret, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Ralraria.Bhtsdk.Barcode.DataEditingSettings> (__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (editing_jfieldId == IntPtr.Zero)

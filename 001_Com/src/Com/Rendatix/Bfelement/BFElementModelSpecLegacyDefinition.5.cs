@@ -10,6 +10,10 @@ namespace Com.Rendatix.Bfelement {
 		[global::Android.Runtime.Register ("com/rendatix/bfelement/BFElementModelSpecLegacyDefinition$ModelSpecLegacySupportMultiColorLabel", DoNotGenerateAcw=true)]
 		public sealed partial class ModelSpecLegacySupportMultiColorLabel : global::Java.Lang.Enum {
 
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/rendatix/bfelement/BFElementModelSpecLegacyDefinition$ModelSpecLegacySupportMultiColorLabel", typeof (ModelSpecLegacySupportMultiColorLabel));
+
+			internal ModelSpecLegacySupportMultiColorLabel (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
 			// Metadata.xml XPath field reference: path="/api/package[@name='com.rendatix.bfelement']/class[@name='BFElementModelSpecLegacyDefinition.ModelSpecLegacySupportMultiColorLabel']/field[@name='key']"
 			[Register ("key")]
 			public const string Key = (string) "ModelSpecLegacySupportMultiColorLabel";
@@ -261,6 +265,8 @@ namespace Com.Rendatix.Bfelement {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.rendatix.bfelement']/class[@name='BFElementModelSpecLegacyDefinition.ModelSpecLegacySupportAdvanceModeCommand']"
 		[global::Android.Runtime.Register ("com/rendatix/bfelement/BFElementModelSpecLegacyDefinition$ModelSpecLegacySupportAdvanceModeCommand", DoNotGenerateAcw=true)]
 		public sealed partial class ModelSpecLegacySupportAdvanceModeCommand : global::Java.Lang.Enum {
+
+			internal ModelSpecLegacySupportAdvanceModeCommand (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 
 			/// <summary>

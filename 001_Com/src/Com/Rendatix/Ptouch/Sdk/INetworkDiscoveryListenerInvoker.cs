@@ -132,7 +132,7 @@ namespace Com.Rendatix.Ptouch.Sdk {
 	
 		public global::System.EventHandler<global::Com.Rendatix.Ptouch.Sdk.NetworkDiscoveryEventArgs> Handler;
 	
-		public INetworkDiscoveryListenerImplementor (object sender)
+		public unsafe INetworkDiscoveryListenerImplementor (object sender)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A non-zero Handle means Java created this peer itself, so no second Java instance is

@@ -255,7 +255,7 @@ namespace Com.Rendatix.Ptouch.Sdk {
 		}
 
 		[Register (".ctor", "()V", "")]
-		public JNIRasterParam () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe JNIRasterParam () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Handle is already set when Java code created the object before this peer.
 			// Constructing again would make a second Java object.

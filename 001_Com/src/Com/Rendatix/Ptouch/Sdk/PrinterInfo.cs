@@ -133,6 +133,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		_members.InstanceMethods.FinishCreateInstance (__id, this, null);
 	}
 
+	static Delegate? cb_getCustomPaperInfo;
 	static Delegate GetGetCustomPaperInfoHandler ()
 	{
 		// The delegate is created once and cached, so every native registration reuses it. This
@@ -152,6 +153,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		return JNIEnv.ToLocalJniHandle (__this.CustomPaperInfo);
 	}
 
+	static Delegate? cb_setCustomPaperInfo_Lcom_rendatix_ptouch_sdk_CustomPaperInfo_;
 	static Delegate GetSetCustomPaperInfo_Lcom_rendatix_ptouch_sdk_CustomPaperInfo_Handler ()
 	{
 		if (cb_setCustomPaperInfo_Lcom_rendatix_ptouch_sdk_CustomPaperInfo_ == null)
@@ -193,6 +195,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		}
 	}
 
+	static Delegate? cb_getLastConnectedAddress;
 	static Delegate GetGetLastConnectedAddressHandler ()
 	{
 		if (cb_getLastConnectedAddress == null)
@@ -206,6 +209,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		return JNIEnv.NewString (__this.LastConnectedAddress);
 	}
 
+	static Delegate? cb_setLastConnectedAddress_Ljava_lang_String_;
 	static Delegate GetSetLastConnectedAddress_Ljava_lang_String_Handler ()
 	{
 		if (cb_setLastConnectedAddress_Ljava_lang_String_ == null)
@@ -245,6 +249,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		}
 	}
 
+	static Delegate? cb_getLocalName;
 	static Delegate GetGetLocalNameHandler ()
 	{
 		if (cb_getLocalName == null)
@@ -258,6 +263,7 @@ public partial class PrinterInfo : global::Java.Lang.Object {
 		return JNIEnv.NewString (__this.LocalName);
 	}
 
+	static Delegate? cb_setLocalName_Ljava_lang_String_;
 	static Delegate GetSetLocalName_Ljava_lang_String_Handler ()
 	{
 		if (cb_setLocalName_Ljava_lang_String_ == null)

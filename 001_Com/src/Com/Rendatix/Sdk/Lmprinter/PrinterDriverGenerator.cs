@@ -53,7 +53,7 @@ namespace Com.Rendatix.Sdk.Lmprinter
         /// Initializes a new instance of the <see cref="PrinterDriverGenerator"/> class.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute(".ctor", "()V", "")]
-        public PrinterDriverGenerator() : base(global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
+        public unsafe PrinterDriverGenerator() : base(global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
             // A subclass instance built from Java already has a handle, and creating a second Java
             // object would orphan it.

@@ -27,6 +27,32 @@ internal delegate void _JniMarshal_PP_V (nint jnienv, nint klass);
 /// isSkipStatusCheck.
 /// </summary>
 internal delegate bool _JniMarshal_PP_Z (nint jnienv, nint klass);
+internal delegate nint _JniMarshal_PPBIIIL_L (nint jnienv, nint klass, sbyte p0, int p1, int p2, int p3, nint p4);
+internal delegate void _JniMarshal_PPF_V (nint jnienv, nint klass, float p0);
+internal delegate bool _JniMarshal_PPILI_Z (nint jnienv, nint klass, int p0, nint p1, int p2);
+internal delegate bool _JniMarshal_PPIL_Z (nint jnienv, nint klass, int p0, nint p1);
+internal delegate int _JniMarshal_PPIZ_I (nint jnienv, nint klass, int p0, bool p1);
+internal delegate void _JniMarshal_PPI_V (nint jnienv, nint klass, int p0);
+internal delegate bool _JniMarshal_PPI_Z (nint jnienv, nint klass, int p0);
+internal delegate nint _JniMarshal_PPLF_L (nint jnienv, nint klass, nint p0, float p1);
+internal delegate nint _JniMarshal_PPLIII_L (nint jnienv, nint klass, nint p0, int p1, int p2, int p3);
+internal delegate bool _JniMarshal_PPLIL_Z (nint jnienv, nint klass, nint p0, int p1, nint p2);
+internal delegate nint _JniMarshal_PPLI_L (nint jnienv, nint klass, nint p0, int p1);
+internal delegate void _JniMarshal_PPLI_V (nint jnienv, nint klass, nint p0, int p1);
+internal delegate bool _JniMarshal_PPLI_Z (nint jnienv, nint klass, nint p0, int p1);
+internal delegate nint _JniMarshal_PPLJ_L (nint jnienv, nint klass, nint p0, long p1);
+internal delegate void _JniMarshal_PPLLJ_V (nint jnienv, nint klass, nint p0, nint p1, long p2);
+internal delegate nint _JniMarshal_PPLLL_L (nint jnienv, nint klass, nint p0, nint p1, nint p2);
+internal delegate bool _JniMarshal_PPLLL_Z (nint jnienv, nint klass, nint p0, nint p1, nint p2);
+internal delegate nint _JniMarshal_PPLL_L (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate bool _JniMarshal_PPLL_Z (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate nint _JniMarshal_PPLZ_L (nint jnienv, nint klass, nint p0, bool p1);
+internal delegate int _JniMarshal_PPL_I (nint jnienv, nint klass, nint p0);
+internal delegate nint _JniMarshal_PPL_L (nint jnienv, nint klass, nint p0);
+internal delegate void _JniMarshal_PPL_V (nint jnienv, nint klass, nint p0);
+internal delegate bool _JniMarshal_PPL_Z (nint jnienv, nint klass, nint p0);
+internal delegate nint _JniMarshal_PPZ_L (nint jnienv, nint klass, bool p0);
+internal delegate void _JniMarshal_PPZ_V (nint jnienv, nint klass, bool p0);
 
 namespace Com.Rendatix.Sdk.Lmprinter.Setting
 {

@@ -1,0 +1,36 @@
+using Android.Runtime;
+using System;
+using Java.Interop;
+namespace Com.Rendatix.Ptouch.Sdk {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.rendatix.ptouch.sdk']/class[@name='PrinterSpec']"
+	[global::Android.Runtime.Register ("com/rendatix/ptouch/sdk/PrinterSpec", DoNotGenerateAcw=true)]
+	public sealed partial class PrinterSpec : global::Java.Lang.Object {
+		internal new static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal PrinterSpec (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/rendatix/ptouch/sdk/PrinterSpec", typeof (global::Com.Rendatix.Ptouch.Sdk.PrinterSpec));
+	}
+}

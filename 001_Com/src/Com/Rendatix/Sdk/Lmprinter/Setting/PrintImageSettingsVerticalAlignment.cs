@@ -1,0 +1,36 @@
+using Android.Runtime;
+using System;
+using Java.Interop;
+namespace Com.Rendatix.Sdk.Lmprinter.Setting {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.rendatix.sdk.lmprinter.setting']/interface[@name='PrintImageSettings']/nested-class[@name='VerticalAlignment']"
+	[global::Android.Runtime.Register ("com/rendatix/sdk/lmprinter/setting/PrintImageSettings$VerticalAlignment", DoNotGenerateAcw=true)]
+	public sealed partial class PrintImageSettingsVerticalAlignment : global::Java.Lang.Enum {
+		internal new static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal PrintImageSettingsVerticalAlignment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/rendatix/sdk/lmprinter/setting/PrintImageSettings$VerticalAlignment", typeof (global::Com.Rendatix.Sdk.Lmprinter.Setting.PrintImageSettingsVerticalAlignment));
+	}
+}
