@@ -1,14 +1,6 @@
-using MelleLix.ZaikoSuite.DataModel.Arrival;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.DataModel.Packing;
 using MelleLix.ZaikoSuite.DataModel.Stock;
-using MelleLix.ZaikoSuite.Maui.Managers;
-using MelleLix.ZaikoSuite.Maui.Models.Dialog;
-using MelleLix.ZaikoSuite.Maui.Models.Messages;
-using MelleLix.ZaikoSuite.Maui.Services;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.Utils;
-using MelleLix.ZaikoSuite.Maui.ViewModels.Arrival;
 using Microsoft.Maui.Controls;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Arrival;

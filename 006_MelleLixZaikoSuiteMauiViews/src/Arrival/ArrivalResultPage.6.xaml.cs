@@ -1,9 +1,7 @@
 using CommunityToolkit.Maui.Views;
 using MelleLix.ZaikoSuite.DataModel;
-using MelleLix.ZaikoSuite.DataModel.Journal;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.Views.Small;
 using static MelleLix.ZaikoSuite.Maui.Views.Setting.MasterSynchronization;
 namespace MelleLix.ZaikoSuite.Maui.Views.Arrival;
 

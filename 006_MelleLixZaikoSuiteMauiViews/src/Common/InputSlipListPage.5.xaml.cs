@@ -1,6 +1,4 @@
-using MelleLix.ZaikoSuite.DataModel.MasterData.CompanyMaster;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels;
 using Microsoft.Maui;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Controls;
@@ -8,7 +6,6 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.ApplicationModel;
 using System;
 using System.Threading.Tasks;
-using MelleLix.ZaikoSuite.DataModel.LocalData;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Common;
 

@@ -1,3 +1,6 @@
+using MelleLix.ZaikoSuite.DataModel.SearchCondition;
+using MelleLix.ZaikoSuite.DataModel.Code;
+using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,23 +11,202 @@ using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
-using MelleLix.ZaikoSuite.Json;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.InputHelp;
-using MelleLix.ZaikoSuite.Maui.Views.Orders;
-using MelleLix.ZaikoSuite.WebAPI.Exceptions;
 using Microsoft.Maui;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
 using CommunityToolkit.Maui.Views;
+using System.Runtime.Versioning;
+using FFImageLoading.Maui;
+using Microsoft.Maui.Media;
+using Microsoft.Maui.Storage;
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.DataModel.Stock;
+using ZsDataModel = MelleLix.ZaikoSuite.DataModel;
+using FFImageLoading;
+using Module = MelleLix.ZaikoSuite.DataModel.Setting.Module;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 {
+/// <summary>
+/// 棚卸画面
+/// </summary>
 	public partial class InventoryPage : ContentPage, IBasePage
 	{
+    #region フィールド・コンストラクタ
+    /// <summary>
+    /// 画面を閉じたときに呼ぶ処理
+    /// </summary>
+    public Action OnPageResult { get; set; }
+
+    private VCHelper vcHelper;
+    private PlatformService ps;
+    private CommonViewModel vmodel;
+
+    /// <summary>
+    /// ロード完了
+    /// </summary>
+    private bool isLoaded = false;
+
+    /// <summary>
+    /// 画面状態
+    /// </summary>
+    private PageStatus pageStatus = PageStatus.LocationInput;
+
+    /// <summary>
+    /// 作業中の棚卸伝票の番号
+    /// </summary>
+    private SlipNo slipNo = new SlipNo();
+
+    /// <summary>
+    /// 棚卸の対象ゾーンが限られているか（対象外チェックをする）
+    /// </summary>
+    private bool isInventoryTargetLimited = false;
+
+    /// <summary>
+    /// ロケーションを前回値のまま入力するか
+    /// </summary>
+    private bool initialLocationSetting = false;
+
+    /// <summary>
+    /// ロケーションの初期値
+    /// </summary>
+    private string locationCodeDefault = "";
+
+    /// <summary>
+    /// 入力した明細数
+    /// </summary>
+    private int count = 0;
+
+    /// <summary>
+    /// 通信で読めない応答が返ったときのメッセージ
+    /// </summary>
+    private readonly string msgCommonError = "サーバーとの通信でエラーが発生しました。もう一度実行してください。";
+
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    public InventoryPage()
+    {
+        InitializeComponent();
+        vmodel = CommonViewModel.Instance;
+        vmodel.PropertyChanged += Vmodel_PropertyChanged;
+        BindingContext = vmodel;
+        vcHelper = new VCHelper(this);
+        ps = vcHelper.PService;
+
+        Loaded += (_, _) =>
+        {
+            List<Entry> entryList = [ArticleEntry, Lot1Entry, Lot2Entry, LocationEntry, QuantityEntry];
+            foreach (var entry in entryList)
+            {
+                ps.SetCompletedAction(entry, () => PageStatusUpdate(VCHelper.EL_INPUT_COMP));
+                ps.SetDrawble(entry, DrawbleType.EntryFrameStyle);
+            }
+            foreach (var label in new InputView[] { ArticleDisplayLabel, Lot1DisplayLabel, Lot2DisplayLabel, LocationDisplayLabel, StockStatusDisplayLabel, QuantityDisplayLabel, LogicalQuantityDisplayLabel, HTQuantityDisplayLabel })
+            {
+                ps.SetDrawble(label, DrawbleType.GrayFrameStyle);
+                ps.SetUnfocusableEntry(label);
+            }
+
+            if (!isLoaded)
+            {
+                SetUIItems();
+                vcHelper.ViewLoaded();
+                loadDefaultValues();
+                try
+                {
+                    vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
+                    vcHelper.resultDetail = new InventorySlipDetail();
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+                    {
+                        LocationInputActivation();
+                    }
+                    else
+                    {
+                        ArticleInputActivation();
+                    }
+
+                    // 作業中の棚卸伝票と在庫状態の一覧を読み込む
+                    Task.Run(() =>
+                    {
+                        try
+                        {
+                            var condition = new InventorySearchCondition();
+                            condition.State = InventoryState.Wip;
+                            condition.Warehouse = vmodel.LoginStatus.Warehouse;
+                            var result = ZSAPIAccess.Inventory_SearchSummary(vmodel.LoginStatus, condition);
+                            // 作業中の棚卸がなければ画面を閉じる
+                            if (result.ResultCount <= 0)
+                            {
+                                throw new Exception("対象データなし。作業中の棚卸がありません。");
+                            }
+                            slipNo = result.Results[0].SlipNo;
+                            isInventoryTargetLimited = !result.Results[0].IsTargetZonesAll;
+                            vcHelper.stockStatusList = ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                        }
+                        catch (Exception ex)
+                        {
+                            MainThread.BeginInvokeOnMainThread(() => vcHelper.ExceptionHandling(ex, () => Navigation.PopAsync(false)));
+                        }
+                    });
+                }
+                catch (Exception ex)
+                {
+                    vcHelper.ExceptionHandling(ex);
+                }
+                isLoaded = true;
+            }
+            else
+            {
+                EnableControls(pageStatus);
+            }
+        };
+    }
+
+    /// <summary>
+    /// 共有 ViewModel のプロパティ変更（機能キー、受信データ、入力確定）
+    /// </summary>
+    private void Vmodel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        var currentPage = (Application.Current?.MainPage as AppShell)?.CurrentPage;
+        if (currentPage != this || !isLoaded)
+        {
+            return;
+        }
+        switch (e.PropertyName)
+        {
+            case nameof(vmodel.FunctionKey):
+                switch (vmodel.FunctionKey)
+                {
+                    case "F1":
+                        if (BackButton.IsVisible) BackButton_Clicked(null, null);
+                        break;
+                    case "F2":
+                        if (SwitchButton.IsVisible) SwitchButton_Clicked(null, null);
+                        break;
+                    case "F3":
+                        if (RedoButton.IsVisible) RedoButton_Clicked(null, null);
+                        break;
+                    case "F4":
+                        if (SkipButton.IsVisible) SkipButton_Clicked(null, null);
+                        break;
+                }
+                break;
+            case nameof(vmodel.ReceivedKeyData):
+                vcHelper.KeyRecv(vmodel.ReceivedKeyData);
+                break;
+            case nameof(vmodel.CompletedKeyData):
+                PageStatusUpdate(VCHelper.EL_INPUT_COMP);
+                break;
+        }
+    }
+    #endregion
+
 		private void background_Tapped(object sender, TappedEventArgs e)
 		{
 			var input = GetCurrentEntry();
@@ -429,10 +611,9 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 				StockStatusEntry.Text = result.ToString();
 
 				Thread.Sleep(400);
-				// The delay and the Task.Run around PopAsync let the action sheet finish closing
-				// before this page is popped; the task is not awaited, so any failure in PopAsync
-				// is not observed here.
-				var taskPopAsync = Task.Run(async () => await PopAsync());
+				// The delay lets the action sheet finish closing before the picked status is applied
+				// on the main thread.
+				MainThread.BeginInvokeOnMainThread(() => StockStatusPicker_Completed(Array.IndexOf(arraylist, result)));
 			}
 		}
 
@@ -444,7 +625,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 				// outside stockStatusList throws and goes to the handler, which pops the page.
 				StockStatusEntry.Text = vcHelper.stockStatusList[stockStatusIndex].Name;
 				vcHelper.resultDetail.StockStatus.Code.CodeValue = vcHelper.stockStatusList[stockStatusIndex].Code.CodeValue;
-				PageStatusUpdate(EL_InputCompleted);
+				PageStatusUpdate(VCHelper.EL_INPUT_COMP);
 			}
 			catch (Exception e)
 			{
@@ -608,7 +789,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						((InventorySlipDetail)vcHelper.resultDetail).IsExclude = isOverWrite;
 						RegistHT();
 						vmodel.BeepRegister();
-						PageStatusUpdate(EL_Register);
+						PageStatusUpdate(VCHelper.EL_REGISTER);
 					}, () =>
 					{
 						return; //キャンセルで何もしない
@@ -622,7 +803,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 					((InventorySlipDetail)vcHelper.resultDetail).IsExclude = isOverWrite;
 					RegistHT();
 					vmodel.BeepRegister();
-					PageStatusUpdate(EL_Register);
+					PageStatusUpdate(VCHelper.EL_REGISTER);
 				}
 			}
 			catch (Exception e)
@@ -645,7 +826,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 		}
 		private void BackButton_Clicked(object sender, EventArgs e)
 		{
-			PageStatusUpdate(EL_Back);
+			PageStatusUpdate(VCHelper.EL_BACK);
 		}
 
 		private void InputSwitchButton_Clicked(object sender, EventArgs e)
@@ -653,7 +834,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 			// 品目入力の時のみ実行する
 			if (pageStatus == PageStatus.ArticleInput)
 			{
-				PageStatusUpdate(EL_InputChange);
+				PageStatusUpdate(VCHelper.EL_INPUT_CHANGE);
 			}
 		}
 
@@ -669,7 +850,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 			// 数量入力の場合、ボタンの動きを変更
 			if (pageStatus == PageStatus.QuantityInput)
 			{
-				PageStatusUpdate(EL_Assist);
+				PageStatusUpdate(VCHelper.EL_ASSIST);
 			}
 		}
 
@@ -678,25 +859,25 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 			//ロット１→各入力へフォーカスする
 			if (pageStatus == PageStatus.LocationInput || pageStatus == PageStatus.Lot1Input || pageStatus == PageStatus.Lot2Input)
 			{
-				PageStatusUpdate(EL_Assist);
+				PageStatusUpdate(VCHelper.EL_ASSIST);
 				return;
 			}
 
 			// 数量上書き
 			if (pageStatus == PageStatus.QuantityConfirm)
 			{
-				PageStatusUpdate(EL_QuantityOverWrite);
+				PageStatusUpdate(VCHelper.EL_QUANTITY_OVERWRITE);
 			}
 		}
 
 		private void SkipButton_Clicked(object sender, EventArgs e)
 		{
-			string PageElement = EL_Skip;
+			string PageElement = VCHelper.EL_SKIP;
 
 			// 数量入力の場合、数量を足せる
 			if (pageStatus == PageStatus.QuantityConfirm)
 			{
-				PageElement = EL_QuantityAdd;
+				PageElement = VCHelper.EL_QUANTITY_ADD;
 			}
 
 			PageStatusUpdate(PageElement);
@@ -780,7 +961,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 		{
 			try
 			{
-				if (element == EL_InputCompleted || element == EL_Skip || element == EL_Back)
+				if (element == VCHelper.EL_INPUT_COMP || element == VCHelper.EL_SKIP || element == VCHelper.EL_BACK)
 				{
 					// Steps that move the state take the next-event lock first; if it is already
 					// taken the event is dropped, which blocks double submits while async input is
@@ -794,7 +975,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 				switch (element)
 				{
 					// 入力要素の値に変更が入る操作は頻発して発生するため、表示非表示や戻り値の判定などのコスト高な操作を含むことはやめる。
-					case EL_TextChange:
+					case VCHelper.EL_TEXT_CHANGE:
 						// TextChanged fires on every keystroke, so only the scan button's
 						// visibility is updated; with ScanButtonOff that is skipped too.
 						if (vmodel.ScanButtonOff)
@@ -806,18 +987,18 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						LocationScanButton.IsVisible = LocationEntry.Text == "";
 						break;
 
-					case EL_InputScan:
+					case VCHelper.EL_INPUT_SCAN:
 						LocationInputProcess(vcHelper.scanData, vcHelper.barcodeType);
 						ArticleInputActivation();
 						break;
 
 					// Entryの入力完了時のイベント
-					case EL_InputCompleted:
+					case VCHelper.EL_INPUT_COMP:
 						this.LocationInputProcess(LocationEntry.Text, "");
 						ArticleInputActivation();
 						break;
 
-					case EL_Assist:
+					case VCHelper.EL_ASSIST:
 						string message = "";
 						// 初期ロケーション設定
 						if (!initialLocationSetting)
@@ -853,7 +1034,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						}, "はい", "いいえ");
 						break;
 
-					case EL_Skip:
+					case VCHelper.EL_SKIP:
 						// ロケーション入力のスキップはロケーションの and ロケーションの設定が都度入力の時に有効。
 						LocationEntry.HideSoftInputAsync(CancellationToken.None);
 						// On skip, the previous location fills in only when auto-fill is on and
@@ -861,7 +1042,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						// is submitted.
 						if (!initialLocationSetting
 							// EL_Skipで（初期入力を）常に適応する動きになっているので、移動前ロケーションの設定を合わせて持つようにする   or,  HT_LocationDefaultの設定が都度入力の時
-							|| vmodel.SystemSettings.HT_LocationDefault == HT_LocationDefault.Nothing)
+							|| vmodel.SystemSettings.HT_LocationDefault == HT_LocationDefault.None)
 						{
 							LocationEntry.Text = "";
 						}
@@ -874,7 +1055,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						ArticleInputActivation();
 						break;
 
-					case EL_Back:
+					case VCHelper.EL_BACK:
 						PopAsync();
 						break;
 				}
@@ -888,7 +1069,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 		{
 			try
 			{
-				if (element == EL_InputCompleted || element == EL_Skip || element == EL_Back)
+				if (element == VCHelper.EL_INPUT_COMP || element == VCHelper.EL_SKIP || element == VCHelper.EL_BACK)
 				{
 					if (!vcHelper.IsEnabledNextEvent(false))
 					{
@@ -899,7 +1080,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 				switch (element)
 				{
 					// 入力要素の値に変更が入る操作は頻発して発生するため、表示非表示の計算などのコスト高な操作を含むことはやめる。
-					case EL_TextChange:
+					case VCHelper.EL_TEXT_CHANGE:
 						if (vmodel.ScanButtonOff)
 						{
 							break;
@@ -909,25 +1090,25 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 						ArticleScanButton.IsVisible = ArticleEntry.Text == "";
 						break;
 
-					case EL_InputScan:
+					case VCHelper.EL_INPUT_SCAN:
 						ArticleInputProcess(vcHelper.scanData, vcHelper.barcodeType);
 						break;
 
-					case EL_InputCompleted:
+					case VCHelper.EL_INPUT_COMP:
 						ArticleInputProcess(ArticleEntry.Text, "");
 						break;
 
-					case EL_InputChange:
-						vcHelper.articleInputMode = vcHelper.articleInputMode.NextInputMode(vmodel.SystemSettings.DisplayArticleCode);
+					case VCHelper.EL_INPUT_CHANGE:
+						vcHelper.articleInputMode = CommonFunc.NextInputMode(vcHelper.articleInputMode, vmodel.SystemSettings.DisplayArticleCode);
 						vcHelper.DisplayInputMode(vcHelper.articleInputMode, ArticleInputModeLabel, ArticleEntry);
 						ArticleInputActivation();
 						break;
 
-					case EL_Article_Select: // コード入力モードで品目コードが手入力で入力されたとき
+					case VCHelper.EL_ARTICLE_SELECT: // コード入力モードで品目コードが手入力で入力されたとき
 						AfterArticleInputProcess();
 						break;
 
-					case EL_Back:
+					case VCHelper.EL_BACK:
 						// Back goes to location input only when locations are in use; otherwise it
 						// leaves the page.
 						if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
@@ -951,5 +1132,1268 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Inventory
 				vcHelper.ExceptionHandling(e);
 			}
 		}
+
+    #region イベント処理
+    /// <summary>
+    /// 画面パターン別のロット１フォーカス時処理
+    /// </summary>
+    /// <param name="element">パターン</param>
+    private void Lot1InputOperation(string element)
+    {
+        try
+        {
+            // Only completion and skip ask IsEnabledNextEvent(false) before running, so a repeated
+            // key press cannot start a second pass; scan, assist and back go through without this
+            // check.
+            if (element == "EL_InputCompleted" || element == "EL_Skip")
+            {
+                if (!vcHelper.IsEnabledNextEvent(false))
+                    return;
+            }
+
+            Action<string> commonProcess = el =>
+            {
+                string code = "";
+                string barcodeType = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist")
+                {
+                    code = Lot1Entry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    code = vcHelper.scanData;
+                    barcodeType = vcHelper.barcodeType;
+                }
+                else if (el == "EL_Skip")
+                {
+                    Lot1Entry.HideSoftInputAsync(CancellationToken.None);
+                    Lot1Entry.Text = "";
+                }
+
+                // A GS1 lot input goes straight past lot 2; otherwise lot 2 is asked for only when
+                // both the warehouse and the item use it, then status is skipped when the setting
+                // says so.
+                Lot1InputProcess(code, barcodeType, isGS1Input =>
+                {
+                    if (!isGS1Input &&
+                        CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        CommonFunc.ArticleUseLot2(vcHelper.resultDetail.Article, vmodel.SystemSettings))
+                    {
+                        Lot2InputActivation();
+                        return;
+                    }
+                    if (vmodel.SystemSettings.StockStateEntrySkip)
+                    {
+                        QuantityInputActivation();
+                        return;
+                    }
+                    StockStatusInputActivation();
+                });
+            };
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot1ScanButton.IsVisible = Lot1Entry.Text == "";
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    Lot1Entry.HideSoftInputAsync(CancellationToken.None);
+                    vmodel.BeepOK();
+                    // The date picker calls back later, so its exceptions are caught here, since
+                    // the outer try has returned by then.
+                    vcHelper.LotDateSelect(Lot1Entry, vmodel.SystemSettings.DateFormatingLot1, () =>
+                    {
+                        try
+                        {
+                            commonProcess(element);
+                        }
+                        catch(Exception ex)
+                        {
+                            vcHelper.ExceptionHandling(ex);
+                        }
+                    });
+                    break;
+                // Back from lot 1 clears the item as well, since the item is the previous step.
+                case "EL_Back":
+                    Lot1Entry.HideSoftInputAsync(CancellationToken.None);
+                    Lot1Entry.Text = "";
+                    ArticleDispClear();
+                    ArticleInputActivation();
+                    break;
+                
+            }
+        }
+        catch (Exception ex)
+        {
+            vcHelper.ExceptionHandling(ex);
+        }
+    }
+
+    /// <summary>
+    /// 画面パターン別のロット2フォーカス時処理
+    /// </summary>
+    /// <param name="element">パターン</param>
+    private void Lot2InputOperation(string element)
+    {
+        try
+        {
+            if (element == "EL_InputCompleted" || element == "EL_Skip")
+            {
+                if (!vcHelper.IsEnabledNextEvent(false))
+                    return;
+            }
+
+            Action<string> commonProcess = el =>
+            {
+                string code = "";
+                string barcodeType = "";
+                if (el == "EL_InputCompleted" || el == "EL_Assist")
+                {
+                    code = Lot2Entry.Text;
+                }
+                else if (el == "EL_InputScan")
+                {
+                    code = vcHelper.scanData;
+                    barcodeType = vcHelper.barcodeType;
+                }
+                else if (el == "EL_Skip")
+                {
+                    Lot2Entry.HideSoftInputAsync(CancellationToken.None);
+                    Lot2Entry.Text = "";
+                }
+
+                Lot2InputProcess(code, barcodeType, () =>
+                {
+                    if (vmodel.SystemSettings.StockStateEntrySkip)
+                    {
+                        QuantityInputActivation();
+                        return;
+                    }
+                    StockStatusInputActivation();
+                });
+            };
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOff)
+                        break;
+                    Lot2ScanButton.IsVisible = Lot2Entry.Text == "";
+                    break;
+                case "EL_InputScan":
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    commonProcess(element);
+                    break;
+                case "EL_Assist":
+                    Lot2Entry.HideSoftInputAsync(CancellationToken.None);
+                    vmodel.BeepOK();
+                    vcHelper.LotDateSelect(Lot2Entry, vmodel.SystemSettings.DateFormatingLot2, () =>
+                    {
+                        try
+                        {
+                            commonProcess(element);
+                        }
+                        catch(Exception ex)
+                        {
+                            vcHelper.ExceptionHandling(ex);
+                        }
+                    });
+                    break;
+                case "EL_Back":
+                    Lot2Entry.HideSoftInputAsync(CancellationToken.None);
+                    Lot2Entry.Text = "";
+                    // Back from lot 2 returns to lot 1 only when the warehouse and the item use
+                    // lot 1; otherwise it clears the item and goes back to item input.
+                    if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        CommonFunc.ArticleUseLot1(vcHelper.resultDetail.Article, vmodel.SystemSettings))
+                    {
+                        Lot1Entry.Text = "";
+                        Lot1InputActivation();
+                    }
+                    else
+                    {
+                        ArticleDispClear();
+                        ArticleInputActivation();
+                    }
+                    break;
+                
+            }
+        }
+        catch (Exception ex)
+        {
+            vcHelper.ExceptionHandling(ex);
+        }
+    }
+
+    /// <summary>
+    /// 画面パターン別の在庫状態フォーカス時処理
+    /// </summary>
+    /// <param name="element">パターン</param>
+    private void StockStatusInputOperation(string element)
+    {
+        try
+        {
+            if (element == "EL_Skip")
+            {
+                if (!vcHelper.IsEnabledNextEvent(false))
+                    return;
+            }
+            switch (element)
+            {
+                case "EL_InputCompleted":
+                    QuantityInputActivation();
+                    break;
+                case "EL_Skip":
+                    vmodel.BeepOK();
+                    // Skip picks the first status entry, index 0.
+                    StockStatusPicker_Completed(0);
+                    break;
+                case "EL_Back":
+                    StockStatusEntry.Text = "";
+                    vcHelper.resultDetail.StockStatus.Code.CodeValue = "";
+                    
+                    // After a QR or GS1 item scan, item and lots came from one code, so back
+                    // returns to item input with all of them cleared.
+                    if (CommonFunc.IsQRorGS1Input(vcHelper.ArticleBarType))
+                    {
+                        ArticleDispClear();
+                        Lot1Entry.Text = "";
+                        Lot2Entry.Text = "";
+                        ArticleInputActivation();
+                        break;
+                    }
+
+                    // A CODE128 lot 1 scan skips lot 2 on the way back, as it does going forward.
+                    if (vcHelper.Lot1BarType != CommonFunc.BARCORD_TYPE_CODE128 &&
+                        CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        CommonFunc.ArticleUseLot2(vcHelper.resultDetail.Article, vmodel.SystemSettings))
+                    {
+                        Lot2Entry.Text = "";
+                        Lot2InputActivation();
+                        break;
+                    }
+                    if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        CommonFunc.ArticleUseLot1(vcHelper.resultDetail.Article, vmodel.SystemSettings))
+                    {
+                        Lot1Entry.Text = "";
+                        Lot2Entry.Text = "";
+                        Lot1InputActivation();
+                        break;
+                    }
+                    ArticleDispClear();
+                    ArticleInputActivation();
+                    break;
+                
+            }
+        } catch(Exception ex)
+        {
+            vcHelper.ExceptionHandling(ex);
+        }
+    }
+    /// <summary>
+    /// 画面パターン別の数量フォーカス時処理
+    /// </summary>
+    /// <param name="element">パターン</param>
+    private void QuantityInputOperation(string element)
+    {
+        try
+        {
+            if (element == "EL_InputCompleted" || element == "EL_Skip" || element == "EL_Assist")
+            {
+                if (!vcHelper.IsEnabledNextEvent(false))
+                    return;
+            }
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    if (vmodel.ScanButtonOffQuantity)
+                        break;
+                    QuantityScanButton.IsVisible = QuantityEntry.Text == "";
+                    break;
+                case "EL_InputScan":
+                    QuantityInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                    break;
+                case "EL_InputCompleted":
+                    QuantityInputProcess(QuantityEntry.Text, "");
+                    break;
+                case "EL_Assist":
+                    QuantityInputAssist();
+                    break;
+                case "EL_Back":
+                    QuantityEntry.HideSoftInputAsync(CancellationToken.None);
+                    // Back from quantity resets the book quantity, the counted quantity and its
+                    // null flag, so the display shows "－" until the item is looked up again.
+                    QuantityEntry.Text = "";
+                    (vcHelper.resultDetail as InventorySlipDetail).Quantity = 0;
+                    (vcHelper.resultDetail as InventorySlipDetail).InventoryHTQuantity = 0;
+                    (vcHelper.resultDetail as InventorySlipDetail).InventoryHTQuantityisNull = true;
+                    StockStatusInputActivation();
+                    break;
+                // After a line is registered, the next line starts at location only when locations
+                // are used and entered per time; otherwise the location is kept and entry starts
+                // at item.
+                case "EL_Register":
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        initialLocationSetting)
+                    {
+                        LocationInputActivation();
+                        break;
+                    }
+
+                    ArticleInputActivation();
+                    break;
+                
+            }
+        }
+        catch (Exception ex)
+        {
+            // On failure the quantity is cleared and focus returns to quantity input once the
+            // error is dismissed.
+            QuantityEntry.Text = "";
+            vcHelper.ExceptionHandling(ex, () =>
+            {
+                QuantityInputActivation();
+            });
+        }
+    }
+    /// <summary>
+    /// 画面パターン別の確認フォーカス時処理
+    /// </summary>
+    /// <param name="element">パターン</param>
+    private void QuantityConfirmOperation(string element)
+    {
+        // Only the add and overwrite actions check IsEnabledNextEvent, which guards against a
+        // double registration.
+        if (element == "EL_QuantityAdd" || element == "EL_QuantityOverWrite")
+        {
+            if (!vcHelper.IsEnabledNextEvent(false))
+                return;
+        }
+
+        try
+        {
+            switch (element)
+            {
+                case "EL_QuantityAdd":
+                    RegistInventory(false);
+                    break;
+                // Overwrite clears the counted quantities already entered, so it needs an explicit
+                // OK; cancel does nothing.
+                case "EL_QuantityOverWrite":
+                    vmodel.BeepNG();
+                    vcHelper.ShowWarningMessage("上書き警告",
+                        "入力済みのHT実棚数をクリアし登録します。\r\n上書きしてよろしいですか？",
+                        () =>
+                        {
+                            RegistInventory(true);
+                        },() =>
+                        {
+                        },
+                        "OK","キャンセル");
+                    break;
+                case "EL_Register":
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) &&
+                        initialLocationSetting)
+                    {
+                        LocationInputActivation();
+                        break;
+                    }
+                    ArticleInputActivation();
+                    break;
+                case "EL_Back":
+                    QuantityEntry.Text = "";
+                    pageStatus = PageStatus.QuantityInput;
+                    ps.SetFocusAndHydeKeyboard(QuantityEntry);
+                    EnableControls(pageStatus);
+                    QuantityEntry.CursorPosition = 0;   
+                    // The text was cleared just above, so this selection length is always 0.
+                    QuantityEntry.SelectionLength = QuantityEntry.Text.Length;                    
+                    vcHelper.QuantitySetFocus(QuantityEntry);                    
+                    break;
+                
+            }
+        }
+        catch (Exception ex)
+        {
+            vcHelper.ExceptionHandling(ex);
+        }
+    }
+    #endregion
+    #region 画面アクティベーション処理
+    /// <summary>
+    /// ロケーション入力有効化処理
+    /// </summary>
+    private void LocationInputActivation()
+    {
+        // The previous location is filled in only when entry is per time and the default setting
+        // is not Initial; otherwise the field starts empty.
+        if (initialLocationSetting && vmodel.SystemSettings.HT_LocationDefault != HT_LocationDefault.None)
+            LocationEntry.Text = locationCodeDefault;
+        else
+            LocationEntry.Text = "";
+
+        pageStatus = PageStatus.LocationInput;
+        EnableControls(pageStatus);
+        LocationEntry.SelectionLength = 0;
+
+        // Same deferred main-thread pass as for quantity, so the default location text is fully
+        // selected and typing replaces it.
+        Task.Run(() =>
+        {
+            MainThread.BeginInvokeOnMainThread(() =>
+            {
+                LocationEntry.CursorPosition = 0;
+                LocationEntry.SelectionLength = LocationEntry.Text.Length;
+                ps.SetFocusAndHydeKeyboard(LocationEntry);
+                return;
+            });
+        });
+    }
+    /// <summary>
+    /// 品目入力有効化処理
+    /// </summary>
+    private void ArticleInputActivation()
+    {
+        pageStatus = PageStatus.ArticleInput;
+        EnableControls(pageStatus);
+        ps.SetFocusAndHydeKeyboard(ArticleEntry);
+        ArticleNameLabel.MaxLines = 2;
+        vcHelper.DisplayInputMode(vcHelper.articleInputMode, ArticleInputModeLabel, ArticleEntry);
+    }
+    /// <summary>
+    /// ロット１入力有効化処理
+    /// </summary>
+    private void Lot1InputActivation()
+    {
+        vcHelper.labelPackageQuantityStringLotInput = "";
+        pageStatus = PageStatus.Lot1Input;
+        EnableControls(pageStatus);
+        ps.SetFocusAndHydeKeyboard(Lot1Entry);
+    }
+    /// <summary>
+    /// ロット2入力有効化処理
+    /// </summary>
+    private void Lot2InputActivation()
+    {
+        pageStatus = PageStatus.Lot2Input;
+        EnableControls(pageStatus);
+        ps.SetFocusAndHydeKeyboard(Lot2Entry);
+    }
+    /// <summary>
+    /// 在庫状態入力有効化処理
+    /// </summary>
+    private void StockStatusInputActivation()
+    {
+        pageStatus = PageStatus.StockStatusInput;
+        // Every visit to status input resets the choice to the first list entry; the list must not
+        // be empty.
+        vcHelper.resultDetail.StockStatus.Code.CodeValue = vcHelper.stockStatusList[0].Code.CodeValue;
+        StockStatusEntry.Text = vcHelper.stockStatusList[0].Name;
+        EnableControls(pageStatus);
+        StockStatusSetFocus();
+    }
+    /// <summary>
+    /// 数量入力有効化処理
+    /// </summary>
+    private void QuantityInputActivation(bool isWait = false)
+    {
+        // An empty status code falls back to "00" while the shown name comes from the first list
+        // entry; these match only if that entry's code is "00".
+        if(vcHelper.resultDetail.StockStatus.Code.CodeValue == "") {
+                vcHelper.resultDetail.StockStatus.Code.CodeValue = "00";
+                StockStatusEntry.Text = vcHelper.stockStatusList[0].Name;
+        }
+
+        // 同じ値の場合も処理するため、null初期化後条件判定
+        InventorySlipDetail sku = null;
+
+        // The SKU lookup runs in the background while CheckNonTargetInventory runs here, so both
+        // server calls overlap; sku starts null so a failed or empty lookup leaves resultDetail
+        // unchanged.
+        Task skuTask = Task.Run(() =>  
+            sku = GetInventorySlipDetail() 
+        );
+
+        bool isExceptionSku = false;
+        
+
+        try
+        {
+            isExceptionSku = CheckNonTargetInventory();
+        }
+        catch(Exception ex)
+        {
+            string errMess = "";
+            string subErrMess = "";
+
+            // A JSON parse failure or the connection hint message is replaced by the generic
+            // common error so staff see one message; any other exception is rethrown unchanged.
+            if (ex.Message.StartsWith("Unexpected character encountered while parsing value") 
+            || (vcHelper.GetErrorMessage(ex, ref errMess, ref subErrMess) && subErrMess == "インターネット接続に問題がないか確認してください。"))
+            {
+                throw new Exception( msgCommonError);
+            }
+
+            throw;
+        }
+
+        // For an out-of-count item the confirm returns to location input when locations are used,
+        // otherwise to item input; the pending SKU task is not awaited on this path.
+        if (isExceptionSku)
+        {
+            vmodel.BeepNG();
+            vcHelper.ShowComfirmMessage("警告", "棚卸対象外です！",
+                () =>
+                {
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+                        LocationInputActivation();
+                    else
+                        ArticleInputActivation();
+                });
+            return;
+        }
+
+        // Waits for the SKU task before resultDetail is replaced, so DispQuantity reads the
+        // looked-up book and counted quantities.
+        if (!skuTask.IsCompleted)
+        {
+            skuTask.Wait();
+        }
+        // Only a non-null result replaces resultDetail; DispQuantity then casts it to
+        // InventorySlipDetail and reads it without a null check.
+        if (sku != null)
+        {
+            vcHelper.resultDetail = sku;
+        }
+
+        DispQuantity();
+
+        pageStatus = PageStatus.QuantityInput;
+        EnableControls(pageStatus);
+        QuantityEntry.SelectionLength = 0;
+
+        // Cursor, selection and focus are set in a later main-thread pass so that EnableControls
+        // has applied first and the whole quantity text ends up selected.
+        Task.Run(async () =>
+        {
+            await MainThread.InvokeOnMainThreadAsync(() =>
+            {
+                QuantityEntry.CursorPosition = 0;
+                QuantityEntry.SelectionLength = QuantityEntry.Text.Length;
+                ps.SetFocusAndHydeKeyboard(QuantityEntry);
+            });
+        });
+    }
+    /// <summary>
+    /// 数量確認入力有効化処理
+    /// </summary>
+    private void QuantityConfirmActivation()
+    {
+        pageStatus = PageStatus.QuantityConfirm;
+        EnableControls(pageStatus);
+    }
+    #endregion
+    #region 共通処理
+    /// <summary>
+    /// ＨＴ登録処理
+    /// </summary>
+    private void RegistHT()
+    {
+        SKU sku = new SKU();
+        sku.ArticleBarcode = new ArticleBarcode(vcHelper.resultDetail.Article.Barcode.CodeValue);
+        if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot = vcHelper.resultDetail.Lot;
+        }
+        if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot2 = vcHelper.resultDetail.Lot2;
+        }
+        if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.LocationCode = new LocationCode(vcHelper.resultDetail.Location.Code.CodeValue);
+        }
+        sku.WarehouseCode = new WarehouseCode(vmodel.LoginStatus.Warehouse.Code.CodeValue);
+        sku.StockStatusCode = new StockStatusCode(vcHelper.resultDetail.StockStatus.Code.CodeValue);
+        
+        ZSAPIAccess.Inventory_RegistDetail_Mobile(vmodel.LoginStatus, slipNo, sku,
+        vmodel.LoginStatus.Warehouse.Code.CodeValue, vcHelper.resultDetail.Quantity, (vcHelper.resultDetail as InventorySlipDetail).IsExclude);
+        // The display tops out at 999, for example count 1200 still shows "999", while count
+        // itself keeps rising.
+        count++;
+        CounterLabel.Text = Math.Min(count,999).ToString("000");
+
+        // ロケーションを前回入力値で保存する
+        MelleLix.ZaikoSuite.DataModel.Master.Location locDeclone = vcHelper.resultDetail.Location.Clone() as MelleLix.ZaikoSuite.DataModel.Master.Location;
+        vcHelper.resultDetail = new InventorySlipDetail();
+        vcHelper.resultDetail.Location = locDeclone;
+        locationCodeDefault = locDeclone.Code.CodeValue;
+
+        ArticleDispClear();
+        Lot1Entry.Text = "";
+        Lot2Entry.Text = "";
+        StockStatusEntry.Text = "";
+        QuantityEntry.Text = "";
+        // The event gate is released only after the fields are cleared, so the next input starts
+        // from an empty line.
+        vcHelper.IsEnabledNextEvent(true);
+    }
+    #endregion
+    #region 画面独自メソッド
+    /// <summary>
+    /// ＵＩ項目設定処理
+    /// </summary>
+    private void SetUIItems()
+    {
+        TitleLabel.Text = "棚卸";
+
+        ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+        Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+        Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
+        Lot1Entry.Placeholder = ItemName.Instance[Items.Lot];
+        Lot2Entry.Placeholder = ItemName.Instance[Items.Lot2];
+
+        ArticleNameLabel.LineBreakMode = LineBreakMode.TailTruncation;
+        ArticleNameLabel.MaxLines = 2;
+        ArticleUnitLabel.LineBreakMode = LineBreakMode.TailTruncation;
+        ArticleUnitLabel.MaxLines = 1;
+
+        LocationEntry.Keyboard = Keyboard.Email;
+        if (!CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            LocationSpaceLabel.IsVisible = false;
+            LocationTitleLabel.IsVisible = false;
+            LocationDisplayLabel.IsVisible = false;
+            LocationEntry.IsVisible = false;
+            LocationScanButton.IsVisible = false;
+        }
+        if (!CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot1SpaceLabel.IsVisible = false;
+            Lot1TitleLabel.IsVisible = false;
+            Lot1DisplayLabel.IsVisible = false;
+            Lot1Entry.IsVisible = false;
+            Lot1ScanButton.IsVisible = false;
+        }
+
+        if (!CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot2SpaceLabel.IsVisible = false;
+            Lot2TitleLabel.IsVisible = false;
+            Lot2DisplayLabel.IsVisible = false;
+            Lot2Entry.IsVisible = false;
+            Lot2ScanButton.IsVisible = false;
+        }
+
+        if (!vmodel.SystemSettings.ShowInventoryLogicalQuantity)
+        {
+            LogicalQuantityTitleLabel.IsVisible = false;
+            LogicalQuantityDisplayLabel.IsVisible = false;
+        }
+
+        vcHelper.SetQuantityAndUnitColumn(DetailGrid4);
+        vcHelper.SetQuantityAndUnitColumn(DetailGrid5);
+
+        ps.SetQuantityKeyboard(QuantityEntry);
+
+        vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, 1);
+        vcHelper.SetFooterMenuBackColor(SwitchButton, SwitchLabel, 2);
+        vcHelper.SetFooterMenuBackColor(RedoButton, RedoLabel, 3);
+        vcHelper.SetFooterMenuBackColor(SkipButton, SkipLabel, 4);
+    }
+    /// <summary>
+    /// 品目表示処理
+    /// </summary>
+    private void DispArticle()
+    {
+        // With code search, the entry shows the item code and the label shows the barcode; without
+        // it the two are swapped.
+        if (vmodel.SystemSettings.ArticleCodeInputSearch)
+        {
+            ArticleEntry.Text = vcHelper.GetArticleCode();
+            ArticleCodeLabel.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+        }
+        else
+        {
+            ArticleEntry.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+            ArticleCodeLabel.Text = vcHelper.GetArticleCode();
+        }
+
+        ArticleUnitLabel.Text = vcHelper.resultDetail.Article.Unit;
+    }
+    /// <summary>
+    /// 品目非表示処理
+    /// </summary>
+    private void ArticleDispClear()
+    {
+        vcHelper.resultDetail.Article = null;
+        ArticleEntry.Text = "";
+        // A full-width space keeps the code label's line height while it is empty.
+        ArticleCodeLabel.Text = "\u3000";
+        ArticleNameLabel.Text = "";
+        ArticleUnitLabel.Text = "";
+        ArticleBorder.IsVisible = false;
+        ArticleImage.IsVisible = false;
+        ArticleImage.Source = null;
+        vcHelper.labelPackageQuantityString = "";
+        vcHelper.labelPackageQuantityStringLotInput = "";
+        vcHelper.ArticleInputITFJANbowlData = "";
+        
+        AttentionMessageCommonLabel.IsVisible = false;
+    }
+    /// <summary>
+    /// 全項目クリア処理
+    /// </summary>
+    private void AllClear()
+    {
+        // The detail is reset to a ResultSlipDetail, while DispQuantity and the back paths cast it
+        // to InventorySlipDetail; a lookup in QuantityInputActivation is what supplies that type.
+        vcHelper.resultDetail = new ResultSlipDetail();
+        locationCodeDefault = "";
+        count = 0;
+        CounterLabel.Text = "000";
+        Lot1Entry.Text = "";
+        Lot2Entry.Text = "";
+        LocationEntry.Text = "";
+        StockStatusEntry.Text = "";
+        QuantityEntry.Text = "";
+        ArticleDispClear();
+        vcHelper.articleInputMode =
+            vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
+    }
+    /// <summary>
+    /// 在庫状態入力初期フォーカス処理
+    /// </summary>
+    private void StockStatusSetFocus()
+    {
+        QuantityEntry.HideSoftInputAsync(CancellationToken.None);
+        StockStatusEntry.IsVisible = true;
+        StockStatusChangeButton.IsVisible = true;
+        StockStatusChangeButton.Focus();
+    }
+    /// <summary>
+    /// 数量情報表示処理
+    /// </summary>
+    private void DispQuantity()
+    {
+        InventorySlipDetail skuDL = vcHelper.resultDetail as InventorySlipDetail;
+        // A zero book or counted quantity is shown as "－" just like a missing one, so zero and
+        // none look the same.
+        LogicalQuantityDisplayLabel.Text = skuDL.Quantity.Value != 0 ?
+            skuDL.Quantity.ToString() : "－"; 
+        HTQuantityDisplayLabel.Text = skuDL.InventoryHTQuantityisNull ? "－":
+            (skuDL.InventoryHTQuantity.Value != 0 ? 
+            skuDL.InventoryHTQuantity.ToString() : "－");          
+        // A package quantity set during lot input wins over the one from item input as the
+        // starting quantity.
+        QuantityEntry.Text = !string.IsNullOrEmpty(vcHelper.labelPackageQuantityStringLotInput)
+            ? vcHelper.labelPackageQuantityStringLotInput
+            : vcHelper.labelPackageQuantityString;
+    }
+    /// <summary>
+    /// ロケーション入力設定表示処理
+    /// </summary>
+    private void DispLocationSetting()
+    {
+        LocationEntry.Placeholder = (initialLocationSetting) ? "(都度入力)" : "(前回値 自動入力)";
+    }
+    #endregion
+
+    /// <summary>
+    /// 文字色・行背景色を制御する。
+    /// </summary>
+    private void EnableControls(PageStatus status)
+    {
+        FooterMenuType backFooterMenuType = FooterMenuType.Space;
+        FooterMenuType switchFooterMenuType = FooterMenuType.Space;
+        FooterMenuType redoFooterMenuType = FooterMenuType.Space;
+        FooterMenuType skipFooterMenuType = FooterMenuType.Space;
+
+        // 表示ラベルに入力値を表示させ、入力欄を非表示とする。
+        LocationDisplayLabel.Text = LocationEntry.Text;
+        ArticleDisplayLabel.Text = ArticleEntry.Text;
+        Lot1DisplayLabel.Text = Lot1Entry.Text;
+        Lot2DisplayLabel.Text = Lot2Entry.Text;
+        StockStatusDisplayLabel.Text = StockStatusEntry.Text;
+        if (!string.IsNullOrEmpty(QuantityEntry.Text))
+        {
+            decimal value = 0;
+            // If the text does not parse, value stays 0, so unparsable input is shown as a zero
+            // quantity rather than the raw text.
+            decimal.TryParse(QuantityEntry.Text, out value);
+            // The label shows the Quantity type's own formatting of the parsed decimal, not the
+            // text as typed.
+            ZsDataModel.Common.Quantity quantity = (ZsDataModel.Common.Quantity)value;
+            QuantityDisplayLabel.Text = quantity.ToString();
+        }
+        else
+        {
+            QuantityDisplayLabel.Text = QuantityEntry.Text;
+        }
+
+        // The setting hides every scan button regardless of step; otherwise only the current
+        // step's button is shown.
+        if (vmodel.ScanButtonOff)
+        {
+            LocationScanButton.IsVisible = false;
+            ArticleScanButton.IsVisible = false;
+            Lot1ScanButton.IsVisible = false;
+            Lot2ScanButton.IsVisible = false;
+        }
+        else
+        {
+            LocationScanButton.IsVisible = status == PageStatus.LocationInput;
+            ArticleScanButton.IsVisible = status == PageStatus.ArticleInput;
+            Lot1ScanButton.IsVisible = status == PageStatus.Lot1Input;
+            Lot2ScanButton.IsVisible = status == PageStatus.Lot2Input;
+        }
+
+        // The quantity scan button has a setting of its own, apart from the other scan buttons.
+        if (vmodel.ScanButtonOffQuantity)
+        {
+            QuantityScanButton.IsVisible = false;
+        }
+        else
+        {
+            QuantityScanButton.IsVisible = status == PageStatus.QuantityInput;
+        }
+
+        if (vmodel.SystemSettings.DisplayArticleCode)
+        {
+            ArticleCodeLabel.IsVisible = !(status == PageStatus.ArticleInput);
+        }
+        else
+        {
+            // With article codes hidden, the code label is shown only while this scan data is
+            // non-empty and the page is outside article input.
+            if (vcHelper.ArticleInputITFJANbowlData != "")
+            {
+                ArticleCodeLabel.IsVisible = !(status == PageStatus.ArticleInput);
+                ArticleInputModeDammyLabel.IsVisible = status == PageStatus.ArticleInput;
+                ArticleNameLabel.IsVisible = !(status == PageStatus.ArticleInput);
+            }
+            else
+            {
+                ArticleCodeLabel.IsVisible = false;
+                ArticleInputModeDammyLabel.IsVisible = status == PageStatus.ArticleInput;
+                ArticleNameLabel.IsVisible = !(status == PageStatus.ArticleInput);
+            }
+        }
+
+        InputSwitchButton.IsVisible = status == PageStatus.ArticleInput;
+        ArticleInputModeLabel.IsVisible = status == PageStatus.ArticleInput;
+
+        // Lot display frames are only greyed once an article has been chosen; during location and
+        // article input the plain frame is always used.
+        if (status != PageStatus.LocationInput && status != PageStatus.ArticleInput && vcHelper.resultDetail.Article.Lot1Required == RequiredFlag.NotUse)
+        {
+            // 登録維持外の場合は背景色を灰色にしておく
+            ps.SetDrawble(Lot1DisplayLabel, DrawbleType.GrayFrameStyle2);
+        }
+        else
+        {
+            ps.SetDrawble(Lot1DisplayLabel, DrawbleType.GrayFrameStyle);
+        }
+        if (status != PageStatus.LocationInput && status != PageStatus.ArticleInput && vcHelper.resultDetail.Article.Lot2Required == RequiredFlag.NotUse)
+        {
+            // 登録維持外の場合は背景色を灰色にしておく
+            ps.SetDrawble(Lot2DisplayLabel, DrawbleType.GrayFrameStyle2);
+        }
+        else
+        {
+            ps.SetDrawble(Lot2DisplayLabel, DrawbleType.GrayFrameStyle);
+        }
+
+        // フッターメニュー
+        bool useLocation = CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings);
+
+        // The first input step returns to the menu; which step is first depends on whether
+        // locations are used in this warehouse.
+        if ((useLocation && status == PageStatus.LocationInput) || (!useLocation && status == PageStatus.ArticleInput))
+        {
+            BackLabel.Text = "メニュー";
+            backFooterMenuType = FooterMenuType.Menu;
+        }
+        else
+        {
+            BackLabel.Text = "戻る";
+            backFooterMenuType = FooterMenuType.Back;
+        }
+
+        if (status == PageStatus.QuantityInput)
+        {
+            // 数量入力画面
+            switchFooterMenuType = FooterMenuType.InputAssist;
+            var switchImageAndTitle = CommonFunc.GetFotterImageAndTitle(switchFooterMenuType);
+            SwitchLabel.Text = switchImageAndTitle.title;
+            SwitchButton.Source = ImageSource.FromFile(switchImageAndTitle.ImageName);
+            SwitchButton.IsVisible = true;
+            SwitchLabel.IsVisible = true;
+        }
+        else
+        {
+            SwitchButton.IsVisible = false;
+            SwitchLabel.IsVisible = false;
+        }
+
+        if (status == PageStatus.LocationInput)
+        {
+            // 棚番入力
+            redoFooterMenuType = FooterMenuType.LocationSetting;
+            var redoImageAndTitle = CommonFunc.GetFotterImageAndTitle(redoFooterMenuType);
+            RedoLabel.Text = redoImageAndTitle.title;
+            RedoButton.Source = ImageSource.FromFile(redoImageAndTitle.ImageName);
+            RedoButton.IsVisible = true;
+            RedoLabel.IsVisible = true;
+        }
+        else if ((status == PageStatus.Lot1Input && vmodel.SystemSettings.UseDateInputHelperForLot1 == true)
+            || (status == PageStatus.Lot2Input && vmodel.SystemSettings.UseDateInputHelperForLot2 == true))
+        {
+            // ロット１or２入力
+            redoFooterMenuType = FooterMenuType.CalendarInput;
+            var redoImageAndTitle = CommonFunc.GetFotterImageAndTitle(redoFooterMenuType);
+            RedoLabel.Text = redoImageAndTitle.title;
+            RedoButton.Source = ImageSource.FromFile(redoImageAndTitle.ImageName);
+            RedoButton.IsVisible = true;
+            RedoLabel.IsVisible = true;
+        }
+        else if (status == PageStatus.QuantityConfirm)
+        {
+            redoFooterMenuType = FooterMenuType.Overwrite;
+            var redoImageAndTitle = CommonFunc.GetFotterImageAndTitle(redoFooterMenuType);
+            RedoLabel.Text = redoImageAndTitle.title;
+            RedoButton.Source = ImageSource.FromFile(redoImageAndTitle.ImageName);
+            RedoButton.IsVisible = true;
+            RedoLabel.IsVisible = true;
+        }
+        else
+        {
+            RedoButton.IsVisible = RedoLabel.IsVisible = false;
+        }
+
+        // In the confirm step the skip slot becomes an "Addition" action, paired with "Overwrite"
+        // on the redo slot.
+        if (status == PageStatus.QuantityConfirm)
+        {
+            skipFooterMenuType = FooterMenuType.Addition;
+        }
+        else
+        {
+            skipFooterMenuType = FooterMenuType.Skip;
+        }
+        var skipImageAndTitle = CommonFunc.GetFotterImageAndTitle(skipFooterMenuType);
+        SkipLabel.Text = skipImageAndTitle.title;
+        SkipButton.Source = ImageSource.FromFile(skipImageAndTitle.ImageName);
+
+        // Skip is hidden for article and quantity input because those values are always needed
+        // before moving on.
+        if (status == PageStatus.ArticleInput || status == PageStatus.QuantityInput)
+        {
+            SkipButton.IsVisible = false;
+            SkipLabel.IsVisible = false;
+        }
+        else if (status == PageStatus.Lot1Input)
+        {
+            // Lot1が必須のときはスキップ非表示
+            bool isVisible = vcHelper.resultDetail.Article.Lot1Required != RequiredFlag.Required;
+            SkipButton.IsVisible = isVisible;
+            SkipLabel.IsVisible = isVisible;
+        }
+        else if (status == PageStatus.Lot2Input)
+        {
+            // Lot2が必須のときはスキップ非表示
+            bool isVisible = vcHelper.resultDetail.Article.Lot2Required != RequiredFlag.Required;
+            SkipButton.IsVisible = isVisible;
+            SkipLabel.IsVisible = isVisible;
+        }
+        else
+        {
+            SkipButton.IsVisible = true;
+            SkipLabel.IsVisible = true;
+        }
+
+        // When locations, Lot1 or Lot2 are not used, their entry and label visibility is left
+        // unchanged by this method.
+        if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            LocationEntry.IsVisible = status == PageStatus.LocationInput;
+            LocationDisplayLabel.IsVisible = status != PageStatus.LocationInput;
+        }
+        ArticleEntry.IsVisible = status == PageStatus.ArticleInput;
+        ArticleDisplayLabel.IsVisible = status != PageStatus.ArticleInput;
+
+        if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot1Entry.IsVisible = status == PageStatus.Lot1Input;
+            Lot1DisplayLabel.IsVisible = status != PageStatus.Lot1Input;
+        }
+        if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot2Entry.IsVisible = status == PageStatus.Lot2Input;
+            Lot2DisplayLabel.IsVisible = status != PageStatus.Lot2Input;
+        }
+        StockStatusChangeButton.IsVisible = status == PageStatus.StockStatusInput;
+        StockStatusEntry.IsVisible = status == PageStatus.StockStatusInput;
+        StockStatusDisplayLabel.IsVisible = status != PageStatus.StockStatusInput;
+
+        // With no result detail or an empty stock status code, the label keeps the default white
+        // background.
+        if (vcHelper.resultDetail != null && vcHelper.resultDetail.StockStatus.Code.CodeValue != "")
+        {
+            // 在庫区分に色を設定する
+            var stockStatus = vcHelper.stockStatusList.FirstOrDefault(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue);
+            // The "00" code, or a code missing from the list, gets the white background instead of
+            // the status colour.
+            if (stockStatus != null && stockStatus.Code.CodeValue != "00")
+            {
+                ps.SetBackColor(StockStatusDisplayLabel, Color.FromRgb(221, 221, 221), 2, Color.FromRgb(stockStatus.ColorR, stockStatus.ColorG, stockStatus.ColorB));
+
+            }
+            else
+            {
+                ps.SetBackColor(StockStatusDisplayLabel, Color.FromRgb(221, 221, 221), 2, Colors.White);
+            }
+        }
+        else
+        {
+            ps.SetBackColor(StockStatusDisplayLabel, Color.FromRgb(221, 221, 221), 2, Colors.White);
+        }
+
+        // 数量入力時のみ入力欄（Entry）を表示、他は表示欄（Label）のみ
+        QuantityEntry.IsVisible = status == PageStatus.QuantityInput;
+        QuantityDisplayLabel.IsVisible = status != PageStatus.QuantityInput;
+
+        // 棚卸表示状態の表示
+        InventoryQuantityGridLayout.IsVisible = status == PageStatus.QuantityInput || status == PageStatus.QuantityConfirm;
+        HTQuantityTitleLabel.TextColor = status == PageStatus.QuantityConfirm ? Colors.Red : Colors.Black;
+        HTQuantityDisplayLabel.TextColor = status == PageStatus.QuantityConfirm ? Colors.Red : Colors.Black;
+
+        // StockStatusInput and the confirm step have no Entry here, so no footer menu is attached
+        // to any input in those steps.
+        var currentEntry = GetCurrentEntry();
+        if (currentEntry != null)
+        {
+            // Each footer slot is sent as Space unless its button ended up visible, so the footer
+            // mapping follows the visibility worked out above rather than the menu types chosen
+            // earlier.
+            ps.SetFooterManu(currentEntry,
+                 BackButton.IsVisible ? backFooterMenuType : FooterMenuType.Space,
+                 SwitchButton.IsVisible ? switchFooterMenuType : FooterMenuType.Space,
+                 RedoButton.IsVisible ? redoFooterMenuType : FooterMenuType.Space,
+                 SkipButton.IsVisible ? skipFooterMenuType : FooterMenuType.Space);
+        }
+    }
+
+    /// <summary>
+    /// 現在のEntryを返す(フッターメニューの制御で必要)
+    /// </summary>
+    public InputView GetCurrentEntry()
+    {
+        InputView inputView = null;
+        // Steps without an Entry return null, which callers use to skip footer setup.
+        switch (pageStatus)
+        {
+            case PageStatus.ArticleInput:
+                inputView = ArticleEntry;
+                break;
+            case PageStatus.Lot1Input:
+                inputView = Lot1Entry;
+                break;
+            case PageStatus.Lot2Input:
+                inputView = Lot2Entry;
+                break;
+            case PageStatus.LocationInput:
+                inputView = LocationEntry;
+                break;
+            case PageStatus.QuantityInput:
+                inputView = QuantityEntry;
+                break;
+        }
+        return inputView;
+    }
+
+    /// <summary>
+    /// スキャン対象の項目を返す(スキャナ制御で必要)
+    /// </summary>
+    public ScannerTargetItem GetScannerTargetItem()
+    {
+        ScannerTargetItem scannerTargetItem = ScannerTargetItem.Default;
+        // Steps with no scanned field fall back to the Default target.
+        switch (pageStatus)
+        {
+            case PageStatus.ArticleInput:
+                //商品名かコード以外なら、バーコード
+                if (vcHelper.articleInputMode == InputMode.ArticleName)
+                {
+                    scannerTargetItem = ScannerTargetItem.ArticleName;
+                }
+                else if (vcHelper.articleInputMode == InputMode.ArticleCode)
+                {
+                    scannerTargetItem = ScannerTargetItem.ArticleCode;
+                }
+                else
+                {
+                    scannerTargetItem = ScannerTargetItem.Keycode;
+                }
+                break;
+            case PageStatus.Lot1Input:
+                scannerTargetItem = ScannerTargetItem.Lot1;
+                break;
+            case PageStatus.Lot2Input:
+                scannerTargetItem = ScannerTargetItem.Lot2;
+                break;
+            case PageStatus.LocationInput:
+                scannerTargetItem = ScannerTargetItem.Location;
+                break;
+            case PageStatus.QuantityInput:
+                scannerTargetItem = ScannerTargetItem.Quantity;
+                break;
+        }
+
+        return scannerTargetItem;
+    }
+
+    /// <summary>
+    /// 商品のIDを元に、表示対象の商品詳細をAPI経由でアクセスし、取得する。
+    /// </summary>
+    /// <returns>呼出元IDが見つからない場合はNULL、見つかった場合は値が格納された商品詳細。</returns>
+    private InventorySlipDetail GetInventorySlipDetail()
+    {
+        InventorySlipDetail ret = null;
+
+        // The SKU key gets lot and location values only when the warehouse uses them, so unused
+        // fields stay at their defaults and the same key is built as in the exclusion check.
+        SKU sku = new SKU();
+
+        sku.ArticleBarcode = vcHelper.resultDetail.Article.Barcode;
+        if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot = vcHelper.resultDetail.Lot;
+        }
+        if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot2 = vcHelper.resultDetail.Lot2;
+        }
+        if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.LocationCode = vcHelper.resultDetail.Location.Code as LocationCode;
+        }
+        sku.WarehouseCode = vmodel.LoginStatus.Warehouse.Code as WarehouseCode;
+        sku.StockStatusCode = vcHelper.resultDetail.StockStatus.Code as StockStatusCode;
+
+        // slipNo selects the count slip; a null result means no existing line matches this SKU.
+        ret = ZSAPIAccess.Inventory_GetSlipDetail(vmodel.LoginStatus, slipNo, sku);
+
+        if (ret != null)
+        {
+            // The article is cloned from the current result so the returned detail does not share
+            // the article object being edited on the page.
+            ret.Article = vcHelper.resultDetail.Article.Clone() as MelleLix.ZaikoSuite.DataModel.Master.Article;
+        }
+
+        return ret;
+    }
+
+    /// <summary>
+    /// 非対象商品であるかどうかのチェックを行う
+    /// </summary>
+    /// <returns>非対象商品:TRUE、対象商品:FALSE</returns>
+    private bool CheckNonTargetInventory()
+    {
+        // When the count is not limited to target items, nothing is treated as excluded and the
+        // server is not called.
+        if (isInventoryTargetLimited == false)
+        {
+            return false;
+        }
+
+        // This key is built the same way as in GetInventorySlipDetail so both calls look up the
+        // same line.
+        SKU sku = new SKU();
+
+        sku.ArticleBarcode = vcHelper.resultDetail.Article.Barcode;
+        if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot = vcHelper.resultDetail.Lot;
+        }
+        if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.Lot2 = vcHelper.resultDetail.Lot2;
+        }
+        if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            sku.LocationCode = vcHelper.resultDetail.Location.Code as LocationCode;
+        }
+        sku.WarehouseCode = vmodel.LoginStatus.Warehouse.Code as WarehouseCode;
+        sku.StockStatusCode = vcHelper.resultDetail.StockStatus.Code as StockStatusCode;
+
+        // The warehouse code value is passed separately in addition to the SKU's warehouse code.
+        bool ret = ZSAPIAccess.Inventory_ExcludedChk(vmodel.LoginStatus, slipNo, sku, vmodel.LoginStatus.Warehouse.Code.CodeValue);
+
+        return ret;
+    }
+
+    /// <summary>
+    /// ページを戻る
+    /// </summary>
+    private void PopAsync()
+    {
+        // VMのイベント登録を解除(くる可能性がなくもないので一応)
+        vmodel.PropertyChanged -= Vmodel_PropertyChanged;
+        // Unhooking and unloading happen before the pop so no property change reaches this page
+        // after it leaves the stack.
+        vcHelper.ViewUnloaded();
+        // The pop is not awaited, so the result callback runs without waiting for the navigation
+        // to finish.
+        Navigation.PopAsync(false);
+        OnPageResult?.Invoke();
+    }
+
+    #region 設定情報の保管と呼び出し
+    /// <summary>
+    /// 状態を保存する
+    /// </summary>
+    private void SaveDefaultValues()
+    {
+        // Only the location preference is kept; the same key must be used when loading it.
+        Preferences.Set("InitialLocationSetting", initialLocationSetting);
+    }
+    /// <summary>
+    /// 状態を反映する
+    /// </summary>
+    private void loadDefaultValues()
+    {
+        // Defaults to false when nothing has been saved yet.
+        initialLocationSetting = Preferences.Get("InitialLocationSetting", false);
+    }
+    #endregion
+
+
+    /// <summary>
+    /// Steps of the counting flow, in the order a worker passes through them; the numeric values
+    /// follow that order, so insert new steps at their place in the sequence.
+    /// </summary>
+    private enum PageStatus
+    {
+        LocationInput = 0,
+        ArticleInput = 1,
+        Lot1Input = 2,
+        Lot2Input = 3,
+        StockStatusInput = 4,
+        QuantityInput = 5,
+        /// <summary>
+        /// Final step, where the counted amount is confirmed.
+        /// </summary>
+        QuantityConfirm = 6
+    }
 	}
 }

@@ -1,16 +1,11 @@
-using MelleLix.ZaikoSuite.Maui.MasterData.Messages;
-using MelleLix.ZaikoSuite.Maui.ViewModels;
 using Microsoft.Maui.Graphics.Platform;
 using System.Runtime.InteropServices.ComTypes;
 using CommunityToolkit.Maui.Views;
-using CommunityToolkit.Maui.Core.Extensions;
 using MelleLix.ZaikoSuite.DataModel;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using IPageCommand = MelleLix.ZaikoSuite.Maui.UIControls.IPageCommand;
 
 using System.Threading.Tasks;
-using ZS_Suite.Services;
-using ZS_Suite.Services.ZS_SuiteServerApi;
 
 using System;
 using System.Linq;

@@ -2,7 +2,6 @@ using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using System.Diagnostics;
-using ZSAddin.ServiceReference;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Login;
 
@@ -199,7 +198,7 @@ public partial class LoginPage : ContentPage ,IBasePage
                     // Overrides everything built above for any RestApiException whose original
                     // type is not AuthorizationException; authorization failures keep the generic
                     // login text.
-                    message = ExceptionUtil2.JoinExceptionMessages(zse);
+                    message = MelleLix.ZaikoSuite.Framework.Exceptions.ExceptionUtil.JoinExceptionMessages(zse);
                 }
 
             }

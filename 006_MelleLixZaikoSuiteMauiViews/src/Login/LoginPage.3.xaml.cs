@@ -1,3 +1,4 @@
+using Microsoft.Maui.Controls.Internals;
 using CommunityToolkit.Maui.Behaviors;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 
@@ -5,6 +6,38 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Login;
 
 public partial class LoginPage : ContentPage, IBasePage
 {
+    #region 画面部品
+    private Entry AccountIDEntry;
+    private DisplayEntry AccountIDLabel;
+    private Border AccountIDScanButton;
+    private ImageButton AccountIDScanImageButton;
+    private Label AccountIdSpaceLabel;
+    private ImageButton BackButton;
+    private Label BackLabel;
+    private Label CustomLabel;
+    private Grid DetailGrid;
+    private BoxView FooterBoxView;
+    private Grid FooterGrid;
+    private Label FooterSpaceLabel1;
+    private Label FooterSpaceLabel2;
+    private Entry GroupIDEntry;
+    private DisplayEntry GroupIDLabel;
+    private Border GroupIDScanButton;
+    private ImageButton GroupIDScanImageButton;
+    private Label GroupIdSpaceLabel;
+    private StackLayout HeaderStack;
+    private Button LoginButton;
+    private Entry PasswordEntry;
+    private DisplayEntry PasswordLabel;
+    private Border PasswordScanButton;
+    private ImageButton PasswordScanImageButton;
+    private Label PasswordSpaceLabel;
+    private Switch SaveAccountIdSwitch;
+    private Switch SaveGroupIdSwitch;
+    private Label SaveLabel;
+    private Label VersionLabel;
+    #endregion
+
     #region 画面初期起動
     /// <summary>
     /// 画面レイアウト初期化
@@ -425,7 +458,7 @@ public partial class LoginPage : ContentPage, IBasePage
 
         HeaderStack.Children.Add(FooterGrid);
 
-        var nameScope = new NameScope();
+        INameScope nameScope = new NameScope();
         NameScope.SetNameScope(this, nameScope);
 
         nameScope.RegisterName("HeaderStack", HeaderStack);

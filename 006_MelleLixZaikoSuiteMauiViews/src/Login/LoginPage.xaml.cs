@@ -1,5 +1,6 @@
+using MelleLix.ZaikoSuite.DataModel.Authorization;
+using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Common;
-using MelleLix.ZaikoSuite.DataModel.Light;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
@@ -503,8 +504,96 @@ public partial class LoginPage : ContentPage, IBasePage
             },
             ex =>
             {
-                throw ex;
+                this.ExceptionHandling(ex);
             });
+    }
+
+    /// <summary>
+    /// サーバーへログインし、ログイン状態・倉庫一覧・システム設定を取得する（バックグラウンドで実行）
+    /// </summary>
+    /// <param name="groupId">引数：グループID</param>
+    /// <param name="userId">引数：アカウントID</param>
+    /// <param name="password">引数：パスワード</param>
+    /// <param name="warehouseSelectPage">引数：倉庫選択ページ</param>
+    /// <param name="ninushiSelectPage">引数：荷主選択ページ</param>
+    private void GetLogin(
+        string groupId,
+        string userId,
+        string password,
+        WarehouseSelectPage? warehouseSelectPage,
+        NinushiSelectPage? ninushiSelectPage)
+    {
+        // ネットワークの認証情報を設定
+        this.networkCredentialLoad();
+
+        LoginStatus loginStatus = LoginStatus.GetEmpty();
+        loginStatus.Subscription.ID = groupId ?? "";
+        loginStatus.Account.ID.CodeValue = userId ?? "";
+        loginStatus.Account.Password = password ?? "";
+
+        // アプリケーションのバージョン（例: 2.5 → "Android_Ver.2.05"）
+        var version = typeof(LoginPage).Assembly.GetName().Version;
+        var ver = version.Major + "." + version.Minor.ToString("00");
+        loginStatus.ClientProgramVersion = (this.vmodel.DeviceIsBHT ? "Android.BHT_Ver." : "Android_Ver.") + ver;
+
+        // ログイン
+        loginStatus = ZSAPIAccess.Login3(loginStatus);
+        if (loginStatus == null)
+        {
+            throw new Exception(ErrInfo.ErrCode.LOGIN.ToString());
+        }
+        this.vmodel.LoginStatus = loginStatus;
+
+        // 荷主共通ログインは荷主選択後に設定を読み込む
+        if (!loginStatus.IsNinushiOptionCommonLogin)
+        {
+            // 端末ライセンスが残っていなければログインしない
+            if (loginStatus.Subscription.MultiDeviceLicenseCount == 0)
+            {
+                throw new Exception(ErrInfo.ErrCode.NO_LICENSE.ToString());
+            }
+
+            ApplicationDefinition.Edition.IdentifyEditionType(loginStatus.Subscription.ServiceProduct);
+
+            // アカウントに倉庫がなければ、倉庫が１つ以上必要
+            if (loginStatus.Account.Warehouse.Code == "")
+            {
+                this.warehouseList = ZSAPIAccess.Warehouse_GetList(loginStatus, false);
+                if (this.warehouseList.Count == 0)
+                {
+                    throw new Exception(ErrInfo.ErrCode.WAREHOUSE_NOT_REGISTERED.ToString());
+                }
+            }
+
+            // システム設定を取得
+            this.vmodel.SystemSettings = ZSAPIAccess.Setting_GetSystemSettings(loginStatus, CommonFunc.SystemSettingKeys());
+
+            // 数量の小数点
+            Quantity.SetDefaultFormat(this.vmodel.SystemSettings.DecimalEnabled ? this.vmodel.SystemSettings.DecimalDigits : 0);
+
+            // 項目名からクエリ文字列を設定
+            CommonFunc.SetQueryStringFromItemName(loginStatus);
+
+            if (loginStatus.Subscription.IsNinushiOptionValid)
+            {
+                loginStatus.Subscription.NinushiName = this.vmodel.SystemSettings.SubscriptionName;
+            }
+        }
+
+        // ログインできたので ID を保存する
+        this.saveDefaultValues();
+    }
+
+    /// <summary>
+    /// 倉庫・委託者に紐づかない在庫のマスタ（在庫状態一覧）を読み込む
+    /// </summary>
+    /// <returns>戻り値：タスク</returns>
+    private Task InitializeOwnedQuantityMasters()
+    {
+        return Task.Run(() =>
+        {
+            this.vmodel.StockStatusList = ZSAPIAccess.StockStatus_GetList(this.vmodel.LoginStatus, false);
+        });
     }
 
     /// <summary>

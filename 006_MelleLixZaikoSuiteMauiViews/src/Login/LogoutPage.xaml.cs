@@ -51,7 +51,7 @@ public partial class LogoutPage : ContentPage{
             // Logout is sent only when a subscription ID is present, and settings are cleared only
             // in that case.
             if(vmodel != null  && vmodel.LoginStatus != null && vmodel.LoginStatus.Subscription.ID != ""){
-                Common.ZSAPIAccess.Logout(vmodel.LoginStatus);      //ログアウト情報をサーバーに伝達
+                MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess.Logout(vmodel.LoginStatus);      //ログアウト情報をサーバーに伝達
                 vmodel.SystemSettings = null;                       //システム設定情報をクリア。次回ログイン時に新規生成される。
             }
             

@@ -1,8 +1,5 @@
-using MelleLix.ZaikoSuite.Maui.Controls;
-using MelleLix.ZaikoSuite.Maui.Resources.Strings;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 using MelleLix.ZaikoSuite.Maui.Common;
-using MelleLix.ZaikoSuite.Maui.Views.Operation;
 using MelleLix.ZaikoSuite.Maui.Views.Menu;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.DataModel.Authorization;
@@ -10,7 +7,6 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using System.Text.Json;
-using Plugin.Maui.Audio;
 using System.ComponentModel;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using Microsoft.Maui.Platform;
@@ -33,6 +29,24 @@ public partial class NinushiSelectPage : ContentPage, IBasePage
     {
         Login = 0,
         Menu = 1
+    }
+
+    /// <summary>
+    /// ログイン画面から開く
+    /// </summary>
+    public NinushiSelectPage() : this(FromPage.Login)
+    {
+    }
+
+    /// <summary>
+    /// ログイン中の契約から選べる荷主を取得する（荷主コードの指定がなければすべて）
+    /// </summary>
+    /// <param name="ninushiCode">荷主コード</param>
+    /// <returns>荷主の契約一覧</returns>
+    public static List<Subscription> GetMaster(string ninushiCode)
+    {
+        var list = ZSAPIAccess.Subscription_GetNinushiSyncList(CommonViewModel.Instance.LoginStatus);
+        return string.IsNullOrEmpty(ninushiCode) ? list : list.Where(s => s.NinushiString.StartsWith(ninushiCode)).ToList();
     }
 
     /// <param name="page"></param>

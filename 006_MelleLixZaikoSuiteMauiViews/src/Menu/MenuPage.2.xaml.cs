@@ -1,4 +1,3 @@
-using MelleLix.ZaikoSuite.Maui.ViewModels.Menu;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Menu
 {
@@ -16,13 +15,6 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
         private Label NinushiLabel;
         private Label WarehouseLabel;
         private Label LogoutLabel;
-
-        public MenuPage(MenuPageViewModel menuPageViewModel)
-        {
-            // The view model argument is accepted but not assigned as BindingContext here, so
-            // bindings in the item template have no source from this constructor.
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Throws if the key is missing or holds another type.

@@ -1,7 +1,6 @@
 using MelleLix.ZaikoSuite.Maui;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.Inventory;
-using ZsDataModel;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Menu;
 public partial class MenuPage {
@@ -32,7 +31,6 @@ public partial class MenuPage {
         await PopupSettings();
     }
 
-    private bool isCollectionViewSelectionChanged;
     async void CollectionView_SelectionChanged(System.Object? sender, Microsoft.Maui.Controls.SelectionChangedEventArgs e) {
 #if DEBUG
         Console.WriteLine($"CollectionView_SelectionChanged");

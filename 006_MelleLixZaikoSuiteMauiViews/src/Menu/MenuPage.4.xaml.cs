@@ -8,6 +8,11 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
     {
         private sealed partial class uq
         {
+            /// <summary>
+            /// テンプレートの親要素（リソースを探す順）
+            /// </summary>
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var grid = new Grid

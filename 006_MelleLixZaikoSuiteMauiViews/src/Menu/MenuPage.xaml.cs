@@ -1,3 +1,4 @@
+using MelleLix.ZaikoSuite.Maui.Views.Inventory;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -12,7 +13,6 @@ using MelleLix.ZaikoSuite.Maui.UIControls;
 using System.Runtime.CompilerServices;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
-using static MelleLix.ZaikoSuite.Maui.Common.Constants;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using static MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 
@@ -26,6 +26,13 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
     /// </remarks>
     public partial class MenuPage : ContentPage
     {
+        public class OriginalMenuItem : MenuItem {
+            public bool MenuVisible { get; set; }
+
+            //画像表示を操作するプロパティを追加
+            public bool IconImageVisible { get; set; } = true;
+        }
+
         VCHelper vcHelper;
 
         CommonViewModel vmodel;
@@ -291,6 +298,53 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
         }
 
         /// <summary>
+        /// <c>LoadMenuItemTemplate</c>：メニュー行の表示部品を作る
+        /// </summary>
+        private object LoadMenuItemTemplate()
+        {
+            return new uq { parentValues = new object[] { this } }.LoadDataTemplate();
+        }
+
+        /// <summary>
+        /// <c>Clicked</c>：選ばれたメニューの画面へ進む（棚卸は棚卸画面、ほかはサブメニュー）
+        /// </summary>
+        /// <param name="menuItem">選ばれたメニュー</param>
+        private Task Clicked(OriginalMenuItem menuItem)
+        {
+            return MainThread.InvokeOnMainThreadAsync(async () =>
+            {
+                if (menuItem == null)
+                    return;
+                string selectedText = menuItem.Text;
+                // 物理キーボード付き BHT は「１.入荷」のように番号が付いている
+                if (vmodel.DeviceIsBHT && vmodel.DeviceHasHardwareKeyboard)
+                {
+                    selectedText = selectedText.Split(".")[1];
+                }
+                switch (selectedText)
+                {
+                    case "棚卸":
+                        menuDisableTemporary();
+                        await Navigation.PushAsync(new InventoryPage(), false);
+                        break;
+                    case "入荷":
+                    case "出荷":
+                    case "振替":
+                    case "在庫参照":
+                    case "ツール":
+                        menuDisableTemporary();
+                        await Navigation.PushAsync(new SubMenuPage(selectedText), false);
+                        break;
+                    default:
+                        break;
+                }
+                MenuListView.SelectedItem = null;
+                // 自動ログアウトタイマーが起動していれば、実行時間を延長する
+                AutoLogoutManager.UpdateAutoLogoutTimer();
+            });
+        }
+
+        /// <summary>
         /// <c>menuDisableTemporary</c>：メニュー一時無効
         /// </summary>
         private void menuDisableTemporary()
@@ -384,7 +438,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
                 stockView.MenuVisible = vmodel.LoginStatus.Account.Role.RoleType != RoleType.Ninushi && vmodel.SystemSettings.ShowStockSee;
                 tool.MenuVisible = true;
             }
-            else if (vmodel.LoginStatus.Account.Role.RoleType != RoleType.Packer
+            else if (vmodel.LoginStatus.Account.Role.RoleType != RoleType.参照者
                     && vmodel.LoginStatus.Account.Role.RoleType != RoleType.Ninushi
                 )
             {

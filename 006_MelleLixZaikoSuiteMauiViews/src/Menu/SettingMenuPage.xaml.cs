@@ -1,6 +1,4 @@
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Maui.Helper;
-using MelleLix.ZaikoSuite.Maui.Services.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.Setting;
 using Microsoft.Maui.Controls;

@@ -1,12 +1,4 @@
-using MelleLix.ZaikoSuite.Maui.Conversions;
-using MelleLix.ZaikoSuite.Maui.Extensions;
-using MelleLix.ZaikoSuite.Maui.Notifications;
-using MelleLix.ZaikoSuite.Maui.Resources.Strings;
-using MelleLix.ZaikoSuite.Maui.Stores;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels.Scanner;
-using ZaikoSuite.Extension.Models;
-using ZaikoSuite.Extension.Services;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Scanner;
 

@@ -37,7 +37,7 @@ public partial class DeviceInfoPage : ContentPage, IBasePage
 		Loaded += (_, _) =>
 		{
 			//モデル情報入力欄ドロワブル設定
-			ps.SetDrawble(ModelNameDisplayLabel, Common.DrawbleType.GrayFrameStyle);
+			ps.SetDrawble(ModelNameDisplayLabel, MelleLix.ZaikoSuite.Maui.Common.DrawbleType.GrayFrameStyle);
 			// Keeps the model name field read-only by stopping it from taking focus.
 			ps.SetUnfocusableEntry(ModelNameDisplayLabel);
 

@@ -36,8 +36,8 @@ public partial class InitialCustomerSettingPage : ContentPage, IBasePage
         back = FooterMenuType.Clear;
 
         var footerItem = CommonFunc.GetFotterImageAndTitle(back);
-        ClearLabel.Text = footerItem.Title;
-        ClearButton.Source = ImageSource.FromFile(footerItem.Image);
+        ClearLabel.Text = footerItem.title;
+        ClearButton.Source = ImageSource.FromFile(footerItem.ImageName);
 
         if (status == PageStatus.CustomerConfirm)
         {
@@ -87,7 +87,7 @@ public partial class InitialCustomerSettingPage : ContentPage, IBasePage
         fix = FooterMenuType.Fix;
         var footerItem2 = CommonFunc.GetFotterImageAndTitle(fix);
         ConfirmLabel.Text = "設定";
-        ConfirmButton.Source = ImageSource.FromFile(footerItem2.Image);
+        ConfirmButton.Source = ImageSource.FromFile(footerItem2.ImageName);
 
         //footer
         var ce = GetCurrentEntry();

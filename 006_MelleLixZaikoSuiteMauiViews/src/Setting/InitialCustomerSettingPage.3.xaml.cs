@@ -1,4 +1,3 @@
-using BarcodeScanning;
 using ImageButton = Microsoft.Maui.Controls.ImageButton;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -8,17 +7,10 @@ using Microsoft.VisualBasic;
 using BlendMode = Microsoft.Maui.Graphics.BlendMode;
 using System.Diagnostics.CodeAnalysis;
 using Color = Microsoft.Maui.Graphics.Color;
-using CommunityToolkit.Maui.Core.Extensions;
 using Grid = Microsoft.Maui.Controls.Grid;
 using Label = Microsoft.Maui.Controls.Label;
-using Microsoft.AppCenter.Analytics;
 using Point = Microsoft.Maui.Graphics.Point;
-using MelleLix.ZaikoSuite.Maui.Class;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using Settings = MelleLix.ZaikoSuite.Maui.View.Setting.Settings;
-using ZaikoSuite.Lib.DataModel;
-using ZaikoSuite.Lib.WebApi;
-using CommunityToolkit.Diagnostics;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
 
@@ -27,6 +19,40 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
 /// </summary>
 public partial class InitialCustomerSettingPage : ContentPage, IBasePage
 {
+    #region 画面部品
+    private ImageButton BackButton;
+    private Label BackLabel;
+    private ImageButton ClearButton;
+    private Label ClearLabel;
+    private ImageButton ConfirmButton;
+    private Label ConfirmLabel;
+    private ImageButton SwitchButton;
+    private Label SwitchLabel;
+    private StackLayout DetailStack;
+    private BoxView FooterBoxView;
+    private Grid FooterGrid;
+    private Label FooterSpaceLabel1;
+    private Label FooterSpaceLabel2;
+    private ScrollView HeaderScrollView;
+    private StackLayout HeaderStack;
+    private DisplayEditor InitialPartnerDisplayLabel;
+    private Entry InitialPartnerEntry;
+    private Grid InitialPartnerGrid;
+    private Label InitialPartnerNameLabel;
+    private Border InitialPartnerScanButton;
+    private ImageButton InitialPartnerScanImageButton;
+    private Label InitialPartnerSpaceLabel;
+    private Label InitialPartnerSpaceLabel2;
+    private ImageButton InputSwitchButton;
+    private GrayDisplayEditor PartnerCodeSettingLabel;
+    private Label PartnerInputModeLabel;
+    private Label PartnerNameSettingLabel;
+    private Grid PartnerSettingGrid;
+    private Label PartnerSettingSpaceLabel;
+    private Label SettingPartnerTitleLabel;
+    private Label TitleLabel;
+    #endregion
+
     /// <summary>
     /// Builds the page in code; every Resource key must exist in the application resources with the
     /// exact type cast, or the cast or the null-forgiving Application.Current throws when the page

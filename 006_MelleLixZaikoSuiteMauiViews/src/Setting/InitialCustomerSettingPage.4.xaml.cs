@@ -1,5 +1,4 @@
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using Plugin.Maui.Audio;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
 

@@ -5,10 +5,7 @@ using
 
 MelleLix.ZaikoSuite.Maui.Common;
 
-using MelleLix.ZaikoSuite.Maui.Values;
-using UIUtil = MelleLix.ZaikoSuite.Maui.Utility.UIUtil;
 
-using MelleLix.ZaikoSuite.Maui.Manager;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using System.ComponentModel;
 
@@ -186,7 +183,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting
         {
             // ラベル文言
             this.TitleLabel.Text = "出荷先初期値";
-            this.InitialPartnerEntry.Placeholder = ItemName.Instance[Items.CUSTOMER] + "を入力";
+            this.InitialPartnerEntry.Placeholder = ItemName.Instance[Items.Customer] + "を入力";
 
             // フッターメニューボタンの表示
             vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, 1);
@@ -531,7 +528,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting
                     case "EL_Delete":
                         // The saved default is cleared only after the user answers yes; answering
                         // no leaves everything unchanged.
-                        vcHelper.ShowWarningMessage("確認", "設定済" + ItemName.Instance[Items.CUSTOMER] + "をクリアしますか？",
+                        vcHelper.ShowWarningMessage("確認", "設定済" + ItemName.Instance[Items.Customer] + "をクリアしますか？",
                         () =>
                         {
                             vmodel.BeepRegister();

@@ -2,15 +2,10 @@ using CommunityToolkit.Maui.Views;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
-using MelleLix.ZaikoSuite.Framework.Common.Online;
-using MelleLix.ZaikoSuite.Framework.Common.Online.Request;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Maui.ApplicationFunction;
-using MelleLix.ZaikoSuite.Maui.Barcode;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ZSApi;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Storage;
@@ -46,7 +41,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting
             defaultClearFooterMenu = FooterMenuType.Clear;
 
             var info = CommonFunc.GetFotterImageAndTitle(defaultClearFooterMenu);
-            ClearLabel.Text = info.Title;
+            ClearLabel.Text = info.title;
             ClearButton.Source = ImageSource.FromFile(info.ImageName);
 
             if(status == PageStatus.SupplierConfirm)

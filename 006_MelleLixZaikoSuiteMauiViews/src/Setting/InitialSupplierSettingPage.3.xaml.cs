@@ -1,9 +1,7 @@
-using MelleLix.ZaikoSuite.Maui.Resources.Strings;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using Plugin.Maui.Audio;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
 

@@ -1,6 +1,4 @@
-using MelleLix.ZaikoSuite.Maui.AppSpecific;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels.Setting;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
@@ -13,6 +11,7 @@ public partial class InitialSupplierSettingPage : ContentPage, IBasePage
     enum PageStatus
     {
         SupplierInput,
-        SupplierConfirm
+        SupplierConfirm,
+        NoSupplierInput
     }
 }

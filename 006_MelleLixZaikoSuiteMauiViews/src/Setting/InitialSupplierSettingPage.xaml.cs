@@ -1,14 +1,11 @@
 using CommunityToolkit.Maui.Core;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.DataModel.OrderSlip;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels;
 using Microsoft.Maui.Controls.Shapes;
-using MemoryToolkit.Maui;
 using Color = Microsoft.Maui.Graphics.Color;
 using Rect = Microsoft.Maui.Graphics.Rect;
 
@@ -17,7 +14,6 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting;
 /// <summary>
 /// 初期値の仕入先設定画面クラス
 /// </summary>
-[XamlFilePath("Views\\Setting\\InitialSupplierSettingPage.xaml")]
 public partial class InitialSupplierSettingPage : ContentPage, IBasePage
 {
     /// <summary>

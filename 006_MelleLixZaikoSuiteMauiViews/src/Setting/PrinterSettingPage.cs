@@ -1,6 +1,6 @@
+using static MelleLix.ZaikoSuite.Maui.Common.CommonInfo;
 using System.ComponentModel;
 using MelleLix.ZaikoSuite.Maui.Common;
-using MelleLix.ZaikoSuite.Maui.Common.CommonInfo;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Setting;

@@ -59,7 +59,7 @@ public partial class ServerSettingPage : ContentPage, IBasePage
                 });
 
                 //テキストボックスの色を設定する
-                ps.SetDrawble(element, Common.DrawbleType.EntryFrameStyle);
+                ps.SetDrawble(element, MelleLix.ZaikoSuite.Maui.Common.DrawbleType.EntryFrameStyle);
             }
 
             if (!isLoaded)
@@ -138,7 +138,7 @@ public partial class ServerSettingPage : ContentPage, IBasePage
         vcHelper.SetFooterMenuBackColor(BackButton, BackLabel);
 
         //フッターメニューに配置するものを指定する
-        ps.SetFooterManu(ServerSettingEntry, Common.FooterMenuType.Back, FooterMenuType.Space, Common.FooterMenuType.Space, Common.FooterMenuType.Space);
+        ps.SetFooterManu(ServerSettingEntry, MelleLix.ZaikoSuite.Maui.Common.FooterMenuType.Back, FooterMenuType.Space, MelleLix.ZaikoSuite.Maui.Common.FooterMenuType.Space, MelleLix.ZaikoSuite.Maui.Common.FooterMenuType.Space);
     }
     #endregion
 
@@ -159,7 +159,7 @@ public partial class ServerSettingPage : ContentPage, IBasePage
             };
 
             //テキストボックスの色を設定する
-            ps.SetDrawble(element, Common.DrawbleType.EntryFrameStyle);
+            ps.SetDrawble(element, MelleLix.ZaikoSuite.Maui.Common.DrawbleType.EntryFrameStyle);
         }
 
         ServerSettingScanImageButton.Clicked += ScanButton_Clicked;
@@ -312,14 +312,14 @@ public partial class ServerSettingPage : ContentPage, IBasePage
     /// </summary>
     private void loadDefaultValues()
     {
-        ServerSettingEntry.Text = Preferences.Get($"{nameof(ServerAddressPage.ServerAddress)}", "");
+        ServerSettingEntry.Text = Preferences.Get("ServerAddress", "");
     }
     /// <summary>
     /// サーバー設定を保存する
     /// </summary>
     private void saveDefaultValues()
     {
-        Preferences.Set($"{nameof(ServerAddressPage.ServerAddress)}", ServerSettingEntry.Text.Trim());
+        Preferences.Set("ServerAddress", ServerSettingEntry.Text.Trim());
     }
 
     /// <summary>

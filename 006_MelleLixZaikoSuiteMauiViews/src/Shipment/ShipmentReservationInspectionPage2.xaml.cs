@@ -2,14 +2,174 @@
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
+using MelleLix.ZaikoSuite.DataModel.Authorization;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.InputHelp;
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui.Views.Common;
+using System.Threading;
+using Microsoft.Maui.Layouts;
+using MelleLix.ZaikoSuite.DataModel;
+using MelleLix.ZaikoSuite.Maui.Views.Shipment;
+using Microsoft.Maui.Controls.PlatformConfiguration;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;
 
 public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage, IArticleInputPage
 {
+    #region フィールド・コンストラクタ
+    /// <summary>VCヘルパー</summary>
+    private VCHelper vcHelper;
+    /// <summary>プラットフォームサービス</summary>
+    private MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods.PlatformService ps;
+    /// <summary>ビューモデル</summary>
+    private CommonViewModel vmodel;
+    /// <summary>ロード時にTrue</summary>
+    private bool isLoaded = false;
+    /// <summary>画面を閉じたときに呼ぶ処理</summary>
+    public Action OnPageResult { get; set; }
+    /// <summary>ページステータス</summary>
+    private PageStatus pageStatus = PageStatus.LocationInput;
+    /// <summary>引当伝票</summary>
+    private ShipmentReservationSlip reservationSlip;
+    /// <summary>当該明細</summary>
+    private ReservationSlipDetail targetReservationDetail = new ReservationSlipDetail();
+    /// <summary>明細backup（指示変更のやり直し用）</summary>
+    private ReservationSlipDetail targetReservationDetail_bak = new ReservationSlipDetail();
+    /// <summary>チェック済件数</summary>
+    private int InspectionDoneCount = 0;
+    /// <summary>今回入力した数量</summary>
+    private Quantity InputQuantity = (Quantity)0;
+    /// <summary>当該明細で入力済の合計数量</summary>
+    private Quantity TotalQuantity = (Quantity)0;
+    /// <summary>ダミー入力欄を使うか</summary>
+    private bool IsDummy = false;
+    /// <summary>ピッキング登録がタイムアウトしたか</summary>
+    private bool IsPickReservationTimeOutError = false;
+
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    public ShipmentReservationInspectionPage2()
+    {
+        InitializeComponent();
+        vmodel = CommonViewModel.Instance;
+        vmodel.PropertyChanged += Vmodel_PropertyChanged;
+        BindingContext = vmodel;
+
+        vcHelper = new VCHelper(this);
+        ps = vcHelper.PService;
+
+        Loaded += (_, _) =>
+        {
+            foreach (var entry in new List<Entry> { InputEntry, InputDummyEntry })
+            {
+                // 終了時イベント
+                ps.SetCompletedAction(entry, () => PageStatusUpdate("EL_InputCompleted"));
+                ps.SetDrawble(entry, DrawbleType.EntryFrameStyle);
+            }
+            foreach (var label in new InputView[] { ReservationNoDisplayLabel, LocationDisplayLabel, ArticleDisplayLabel, QuantityDisplayLabel, TotalQuantityDisplayLabel, InputQuantityDisplayLabel, IndicationDisplayLabel, IndicationDummyDisplayLabel, TotalQuantityInputDisplayLabel, TotalQuantityInputDummyDisplayLabel })
+            {
+                ps.SetDrawble(label, DrawbleType.GrayFrameStyle);
+                ps.SetUnfocusableEntry(label);
+            }
+
+            if (isLoaded == false)
+            {
+                SetUIItems();
+                vcHelper.ViewLoaded();
+                ActivityInit();
+                isLoaded = true;
+            }
+            else
+            {
+                EnableControls(pageStatus);
+            }
+        };
+    }
+
+    /// <summary>
+    /// ページの初期化（初回のみ）
+    /// </summary>
+    private void ActivityInit()
+    {
+        // 伝票は出荷検品ヘッダ画面が共有ViewModelに置く
+        if (vmodel.SlipDict.TryGetValue("Q_ShipmentSlip", out var slip))
+        {
+            reservationSlip = slip as ShipmentReservationSlip;
+        }
+        StartInspection(reservationSlip);
+        ReservationNoDisplayLabel.Text = reservationSlip?.SlipNo.ToString();
+        ArticleNameLabel.LineBreakMode = LineBreakMode.TailTruncation;
+        ArticleNameLabel.MaxLines = 2;
+        ArticleUnitLabel.LineBreakMode = LineBreakMode.TailTruncation;
+        ArticleUnitLabel.MaxLines = 1;
+        ArticleImage.IsVisible = false;
+
+        try
+        {
+            // 入力モードを初期化
+            vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
+            vcHelper.resultDetail = new ResultSlipDetail();
+
+            // 先頭の未検品明細を選択
+            targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(vmodel.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
+            if (targetReservationDetail == null)
+            {
+                // すべて検品済だったときは、画面を閉じる。
+                PopAsync();
+                return;
+            }
+
+            // 選択した明細の次の動作へ
+            NextActivation(PageStatus.DetailSelect);
+        }
+        catch (Exception ex)
+        {
+            ExceptionHandling(ex, true);
+        }
+    }
+
+    /// <summary>
+    /// ViewModelのプロパティ変更（ファンクションキー・キー入力）
+    /// </summary>
+    private void Vmodel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        var currentPage = (Application.Current.MainPage as AppShell)?.CurrentPage;
+        if (currentPage != this || !isLoaded)
+        {
+            return;
+        }
+        switch (e.PropertyName)
+        {
+            case "FunctionKey":
+                switch (vmodel.FunctionKey)
+                {
+                    case "F1":
+                        if (BackButton.IsVisible) BackButton_Clicked(null, null);
+                        break;
+                    case "F2":
+                        if (SwitchButton.IsVisible) SwitchButton_Clicked(null, null);
+                        break;
+                    case "F3":
+                        if (PrevButton.IsVisible) PrevButton_Clicked(null, null);
+                        break;
+                    case "F4":
+                        if (SkipButton.IsVisible) SkipButton_Clicked(null, null);
+                        break;
+                }
+                break;
+            case "ReceivedKeyData":
+                vcHelper.KeyRecv(vmodel.ReceivedKeyData);
+                break;
+            case "CompletedKeyData":
+                PageStatusUpdate("EL_InputCompleted");
+                break;
+        }
+    }
+    #endregion
+
     #region メソッド
 
     #region イベントハンドラ
@@ -109,7 +269,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
         /// </summary>
         /// <param name="inputData">入力データ</param>
         /// <param name="bartype">バーコード種別</param>
-        private void LocationInputProcess(string inputData, string bartype)
+        private void LocationInputProcess(string inputData, string bartype = "")
     {
         try
         {
@@ -149,7 +309,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
     /// </summary>
     /// <param name="inputData">入力データ</param>
     /// <param name="bartype">バーコード種別</param>
-    private void ArticleInputProcess(string inputData, string bartype)
+    private void ArticleInputProcess(string inputData, string bartype = "")
     {
         try
         {
@@ -162,7 +322,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
                     throw new Exception("品目を入力してください");
                 }
             }
-            vcHelper.ArticleInputAsync(inputData: inputData, currentMode: vcHelper.articleInputMode, bartype: bartype, (isSuccess) =>
+            vcHelper.ArticleInputAsync(inputData, vcHelper.articleInputMode, bartype, (isSuccess) =>
             {
                 // A failed lookup clears the input and goes back to article input without showing
                 // messages or running the quantity checks.
@@ -337,7 +497,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
         }
         catch (Exception e)
         {
-            this.ExceptionHandling(e: e, isAutoClose: false);
+            this.ExceptionHandling(e, closePage: false);
         }
     }
 
@@ -371,7 +531,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
             }
 
             // 入力チェック。エラーがあれば、Catchに飛ぶ。
-            CommonFunc.CheckInputArticle(article: result[0], targetReservationDetail: targetReservationDetail, enableBlankEnterArticle: vmodel.SystemSettings.EnableBlankEnterArticle, action: () =>
+            CommonFunc.CheckInputArticle(article: result[0], targetReservationDetail: targetReservationDetail, enableBlankEnterArticle: vmodel.SystemSettings.EnableBlankEnterArticle, postProcess: () =>
             {
                 vcHelper.resultDetail.Article = result[0];
 
@@ -506,7 +666,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
         if (result.Count == 1)
         {
             // 入力チェック。エラーがあれば、Catchに飛ぶ。
-            CommonFunc.CheckInputArticle(article: result[0], targetReservationDetail: targetReservationDetail, enableBlankEnterArticle: vmodel.SystemSettings.EnableBlankEnterArticle, action: () =>
+            CommonFunc.CheckInputArticle(article: result[0], targetReservationDetail: targetReservationDetail, enableBlankEnterArticle: vmodel.SystemSettings.EnableBlankEnterArticle, postProcess: () =>
             {
                 // The reserved article is cloned again here instead of using result[0]. This also
                 // covers the blank placeholder case.
@@ -572,7 +732,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
     /// </summary>
     /// <param name="inputData">入力データ</param>
     /// <param name="barType">バーコード種別</param>
-    private void QuantityInputProcess(string inputData, string barType)
+    private void QuantityInputProcess(string inputData, string barType = "")
     {
         try
         {
@@ -889,7 +1049,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
         }
         catch (Exception exc)
         {
-            this.ExceptionHandling(e: exc, isAutoClose: false);
+            this.ExceptionHandling(ex: exc, closePage: false);
         }
         finally
         {
@@ -977,9 +1137,1122 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
         }
         catch (Exception exc)
         {
-            this.ExceptionHandling(e: exc, isAutoClose: false);
+            this.ExceptionHandling(ex: exc, closePage: false);
         }
     }
     #endregion
     #endregion
+
+        /// <summary>
+        /// 品番入力時の処理
+        /// </summary>
+        /// <param name="element"></param>
+        private void ArticleInputOperation(string element)
+        {
+            try
+            {
+                // Events that move the flow forward are throttled by IsEnabledNextEvent so that a
+                // double tap or repeated scan is ignored. Text changes and mode switches are not
+                // throttled.
+                if (element == "EL_InputCompleted" || element == "EL_Skip" || element == "EL_Back")
+                {
+                    if (!vcHelper.IsEnabledNextEvent())
+                    {
+                        return;
+                    }
+                }
+
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        // In dummy mode the real entry mirrors the dummy entry, so the later steps
+                        // can always read InputEntry.Text.
+                        if (IsDummy)
+                        {
+                            InputEntry.Text = InputDummyEntry.Text;
+                        }
+                        if (!vmodel.ScanButtonOff)
+                        {
+                            // The scan button is shown only while the entry is empty, so it gives
+                            // way to typed text.
+                            this.InputScanButton.IsVisible = (InputEntry.Text == "");
+                            if (IsDummy)
+                            {
+                                this.InputDummyScanButton.IsVisible = (InputDummyEntry.Text == "");
+                            }
+                        }
+                        break;
+
+                    case "EL_InputScan": // スキャン
+                        ArticleInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                        break;
+
+                    case "EL_InputCompleted":
+                        if (IsDummy)
+                        {
+                            ArticleInputProcess(InputDummyEntry.Text);
+                        }
+                        else
+                        {
+                            ArticleInputProcess(InputEntry.Text);
+                        }
+                        break;
+
+                    case "EL_InputChange": // コード入力／ＪＡＮ入力／ＩＴＦ入力／QRコード入力
+                        vcHelper.articleInputMode = CommonFunc.NextInputMode(vcHelper.articleInputMode, vmodel.SystemSettings.DisplayArticleCode, true);
+                        ArticleInputActivation();
+                        break;
+
+                    case "EL_Prev":
+                        // Going back to quantity input is allowed only after some quantity has
+                        // already been counted for this article.
+                        if (TotalQuantity > 0)
+                        {
+                            vmodel.BeepOK();
+                            QuantityInputActivation();
+                        }
+                        break;
+
+                    case "EL_Skip":
+                        // 品番テキストボックスをクリアする
+                        InputEntry.Text = "";
+                        InputDummyEntry.Text = "";
+                        ArticleInputProcess(InputEntry.Text);
+                        break;
+
+                    case "EL_Article_Select":
+                        AfterArticleInputProcess();
+                        break;
+
+                    case "EL_Back": // 戻る
+                        // 入力済み数量が０以外
+                        if (TotalQuantity > 0)
+                        {
+                            vcHelper.ShowWarningMessage("警告", "入力中のデータがあります。\r\n破棄しますか？", () =>
+                            {
+                                SlipDetailClear();
+                                BackActivation(PageStatus.DetailSelect);
+                            }, ArticleInputActivation, "はい", "いいえ");
+                        }
+                        else
+                        {
+                            BackActivation(PageStatus.ArticleInput);
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        /// <summary>
+        /// 数量入力時の処理
+        /// </summary>
+        /// <param name="element"></param>
+        private void QuantityInputOperation(string element)
+        {
+            try
+            {
+                if (element == "EL_InputCompleted" || element == "EL_Skip" || element == "EL_Assist")
+                {
+                    if (!vcHelper.IsEnabledNextEvent())
+                    {
+                        return;
+                    }
+                }
+
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        if (IsDummy)
+                        {
+                            InputEntry.Text = InputDummyEntry.Text;
+                        }
+                        if (!vmodel.ScanButtonOffQuantity)
+                        {
+                            this.InputScanButton.IsVisible = (InputEntry.Text == "");
+                            if (IsDummy)
+                            {
+                                this.InputDummyScanButton.IsVisible = (InputDummyEntry.Text == "");
+                            }
+                        }
+                        break;
+                    case "EL_InputScan": // スキャン
+                        QuantityInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                        break;
+
+                    case "EL_InputCompleted":
+                        if (IsDummy)
+                        {
+                            QuantityInputProcess(InputDummyEntry.Text);
+                        }
+                        else
+                        {
+                            QuantityInputProcess(InputEntry.Text);
+                        }
+                        break;
+
+                    case "EL_Skip":
+                        // 品番テキストボックスをクリアする
+                        InputEntry.Text = "";
+                        InputDummyEntry.Text = "";
+                        QuantityInputProcess(InputEntry.Text);
+                        break;
+
+                    case "EL_Assist": // アシスト
+                        QuantityInputAssist();
+                        break;
+
+                    case "EL_Back": // 戻る
+                        InputEntry.HideSoftInputAsync(CancellationToken.None);
+                        // Backing out of quantity input drops the quantity pending on the current
+                        // result line but keeps TotalQuantity.
+                        vcHelper.resultDetail.Quantity = 0;
+                        BackActivation(PageStatus.QuantityInput);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        /// <summary>
+        /// 次の処理を有効にする
+        /// </summary>
+        /// <param name="status"></param>
+        private void NextActivation(PageStatus status)
+        {
+            switch (status)
+            {
+                case PageStatus.DetailSelect:
+                    // 品番名表示部を非表示にする
+                    this.AttentionMessageCommonLabel.IsVisible = false;
+                    this.AttentionMessageShipmentLabel.IsVisible = false;
+                    // Location input is skipped when the warehouse does not use locations or when
+                    // the detail has an empty location code. The same test appears in
+                    // NextActivation and BackActivation and must stay in step with it.
+                    if (!CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) || targetReservationDetail.Location.Code.CodeValue == "")
+                    {
+                        ArticleInputActivation();
+                    }
+                    else
+                    {
+                        LocationInputActivation();
+                    }
+                    break;
+
+                case PageStatus.LocationInput:
+                    ArticleInputActivation();
+                    break;
+
+                case PageStatus.QuantityInput:
+                    this.AttentionMessageCommonLabel.IsVisible = false;
+                    this.AttentionMessageShipmentLabel.IsVisible = false;
+                    if (!CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) || targetReservationDetail.Location.Code.CodeValue == "")
+                    {
+                        ArticleInputActivation();
+                    }
+                    else
+                    {
+                        LocationInputActivation();
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 前処理を有効にする
+        /// </summary>
+        /// <param name="status"></param>
+        private void BackActivation(PageStatus status)
+        {
+            switch (status)
+            {
+                case PageStatus.DetailSelect:
+                    if (!CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) || targetReservationDetail.Location.Code.CodeValue == "")
+                    {
+                        this.AttentionMessageCommonLabel.IsVisible = false;
+                        this.AttentionMessageShipmentLabel.IsVisible = false;
+                        ArticleInputActivation();
+                    }
+                    else
+                    {
+                        LocationInputActivation();
+                    }
+                    break;
+                case PageStatus.LocationInput:
+                    // The stop call runs before PopAsync, so the reservation is released while
+                    // reservationSlip is still set for this page.
+                    if (!IsPickReservationTimeOutError)
+                    {
+                        ZSAPIAccess.Shipment_StopPickReservation(vmodel.LoginStatus, reservationSlip.SlipNo);
+                    }
+                    PopAsync();
+                    break;
+                case PageStatus.ArticleInput:
+                    // Back from article input steps back to location input only when locations are
+                    // in use and this detail has a location code. Otherwise the page is closed.
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) && targetReservationDetail.Location.Code.CodeValue != "")
+                    {
+                        LocationInputActivation();
+                    }
+                    else
+                    {
+                        if (!IsPickReservationTimeOutError)
+                        {
+                            ZSAPIAccess.Shipment_StopPickReservation(vmodel.LoginStatus, reservationSlip.SlipNo);
+                        }
+                        PopAsync();
+                    }
+                    break;
+                case PageStatus.QuantityInput:
+                    ArticleInputActivation();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 場所入力を変表示する
+        /// </summary>
+        private void LocationInputActivation(bool isBack = false)
+        {
+            InputEntry.Text = "";
+            InputDummyEntry.Text = "";
+            IndicationVisible(false);
+            pageStatus = PageStatus.LocationInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(InputEntry);
+            // The entry was just cleared, so this selection length is 0.
+            InputEntry.SelectionLength = InputEntry.Text.Length;
+        }
+
+        /// <summary>
+        /// 品番入力を表示する
+        /// </summary>
+        private void ArticleInputActivation()
+        {
+            InputEntry.Text = "";
+            InputDummyEntry.Text = "";
+            // The package-quantity string from the previous label is cleared so that it is not
+            // prefilled into the next quantity.
+            vcHelper.labelPackageQuantityString = "";
+            IndicationVisible(false);
+            pageStatus = PageStatus.ArticleInput;
+            EnableControls(pageStatus);
+            ps.SetFocusAndHydeKeyboard(InputEntry);
+            InputEntry.SelectionLength = InputEntry.Text.Length;
+        }
+
+        /// <summary>
+        /// 数量入力を表示する
+        /// </summary>
+        private void QuantityInputActivation(bool isWait = false)
+        {
+            InputEntry.Text = "";
+            InputDummyEntry.Text = "";
+            IndicationVisible(false);
+            // Quantity prefill prefers the lot-input label quantity. If that is null or empty, the
+            // plain label quantity is used.
+            DispQuantity();
+            pageStatus = PageStatus.QuantityInput;
+            EnableControls(pageStatus);
+            if (IsDummy)
+            {
+                InputDummyEntry.SelectionLength = 0;
+            }
+            else
+            {
+                InputEntry.SelectionLength = 0;
+            }
+            // The short delay lets the control and focus changes above finish before
+            // UpdateFocusStateAsync runs. The delegate runs on a pool thread, so UpdateFocusStateAsync
+            // is not on the UI thread here.
+            Task.Run(async () =>
+            {
+                await Task.Delay(20);
+                UpdateFocusStateAsync(isWait);
+            });
+        }
+
+        /// <summary>
+        /// 検品完了処理を表示する
+        /// </summary>
+        private void InspectionDoneActivation()
+        {
+            pageStatus = PageStatus.InspectionDone;
+            EnableControls(pageStatus);
+            // The keyboard is hidden without awaiting the call; the next UI steps do not depend on
+            // it finishing.
+            InputEntry.HideSoftInputAsync(CancellationToken.None);
+        }
+
+        /// <summary>
+        /// 例外処理
+        /// </summary>
+        /// <param name="ex"></param>
+        /// <param name="closePage"></param>
+        /// <param name="afterAction"></param>
+        private void ExceptionHandling(Exception ex, bool closePage = false, Action afterAction = null)
+        {
+            string caption = "エラー";
+            string errMessage = "";
+
+            // When no mapped message exists, the inner exception's text takes priority and any
+            // text returned so far is appended after it.
+            if (!vcHelper.GetErrorMessage(ex, ref caption, ref errMessage))
+            {
+                errMessage = (ex.InnerException == null ? ex.Message : ex.InnerException.Message) + errMessage;
+            }
+
+            ErrInfo errInfo = new ErrInfo();
+            ErrInfo.ErrCode errCode = ErrInfo.Code(errMessage);
+            if (errCode != ErrInfo.ErrCode.INIT)
+            {
+                errMessage = errInfo.Message(errCode);
+                // 予定数を引当数に置き換える
+                if (ex.Message == ErrInfo.ErrCode.UNMATCH_BIGGER_QUANTITY.ToString() || ex.Message == ErrInfo.ErrCode.UNMATCH_SMALLER_QUANTITY.ToString())
+                {
+                    errMessage = errMessage.Replace("予定数", "引当数");
+                }
+            }
+
+            // Article, location and over-quantity mismatches are shown as a wrong-shipment alert.
+            // The under-quantity error does not take this path and falls through to the normal
+            // error dialog.
+            if (ex.Message == ErrInfo.ErrCode.UNMATCH_ARTICLE.ToString() || ex.Message == ErrInfo.ErrCode.UNMATCH_ARTICLE2.ToString() || ex.Message == ErrInfo.ErrCode.UNMATCH_LOCATION.ToString() || ex.Message == ErrInfo.ErrCode.UNMATCH_BIGGER_QUANTITY.ToString())
+            {
+                IndicationVisible(false);
+                caption = "誤 出 荷";
+                vcHelper.ShowInspectionErrorMessage(caption, errMessage, () =>
+                {
+                    if (afterAction != null)
+                    {
+                        afterAction();
+                    }
+                });
+            }
+            else
+            {
+                vcHelper.ShowErrorMessage(caption, errMessage, async () =>
+                {
+                    // The session errors are matched by message text, so any change to the server
+                    // wording changes this routing.
+                    if (errMessage.Contains("複数同時にログインすることはできません。") || errMessage.Contains("他の端末からログアウトされた可能性があります。"))
+                    {
+                        await Navigation.PushAsync(new Views.Login.LogoutPage(), false);
+                    }
+                    else if (errMessage.Contains("ピッキング済み"))
+                    {
+                        ShipmentReservationSlip tmp = ZSAPIAccess.ShipmentReservation_Select(vmodel.LoginStatus, reservationSlip.SlipNo);
+                        if (tmp == null)
+                        {
+                            PopAsync();
+                        }
+
+                        StartInspection(tmp);
+
+                        vcHelper.resultDetail = new ResultSlipDetail();
+                        SlipDetailClear();
+
+                        targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(vmodel.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
+                        if (targetReservationDetail == null)
+                        {
+                            PopAsync();
+                        }
+                        NextActivation(PageStatus.QuantityInput);
+                    }
+                    else if (closePage || errMessage.Contains("検品完了済み"))
+                    {
+                        PopAsync();
+                    }
+                    else
+                    {
+                        if (afterAction != null)
+                        {
+                            afterAction();
+                        }
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// HT登録処理
+        /// </summary>
+        private void RegistHT()
+        {
+            InputEntry.HideSoftInputAsync(CancellationToken.None);
+
+            // The line-entry beep sounds before the server call, so the worker hears it even if
+            // the call then throws.
+            vmodel.BeepLineEntry();
+            var slip = ZSAPIAccess.Shipment_PickReservation(vmodel.LoginStatus, reservationSlip.SlipNo, targetReservationDetail.DetailNo, out IsPickReservationTimeOutError);
+
+            InspectionDoneActivation();
+            // 検品完了を見せてから、次の明細へ（最終明細なら完了）
+            InspectionCompletedAction(slip);
+            // Label printing runs on a pool thread after the page has already switched to the
+            // inspection-done state, so the dialog does not hold up the line registration.
+            Task.Run(() =>
+            {
+                if (vmodel.SystemSettings.LabelOutStockSlip != "")
+                {
+                    if (!IsDummy)
+                    {
+                        vcHelper.ShowLabelPrintDialog(PrintingCategory.ShipmentSlip, slip);
+                    }
+                    else
+                    {
+                        // In dummy mode nothing is printed when the pick reservation reported a
+                        // timeout.
+                        if (!IsPickReservationTimeOutError)
+                        {
+                            var status = new LoginStatus();
+                            var wh = new Warehouse();
+                            var worker = new Worker();
+
+                            status.Warehouse = wh;
+                            status.Worker = worker;
+                            status.User = vmodel.LoginStatus.User;
+                            status.GuestCode = vmodel.LoginStatus.GuestCode;
+                            status.Customer = vmodel.LoginStatus.Customer;
+
+                            wh.Code.CodeValue = vmodel.LoginStatus.Warehouse.Code.CodeValue;
+                            worker.Code.CodeValue = vmodel.SystemSettings.DummyInspectionWorkerCode;
+                            slip.Worker = worker;
+                            slip.GuestCode = vmodel.LoginStatus.GuestCode;
+                            slip.Customer = vmodel.LoginStatus.Customer;
+
+                            vcHelper.ShowLabelPrintDialog(PrintingCategory.ShipmentSlip, slip, status);
+                        }
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// 伝票明細クリア
+        /// </summary>
+        private void SlipDetailClear()
+        {
+            TotalQuantityDisplayLabel.Text = ""; // 合計数
+            InputQuantityDisplayLabel.Text = ""; // 入力数
+            // 品番毎 入力数 クリア
+            TotalQuantity = 0;
+            InputQuantity = 0;
+            this.AttentionMessageCommonLabel.IsVisible = false;
+            this.AttentionMessageShipmentLabel.IsVisible = false;
+        }
+
+        /// <summary>
+        /// 項目名取得、項目表示幅の設定
+        /// </summary>
+        private void SetUIItems()
+        {
+            TitleLabel.Text = "出荷検品";
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+
+            ArticleNameLabel.LineBreakMode = LineBreakMode.TailTruncation;
+            ArticleNameLabel.MaxLines = 2;
+            ArticleUnitLabel.LineBreakMode = LineBreakMode.TailTruncation;
+            ArticleUnitLabel.MaxLines = 1;
+
+            if (!CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+            {
+                this.DetailGrid2.IsVisible = false;
+                this.LocationSpaceLabel.IsVisible = false;
+                this.LocationTitleLabel.IsVisible = false;
+                this.LocationDisplayLabel.IsVisible = false;
+            }
+
+            vcHelper.SetQuantityAndUnitColumn(DetailGrid4);
+            vcHelper.SetQuantityAndUnitColumn(DetailGrid5);
+
+            vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, 1);
+            vcHelper.SetFooterMenuBackColor(SwitchButton, SwitchLabel, 2);
+            vcHelper.SetFooterMenuBackColor(PrevButton, PrevLabel, 3);
+            vcHelper.SetFooterMenuBackColor(SkipButton, SkipLabel, 4);
+        }
+
+        /// <summary>
+        /// 入力個数表示エリア表示切替
+        /// </summary>
+        /// <param name="visible"></param>
+        private void IndicationVisible(bool visible)
+        {
+            // ダミーボタン使用の場合は、TotalQuantityInput***Labelがないため別で処理を行う
+            if (IsDummy)
+            {
+                TotalQuantityInputTitleLabel.IsVisible = false;
+                TotalQuantityInputDisplayLabel.IsVisible = false;
+                // The totals are shown only when visible is requested and the page is in quantity
+                // input; every other state hides them.
+                if (visible && pageStatus == PageStatus.QuantityInput)
+                {
+                    TotalQuantityInputDummyTitleLabel.IsVisible = true;
+                    TotalQuantityInputDummyDisplayLabel.IsVisible = true;
+                }
+                else
+                {
+                    TotalQuantityInputDummyTitleLabel.IsVisible = false;
+                    TotalQuantityInputDummyDisplayLabel.IsVisible = false;
+                }
+            }
+            else
+            {
+                InputIndicationGrid.IsVisible = visible;
+                if (visible && pageStatus == PageStatus.QuantityInput)
+                {
+                    TotalQuantityInputTitleLabel.IsVisible = true;
+                    TotalQuantityInputDisplayLabel.IsVisible = true;
+                }
+                else
+                {
+                    TotalQuantityInputTitleLabel.IsVisible = false;
+                    TotalQuantityInputDisplayLabel.IsVisible = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 品番項目クリア
+        /// </summary>
+        private void ArticleDispClear()
+        {
+            // 最新品番情報クリア
+            vcHelper.resultDetail.Article = null;
+
+            // 品番項目
+            ArticleDisplayLabel.Text = "";  // 品番
+            // A full-width space keeps the code label at one line of height while it is empty.
+            ArticleCodeLabel.Text = "　";   // 品番コード
+            ArticleNameLabel.Text = "";     // 品番名
+            ArticleUnitLabel.Text = "";     // 入数（単位）
+
+            // 画像初期化
+            ArticleBorder.IsVisible = false;   // 境界線
+            ArticleImage.IsVisible = false;
+            ArticleImage.Source = null;
+
+            // ラベルデータクリア
+            vcHelper.labelPackageQuantityString = "";
+            vcHelper.labelPackageQuantityStringLotInput = "";
+            vcHelper.ArticleInputITFJANbowlData = "";
+            this.AttentionMessageCommonLabel.IsVisible = false;
+            this.AttentionMessageShipmentLabel.IsVisible = false;
+        }
+
+        /// <summary>
+        /// 表示クリア
+        /// </summary>
+        private void AllClear()
+        {
+            // The shared shipment slip entry is reset to null rather than removed, so the key
+            // stays present in SlipDict.
+            vmodel.SlipDict["Q_ShipmentSlip"] = null;
+
+            vcHelper.resultDetail = new ResultSlipDetail();
+            CounterLabel.Text = "";
+            LocationDisplayLabel.Text = "";  // 出庫場所１        // 場所項目
+            QuantityDisplayLabel.Text = ""; // 指図数           // 数量項目
+            ArticleDispClear();
+            SlipDetailClear();
+            // The input mode goes back to code input when ArticleCodeInputSearch is set, and
+            // otherwise to the default mode.
+            vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.KeyCode : InputMode.KeyCode;
+        }
+
+        private void DispQuantity()
+        {
+            InputEntry.Text = (!string.IsNullOrEmpty(vcHelper.labelPackageQuantityStringLotInput)) ? vcHelper.labelPackageQuantityStringLotInput : vcHelper.labelPackageQuantityString;
+        }
+
+
+        /// <summary>
+        /// Rebuilds the whole page for one step: header labels, article info, input area, title
+        /// highlight, keyboard and footer buttons. Every branch sets visibility explicitly, so
+        /// calling it again for another status leaves nothing from the previous step behind.
+        /// </summary>
+        private void EnableControls (PageStatus status) {
+            var prevKind = FooterMenuType.Space;
+            var switchKind = FooterMenuType.Space;
+            var skipKind = FooterMenuType.Space;
+            var cancelKind = FooterMenuType.Space;
+
+            this.ReservationNoTitleLabel.IsVisible = true;
+            this.ReservationNoDisplayLabel.IsVisible = true;
+
+            // Detail grids are reset to the item info background each time, so any colour set for
+            // an earlier state is overwritten.
+            this.ArticleInfoGrid.Background = (Brush)vmodel.GetResourceDictionaryColors("ItemInfo_BackgroundColor");
+            this.DetailGrid2.Background = (Brush)vmodel.GetResourceDictionaryColors("ItemInfo_BackgroundColor");
+            this.DetailGrid3.Background = (Brush)vmodel.GetResourceDictionaryColors("ItemInfo_BackgroundColor");
+            this.DetailGrid4.Background = (Brush)vmodel.GetResourceDictionaryColors("ItemInfo_BackgroundColor");
+            //商品情報
+            if (targetReservationDetail.Article.Barcode.CodeValue != string.Empty) {
+                this.LocationDisplayLabel.Text = targetReservationDetail.Location.Code.CodeValue;
+                this.QuantityDisplayLabel.Text = targetReservationDetail.Quantity.ToString();
+                string imageUrl = CommonFunc.GetArticleImageURL(targetReservationDetail.Article);
+                // The picture is shown only when the setting allows it and an image URL exists;
+                // otherwise the image source is cleared so a previous article's picture is not
+                // kept.
+                if (vmodel.SystemSettings.SearchConditionShowPicture && imageUrl != string.Empty) {
+                    this.ArticleNameLabel.MaxLines = 4;
+                    this.ArticleBorder.IsVisible = true;
+                    this.ArticleImage.IsVisible = true;
+                    this.ArticleImage.Source = imageUrl;
+                } else {
+                    this.ArticleBorder.IsVisible = false;
+                    this.ArticleImage.IsVisible = false;
+                    this.ArticleImage.Source = null;
+                }
+
+                // With code-based search the article code is the main label and the barcode the
+                // secondary one; without it the two swap places.
+                if (vmodel.SystemSettings.ArticleCodeInputSearch) {
+                    this.ArticleDisplayLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
+                    this.ArticleCodeLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
+                } else {
+                    this.ArticleDisplayLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
+                    this.ArticleCodeLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
+                }
+                this.ArticleUnitLabel.Text = targetReservationDetail.Article.Unit;
+
+                if (this.targetReservationDetail.Article != null) {
+                    //ShortNameName 取得
+                    this.ArticleNameLabel.Text = targetReservationDetail.Article.ShortNameOrCombinedName;
+                }
+            }
+
+            // Quantity input has its own scan-button switch; other steps use the general one, and
+            // detail selection never shows the scan button.
+            if (status == PageStatus.QuantityInput) {
+                if (vmodel.ScanButtonOffQuantity) {
+                    this.InputScanButton.IsVisible = false;
+                } else {
+                    this.InputScanButton.IsVisible = true;
+                }
+            } else {
+                if (vmodel.ScanButtonOff) {
+                    this.InputScanButton.IsVisible = false;
+                } else {
+                    this.InputScanButton.IsVisible = (status != PageStatus.DetailSelect) ? true : false;
+                }
+            }
+            // The input area is hidden while selecting a detail and after inspection is done,
+            // since nothing is typed in those states.
+            this.InputGrid.IsVisible = (status != PageStatus.DetailSelect && status != PageStatus.InspectionDone) ? true : false;
+            this.InputEntry.IsVisible = (status != PageStatus.DetailSelect && status != PageStatus.InspectionDone) ? true : false;
+
+            this.ArticleCodeLabel.IsVisible = vmodel.SystemSettings.DisplayArticleCode;
+            this.InspectionDoneLabel.IsVisible = (status == PageStatus.InspectionDone);
+            this.BackLabel.Text = "戻る";
+
+            //ボタンフォーマット
+            prevKind = FooterMenuType.Back;
+
+            // The switch button starts as the input mode change and is only shown in article input
+            // when the article code is displayed, because there is nothing to switch to otherwise.
+            switchKind = FooterMenuType.InputChange;
+            var button = CommonFunc.GetFotterImageAndTitle(switchKind);
+            if (status == PageStatus.ArticleInput) {
+                if (vmodel.SystemSettings.DisplayArticleCode) {
+                    this.SwitchLabel.Text = button.Item2;
+                    this.SwitchButton.Source = ImageSource.FromFile(button.Item1);
+                    this.SwitchButton.IsVisible = status == PageStatus.ArticleInput;
+                    this.SwitchLabel.IsVisible = status == PageStatus.ArticleInput;
+                } else {
+                    this.SwitchButton.IsVisible = false;
+                    this.SwitchLabel.IsVisible = false;
+                }
+            } else {
+                if (status == PageStatus.QuantityInput) {
+                    // In quantity input the same button becomes the input assist instead.
+                    switchKind = FooterMenuType.InputAssist;
+                    button = CommonFunc.GetFotterImageAndTitle(switchKind);
+                    this.SwitchLabel.Text = button.Item2;
+                    this.SwitchButton.Source = ImageSource.FromFile(button.Item1);
+                    this.SwitchButton.IsVisible = true;
+                    this.SwitchLabel.IsVisible = true;
+                } else {
+                    this.SwitchButton.IsVisible = false;
+                    this.SwitchLabel.IsVisible = false;
+                }
+            }
+            // The prev slot shows the quantity input button only in article input once some
+            // quantity has already been counted.
+            if (status == PageStatus.ArticleInput && TotalQuantity > 0) {
+                cancelKind = FooterMenuType.QuantityInput;
+                var button2 = CommonFunc.GetFotterImageAndTitle(cancelKind);
+                this.PrevLabel.Text = button2.Item2;
+                this.PrevButton.Source = ImageSource.FromFile(button2.Item1);
+                this.PrevButton.IsVisible = true;
+                this.PrevLabel.IsVisible = true;
+            } else {
+                this.PrevButton.IsVisible = false;
+                this.PrevLabel.IsVisible = false;
+            }
+
+            skipKind = FooterMenuType.Skip;
+            var button3 = CommonFunc.GetFotterImageAndTitle(skipKind);
+            this.SkipLabel.Text = button3.Item2;
+            this.SkipButton.Source = ImageSource.FromFile(button3.Item1);
+
+            // All three title labels are reset to black on transparent first, so only the label
+            // for the current step ends up highlighted.
+            this.LocationTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Transparent");
+            this.ArticleTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Transparent");
+            this.QuantityTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Transparent");
+            this.LocationTitleLabel.TextColor = Colors.Black;
+            this.ArticleTitleLabel.TextColor = Colors.Black;
+            this.QuantityTitleLabel.TextColor = Colors.Black;
+            switch (status) {
+                case PageStatus.LocationInput:
+                    // Skip is offered per step only when the matching blank entry setting is on;
+                    // after inspection it is always hidden.
+                    this.SkipButton.IsVisible = vmodel.SystemSettings.EnableBlankEnterLocation;
+                    this.SkipLabel.IsVisible = vmodel.SystemSettings.EnableBlankEnterLocation;
+
+                    this.LocationTitleLabel.TextColor = Colors.White;
+                    this.LocationTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+                    this.IndicationTitleLabel.Text = LocationTitleLabel.Text;
+                    this.InputTitleLabel.Text = LocationTitleLabel.Text;
+                    this.IndicationDisplayLabel.Text = this.LocationDisplayLabel.Text;
+                    InputEntry.Placeholder = " ";
+
+                    // With the dummy input in use, titles, indications and keyboard go to the
+                    // dummy entry; otherwise they are applied to the real entry.
+                    if (IsDummy) {
+                        InputDummyTitleLabel.Text = LocationTitleLabel.Text;
+                        IndicationDummyTitleLabel.Text = LocationTitleLabel.Text;
+                        IndicationDummyDisplayLabel.Text = this.LocationDisplayLabel.Text;
+                        InputDummyEntry.Placeholder = " ";
+                        InputDummyEntry.Keyboard = Keyboard.Email;
+                    } else {
+                        ps.SetDefaultKeyboard(InputEntry);
+                        InputEntry.Keyboard = Keyboard.Email;
+                    }
+                    break;
+                case PageStatus.ArticleInput:
+                    this.SkipButton.IsVisible = vmodel.SystemSettings.EnableBlankEnterArticle;
+                    this.SkipLabel.IsVisible = vmodel.SystemSettings.EnableBlankEnterArticle;
+
+                    this.ArticleTitleLabel.TextColor = Colors.White;
+                    this.ArticleTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+                    this.IndicationTitleLabel.Text = ArticleTitleLabel.Text;
+                    this.InputTitleLabel.Text = ArticleTitleLabel.Text;
+                    // The expected value shown follows the current input mode: barcode in JAN
+                    // mode, article code otherwise.
+                    if (vcHelper.articleInputMode == InputMode.KeyCode) {
+                        IndicationDisplayLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
+                    } else {
+                        IndicationDisplayLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
+                    }
+
+                    // A hint is shown only when the current input mode differs from the code the
+                    // search setting expects, so the worker sees which code to enter; otherwise
+                    // the placeholder is a single space.
+                    if (vmodel.SystemSettings.ArticleCodeInputSearch && vcHelper.articleInputMode == InputMode.KeyCode) {
+                        InputEntry.Placeholder = "(" + ItemName.Instance[Items.BarCode] + ")";
+                    } else if (!vmodel.SystemSettings.ArticleCodeInputSearch && vcHelper.articleInputMode == InputMode.ArticleCode) {
+                        InputEntry.Placeholder = "(" + ItemName.Instance[Items.ArticleCode] + ")";
+                    } else {
+                        InputEntry.Placeholder = " ";
+                    }
+
+                    if (IsDummy) {
+                        InputDummyTitleLabel.Text = ArticleTitleLabel.Text;
+                        IndicationDummyTitleLabel.Text = ArticleTitleLabel.Text;
+                        if (vcHelper.articleInputMode == InputMode.KeyCode) {
+                            IndicationDummyDisplayLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
+                        } else {
+                            IndicationDummyDisplayLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
+                        }
+                        if (vmodel.SystemSettings.ArticleCodeInputSearch && vcHelper.articleInputMode == InputMode.KeyCode) {
+                            InputDummyEntry.Placeholder = "(" + ItemName.Instance[Items.BarCode] + ")";
+                        } else if (!vmodel.SystemSettings.ArticleCodeInputSearch && vcHelper.articleInputMode == InputMode.ArticleCode) {
+                            InputDummyEntry.Placeholder = "(" + ItemName.Instance[Items.ArticleCode] + ")";
+                        } else {
+                            InputDummyEntry.Placeholder = " ";
+                        }
+                        InputDummyEntry.Keyboard = Keyboard.Email;
+                    } else {
+                        // The half-width article keyboard replaces the email keyboard only when
+                        // that setting is on.
+                        if (vmodel.SystemSettings.AndroidHalfWidthCharacterArticle) {
+                            ps.SetArticleKeyboard(InputEntry);
+                        } else {
+                            InputEntry.Keyboard = Keyboard.Email;
+                        }
+                    }
+                    break;
+                case PageStatus.QuantityInput:
+                    this.SkipButton.IsVisible = vmodel.SystemSettings.EnableBlankEnterQuantity;
+                    this.SkipLabel.IsVisible = vmodel.SystemSettings.EnableBlankEnterQuantity;
+
+                    this.QuantityTitleLabel.TextColor = Colors.White;
+                    this.QuantityTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+                    this.IndicationTitleLabel.Text = QuantityTitleLabel.Text;
+                    this.InputTitleLabel.Text = "実績数";
+                    this.IndicationDisplayLabel.Text = this.QuantityDisplayLabel.Text;
+                    this.TotalQuantityInputDisplayLabel.Text = TotalQuantityDisplayLabel.Text;
+                    InputEntry.Placeholder = " ";
+
+                    if (IsDummy) {
+                        InputDummyEntry.Placeholder = " ";
+                        InputDummyTitleLabel.Text = "実績数";
+                        IndicationDummyTitleLabel.Text = QuantityTitleLabel.Text;
+                        IndicationDummyDisplayLabel.Text = this.QuantityDisplayLabel.Text;
+                        TotalQuantityInputDummyDisplayLabel.Text = TotalQuantityDisplayLabel.Text;
+                        ps.SetQuantityKeyboard(InputDummyEntry);
+                    } else {
+                        ps.SetQuantityKeyboard(InputEntry);
+                    }
+                    break;
+                case PageStatus.InspectionDone:
+                    this.SkipButton.IsVisible = false;
+                    this.SkipLabel.IsVisible = false;
+                    break;
+                default:
+                    break;
+            }
+            Microsoft.Maui.Controls.InputView currentEntry = this.GetCurrentEntry();
+            if (currentEntry != null) {
+                // Quantity input shows three footer slots, other steps two.
+                int visibleCount = (status == PageStatus.QuantityInput) ? 3 : 2;
+                // Hidden buttons are passed as Space so the footer menu only offers actions that
+                // are visible on the page.
+                ps.SetInputFooterMenu(currentEntry, this, InputDummyStack, visibleCount,
+                    (this.BackButton.IsVisible) ? prevKind : FooterMenuType.Space,
+                    (this.SwitchButton.IsVisible) ? switchKind : FooterMenuType.Space,
+                    (this.PrevButton.IsVisible) ? cancelKind : FooterMenuType.Space,
+                    (this.SkipButton.IsVisible) ? skipKind : FooterMenuType.Space);
+            }
+        }
+
+        public InputView GetCurrentEntry () {
+            InputView currentEntry = null;
+            currentEntry = this.InputEntry;
+            return currentEntry;
+        }
+
+        /// <summary>
+        /// Maps the current step to what the scanner should read; article input follows the article
+        /// input mode, and any other step falls back to Default.
+        /// </summary>
+        public ScannerTargetItem GetScannerTargetItem () {
+            ScannerTargetItem targetItem = ScannerTargetItem.Default;
+            switch (this.pageStatus) {
+                case PageStatus.ArticleInput:
+                    if (vcHelper.articleInputMode == InputMode.ArticleCode) {
+                        targetItem = ScannerTargetItem.ArticleCode;
+                    } else {
+                        targetItem = ScannerTargetItem.Keycode;
+                    }
+                    break;
+                case PageStatus.LocationInput:
+                    targetItem = ScannerTargetItem.Location;
+                    break;
+                case PageStatus.QuantityInput:
+                    targetItem = ScannerTargetItem.Quantity;
+                    break;
+            }
+            return targetItem;
+        }
+
+        /// <summary>
+        /// Counts details already inspected (a done date other than DateTime.MinValue) and shows it
+        /// as done/total with three digits, for example 7 of 12 gives "007/012". A null slip gives
+        /// "000/000".
+        /// </summary>
+        private void StartInspection (ShipmentReservationSlip slip) {
+            InspectionDoneCount = 0;
+            if (slip != null) {
+                foreach (ReservationSlipDetail detail in slip.Details) {
+                    if (detail.Inspection1DoneDate != DateTime.MinValue) {
+                        InspectionDoneCount++;
+                    }
+                }
+            }
+            CounterLabel.Text = InspectionDoneCount.ToString("000") + "/" + (slip != null ? slip.Details.Count : 0).ToString("000");
+        }
+
+        /// <summary>
+        /// Opens the list of unchecked lines; transition buttons are disabled until the push
+        /// completes and re-enabled if it throws.
+        /// </summary>
+        private async void TransitionInspectionUndoneList () {
+            try {
+                TransitionButtonEnabled(false);
+                vmodel.BeepOK();
+                //今回開いているスリップ詳細を保持(やり直し用)
+                this.targetReservationDetail_bak = this.targetReservationDetail.Clone() as ReservationSlipDetail;
+
+                vmodel.SlipDict["Q_ShipmentSlip"] = (ShipmentReservationSlip)this.reservationSlip;
+                var nextPage = new ShipmentInspectionUndoneListPage(ShipmentInspectionUndoneListPage.Mode.ShipmentReservation, targetReservationDetail.DetailNo, TotalQuantity > 0);
+                // Runs when the list closes; only acts if a detail number was chosen, and clears
+                // it right away so it is not processed twice.
+                nextPage.AfterDisappearing = () => {
+                    if (vmodel.DetailNo != null) {
+                        int detailNo = (int)vmodel.DetailNo;
+                        vmodel.DetailNo = null;
+                        try {
+                            this.targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectDetail(vmodel.LoginStatus, reservationSlip.SlipNo.CodeValue, detailNo);
+                            if (targetReservationDetail == null) {
+                                throw new Exception(ErrInfo.ErrCode.NO_SHIPMENT_RESERVATION_SLIP.ToString());
+                            }
+                            // A detail that is already inspected is refused like a missing one.
+                            if (this.targetReservationDetail.Inspection1DoneDate != DateTime.MinValue) {
+                                throw new Exception(ErrInfo.ErrCode.NO_ARRIVAL_INDICATION_SLIP_DETAIL_ALREADY.ToString());
+                            }
+                            SlipDetailClear();
+                        } catch (Exception ex) {
+                            // When the slip itself is missing the page is also left, in addition
+                            // to restoring and reporting below.
+                            if (ex.Message == ErrInfo.ErrCode.NO_SHIPMENT_RESERVATION_SLIP.ToString()) {
+                                //指示なければ引き返す
+                                this.ExceptionHandling(ex, true);
+                            }
+                            // On any failure the previous detail is restored from the backup and
+                            // the backup is replaced with an empty detail.
+                            this.targetReservationDetail = this.targetReservationDetail_bak.Clone() as ReservationSlipDetail;
+                            this.targetReservationDetail_bak = new ReservationSlipDetail();
+                            this.ExceptionHandling(ex, false);
+                        } finally {
+                            // Whatever the outcome, the page returns to detail selection.
+                            this.NextActivation(PageStatus.DetailSelect);
+                        }
+                    }
+                };
+                await this.Navigation.PushAsync(nextPage, false);
+                TransitionButtonEnabled(true);
+            } catch (Exception) {
+                TransitionButtonEnabled(true);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Clears state and unhooks the view model handler before popping, so the page stops
+        /// reacting to view model changes once it is gone; the result callback is raised after the
+        /// pop has been requested.
+        /// </summary>
+        private void PopAsync () {
+            this.AllClear();
+            vmodel.PropertyChanged -= Vmodel_PropertyChanged;
+            vcHelper.ViewUnloaded();
+            this.Navigation.PopAsync(false);
+            OnPageResult?.Invoke();
+        }
+
+
+    /// <summary>
+    /// 画面状態
+    /// </summary>
+    private enum PageStatus
+    {
+        DetailSelect = 0,
+        LocationInput = 1,
+        ArticleInput = 2,
+        QuantityInput = 3,
+        InspectionDone = 4,
+    }
+
+    /// <summary>
+    /// 入力コントロール可視化状態変更
+    /// </summary>
+    private void UpdateFocusStateAsync(bool isWait)
+    {
+        _ = Task.Run(async () =>
+        {
+            // Only the dummy-entry layout waits for the touch keypad; with isWait false the delay
+            // is zero but the work still runs on the thread pool.
+            if (IsDummy)
+            {
+                // タッチキーパッド表示待ち
+                await Task.Delay(isWait ? 500 : 0);
+            }
+
+            // The delay runs off the UI thread, so every control change has to be sent back to the
+            // main thread.
+            MainThread.BeginInvokeOnMainThread(() =>
+            {
+                if (IsDummy)
+                {
+                    ps.LayoutSubviewsAction(InputEntry, InputDummyEntry);
+                }
+                else
+                {
+                    // Selecting the whole text lets the next entry overwrite the current quantity
+                    // instead of appending to it.
+                    InputEntry.CursorPosition = 0;
+                    InputEntry.SelectionLength = InputEntry.Text.Length;
+
+                    vcHelper.QuantitySetFocus(InputEntry);
+                }
+
+                // The hint is shown on both paths whenever no hardware keyboard is present.
+                if (!vmodel.DeviceHasHardwareKeyboard)
+                {
+                    IndicationVisible(true);
+                }
+            });
+        });
+    }
+
+    /// <summary>
+    /// 検品完了アクション
+    /// </summary>
+    private void InspectionCompletedAction(Slip? slip)
+    {
+        _ = Task.Run(async () =>
+        {
+            // 1.5秒後に実行
+            await Task.Delay(1500);
+
+            // UI操作は必ずメインスレッドで
+            MainThread.BeginInvokeOnMainThread(() =>
+            {
+                // A result slip means every line is inspected, so the page closes after the
+                // message and the return skips reloading the order.
+                if (slip is ShipmentResultSlip)
+                {
+                    vcHelper.ShowCompleteMessage("検品完了", "全て検品済です", () => PopAsync());
+                    return;
+                }
+
+                // The order is reloaded so the next inspection starts from its updated state.
+                var ret = ZSAPIAccess.ShipmentReservation_Select(vmodel.LoginStatus, reservationSlip.SlipNo);
+
+                if(ret == null)
+                {
+                    throw new Exception(ErrInfo.ErrCode.NO_SHIPMENT_RESERVATION_SLIP.ToString());
+                }
+
+                StartInspection(ret);
+
+                // A fresh result detail keeps values from the finished line out of the next one.
+                vcHelper.resultDetail = new ResultSlipDetail();
+                SlipDetailClear();
+
+                // 次予定伝票明細取得
+                targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(vmodel.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
+
+
+                if (targetReservationDetail == null)
+                {
+                    throw new Exception(ErrInfo.ErrCode.NO_SHIPMENT_RESERVATION_SLIP.ToString());
+                }
+
+                // 次アクションボタンを押下可能
+                vcHelper.IsEnabledNextEvent(true);
+
+                NextActivation(PageStatus.QuantityInput);
+            });
+        });
+    }
 }

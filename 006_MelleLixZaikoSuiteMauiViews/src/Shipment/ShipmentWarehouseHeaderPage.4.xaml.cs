@@ -3,14 +3,9 @@ using CommunityToolkit.Maui.Core;
 using FFImageLoading;
 using FFImageLoading.Helpers;
 using FFImageLoading.Maui;
-using Prism.Navigation;
-using MelleLix.ZaikoSuite.Maui.Utils;
 using MelleLix.ZaikoSuite.Maui.Common;
 using System.Resources;
-using MelleLix.ZaikoSuite.Maui.Messages;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels.Shipment;
-using ZaikoDb.Utils;
 using System;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;

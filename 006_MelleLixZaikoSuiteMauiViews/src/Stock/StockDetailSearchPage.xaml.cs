@@ -2,6 +2,10 @@ using System;
 using System.Threading;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
+using MelleLix.ZaikoSuite.DataModel.SearchCondition;
+using MelleLix.ZaikoSuite.DataModel.Common;
+using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
+using System.ComponentModel;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
@@ -167,7 +171,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
                 // While the warehouse picker still shows its placeholder label no warehouse is
                 // chosen, so a non-empty location cannot be validated against it; an empty
                 // location is allowed through.
-                if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.Warehouse_Label]) && inputData != "")
+                if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.Warehouse]) && inputData != "")
                 {
                     throw new ApplicationException(ErrInfo.ErrCode.NOT_SELECTED_WAREHOUSE.ToString());
                 }
@@ -897,6 +901,478 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
                     break;
             }
 
+        }
+        #endregion
+
+        #region 画面の状態と初期化
+        /// <summary>画面の状態（入力中の項目）</summary>
+        enum PageStatus
+        {
+            WarehouseInput,         // 倉庫入力中
+            ArticleInput,           // 品目入力中
+            ArticleNameInput,       // 品名入力中
+            ArticleCategoryInput,   // 品目分類入力中
+            Lot1Input,              // Lot1(開始)入力中
+            Lot1EndInput,           // Lot1(終了)入力中
+            Lot2Input,              // Lot2(開始)入力中
+            Lot2EndInput,           // Lot2(終了)入力中
+            LocationInput,          // ロケーション入力中
+            StockStatusInput,       // 在庫状態入力中
+        }
+
+        /// <summary>ViewControllerヘルパ</summary>
+        VCHelper vcHelper;
+        /// <summary>プラットフォームサービス</summary>
+        PlatformService ps;
+        /// <summary>ViewModel</summary>
+        CommonViewModel vmodel;
+        /// <summary>画面ロード済みか</summary>
+        bool isLoaded = false;
+        /// <summary>画面の状態</summary>
+        PageStatus pageStatus = PageStatus.ArticleInput;
+        /// <summary>結果を表示する在庫参照（詳細）の使い方（参照のみ／移動＆在庫状態変更）</summary>
+        readonly StockDetailPage.Mode detailMode;
+
+        /// <summary>最後に確定した品目（表示コード、キーコード）とロケーションの退避</summary>
+        string articleCode_BAK = "";
+        string articleKeycode_BAK = "";
+        string location_BAK = "";
+
+        /// <summary>倉庫の一覧と選択中の倉庫（warehouse はロット・ロケーションの使用判定に使う倉庫）</summary>
+        List<Warehouse> warehouseList = new List<Warehouse>();
+        Warehouse selectedWarehouse = new Warehouse();
+        Warehouse warehouse = new Warehouse();
+
+        /// <summary>品目分類の一覧と選択中の分類</summary>
+        List<ArticleCategory> articleCategoryList = new List<ArticleCategory>();
+        ArticleCategory selectedCategory = new ArticleCategory();
+
+        /// <summary>在庫状態の一覧と選択中の在庫状態</summary>
+        List<StockStatus> stockStatusList = new List<StockStatus>();
+        StockStatus selectedStockStatus = null;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="mode">結果の在庫参照（詳細）画面の使い方（既定は参照のみ）</param>
+        public StockDetailSearchPage(StockDetailPage.Mode mode = StockDetailPage.Mode.Browse)
+        {
+            InitializeComponent();
+            detailMode = mode;
+
+            vmodel = CommonViewModel.Instance;
+            vmodel.PropertyChanged += Vmodel_PropertyChanged;
+            BindingContext = vmodel;
+
+            vcHelper = new VCHelper(this);
+            ps = vcHelper.PService;
+
+            Loaded += (_, _) =>
+            {
+                try
+                {
+                    if (isLoaded) return;
+
+                    foreach (var entry in new List<Entry> { ArticleEntry, ArticleNameEntry, Lot1StartEntry, Lot1EndEntry, Lot2StartEntry, Lot2EndEntry, LocationEntry })
+                    {
+                        // 入力完了時
+                        ps.SetCompletedAction(entry, () => PageStatusUpdate("EL_InputCompleted"));
+                        entry.TextChanged += (s, e) => PageStatusUpdate("EL_TextChange");
+                    }
+                    WarehouseChangeButton.Clicked += (s, e) => { WarehouseInputActivation(); Warehouse_ShowList(); };
+                    ArticleCategoryChangeButton.Clicked += (s, e) => { ArticleCategoryInputActivation(); ArticleCategory_ShowList(); };
+                    StockStatusChangeButton.Clicked += (s, e) => { StockStatusInputActivation(); StockStatus_ShowList(); };
+                    vcHelper.ViewLoaded();
+
+                    TitleLabel.Text = detailMode == StockDetailPage.Mode.SelectGeneralChange ? "移動＆在庫状態変更" : "在庫参照（詳細）";
+                    WarehouseTitleLabel.Text = ItemName.Instance[Items.Warehouse];
+                    ArticleTitleLabel.Text = ItemName.Instance[Items.KeyCode];
+                    ArticleCategoryTitleLabel.Text = ItemName.Instance[Items.ArticleCategory];
+                    Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+                    Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
+                    LocationTitleLabel.Text = ItemName.Instance[Items.Location];
+                    StockStatusTitleLabel.Text = ItemName.Instance[Items.StockStatus];
+
+                    // 倉庫は「指定しない」とログイン倉庫以下の一覧から選ぶ（初期値はログイン倉庫）
+                    warehouseList = new List<Warehouse> { new Warehouse { Name = ItemName.Instance[Items.NotSpecified] } };
+                    warehouseList.AddRange(ZSAPIAccess.Warehouse_GetList(vmodel.LoginStatus, true, true));
+                    WarehouseSelected(warehouseList.FirstOrDefault(w => w.Code.CodeValue == vmodel.LoginStatus.Warehouse.Code.CodeValue) ?? vmodel.LoginStatus.Warehouse.Clone() as Warehouse);
+
+                    articleCategoryList = ZSAPIAccess.Article_GetCategoryList(vmodel.LoginStatus, true);
+                    ArticleCategorySpinner.Text = ItemName.Instance[Items.NotSpecified];
+                    stockStatusList = ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, true);
+                    StockStatusSpinner.Text = ItemName.Instance[Items.NotSpecified];
+
+                    vcHelper.resultDetail = new DataModel.Slip.ResultSlipDetail();
+                    vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
+                    ArticleDispClear();
+                    isLoaded = true;
+                    ArticleInputActivation();
+                }
+                catch (Exception ex)
+                {
+                    vcHelper.ExceptionHandling(ex, () => PopAsync());
+                }
+            };
+        }
+
+        /// <summary>
+        /// スキャンキーなどのプロパティーが変更された時の処理（表示中の画面だけが受ける）
+        /// </summary>
+        private void Vmodel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (Application.Current.MainPage is not AppShell appShell || appShell.CurrentPage != this || !isLoaded)
+            {
+                return;
+            }
+
+            switch (e.PropertyName)
+            {
+                case nameof(vmodel.FunctionKey):
+                    switch (vmodel.FunctionKey)
+                    {
+                        case "F1":
+                            BackButton_Clicked(null, null);
+                            break;
+                        case "F2":
+                            InputSwitchButton_Clicked(null, null);
+                            break;
+                        case "F4":
+                            SkipButton_Clicked(null, null);
+                            break;
+                    }
+                    break;
+                case nameof(vmodel.ReceivedKeyData):
+                    // バーコードのスキャン受信時の処理
+                    vcHelper.KeyRecv(vmodel.ReceivedKeyData);
+                    break;
+                case nameof(vmodel.CompletedKeyData):
+                    PageStatusUpdate("EL_InputCompleted");
+                    break;
+            }
+        }
+        #endregion
+
+        #region 入力項目の処理（品目・ロケーション・在庫状態）
+        /// <summary>品目の入力値を確認し、品目を取得する</summary>
+        /// <param name="inputData">入力文字列</param>
+        /// <param name="bartype">バーコード種別（手入力は空）</param>
+        private void ArticleInputProcess(string inputData, string bartype)
+        {
+            try
+            {
+                if (!vcHelper.scanned)
+                {
+                    vmodel.BeepOK();
+                }
+
+                // 未入力なら品目の条件を外して品名へ
+                if (string.IsNullOrEmpty(inputData))
+                {
+                    ArticleDispClear();
+                    ArticleNameInputActivation();
+                }
+                else
+                {
+                    InputMode articleInputModeBefore = vcHelper.articleInputMode;
+                    vcHelper.ArticleInputAsync(inputData, vcHelper.articleInputMode, bartype, (result) =>
+                    {
+                        if (!result)
+                        {
+                            // 品目が取得できなかった場合は表示を元に戻す
+                            vcHelper.articleInputMode = articleInputModeBefore;
+                            ArticleDispClear();
+                            ArticleInputActivation();
+                        }
+                        if (!vcHelper.TransitionKeyCodeInput())
+                        {
+                            AfterArticleInputProcess();
+                        }
+                    });
+                }
+                vcHelper.IsEnabledNextEvent(true);
+            }
+            catch (Exception ex)
+            {
+                ArticleDispClear();
+                ArticleInputActivation();
+                vcHelper.ExceptionHandling(ex);
+            }
+        }
+
+        /// <summary>品目の表示と退避をクリアする</summary>
+        private void ArticleDispClear()
+        {
+            vcHelper.resultDetail.Article = new DataModel.Master.Article();
+            ArticleEntry.Text = "";
+            vcHelper.ArticleInputITFJANbowlData = "";
+            ArticleCodeLabel.Text = "　";
+            articleKeycode_BAK = "";
+            articleCode_BAK = "";
+        }
+
+        /// <summary>ロケーション入力時の処理</summary>
+        /// <param name="element">押下された項目名</param>
+        private void LocationInputOperation(string element)
+        {
+            if ((element == "EL_InputCompleted" || element == "EL_Skip") && !vcHelper.IsEnabledNextEvent(false)) return;
+
+            switch (element)
+            {
+                case "EL_TextChange":
+                    break;
+                case "EL_InputScan":
+                    LocationInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                    StockStatusInputActivation();
+                    break;
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    LocationEntry.HideSoftInputAsync(CancellationToken.None);
+                    vmodel.BeepOK();
+                    // 空欄ならロケーションの条件なし
+                    if (LocationEntry.Text != "")
+                    {
+                        LocationInputProcess(LocationEntry.Text, "");
+                    }
+                    StockStatusInputActivation();
+                    break;
+                case "EL_Back":
+                    PopAsync();
+                    break;
+            }
+        }
+
+        /// <summary>在庫状態入力時の処理（確定・スキップで在庫を検索する）</summary>
+        /// <param name="element">押下された項目名</param>
+        private void StockStatusInputOperation(string element)
+        {
+            if ((element == "EL_InputCompleted" || element == "EL_Skip") && !vcHelper.IsEnabledNextEvent(false)) return;
+
+            switch (element)
+            {
+                case "EL_InputCompleted":
+                case "EL_Skip":
+                    vmodel.BeepOK();
+                    StockSearch();
+                    break;
+                case "EL_Back":
+                    PopAsync();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 入力された条件で在庫を検索し、在庫参照（詳細）画面へ渡して開く
+        /// </summary>
+        private void StockSearch()
+        {
+            StockSearchCondition condition = new StockSearchCondition();
+            condition.Warehouse = selectedWarehouse.Clone() as Warehouse;
+            if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.NotSpecified]))
+            {
+                condition.Warehouse = new Warehouse();
+            }
+            condition.ArticleBarcodeEqual = new ArticleBarcode(articleKeycode_BAK);
+            condition.LocationCodeEqual = new LocationCode(location_BAK);
+            if (Lot1StartEntry.Text != "") condition.Lot1Equal = Lot1StartEntry.Text;
+            if (Lot2StartEntry.Text != "") condition.Lot2Equal = Lot2StartEntry.Text;
+            condition.MaxRecordCount = 301;
+
+            StockSearchResult result = ZSAPIAccess.Stock_Search(vmodel.LoginStatus, condition, vmodel.SystemSettings);
+            if (result == null || result.ResultCount == 0)
+            {
+                throw new Exception(ErrInfo.ErrCode.NO_HIT_STOCK.ToString());
+            }
+
+            // 在庫参照（詳細）画面は検索条件と結果をビューモデルから読む
+            vmodel.MasterDict["Q_Article"] = null;
+            vmodel.SearchConditionDict["Q_Stock"] = condition;
+            vmodel.SearchResultDict["Q_Stock"] = result;
+            Navigation.PushAsync(new StockDetailPage(detailMode), false);
+        }
+        #endregion
+
+        #region 一覧からの選択（倉庫・品目分類・在庫状態）
+        /// <summary>倉庫を選んだときの処理</summary>
+        private void WarehouseSelected(Warehouse selected)
+        {
+            selectedWarehouse = selected;
+            // 「指定しない」のときはログイン倉庫の設定でロット・ロケーションの使用を判断する
+            warehouse = selected.Code.CodeValue == "" ? vmodel.LoginStatus.Warehouse : selected;
+            WarehouseSpinner.Text = selected.ToString();
+        }
+
+        /// <summary>倉庫の一覧を表示して選ばせる</summary>
+        private async void Warehouse_ShowList()
+        {
+            string selected = await DisplayActionSheet("倉庫を選択してください", "キャンセル", null, warehouseList.Select(w => w.ToString()).ToArray());
+            int index = warehouseList.FindIndex(w => w.ToString() == selected);
+            if (index >= 0)
+            {
+                WarehouseSelected(warehouseList[index]);
+                ArticleInputActivation();
+            }
+        }
+
+        /// <summary>品目分類の一覧を表示して選ばせる</summary>
+        private async void ArticleCategory_ShowList()
+        {
+            var names = new List<string> { ItemName.Instance[Items.NotSpecified] };
+            names.AddRange(articleCategoryList.Select(c => c.ToString()));
+            string selected = await DisplayActionSheet(ItemName.Instance[Items.ArticleCategory] + "を選択", "キャンセル", null, names.ToArray());
+            int index = names.IndexOf(selected);
+            if (index >= 0)
+            {
+                selectedCategory = index == 0 ? new ArticleCategory() : articleCategoryList[index - 1];
+                ArticleCategorySpinner.Text = names[index];
+                PageStatusUpdate("EL_Skip");
+            }
+        }
+
+        /// <summary>在庫状態の一覧を表示して選ばせる</summary>
+        private async void StockStatus_ShowList()
+        {
+            var names = new List<string> { ItemName.Instance[Items.NotSpecified] };
+            names.AddRange(stockStatusList.Select(s => s.ToString()));
+            string selected = await DisplayActionSheet(ItemName.Instance[Items.StockStatus] + "を選択", "キャンセル", null, names.ToArray());
+            int index = names.IndexOf(selected);
+            if (index >= 0)
+            {
+                selectedStockStatus = index == 0 ? null : stockStatusList[index - 1];
+                StockStatusSpinner.Text = names[index];
+            }
+        }
+
+        /// <summary>倉庫欄にフォーカスを移す</summary>
+        private void WarehouseSetFocus()
+        {
+            GetCurrentEntry()?.HideSoftInputAsync(CancellationToken.None);
+            WarehouseChangeButton.Focus();
+        }
+
+        /// <summary>品目分類欄にフォーカスを移す</summary>
+        private void ArticleCategorySetFocus()
+        {
+            GetCurrentEntry()?.HideSoftInputAsync(CancellationToken.None);
+            ArticleCategoryChangeButton.Focus();
+        }
+
+        /// <summary>在庫状態欄にフォーカスを移す</summary>
+        private void StockStatusSetFocus()
+        {
+            GetCurrentEntry()?.HideSoftInputAsync(CancellationToken.None);
+            StockStatusChangeButton.Focus();
+        }
+        #endregion
+
+        #region 表示制御と共通の問い合わせ
+        /// <summary>
+        /// ページの状態に応じて入力欄と表示欄、フッターを切り替える
+        /// </summary>
+        /// <param name="status">ページの状態</param>
+        private void EnableControls(PageStatus status)
+        {
+            // 表示用の欄に入力値を写す
+            WarehouseDisplayLabel.Text = WarehouseSpinner.Text;
+            ArticleDisplayLabel.Text = ArticleEntry.Text;
+            ArticleNameDisplayLabel.Text = ArticleNameEntry.Text;
+            ArticleCategoryDisplayLabel.Text = ArticleCategorySpinner.Text;
+            Lot1StartDisplayLabel.Text = Lot1StartEntry.Text;
+            Lot1EndDisplayLabel.Text = Lot1EndEntry.Text;
+            Lot2StartDisplayLabel.Text = Lot2StartEntry.Text;
+            Lot2EndDisplayLabel.Text = Lot2EndEntry.Text;
+            LocationDisplayLabel.Text = LocationEntry.Text;
+            StockStatusDisplayLabel.Text = StockStatusSpinner.Text;
+
+            // 入力中の項目だけ入力欄を出し、他は表示欄を出す
+            WarehouseSpinner.IsVisible = status == PageStatus.WarehouseInput;
+            WarehouseDisplayLabel.IsVisible = !WarehouseSpinner.IsVisible;
+            ArticleEntry.IsVisible = status == PageStatus.ArticleInput;
+            ArticleDisplayLabel.IsVisible = !ArticleEntry.IsVisible;
+            ArticleNameEntry.IsVisible = status == PageStatus.ArticleNameInput;
+            ArticleNameDisplayLabel.IsVisible = !ArticleNameEntry.IsVisible;
+            ArticleCategorySpinner.IsVisible = status == PageStatus.ArticleCategoryInput;
+            ArticleCategoryDisplayLabel.IsVisible = !ArticleCategorySpinner.IsVisible;
+            Lot1StartEntry.IsVisible = status == PageStatus.Lot1Input;
+            Lot1StartDisplayLabel.IsVisible = !Lot1StartEntry.IsVisible;
+            Lot1EndEntry.IsVisible = status == PageStatus.Lot1EndInput;
+            Lot1EndDisplayLabel.IsVisible = !Lot1EndEntry.IsVisible;
+            Lot2StartEntry.IsVisible = status == PageStatus.Lot2Input;
+            Lot2StartDisplayLabel.IsVisible = !Lot2StartEntry.IsVisible;
+            Lot2EndEntry.IsVisible = status == PageStatus.Lot2EndInput;
+            Lot2EndDisplayLabel.IsVisible = !Lot2EndEntry.IsVisible;
+            LocationEntry.IsVisible = status == PageStatus.LocationInput;
+            LocationDisplayLabel.IsVisible = !LocationEntry.IsVisible;
+            StockStatusSpinner.IsVisible = status == PageStatus.StockStatusInput;
+            StockStatusDisplayLabel.IsVisible = !StockStatusSpinner.IsVisible;
+
+            // 使わないロット・ロケーションの行は出さない
+            Lot1Grid.IsVisible = CommonFunc.UseLot1(warehouse, vmodel.SystemSettings);
+            Lot2Grid.IsVisible = CommonFunc.UseLot2(warehouse, vmodel.SystemSettings);
+            LocationGrid.IsVisible = CommonFunc.UseLocation(warehouse, vmodel.SystemSettings);
+
+            // 入力方法切替は品目入力中だけ、日付入力支援はロット入力中だけ
+            InputSwitchButton.IsVisible = status == PageStatus.ArticleInput;
+            DateInputButton.IsVisible = status == PageStatus.Lot1Input || status == PageStatus.Lot1EndInput
+                || status == PageStatus.Lot2Input || status == PageStatus.Lot2EndInput;
+            SkipLabel.Text = status == PageStatus.StockStatusInput ? "検索" : "スキップ";
+
+            InputView currentEntry = GetCurrentEntry();
+            if (currentEntry != null)
+            {
+                ps.SetFooterManu(currentEntry, FooterMenuType.Back,
+                    InputSwitchButton.IsVisible ? FooterMenuType.InputChange : FooterMenuType.Space,
+                    DateInputButton.IsVisible ? FooterMenuType.CalendarInput : FooterMenuType.Space,
+                    FooterMenuType.Skip);
+            }
+        }
+
+        /// <summary>現在の入力欄を返す（スキャン目標値指示時に使用）</summary>
+        public InputView GetCurrentEntry()
+        {
+            switch (pageStatus)
+            {
+                case PageStatus.WarehouseInput: return WarehouseSpinner;
+                case PageStatus.ArticleInput: return ArticleEntry;
+                case PageStatus.ArticleNameInput: return ArticleNameEntry;
+                case PageStatus.ArticleCategoryInput: return ArticleCategorySpinner;
+                case PageStatus.Lot1Input: return Lot1StartEntry;
+                case PageStatus.Lot1EndInput: return Lot1EndEntry;
+                case PageStatus.Lot2Input: return Lot2StartEntry;
+                case PageStatus.Lot2EndInput: return Lot2EndEntry;
+                case PageStatus.LocationInput: return LocationEntry;
+                case PageStatus.StockStatusInput: return StockStatusSpinner;
+            }
+            return null;
+        }
+
+        /// <summary>スキャナーの文字入力対象項目を返す</summary>
+        public ScannerTargetItem GetScannerTargetItem()
+        {
+            switch (pageStatus)
+            {
+                case PageStatus.ArticleInput:
+                    if (vcHelper.articleInputMode == InputMode.ArticleName) return ScannerTargetItem.ArticleName;
+                    if (vcHelper.articleInputMode == InputMode.ArticleCode) return ScannerTargetItem.ArticleCode;
+                    return ScannerTargetItem.Keycode;
+                case PageStatus.ArticleNameInput: return ScannerTargetItem.ArticleName;
+                case PageStatus.Lot1Input:
+                case PageStatus.Lot1EndInput: return ScannerTargetItem.Lot1;
+                case PageStatus.Lot2Input:
+                case PageStatus.Lot2EndInput: return ScannerTargetItem.Lot2;
+                case PageStatus.LocationInput: return ScannerTargetItem.Location;
+            }
+            return ScannerTargetItem.Default;
+        }
+
+        /// <summary>
+        /// 画面を閉じる（ビューモデルの通知を外してから戻る）
+        /// </summary>
+        private void PopAsync()
+        {
+            vmodel.PropertyChanged -= Vmodel_PropertyChanged;
+            vcHelper.ViewUnloaded();
+            Navigation.PopAsync(false);
         }
         #endregion
     }

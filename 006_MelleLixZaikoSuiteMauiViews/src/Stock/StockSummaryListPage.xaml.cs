@@ -1,5 +1,3 @@
-using MelleLix.ZaikoSuite.Maui.Utils;
-using MelleLix.ZaikoSuite.Maui.ViewModels.Stock;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Alerts;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.Framework;
@@ -9,7 +8,6 @@ using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
-using MelleLix.ZaikoSuite.Maui.ViewModels;
 
 using Microsoft.Maui.ApplicationModel;
 
@@ -25,131 +23,77 @@ public partial class StockSummarySearchPage : ContentPage, IBasePage
         ArticleCategoryInput    = 3,   // カテゴリ入力中
     }
 
-    private async void ArticleEntry_Completed()
+
+    void stockSummarySearchAsync(DataModel.SearchCondition.StockSummarySearchCondition condition)
     {
-        try
-        {
-            TransitionButtonEnabled(false);
-            // A true result means the input check failed, so buttons are re-enabled and nothing is
-            // searched.
-            if (ArticleSearch())
-            {
-                // 入力チェック失敗のため処理終了
-                TransitionButtonEnabled(true);
-                return;
-            }
+        // Stays null unless startWork runs to the end. That way a failed search never
+        // navigates.
+        StockSummaryListPage stockSummaryListPage = null;
 
-            vmodel.BeepOK();
-
-            // 検索条件をセットしします
-            StockSummarySearchCondition condition = new();
-            condition.IsSelectMode = true;
-            // 倉庫設定（指定しない場合は以降の項目を未入力）
-            if (!selectedWarehouse.ToString().Equals(ItemName.Instance[Framework.Definition.Items.NotSpecified]))
+        vcHelper.ShowProgressPopup(
+            friendlyMessage: "検索処理中",
+            subMessage: "しばらくお待ちください。",
+            startWork: () =>
             {
-                condition.Warehouse.Code.CodeValue = selectedWarehouse.Code.CodeValue;
-            }
-            // 品番
-            if (vcHelper.resultDetail.Article.Barcode.CodeValue != "")
-            {
-                condition.ArticleBarcodeEqual.CodeValue = vcHelper.resultDetail.Article.Barcode.CodeValue;
-            }
-            // 品名
-            if (ArticleNameEntry.Text.Trim() != "")
-            {
-                condition.ArticleName = ArticleNameEntry.Text.Trim();
-                condition.ArticleNameWordType = InputWordType.Partial;
-            }
+                // 在庫参照データ検索
+                List<DataModel.Stock.StockSummary> stockSummaryPlanList = dbManager
+                    .RelatedTableAccess
+                    .StockSummaryAccess
+                    .Search(condition);
 
-            // カテゴリ
-            if (selectedCategory.ToString().Equals(ItemName.Instance[Framework.Definition.Items.NotSpecified]))
-            {
-                // 指定しないが選択された
-                condition.ArticleCategory = new ArticleCategory();
-            }
-            else
-            {
-                condition.ArticleCategory = selectedCategory;
-            }
-            // Set independently of ArticleCategory, so the "search not-specified category" choice
-            // is passed as its own flag.
-            condition.ArticleCategoryNotSpecified = selectedCategory.ToString().Equals(ItemName.Instance[Framework.Definition.Items.ArticleCategoryNotSpecifiedSearch]);
+                // 在庫参照用リストデータ生成
+                List<DataModel.Stock.StockSummaryList> stockSummaryList =
+                    ApplicationCommon.CreateStockSummaryListForPlan(stockSummaryPlanList);
 
-            //条件をセットしたら検索を行い次へ
+                // ベースデータのSerialキー更新（画面Back時の在庫データ保持用）
+                vcHelper.resultDetail = UpdateSerialKey(
+                    stockSummaryList,
+                    vcHelper.resultDetail
+                );
 
-            stockSummarySearchAsync(condition);
-        }
-        catch (Exception ex)
-        {
-            TransitionButtonEnabled(true);
-            vcHelper.ExceptionHandling(ex);
-        }
-        finally
-        {
-            AutoLogoutManager.UpdateAutoLogoutTimer();
-        }
-    }
-
-    async Task stockSummarySearchAsync(StockSummarySearchCondition condition)
-    {
-        // Assigned inside the main-thread lambda below; the null-forgiving initializer only
-        // satisfies definite assignment.
-        StockSummaryListPage stockSummaryListPage = null!;
-        try
-        {
-            // The limit is one above a round page size, presumably so a full page can be told
-            // apart from an overflow; the list page decides what to do with the extra row.
-            condition.MaxRecordCount = 301;
-            StockSummarySearchResult? result = ZSAPIAccess.Stock_SearchSummary(vmodel.LoginStatus, condition);
-            if (result == null || result.ResultCount == 0)
-            {
-                // No hits, including a null result, are reported through the shared exception
-                // handler with the NO_HIT_STOCK code.
-                throw (new Exception(ErrInfo.ErrCode.NO_HIT_STOCK.ToString()));
-            }
-            resultList = result.Results;
-
-            // 表示用在庫一覧ページを作成。非同期で呼び出すため、MainThread上で動かす。
-            await MainThread.InvokeOnMainThreadAsync(() => stockSummaryListPage = new StockSummaryListPage()).WaitAsync(CancellationToken.None);
-
-            if (resultList.Count > 0)
-            {
-                vmodel.StockSummaryList = resultList;
-                await Navigation.PushAsync(stockSummaryListPage, false);
-                // 次ページから戻ってくるときに、画面表示ではなく初期化する
-                stockSummaryListPage.AfterDisappearing = () =>
+                // 3.0.0.0対応
+                vcHelper.resultDetail.Article = new DataModel.Master.Article();
+                // Without a bar code, Article stays the empty instance set just above.
+                if (!string.IsNullOrEmpty(condition.Barcode.CodeValue))
                 {
-                    // After an automatic logout the form is left untouched, since the session
-                    // state is no longer valid for a reset.
-                    if (AutoLogoutManager.IsAutoLogOut)
+                    DataModel.Master.Article target = dbManager.MasterDataAccess.Article.Get(
+                        condition.Barcode,
+                        condition.Warehouse.Keycode
+                    );
+                    if (target != null)
                     {
-                        return;
+                        // 在庫参照データ数をセット
+                        target.Quantity = stockSummaryList.Sum(s => s.OrderPlanQuantity);
+                        vcHelper.resultDetail.Article = target;
                     }
-                    WarehouseSpinner.Text = vmodel.LoginStatus.Warehouse.ToString();
-                    // A clone is stored so later edits to the selection do not alter the login
-                    // status warehouse.
-                    selectedWarehouse = vmodel.LoginStatus.Warehouse.Clone() as DataModel.Master.Warehouse;
-                    ArticleEntry.Text = "";
-                    articleKeycode_BAK = "";
-                    articleCode_BAK = "";
-                    ArticleCodeLabel.Text = "";
-                    ArticleNameEntry.Text = "";
-                    ArticleCategorySpinner.Text = ItemName.Instance[Framework.Definition.Items.NotSpecified];
-                    selectedCategory = new ArticleCategory();
-                    // Restores the article input mode from system settings before re-activating
-                    // the article field.
-                    vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.InputMethod : InputMode.HardwareSW;
-                    ArticleInputActivation();
-                    vcHelper.resultDetail = new ArrivalResultSlipDetail();
-                };
-            }
-            TransitionButtonEnabled(true);
-        }
-        catch (Exception ex)
-        {
-            TransitionButtonEnabled(true);
-            vcHelper.ExceptionHandling(ex);
-        }
+                }
+                vcHelper.resultDetail.Warehouse = condition.Warehouse;
+                vcHelper.resultDetail.ArticleCategory = condition.ArticleCategory;
+
+                // 検索画面表示データを新規作成
+                PropertyManager.WriteLog(Constants.LOG_LEVEL_TRACE, $"vcHelper.resultDetail = {System.Text.Json.JsonSerializer.Serialize(vcHelper.resultDetail)}");
+                PropertyManager.WriteLog(Constants.LOG_LEVEL_TRACE, $"stockSummaryList = {System.Text.Json.JsonSerializer.Serialize(stockSummaryList)}");
+                DataModel.Stock.ResultDetail result =
+                    ApplicationCommon.CreateResultDetailForPlan(
+                        vcHelper.resultDetail,
+                        stockSummaryList
+                    );
+
+                PropertyManager.WriteLog(Constants.LOG_LEVEL_TRACE, $"result = {System.Text.Json.JsonSerializer.Serialize(result)}");
+
+                // 表示データ作成
+                stockSummaryListPage = new StockSummaryListPage(result);
+            },
+            finishedWork: () =>
+            {
+                // The page is pushed only if it was built.
+                if (stockSummaryListPage != null)
+                {
+                    Navigation.PushAsync(stockSummaryListPage, true);
+                }
+            },
+            innerExceptionHandling: null
+        );
     }
 
     Task Warehouse_Selected(string selected)

@@ -3,21 +3,174 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui;
 using MelleLix.ZaikoSuite.Maui.Common;
-using MelleLix.ZaikoSuite.Maui.Common.ErrInfo;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.Common;
 using MelleLix.ZaikoSuite.Maui.Views.Stock;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
-using MelleLix.ZaikoSuite.Maui.Binder;
 using Microsoft.Maui.Graphics;
-using MelleLix.ZaikoSuite.Maui.Services;
+using static MelleLix.ZaikoSuite.Maui.Common.ErrInfo;
+using MelleLix.ZaikoSuite.DataModel;
+using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
 
 namespace MelleLix.ZaikoSuite.Maui.Views.Transfer;
 
-public partial class GeneralChangePage : IBasePage
+/// <summary>
+/// 一般変更
+/// </summary>
+public partial class GeneralChangePage : ContentPage, IBasePage
 {
+    #region フィールド・コンストラクタ
+    private VCHelper vcHelper;
+    private MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods.PlatformService ps;
+    private CommonViewModel vmodel;
+
+    /// <summary>
+    /// 画面を閉じた後の処理
+    /// </summary>
+    public Action OnPageResult { get; set; }
+
+    /// <summary>
+    /// ロード完了
+    /// </summary>
+    private bool isLoaded = false;
+
+    /// <summary>
+    /// 画面状態
+    /// </summary>
+    private PageStatus pageStatus = PageStatus.Confirm;
+
+    /// <summary>
+    /// ダミー入力欄に入力するか（設定する処理はなく、常に通常の入力欄）
+    /// </summary>
+    private bool IsDummy = false;
+
+    /// <summary>
+    /// 変更前の明細（在庫参照で選んだ在庫）
+    /// </summary>
+    private TransferSlipDetail detailBefore = new TransferSlipDetail();
+
+    /// <summary>
+    /// コンストラクタ（在庫参照で選んだ在庫 vmodel.StockDict["Q_Stock2"] を変更する）
+    /// </summary>
+    public GeneralChangePage()
+    {
+        InitializeComponent();
+        vmodel = CommonViewModel.Instance;
+        vmodel.PropertyChanged += Vmodel_PropertyChanged;
+        BindingContext = vmodel;
+        vcHelper = new VCHelper(this);
+        ps = vcHelper.PService;
+
+        Loaded += (_, _) =>
+        {
+            foreach (var entry in new List<Entry> { InputEntry, InputEntry2, InputDummyEntry })
+            {
+                ps.SetCompletedAction(entry, () => PageStatusUpdate("EL_InputCompleted"));
+                ps.SetDrawble(entry, DrawbleType.EntryFrameStyle);
+            }
+            foreach (var label in new InputView[] { ArticleDisplayLabel, Lot1DisplayLabel, Lot2DisplayLabel, LocationDisplayLabel, DestLocationDisplayLabel, StockStatusStartDisplayLabel, StockStatusEndDisplayLabel, QuantityDisplayLabel, QuantityDisplayLabel2 })
+            {
+                ps.SetDrawble(label, DrawbleType.GrayFrameStyle);
+                ps.SetUnfocusableEntry(label);
+            }
+            if (isLoaded)
+            {
+                EnableControls(pageStatus);
+                return;
+            }
+            SetUIItems();
+            SetEventHandler();
+            vcHelper.ViewLoaded();
+            try
+            {
+                // 在庫状態の一覧
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        vcHelper.stockStatusList = ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                    }
+                    catch (Exception ex)
+                    {
+                        MainThread.BeginInvokeOnMainThread(() => ExceptionHandling(ex, true));
+                    }
+                });
+
+                // 選んだ在庫を変更前の明細にする
+                vcHelper.resultDetail = new TransferSlipDetail();
+                if (vmodel.StockDict.TryGetValue("Q_Stock2", out var stock) && stock != null)
+                {
+                    vcHelper.resultDetail.Article = detailBefore.Article = stock.Article.Clone() as Article;
+                    ArticleInputProcess(stock.Article.Barcode.CodeValue, "");
+                    DispArticle();
+                    if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+                    {
+                        vcHelper.resultDetail.Lot = detailBefore.Lot = Lot1DisplayLabel.Text = stock.Lot;
+                    }
+                    if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+                    {
+                        vcHelper.resultDetail.Lot2 = detailBefore.Lot2 = Lot2DisplayLabel.Text = stock.Lot2;
+                    }
+                    StockStatusStartDisplayLabel.Text = stock.Status.Name;
+                    vcHelper.resultDetail.StockStatus.Code.CodeValue = detailBefore.StockStatus.Code.CodeValue = stock.Status.Code.CodeValue;
+                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+                    {
+                        vcHelper.resultDetail.Location.Code.CodeValue = detailBefore.Location.Code.CodeValue = LocationDisplayLabel.Text = stock.Location.Code.CodeValue;
+                    }
+                    vcHelper.resultDetail.Quantity = detailBefore.Quantity = stock.UnreservedQuantity;
+                    QuantityDisplayLabel.Text = QuantityDisplayLabel2.Text = stock.UnreservedQuantity.ToString();
+                }
+                DefaultInputActivation();
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex, true);
+            }
+            isLoaded = true;
+        };
+    }
+
+    /// <summary>
+    /// 共有 ViewModel のプロパティ変更（機能キー、受信データ、入力確定）
+    /// </summary>
+    private void Vmodel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        var currentPage = (Application.Current?.MainPage as AppShell)?.CurrentPage;
+        if (currentPage != this || !isLoaded)
+        {
+            return;
+        }
+        switch (e.PropertyName)
+        {
+            case nameof(vmodel.FunctionKey):
+                switch (vmodel.FunctionKey)
+                {
+                    case "F1":
+                        if (BackButton.IsVisible) BackButton_Clicked(null, null);
+                        break;
+                    case "F2":
+                        if (SwitchButton.IsVisible) SwitchButton_Clicked(null, null);
+                        break;
+                    case "F3":
+                        if (StdLocationButton.IsVisible) StdLocationButton_Clicked(null, null);
+                        break;
+                    case "F4":
+                        if (SkipButton.IsVisible) SkipButton_Clicked(null, null);
+                        break;
+                }
+                break;
+            case nameof(vmodel.ReceivedKeyData):
+                vcHelper.KeyRecv(vmodel.ReceivedKeyData);
+                break;
+            case nameof(vmodel.CompletedKeyData):
+                PageStatusUpdate("EL_InputCompleted");
+                break;
+        }
+    }
+    #endregion
+
     private void SetEventHandler()
     {
         // Entryのイベントハンドラ設定
@@ -872,5 +1025,854 @@ public partial class GeneralChangePage : IBasePage
             el = "EL_Register";
         }
         PageStatusUpdate(el);
+    }
+
+        private void ScanButton_Clicked(object? sender, EventArgs e)
+        {
+            if (GetCurrentEntry() is Entry)
+            {
+                _ = InputEntry.HideSoftInputAsync(CancellationToken.None);
+            }
+            vcHelper.ShowScannerPage(false);
+        }
+
+        private void setData(string data, string bctype)
+        {
+            vcHelper.scanData = data;
+            vcHelper.barcodeType = bctype;
+            PageStatusUpdate("EL_InputScan");
+        }
+        private void InputChangeButton_Clicked(object? sender, EventArgs e)
+        {
+            StockStatus_ShowList(sender, e);
+        }
+
+        public void PageStatusUpdate(string element = "")
+        {
+            try
+            {
+                // This flag stays set for the whole dispatch and is cleared in finally, even when
+                // an operation throws.
+                vcHelper.isPageStatusUpdate = true;
+                switch (pageStatus)
+                {
+                    case PageStatus.Confirm:
+                        DefaultInputOperation(element);
+                        break;
+                    case PageStatus.DescLocationSourceInput:
+                        LocationDestinationInputOperation(element);
+                        break;
+                    case PageStatus.StockStatusInput:
+                        StockStatusInputOperation(element);
+                        break;
+                    case PageStatus.QuantityInput:
+                        QuantityInputOperation(element);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+            finally
+            {
+                // Every event, including failed ones, restarts the auto-logout timer.
+                AutoLogoutManager.UpdateAutoLogoutTimer();
+                vcHelper.isPageStatusUpdate = false;
+            }
+        }
+
+        private void DefaultInputOperation(string element)
+        {
+            try
+            {
+                // These events pass through the shared gate first; a false result drops the event
+                // without any state change.
+                if (element == "EL_InputCompleted" || element == "EL_Skip" || element == "EL_Register" || element == "EL_Back")
+                {
+                    if (!vcHelper.IsEnabledNextEvent()) return;
+                }
+                // Register is gated twice: the general check above and then the register-specific
+                // one.
+                if (element == "EL_Register")
+                {
+                    if (!vcHelper.IsEnabledNextEventForRegister(false)) return;
+                }
+
+                switch (element)
+                {
+                    case "EL_Register":
+                        RegistHT();
+                        break;
+                    case "EL_Back":
+                        // Leaving with a destination or status already entered asks for
+                        // confirmation first; cancelling returns to the default state.
+                        if (DestLocationDisplayLabel.Text != "" || StockStatusEndDisplayLabel.Text != "")
+                        {
+                            vcHelper.ShowWarningDispose(() => PopAsync(), DefaultInputActivation);
+                        }
+                        else
+                        {
+                            PopAsync();
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        private void LocationDestinationInputOperation(string element)
+        {
+            try
+            {
+                if (element == "EL_InputCompleted" || element == "EL_Skip")
+                {
+                    if (!vcHelper.IsEnabledNextEvent()) return;
+                }
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        // In dummy-entry mode the visible dummy entry mirrors into InputEntry, so
+                        // InputEntry always holds the text that is processed.
+                        if (IsDummy)
+                        {
+                            InputEntry.Text = InputDummyEntry.Text;
+                        }
+
+                        if (!vmodel.ScanButtonOff)
+                        {
+                            // The scan button only shows while the entry is empty, so typed text
+                            // and the scanner do not compete.
+                            InputScanButton.IsVisible = InputEntry.Text == "";
+                            if (IsDummy)
+                            {
+                                InputDummyScanButton.IsVisible = InputDummyEntry.Text == "";
+                            }
+                        }
+                        break;
+                    case "EL_InputScan":
+                        LocationDestinationInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                        break;
+                    case "EL_InputCompleted":
+                        if (IsDummy)
+                        {
+                            LocationDestinationInputProcess(InputDummyEntry.Text, "");
+                        }
+                        else
+                        {
+                            LocationDestinationInputProcess(InputEntry.Text, "");
+                        }
+                        break;
+                    case "EL_Skip":
+                        DestLocationDisplayLabel.Text = "";
+                        vmodel.BeepOK();
+                        DefaultInputActivation();
+                        break;
+                    case "EL_Assist":
+                        // Assist fills the destination with the article's standard location and
+                        // runs it through the same path as typed input.
+                        LocationDestinationInputProcess(vcHelper.resultDetail.Article.StandardLocation.Code.CodeValue, "");
+                        break;
+                    case "EL_Back":
+                        InputEntry.Text = "";
+                        DefaultInputActivation();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        private void StockStatusInputOperation(string element)
+        {
+            try
+            {
+                if (element == "EL_Skip" || element == "EL_InputCompleted")
+                {
+                    if (!vcHelper.IsEnabledNextEvent()) return;
+                }
+
+                switch (element)
+                {
+                    case "EL_InputCompleted":
+                        DefaultInputActivation();
+                        break;
+                    case "EL_Skip":
+                        StockStatusEndDisplayLabel.Text = "";
+                        // Skipping the status restores the result detail's status code to the one
+                        // on the before line, so a status picked earlier does not remain in
+                        // effect.
+                        vcHelper.resultDetail.StockStatus.Code.CodeValue = detailBefore.StockStatus.Code.CodeValue;
+                        vmodel.BeepOK();
+                        DefaultInputActivation();
+                        break;
+                    case "EL_Back":
+                        InputEntry2.Text = "";
+                        DefaultInputActivation();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        private void QuantityInputOperation(string element)
+        {
+            try
+            {
+                if (element == "EL_InputCompleted" || element == "EL_Skip" || element == "EL_Assist")
+                {
+                    if (!vcHelper.IsEnabledNextEvent()) return;
+                }
+
+                switch (element)
+                {
+                    case "EL_TextChange":
+                        if (IsDummy)
+                        {
+                            InputEntry.Text = InputDummyEntry.Text;
+                        }
+
+                        if (!vmodel.ScanButtonOffQuantity)
+                        {
+                            InputScanButton.IsVisible = InputEntry.Text == "";
+                            if (IsDummy)
+                            {
+                                InputDummyScanButton.IsVisible = InputDummyEntry.Text == "";
+                            }
+                        }
+                        break;
+                    case "EL_InputScan":
+                        QuantityInputProcess(vcHelper.scanData, vcHelper.barcodeType);
+                        break;
+                    case "EL_InputCompleted":
+                        if (IsDummy)
+                        {
+                            QuantityInputProcess(InputDummyEntry.Text, "");
+                        }
+                        else
+                        {
+                            QuantityInputProcess(InputEntry.Text, "");
+                        }
+                        break;
+                    case "EL_Assist":
+                        QuantityInputAssist();
+                        break;
+                    case "EL_Back":
+                        InputEntry.Text = "";
+                        DefaultInputActivation();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex);
+            }
+        }
+
+        private void DefaultInputActivation()
+        {
+            _ = InputDummyEntry.HideSoftInputAsync(CancellationToken.None);
+            _ = InputEntry.HideSoftInputAsync(CancellationToken.None);
+            pageStatus = PageStatus.Confirm;
+            EnableControls(pageStatus);
+        }
+
+        private void LocationDestinationInputActivation()
+        {
+            _ = InputDummyEntry.HideSoftInputAsync(CancellationToken.None);
+            _ = InputEntry.HideSoftInputAsync(CancellationToken.None);
+            pageStatus = PageStatus.DescLocationSourceInput;
+            EnableControls(pageStatus);
+            if (IsDummy)
+            {
+                InputDummyEntry.CursorPosition = InputDummyEntry.Text.Length;
+                ps.SetFocusAndHydeKeyboard(InputDummyEntry);
+            }
+            else
+            {
+                InputEntry.CursorPosition = InputEntry.Text.Length;
+                ps.SetFocusAndHydeKeyboard(InputEntry);
+            }
+        }
+        private void StockStatusInputActivation()
+        {
+            pageStatus = PageStatus.StockStatusInput;
+            EnableControls(pageStatus);
+            StockStatusSetFocus();
+        }
+        private void QuantityInputActivation(bool isWait = false)
+        {
+            _ = InputDummyEntry.HideSoftInputAsync(CancellationToken.None);
+            _ = InputEntry.HideSoftInputAsync(CancellationToken.None);
+            pageStatus = PageStatus.QuantityInput;
+            EnableControls(pageStatus);
+            if (IsDummy)
+            {
+                InputDummyEntry.SelectionLength = 0;
+            }
+            else
+            {
+                InputEntry.SelectionLength = 0;
+            }
+            // On Android, focus is set after a 250 ms delay, or 500 ms when isWait is set, so the
+            // focus change lands after the screen has updated; it is marshalled back to the main
+            // thread.
+            _ = Task.Run(async () =>
+            {
+                if (Device.RuntimePlatform == Device.Android)
+                {
+                    await Task.Delay(250);
+                    if (isWait)
+                    {
+                        await Task.Delay(250);
+                    }
+                    _ = MainThread.InvokeOnMainThreadAsync(() =>
+                    {
+                        ps.SetFocusAndHydeKeyboard(InputEntry);
+                    });
+                }
+            });
+
+        }
+
+        private void ExceptionHandling(Exception ex, bool closePage = false, Action? afterAction = null)
+        {
+            string errMessageTop = "エラー";
+            string errMessage = "";
+
+            if (!vcHelper.GetErrorMessage(ex, ref errMessageTop, ref errMessage))
+            {
+                // When the helper gives no mapped message, the inner exception's message is
+                // preferred, with anything the helper returned appended.
+                errMessage = (ex.InnerException == null ? ex.Message : ex.InnerException.Message) + errMessage;
+            }
+
+            // エラーコードはここで取得する
+            ErrInfo errInfo = new();
+            // A message that matches a known error code, such as the negative-stock code thrown in
+            // RegistHT, is replaced by that code's display text.
+            ErrInfo.ErrCode errCode = ErrInfo.Code(errMessage);
+            if (errCode != ErrInfo.ErrCode.OK)
+            {
+                errMessage = errInfo.Message(errCode);
+            }
+
+            vcHelper.ShowErrorMessage(errMessageTop, errMessage, async () =>
+            {
+                // These two session messages send the user to the logout page and take priority
+                // over closePage and afterAction.
+                if (errMessage.Contains("複数同時にログインすることはできません。") ||
+                    errMessage.Contains("他の端末からログアウトされた可能性があります。"))
+                {
+                    await Navigation.PushAsync(new Login.LogoutPage(), false); // ログイン・ログアウト
+                }
+                else if (closePage)
+                {
+                    PopAsync();
+                }
+                else if (afterAction != null)
+                {
+                    afterAction();
+                }
+            });
+        }
+        private void RegistHT()
+        {
+            bool isStockMinus = false;
+            try
+            {
+                DataModel.Slip.TransferSlip slip = ZSAPIAccess.Transfer_GetInitialSlip(vmodel.LoginStatus, DataModel.Slip.ResultInputMethod.Mobile);
+                slip.SlipType = DataModel.Slip.TransferSlipType.ArticleToArticle;
+
+                // The after line starts as a copy of the before line, so any field the user did
+                // not change (article, lots, location or status) carries over unchanged.
+                DataModel.Slip.TransferSlipDetail detailAfter = detailBefore.Clone() as DataModel.Slip.TransferSlipDetail;
+
+                // An empty destination label means the location was skipped, and the after line
+                // keeps the source location.
+                if (DestLocationDisplayLabel.Text != "")
+                {
+                    detailAfter.Location.Code.CodeValue = DestLocationDisplayLabel.Text;
+                }
+                // An empty status label means the status was skipped; the after line keeps the
+                // original status copied from the before line.
+                if (StockStatusEndDisplayLabel.Text != "")
+                {
+                    detailAfter.StockStatus.Code.CodeValue = vcHelper.resultDetail.StockStatus.Code.CodeValue;
+                }
+                // Both lines carry the same quantity, so the slip moves exactly the entered amount
+                // out of the before line and into the after line.
+                detailBefore.Quantity = vcHelper.resultDetail.Quantity;
+                detailAfter.Quantity = vcHelper.resultDetail.Quantity;
+                // The before line is always detail 1 and the after line detail 2, in the order
+                // they are added to the slip below.
+                detailBefore.DetailNo = 1;
+                detailAfter.DetailNo = 2;
+
+                // The stock check runs on the before line only, after its quantity is set from the
+                // entered amount, so the source location is the one tested for going negative.
+                if (CommonFunc.CheckStockMinus(vmodel.LoginStatus, detailBefore, vmodel.SystemSettings, decimal.MinValue))
+                {
+                    isStockMinus = true;
+                    throw new Exception(ErrInfo.ErrCode.STOCK_QUANTITY_MINUS.ToString());
+                }
+
+                slip.Details.Add(detailBefore);
+                slip.Details.Add(detailAfter);
+
+                ZSAPIAccess.Transfer_Add(vmodel.LoginStatus, slip);
+
+                // The slip and both details are replaced with empty objects only after
+                // Transfer_Add returns, so a failed add keeps the entered data for a retry.
+                slip = new DataModel.Slip.TransferSlip();
+                detailBefore = new DataModel.Slip.TransferSlipDetail();
+                detailAfter = new DataModel.Slip.TransferSlipDetail();
+
+                vmodel.BeepRegister();
+                // Registration succeeded, so the result is discarded; the call is made again with
+                // true after the slip is saved.
+                _ = vcHelper.IsEnabledNextEventForRegister(true);
+                PopAsync();
+            }
+            catch (Exception ex)
+            {
+                // isStockMinus is passed as closePage, so a negative-stock error closes this page
+                // after the message; any other error leaves the user on the page.
+                ExceptionHandling(ex, isStockMinus);
+            }
+        }
+
+        private void SetUIItems()
+        {
+            TitleLabel.Text = (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) ? "移動＆" : "") + "在庫状態変更";
+            ArticleTitleLabel.Text = Framework.Definition.ItemName.Instance[Framework.Definition.Items.ArticleCode];
+            Lot1TitleLabel.Text = Framework.Definition.ItemName.Instance[Framework.Definition.Items.Lot];
+            Lot2TitleLabel.Text = Framework.Definition.ItemName.Instance[Framework.Definition.Items.Lot2];
+            ArticleNameLabel.LineBreakMode = LineBreakMode.TailTruncation;
+            ArticleNameLabel.MaxLines = 2;
+            ArticleUnitLabel.LineBreakMode = LineBreakMode.TailTruncation;
+            ArticleUnitLabel.MaxLines = 1;
+            GuidanceLabel.Text = "タップして" + (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) ? "｢ﾛｹ｣" : "") + "｢状｣｢数｣の変更ができます";
+            if (!CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+            {
+                Lot1SpaceLabel.IsVisible = false;
+                Lot1TitleLabel.IsVisible = false;
+                Lot1DisplayLabel.IsVisible = false;
+            }
+            if (!CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+            {
+                Lot2SpaceLabel.IsVisible = false;
+                Lot2TitleLabel.IsVisible = false;
+                Lot2DisplayLabel.IsVisible = false;
+            }
+            // The second detail grid is hidden only when neither lot field is in use.
+            if (!CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings) && !CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+            {
+                DetailGrid2.IsVisible = false;
+            }
+
+            ps.SetQuantityKeyboard(InputEntry);
+            vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, 1); //戻る
+            vcHelper.SetFooterMenuBackColor(SwitchButton, SwitchLabel, 2); //切替
+            vcHelper.SetFooterMenuBackColor(StdLocationButton, StdLocationLabel, 3); //標準ﾛｹ
+            vcHelper.SetFooterMenuBackColor(SkipButton, SkipLabel, 4); //空白Skip
+        }
+
+        private void DispArticle()
+        {
+            // With code-input search, the article code is the main display and the barcode the
+            // secondary one; otherwise the two swap places.
+            if (vmodel.SystemSettings.ArticleCodeInputSearch)
+            {
+                ArticleDisplayLabel.Text = vcHelper.GetArticleCode();
+                ArticleCodeLabel.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+            }
+            else
+            {
+                ArticleDisplayLabel.Text = vcHelper.resultDetail.Article.Barcode.CodeValue;
+                ArticleCodeLabel.Text = vcHelper.GetArticleCode();
+            }
+            ArticleUnitLabel.Text = vcHelper.resultDetail.Article.Unit;
+        }
+
+        /// <summary>
+        /// Stock status is chosen from a list rather than typed, so the keyboard and scan button
+        /// are hidden and focus goes to the change button.
+        /// </summary>
+        private void StockStatusSetFocus()
+        {
+            _ = InputEntry.HideSoftInputAsync(CancellationToken.None);
+            InputScanButton.IsVisible = false;
+            InputChangeButton.IsVisible = true;
+            InputChangeButton.Focus();
+        }
+
+    /// <summary>
+    /// ページの状態
+    /// </summary>
+    public enum PageStatus
+    {
+        /// <summary>
+        /// 確認
+        /// </summary>
+        Confirm = 0,
+
+        /// <summary>
+        /// 移動先入力
+        /// </summary>
+        DescLocationSourceInput,
+
+        /// <summary>
+        /// 状態入力
+        /// </summary>
+        StockStatusInput,
+
+        /// <summary>
+        /// 数入力
+        /// </summary>
+        QuantityInput
+    }
+
+    /// <summary>
+    /// Sets visibility, title highlight, footer buttons and entry keyboard for one step. The footer
+    /// types start as Space and only those whose button ends up visible are passed to the input
+    /// footer menu at the end.
+    /// </summary>
+    private void EnableControls(GeneralChangePage.PageStatus status)
+    {
+        FooterMenuType leftBtnType = FooterMenuType.Space;
+        FooterMenuType switchBtnType = FooterMenuType.Space;
+        FooterMenuType dstLocBtnType = FooterMenuType.Space;
+        FooterMenuType skipBtnType = FooterMenuType.Space;
+
+        //物品コード表示
+        if (vmodel.SystemSettings.DisplayArticleCode)
+        {
+            ArticleCodeLabel.IsVisible = true;
+        }
+        else
+        {
+            //バーコードITFまたはJANGでスキャンした場合で物品コードパラメータが非表示状態であった場合。
+            if(vcHelper.ArticleInputITFJANbowlData != "")
+            {
+                ArticleCodeLabel.IsVisible = true;
+            }
+            else
+            {
+                ArticleCodeLabel.IsVisible = false;
+            }
+            ArticleNameLabel.IsVisible = true;
+        }
+
+        // The main entry is shown for location and quantity input, and the second entry only while
+        // entering stock status; in Confirm neither is shown.
+        InputEntry.IsVisible = status != PageStatus.Confirm && status != PageStatus.StockStatusInput;
+        InputEntry2.IsVisible = status != PageStatus.Confirm && status == PageStatus.StockStatusInput;
+
+        if (status == PageStatus.DescLocationSourceInput)
+        {
+            LocationTitleLabel.TextColor = Colors.White;
+            LocationTitleLabel.Background = (Microsoft.Maui.Controls.Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+        }
+        else
+        {
+            LocationTitleLabel.TextColor = Colors.Black;
+            LocationTitleLabel.Background = (Microsoft.Maui.Controls.Brush)vmodel.GetResourceDictionaryColors("Transparent");
+        }
+
+        if (status == PageStatus.StockStatusInput)
+        {
+            StockStatusTitleLabel.TextColor = Colors.White;
+            StockStatusTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+        }
+        else
+        {
+            StockStatusTitleLabel.TextColor = Colors.Black;
+            StockStatusTitleLabel.Background = (Brush)vmodel.GetResourceDictionaryColors("Transparent");
+        }
+
+        if (status == PageStatus.QuantityInput)
+        {
+            QuantityTitleLabel.TextColor = Colors.White;
+            QuantityTitleLabel.Background = (Microsoft.Maui.Controls.Brush)vmodel.GetResourceDictionaryColors("Input_Title_BackColor");
+        }
+        else
+        {
+            QuantityTitleLabel.TextColor = Colors.Black;
+            QuantityTitleLabel.Background = (Microsoft.Maui.Controls.Brush)vmodel.GetResourceDictionaryColors("Transparent");
+        }
+
+        BackLabel.Text = "戻る";
+        leftBtnType = FooterMenuType.Back;
+
+        switchBtnType = FooterMenuType.InputChange;
+        // InputChange is fetched first but is overwritten in both branches that show the switch
+        // button, so it is never displayed.
+        var custombtnStock = CommonFunc.GetFotterImageAndTitle(switchBtnType);
+        if (status == PageStatus.DescLocationSourceInput || status == PageStatus.StockStatusInput)
+        {
+            switchBtnType = FooterMenuType.StockCall;
+            custombtnStock = CommonFunc.GetFotterImageAndTitle(switchBtnType);
+            SwitchLabel.Text = custombtnStock.Item2;
+            SwitchButton.Source = ImageSource.FromFile(custombtnStock.Item1);
+            SwitchButton.IsVisible = true;
+            SwitchLabel.IsVisible = true;
+        }
+        else if (status == PageStatus.QuantityInput)
+        {
+            switchBtnType = FooterMenuType.InputAssist;
+            custombtnStock = CommonFunc.GetFotterImageAndTitle(switchBtnType);
+            SwitchLabel.Text = custombtnStock.Item2;
+            SwitchButton.Source = ImageSource.FromFile(custombtnStock.Item1);
+            SwitchButton.IsVisible = true;
+            SwitchLabel.IsVisible = true;
+        }
+        else
+        {
+            SwitchButton.IsVisible = false;
+            SwitchLabel.IsVisible = false;
+        }
+        // The standard location shortcut appears only for location input, and only when the
+        // article's standard location has a non-empty code.
+        if (status == PageStatus.DescLocationSourceInput)
+        {
+            if (vcHelper.resultDetail.Article.StandardLocation != null
+                && !string.IsNullOrEmpty(vcHelper.resultDetail.Article.StandardLocation?.Code.CodeValue))
+            {
+                dstLocBtnType = FooterMenuType.StandardLocation;
+                var custombtnStd = CommonFunc.GetFotterImageAndTitle(dstLocBtnType);
+                StdLocationLabel.Text = custombtnStd.Item2;
+                StdLocationButton.Source = ImageSource.FromFile(custombtnStd.Item1);
+                StdLocationButton.IsVisible = true;
+                StdLocationLabel.IsVisible = true;
+            }
+            else
+            {
+                StdLocationButton.IsVisible = StdLocationLabel.IsVisible = false;
+            }
+        }
+        else
+        {
+            StdLocationButton.IsVisible = StdLocationLabel.IsVisible = false;
+        }
+        // Skip is the fallback image and title; the QuantityInput branch keeps it, and the button
+        // is hidden in that step anyway.
+        var custombtn = CommonFunc.GetFotterImageAndTitle(FooterMenuType.Skip);
+        if (status == PageStatus.Confirm)
+        {
+            skipBtnType = FooterMenuType.Register;
+            custombtn = CommonFunc.GetFotterImageAndTitle(skipBtnType);
+            SkipButton.Source = ImageSource.FromFile(custombtn.Item1);
+            // Register is offered only after a destination location or an end stock status has
+            // been entered; a quantity change alone does not show it.
+            if (DestLocationDisplayLabel.Text != "" || StockStatusEndDisplayLabel.Text != "")
+            {
+                SkipButton.IsVisible = true;
+                SkipLabel.IsVisible = true;
+            }
+            else
+            {
+                SkipButton.IsVisible = false;
+                SkipLabel.IsVisible = false;
+            }
+        }
+        else if (status == PageStatus.DescLocationSourceInput)
+        {
+            skipBtnType = FooterMenuType.Clear;
+            custombtn = CommonFunc.GetFotterImageAndTitle(skipBtnType);
+            if(DestLocationDisplayLabel.Text != "")
+            {
+                SkipButton.IsVisible = true;
+                SkipLabel.IsVisible = true;
+            }
+            else
+            {
+                SkipButton.IsVisible = false;
+                SkipLabel.IsVisible = false;
+            }
+            InputTitleLabel.Text = "ﾛｹ\n→";
+
+            // The entry is pre-filled with the value already chosen, so returning to a step lets
+            // the user edit rather than retype it.
+            InputEntry.Text = DestLocationDisplayLabel.Text;
+            // Email keyboard gives letters and symbols, since location codes may not be purely
+            // numeric.
+            InputEntry.Keyboard = Keyboard.Email;
+            InputDummyLabel.IsVisible = false;
+        }
+        else if (status == PageStatus.StockStatusInput)
+        {
+            skipBtnType = FooterMenuType.Clear;
+            custombtn = CommonFunc.GetFotterImageAndTitle(skipBtnType);
+            if (StockStatusEndDisplayLabel.Text != "")
+            {
+                SkipButton.IsVisible = true;
+                SkipLabel.IsVisible = true;
+            }
+            else
+            {
+                SkipButton.IsVisible = false;
+                SkipLabel.IsVisible = false;
+            }
+            InputTitleLabel.Text = "状\n→";
+
+            InputEntry2.Text = StockStatusEndDisplayLabel.Text;
+            InputDummyLabel.IsVisible = false;
+        }
+        else if (status == PageStatus.QuantityInput)
+        {
+            SkipButton.IsVisible = false;
+            SkipLabel.IsVisible = false;
+            InputTitleLabel.Text = "数";
+
+            InputEntry.Text = QuantityDisplayLabel.Text;
+            ps.SetQuantityKeyboard(InputEntry);
+
+            InputDummyLabel.IsVisible = false;
+        }
+
+        // Applied after the branches so the image and title match whichever footer type the branch
+        // selected.
+        SkipButton.Source = ImageSource.FromFile(custombtn.Item1);
+        SkipLabel.Text = custombtn.Item2;
+
+        // ロット1
+        if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot1DisplayLabel.IsVisible = true;
+        }
+        if (CommonFunc.UseLot2(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
+        {
+            Lot2DisplayLabel.IsVisible = true;
+        }
+
+        // With a destination shown, the two value columns share width 6:6; otherwise the last
+        // column collapses to Auto.
+        if (DestLocationDisplayLabel.Text != "")
+        {
+            DestLocationLabel.IsVisible = true;
+            DestLocationDisplayLabel.IsVisible = true;
+            DetailGrid3.ColumnDefinitions = new ColumnDefinitionCollection()
+        {
+            new ColumnDefinition {Width = GridLength.Auto },
+            new ColumnDefinition { Width=new GridLength(6, GridUnitType.Star)},
+
+            new ColumnDefinition {Width = GridLength.Auto },
+            new ColumnDefinition { Width=new GridLength(6, GridUnitType.Star)}
+        };
+        }
+        else
+        {
+            DestLocationLabel.IsVisible = false;
+            DestLocationDisplayLabel.IsVisible = false;
+            DetailGrid3.ColumnDefinitions = new ColumnDefinitionCollection()
+        {
+            new ColumnDefinition {Width = GridLength.Auto },
+            new ColumnDefinition {Width = GridLength.Star },
+
+            new ColumnDefinition {Width = GridLength.Auto },
+            new ColumnDefinition {Width = GridLength.Auto }
+        };
+
+        }
+
+        // The source location frame turns dark grey once a destination exists, marking it as the
+        // value being replaced; the same rule applies to start stock status.
+        if (DestLocationDisplayLabel.Text != "")
+        {
+            ps.SetDrawble(LocationDisplayLabel, DrawbleType.DarkGrayFrameStyle);
+        }
+        else
+        {
+            ps.SetDrawble(LocationDisplayLabel, DrawbleType.BlueFrameStyle);
+        }
+        StockStatusEndDisplayLabel.IsVisible = StockStatusLabel.IsVisible = StockStatusEndDisplayLabel.Text != "";
+        if (StockStatusEndDisplayLabel.Text != "")
+        {
+            ps.SetDrawble(StockStatusStartDisplayLabel, DrawbleType.DarkGrayFrameStyle);
+        }
+        else
+        {
+            ps.SetDrawble(StockStatusStartDisplayLabel, DrawbleType.BlueFrameStyle);
+        }
+        QuantityDisplayLabel.IsVisible = true;
+        // Guidance shows only while nothing has changed: no destination, no new status, and the
+        // quantity still equal to its comparison label.
+        GuidanceLabel.IsVisible = DestLocationDisplayLabel.Text == "" && StockStatusEndDisplayLabel.Text == "" && QuantityDisplayLabel.Text == QuantityDisplayLabel2.Text;
+        InputGrid.IsVisible = status != PageStatus.Confirm;
+        InputTitleLabel.IsVisible = status != PageStatus.Confirm;
+        InputScanButton.IsVisible = status != PageStatus.Confirm && status != PageStatus.StockStatusInput;
+        InputChangeButton.IsVisible = status == PageStatus.StockStatusInput;
+        InputScanButton.IsVisible = status != PageStatus.Confirm && status != PageStatus.StockStatusInput;
+        //スキャンボタンOFF指定
+        if (status == PageStatus.QuantityInput)
+        {
+            if (vmodel.ScanButtonOffQuantity == true)
+            { InputScanButton.IsVisible = false; }
+        }
+        else
+        {
+            if (vmodel.ScanButtonOff == true && status != PageStatus.StockStatusInput)
+            { InputScanButton.IsVisible = false; }
+        }
+        // GetCurrentEntry always returns InputEntry, so the footer menu is attached to it even
+        // during stock status input.
+        var currEntry = GetCurrentEntry();
+        if (currEntry != null)
+        {
+            var tabIndex = 1;
+            ps.SetInputFooterMenu(currEntry, this, InputDummyStack, tabIndex, BackButton.IsVisible ? leftBtnType : FooterMenuType.Space,
+                SwitchButton.IsVisible ? switchBtnType : FooterMenuType.Space, StdLocationButton.IsVisible ? dstLocBtnType : FooterMenuType.Space, SkipButton.IsVisible ? skipBtnType : FooterMenuType.Space);
+        }
+    }
+
+    /// <summary>
+    /// 現在の入力エントリーを返す
+    /// </summary>
+    /// <returns></returns>
+    public InputView GetCurrentEntry()
+    {
+        InputView entry = null;
+        entry = InputEntry;
+        return entry;
+    }
+
+    /// <summary>
+    /// Only location and quantity steps direct the scanner to a specific item; every other step
+    /// uses Default.
+    /// </summary>
+    public ScannerTargetItem GetScannerTargetItem()
+    {
+        var item = ScannerTargetItem.Default;
+        switch (pageStatus)
+        {
+            case PageStatus.DescLocationSourceInput:
+                item = ScannerTargetItem.Location;
+                break;
+            case PageStatus.QuantityInput:
+                item = ScannerTargetItem.Quantity;
+                break;
+        }
+        return item;
+    }
+
+    private void PopAsync()
+    {
+        // Unsubscribes before leaving so the view model no longer calls into this page after it is
+        // popped.
+        vmodel.PropertyChanged -= Vmodel_PropertyChanged;
+        vcHelper.ViewUnloaded();
+        Navigation.PopAsync(false);
+        // The result callback runs after navigation is requested, without waiting for the pop to
+        // finish.
+        this.OnPageResult?.Invoke();
     }
 }

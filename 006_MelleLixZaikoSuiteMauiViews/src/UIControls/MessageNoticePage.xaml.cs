@@ -54,7 +54,7 @@ public partial class MessageNoticePage : ContentPage
     /// <summary>
     /// コンストラクタ
     /// </summary>
-    public MessageNoticePage(MessageNoticeType noticeType, string title, string content, bool toConfirm, SlipNo slipNo)
+    public MessageNoticePage(MessageNoticeType noticeType, string title, string content, bool toConfirm = false, SlipNo slipNo = null)
     {
         InitializeComponent();
 
@@ -246,7 +246,7 @@ public partial class MessageNoticePage : ContentPage
                 // The slip date comes from the server's system date, not the handset clock, and
                 // keeps only the date part.
                 slip.SlipDate = ZSAPIAccess.Helper_GetSystemDateTime(vmodel.LoginStatus).Date;
-                slip.InputMethod = DataModel.Slip.ResultInputMethod.SmartPhone;
+                slip.InputMethod = DataModel.Slip.ResultInputMethod.Manual;
                 // A clone of the login account is assigned, so changes made to the slip do not
                 // touch the session's account object.
                 slip.Account = vmodel.LoginStatus.Account.Clone() as DataModel.Master.Account;

@@ -6,7 +6,6 @@ using Microsoft.Maui.Controls;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 
-using Plugin.Maui.Audio;
 
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Code;
@@ -268,9 +267,9 @@ public partial class MessageNoticePage2 : ContentPage
     }
 
     //フッターメニュー 背景色
-    vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, spaceCount: 1);
-    vcHelper.SetFooterMenuBackColor(AnswerNoButton, AnswerNoLabel, spaceCount: 1);
-    vcHelper.SetFooterMenuBackColor(AnswerYesButton, AnswerYesLabel, spaceCount: 4);
+    vcHelper.SetFooterMenuBackColor(BackButton, BackLabel, index: 1);
+    vcHelper.SetFooterMenuBackColor(AnswerNoButton, AnswerNoLabel, index: 1);
+    vcHelper.SetFooterMenuBackColor(AnswerYesButton, AnswerYesLabel, index: 4);
   }
 
   /// <summary>

@@ -223,6 +223,9 @@ namespace MelleLix.ZaikoSuite.Framework.Definition
 
         case ApplicationFunctionEnum.LimitForInventoryEd:
           return (this.Type == ApplicationEditionType.棚卸);
+
+        case ApplicationFunctionEnum.PeriodicalInventory:
+          return (this.Type == ApplicationEditionType.PRO);
       }
       // A function value with no case here throws, so each new enum member needs a case added.
       throw new Exception("未定義の機能です。");

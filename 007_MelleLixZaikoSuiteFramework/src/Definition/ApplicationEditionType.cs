@@ -30,6 +30,13 @@ namespace MelleLix.ZaikoSuite.Framework.Definition
         _ForInventorySummary = 16,
         _ForInventoryInput = 17,
         _ForHTRelay = 18,
+
+        // モバイル版のエディション
+        EDGE = 19,
+        INV = 20,
+        PACKER = 21,
+        Enterprise = 22,
+        Zaiko = 23,
     }
 
     public enum ApplicationFunctionEnum
@@ -44,6 +51,7 @@ namespace MelleLix.ZaikoSuite.Framework.Definition
         Receive_Pay,
         SalesCoordination,
         LimitForInventoryEd,
+        PeriodicalInventory,
     }
 
     public enum ApplicationStartupMode

@@ -343,6 +343,8 @@ namespace MelleLix.ZaikoSuite.Framework.Definition
 			default_names.Add(Items.Hint_PackagedQuantity.ToString(), "");
 			default_names.Add(Items.Hint_BoxQuantity.ToString(), "");
 			default_names.Add(Items.Hint_UnBoundQuantity.ToString(), "");
+			default_names.Add(Items.SafetyStock.ToString(), "安全在庫");
+			default_names.Add(Items.ArticleCategoryNotSpecifiedSearch.ToString(), "分類なし");
 			default_names.Add(Items.Partner.ToString(), "取引先");
 			default_names.Add(Items.Password.ToString(), "パスワード");
 			default_names.Add(Items.Person.ToString(), "担当者");

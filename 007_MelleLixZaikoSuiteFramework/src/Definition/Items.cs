@@ -294,6 +294,8 @@ namespace MelleLix.ZaikoSuite.Framework.Definition {
         /// The last member has no trailing comma; adding a new ID after it needs one added here,
         /// and appending at the end is the only change that keeps every existing value.
         /// </summary>
-        Hint_UnBoundQuantity
+        Hint_UnBoundQuantity,
+        SafetyStock,
+        ArticleCategoryNotSpecifiedSearch
     }
 }

@@ -87,9 +87,25 @@ namespace Android.App
             foreach (var r in all) Finish(r.Activity);
         }
 
-        /// <summary>記録と待ちを捨てる（ホストの作り直し）。</summary>
+        /// <summary>全アクティビティを上から順にその場で止めて破棄し、記録を捨てる（ホストの作り直し）。</summary>
         internal static void Clear()
         {
+            List<Record> all;
+            lock (stack) all = stack.ToList();
+            all.Reverse();
+            foreach (var r in all)
+            {
+                r.Finishing = true;
+                try
+                {
+                    Pause(r);
+                    StopAndDestroy(r);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("AndroidHost.Reset: " + r.Activity.GetType().Name + " teardown failed: " + e.Message);
+                }
+            }
             lock (stack) stack.Clear();
             InBackground = false;
         }

@@ -50,8 +50,8 @@ namespace Android.App
         public static void Start(Type launcherActivity, Type applicationType = null)
         {
             AppAssembly ??= launcherActivity.Assembly;
-            Looper.MainLooper.Attach();
-            var app = applicationType == null ? new Application() : (Application)Activator.CreateInstance(applicationType);
+            using var ui = Looper.MainLooper.Enter();
+            var app = applicationType == null ? new Application() : CreateApplication(applicationType);
             Application.Current = app;
             app.OnCreate();
             var intent = new Intent(Intent.ActionMain);
@@ -59,11 +59,23 @@ namespace Android.App
             ActivityStack.Start(intent, null, -1);
         }
 
+        /// <summary>アプリの Application を作る（Android が使う (IntPtr, JniHandleOwnership) のコンストラクタも受ける）。</summary>
+        private static Application CreateApplication(Type type)
+        {
+            var peerCtor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) }, null);
+            if (peerCtor != null) return (Application)peerCtor.Invoke(new object[] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer });
+            return (Application)Activator.CreateInstance(type);
+        }
+
         /// <summary>全アクティビティ・ダイアログ・UI キューを捨てて初めの状態に戻す。</summary>
         public static void Reset()
         {
+            using (Looper.MainLooper.Enter())
+            {
+                ActivityStack.Clear();
+            }
             Looper.MainLooper.Clear();
-            ActivityStack.Clear();
             lock (dialogs) dialogs.Clear();
             lock (toasts) toasts.Clear();
             lock (sounds) sounds.Clear();
@@ -78,7 +90,7 @@ namespace Android.App
         /// <summary>すぐ実行できる UI の処理を、無くなるまで実行する。</summary>
         public static void RunPending()
         {
-            Looper.MainLooper.Attach();
+            using var ui = Looper.MainLooper.Enter();
             while (Looper.MainLooper.RunOne()) { }
         }
 
@@ -86,7 +98,7 @@ namespace Android.App
         public static bool RunUntil(Func<bool> condition, int timeoutMillis = 10000)
         {
             var looper = Looper.MainLooper;
-            looper.Attach();
+            using var ui = looper.Enter();
             long end = Environment.TickCount64 + timeoutMillis;
             while (true)
             {
@@ -183,7 +195,7 @@ namespace Android.App
         /// <summary>ハードキーを押して離す（いちばん上の窓へ）。押下が処理されたら true。</summary>
         public static bool PressKey(Keycode key)
         {
-            Looper.MainLooper.Attach();
+            using var ui = Looper.MainLooper.Enter();
             bool handled = Dispatch(new KeyEvent(KeyEventActions.Down, key));
             Dispatch(new KeyEvent(KeyEventActions.Up, key));
             RunPending();
@@ -200,7 +212,7 @@ namespace Android.App
         /// <summary>欄にフォーカスを移し、文字を入れる（IME で打ったのと同じ）。</summary>
         public static void Type(TextView view, string text)
         {
-            Looper.MainLooper.Attach();
+            using var ui = Looper.MainLooper.Enter();
             RequireShown(view);
             view.RequestFocus();
             view.Text = text;
@@ -211,6 +223,7 @@ namespace Android.App
         public static void TypeAndSubmit(TextView view, string text, Android.Views.InputMethods.ImeAction action)
         {
             Type(view, text);
+            using var ui = Looper.MainLooper.Enter();
             view.OnEditorAction(action);
             RunPending();
         }
@@ -218,7 +231,7 @@ namespace Android.App
         /// <summary>ビューを指で押す（タッチの聞き手、無ければクリック）。見えない・無効のビューは押せない。</summary>
         public static bool Tap(View view)
         {
-            Looper.MainLooper.Attach();
+            using var ui = Looper.MainLooper.Enter();
             RequireShown(view);
             if (!view.Enabled) return false;
             float x = view.Left + view.Width / 2f, y = view.Top + view.Height / 2f;
@@ -236,7 +249,7 @@ namespace Android.App
         /// <summary>一覧の行を押す。</summary>
         public static bool TapItem(AdapterView list, int position)
         {
-            Looper.MainLooper.Attach();
+            using var ui = Looper.MainLooper.Enter();
             RequireShown(list);
             bool handled = list.PerformItemClick(list.GetChildAt(position), position, list.GetItemIdAtPosition(position));
             RunPending();

@@ -69,17 +69,30 @@ namespace Android.OS
             lock (gate) { queue.Clear(); }
         }
 
-        /// <summary>呼び出し元スレッドを UI スレッドにする。</summary>
-        internal void Attach()
+        /// <summary>
+        /// 呼び出し元スレッドを UI スレッドにし、終わるまで await の継続が UI キューへ戻るようにする
+        /// （Dispose で元の同期コンテキストに戻す）。
+        /// </summary>
+        internal IDisposable Enter()
         {
-            if (threadId != Environment.CurrentManagedThreadId)
+            threadId = Environment.CurrentManagedThreadId;
+            Thread = Thread.CurrentThread;
+            var previous = SynchronizationContext.Current;
+            if (previous is UiSynchronizationContext) return new Scope(null, false);
+            SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext(this));
+            return new Scope(previous, true);
+        }
+
+        private sealed class Scope : IDisposable
+        {
+            private readonly SynchronizationContext previous;
+            private readonly bool restore;
+
+            public Scope(SynchronizationContext previous, bool restore) { this.previous = previous; this.restore = restore; }
+
+            public void Dispose()
             {
-                threadId = Environment.CurrentManagedThreadId;
-                Thread = Thread.CurrentThread;
-            }
-            if (!(SynchronizationContext.Current is UiSynchronizationContext))
-            {
-                SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext(this));
+                if (restore) SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
 

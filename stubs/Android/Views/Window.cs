@@ -14,12 +14,15 @@ namespace Android.Views
     public class Window : Java.Lang.Object
     {
         private readonly Android.Widget.FrameLayout decor;
+        private readonly Android.Widget.FrameLayout content;
 
         internal Window(Context context)
         {
             Context = context;
-            decor = new Android.Widget.FrameLayout(context) { Id = Android.Resource.Id.Content };
+            decor = new Android.Widget.FrameLayout(context);
             decor.LayoutParameters = new ViewGroup.LayoutParams(Display.StandIn.Width, Display.StandIn.Height);
+            content = new Android.Widget.FrameLayout(context) { Id = Android.Resource.Id.Content };
+            decor.AddView(content, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
         }
 
         public Context Context { get; }
@@ -27,9 +30,12 @@ namespace Android.Views
         /// <summary>窓の根のビュー</summary>
         public View DecorView => decor;
 
-        internal ViewGroup Content => decor;
+        /// <summary>中身を入れる枠（android.R.id.content）</summary>
+        internal ViewGroup Content => content;
 
         internal IBinder Token { get; } = new Binder();
+
+        private bool attached;
 
         /// <summary>窓が画面に出ているか</summary>
         internal bool IsShowing { get; private set; }
@@ -39,7 +45,11 @@ namespace Android.Views
             if (IsShowing == showing) return;
             IsShowing = showing;
             decor.OwnerWindow = showing ? this : null;
-            if (showing) decor.DispatchAttached(true);
+            if (!showing || attached) return;
+            attached = true;
+            decor.DispatchAttached(true);
+            // 窓が出た時、フォーカスが無ければ最初のフォーカスできるビューに渡す（キー操作の端末と同じ）
+            if (decor.FocusedInTree == null) decor.RequestFocus();
         }
 
         public View CurrentFocus => decor.FocusedInTree;
@@ -81,13 +91,13 @@ namespace Android.Views
         /// <summary>中身のビューを入れ替える。</summary>
         internal void SetContentView(View view, ViewGroup.LayoutParams lp)
         {
-            decor.RemoveAllViews();
-            if (view != null) decor.AddView(view, lp ?? new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+            content.RemoveAllViews();
+            if (view != null) content.AddView(view, lp ?? new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
         }
 
         public void SetContentView(View view) => SetContentView(view, null);
 
-        public void SetContentView(int layoutResId) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResId, decor, false), null);
+        public void SetContentView(int layoutResId) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResId, content, false), null);
     }
 
     [Flags]

@@ -105,12 +105,14 @@ namespace Android.Widget
                 if (filtered != null) value = filtered.ToString();
             }
             string old = text;
-            foreach (var w in watchers.ToArray()) w.BeforeTextChanged(new SpannableStringBuilder(old), 0, old.Length, value.Length);
+            bool watched = watchers.Count > 0;
+            if (watched) foreach (var w in watchers.ToArray()) w.BeforeTextChanged(new SpannableStringBuilder(old), 0, old.Length, value.Length);
             BeforeTextChanged?.Invoke(this, new BeforeTextChangedEventArgs(old, 0, old.Length, value.Length));
             text = value;
-            OnTextChanged(new SpannableStringBuilder(value), 0, old.Length, value.Length);
-            foreach (var w in watchers.ToArray()) w.OnTextChanged(new SpannableStringBuilder(value), 0, old.Length, value.Length);
+            OnTextChanged(null, 0, old.Length, value.Length);
+            if (watched) foreach (var w in watchers.ToArray()) w.OnTextChanged(new SpannableStringBuilder(value), 0, old.Length, value.Length);
             TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
+            if (!watched && AfterTextChanged == null) return;
             var editable = new SpannableStringBuilder(value);
             foreach (var w in watchers.ToArray()) w.AfterTextChanged(editable);
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
@@ -126,6 +128,7 @@ namespace Android.Widget
 
         public void Append(string value) => SetText(text + value, BufferType.Normal);
 
+        /// <summary>文字が変わった時（代役では text に null を渡す。今の文字は Text で読む）</summary>
         protected virtual void OnTextChanged(Java.Lang.ICharSequence text, int start, int lengthBefore, int lengthAfter) { }
 
         public string Hint { get; set; }

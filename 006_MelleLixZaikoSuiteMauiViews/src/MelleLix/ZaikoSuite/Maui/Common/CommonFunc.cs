@@ -1563,7 +1563,7 @@ public class CommonFunc
         return result;
     }
 
-    public static (string, string) GetFotterImageAndTitle(FooterMenuType footerMenuType)
+    public static (string ImageName, string title) GetFotterImageAndTitle(FooterMenuType footerMenuType)
     {
         string image = "";
         string title = "";

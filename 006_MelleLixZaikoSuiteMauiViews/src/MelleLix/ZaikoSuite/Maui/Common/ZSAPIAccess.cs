@@ -2969,7 +2969,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
         /// <param name="always">常にチェックする場合はtrue、設定値により動的に判定する場合は false</param>
         /// <param name="originalStock">DB上の元在庫</param><para>入出荷実績の入荷取消し及び、移動実績のロケ変更取消しの場合に利用される</para></param>
         /// <returns>負の在庫が発生する場合は警告メッセージ文字列、そうでない場合は継続可能を意味する empty 文字列を戻す。</returns>
-        public static bool Stock_CheckStockMinusDetail(LoginStatus loginStatus, SKU sku, Quantity effectiveExistingQuantity, bool always, Stock originalStock)
+        public static bool Stock_CheckStockMinusDetail(LoginStatus loginStatus, SKU sku, Quantity effectiveExistingQuantity, bool always, Stock originalStock = null)
         {
             try
             {
@@ -3060,7 +3060,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
         /// <param name="always">常にチェックを行う場合は<code>true</code></param>
         /// <param name="originalStock">更新前の元在庫</param>
         /// <returns>マイナス発生時に true</returns>
-        public static bool Stock_CheckUnreservedQuantityMinus(LoginStatus loginStatus, SKU sku, Quantity effectiveReservedQuantity, bool always, Stock originalStock)
+        public static bool Stock_CheckUnreservedQuantityMinus(LoginStatus loginStatus, SKU sku, Quantity effectiveReservedQuantity, bool always, Stock originalStock = null)
         {
             try
             {

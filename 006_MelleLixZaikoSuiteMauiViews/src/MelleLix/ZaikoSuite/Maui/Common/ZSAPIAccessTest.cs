@@ -685,7 +685,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
                     var searchCondRes = new ShipmentReservationSearchCondition();
                     searchCondRes.WorkWarehouse = login.Warehouse;
                     // Only reservations in the Outputting status are chosen.
-                    searchCondRes.WorkingStatus = ResultWorkingStatus.Outputting;
+                    searchCondRes.WorkingStatus = ResultWorkingStatus.Completed;
                     var currentListRes = ZSAPIAccess.ShipmentReservation_Search(login, searchCondRes);
                     DebugOutput("r00", currentListRes.Results);
 
@@ -889,7 +889,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
                 {
                     var searchCondRes = new ShipmentReservationSearchCondition();
                     searchCondRes.WorkWarehouse = login.Warehouse;
-                    searchCondRes.WorkingStatus = ResultWorkingStatus.Outputting;
+                    searchCondRes.WorkingStatus = ResultWorkingStatus.Completed;
                     var currentListRes = ZSAPIAccess.ShipmentReservation_Search(login, searchCondRes);
                     DebugOutput("r00", currentListRes.Results);
 
@@ -982,7 +982,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
 
                 // The slip type is set before the token is created, so the token is built from the
                 // final header values.
-                initialSlip.SlipType = TransferSlipType._１対１;
+                initialSlip.SlipType = TransferSlipType.ArticleToArticle;
                 initialSlip.RegistToken = initialSlip.CreateRegistToken(this.login.Subscription.ID);
                 var detail = new TransferSlipDetail();
                 // The detail's nested objects are written through directly, so the new
@@ -1116,7 +1116,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
             }
             else if (result is Exception ex)
             {
-                str = ex.JoinExceptionMessages();
+                str = ExceptionUtil.JoinExceptionMessages(ex);
             }
             else if (result is ICollection coll)
             {

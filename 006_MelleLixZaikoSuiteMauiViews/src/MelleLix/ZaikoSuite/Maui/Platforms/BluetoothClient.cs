@@ -1,7 +1,7 @@
+using IOException = Java.IO.IOException;
 using Android.Bluetooth;
 using Java.IO;
 using Java.Util;
-using static Android.Icu.Text.CaseMap;
 
 namespace MelleLix.ZaikoSuite.Maui.Platforms
 {

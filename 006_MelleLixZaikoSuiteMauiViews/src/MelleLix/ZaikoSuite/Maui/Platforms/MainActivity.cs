@@ -1,3 +1,4 @@
+using Color = Android.Graphics.Color;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;

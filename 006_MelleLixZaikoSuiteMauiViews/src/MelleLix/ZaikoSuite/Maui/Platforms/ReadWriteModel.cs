@@ -1,5 +1,5 @@
+using IOException = Java.IO.IOException;
 using Android.Bluetooth;
-using BarcodeScanning;
 using Java.IO;
 using System.Text;
 

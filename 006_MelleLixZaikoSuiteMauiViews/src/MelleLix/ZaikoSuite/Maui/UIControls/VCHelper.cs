@@ -14,7 +14,6 @@ using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods;
-using MelleLix.ZaikoSuite.Maui.Views;
 using MelleLix.ZaikoSuite.Maui.Views.Arrival;
 using MelleLix.ZaikoSuite.Maui.Views.InputHelp;
 using MelleLix.ZaikoSuite.Maui.Views.Login;
@@ -185,11 +184,10 @@ public class VCHelper : IDisposable
 
         //カメラスキャナーの場合スキャン対象バーコードがあれば渡す
         ScannerTargetItem ScannerTargetItem = ScannerTargetItem.Default;
-        // Pages implementing IBasePage may narrow the target symbologies; a null answer falls back
-        // to Default.
+        // Pages implementing IBasePage may narrow the target symbologies.
         if(owner is IBasePage)
         {
-            ScannerTargetItem = (owner as IBasePage).GetScannerTargetItem() ?? ScannerTargetItem.Default;
+            ScannerTargetItem = (owner as IBasePage).GetScannerTargetItem();
         }
         BarcodeScannerPage page = new BarcodeScannerPage(ScannerTargetItem, isAllSymbol);
         //シンボルを取得した場合の処理
@@ -273,7 +271,7 @@ public class VCHelper : IDisposable
     /// <param name="imageButton"></param>
     /// <param name="label"></param>
     /// <param name="index"></param>
-    public void SetFooterMenuBackColor(ImageButton imageButton, Label label, int index)
+    public void SetFooterMenuBackColor(ImageButton imageButton, Label label, int index = 0)
     {
         Color color = vmodel.GetFooterMenuColor(index);
         // A null color leaves the current background in place.
@@ -567,12 +565,12 @@ public class VCHelper : IDisposable
         string chkLot = qrGs1Data.lot1 ?? "";
         string chkLot2 = qrGs1Data.lot2 ?? "";
         // Without a resolved article, both lots count as Optional.
-        var chkLotRequired = resultDetail.Article?.Lot1Required ?? RequiredFlag.Optional;
-        var chkLot2Required = resultDetail.Article?.Lot2Required ?? RequiredFlag.Optional;
+        var chkLotRequired = resultDetail.Article?.Lot1Required ?? RequiredFlag.NotRequired;
+        var chkLot2Required = resultDetail.Article?.Lot2Required ?? RequiredFlag.NotRequired;
         // A GS1 label that carries neither lot does not trip the required checks.
         if (inputMode == InputMode.GS1 && qrGs1Data.lot1 == "" && qrGs1Data.lot2 == "")
         {
-            chkLot2Required = chkLotRequired = RequiredFlag.Optional;
+            chkLot2Required = chkLotRequired = RequiredFlag.NotRequired;
         }
         LotInputSub(LotID.Lot1, chkLot, "", chkLotRequired, lot1 =>
         {
@@ -903,13 +901,13 @@ public class VCHelper : IDisposable
     public void DisplayInputMode(InputMode inputMode, Label inputModeLabel, Entry inputEntry)
     {
         // Only these three modes set the label; any other mode keeps the previous text.
-        if (inputMode == InputMode.ArticleCode_Default)
+        if (inputMode == InputMode.KeyCode)
         {
-            inputModeLabel.Text = "(" + ItemName.Instance[Items.BCODE] + ")";
+            inputModeLabel.Text = "(" + ItemName.Instance[Items.BarCode] + ")";
         }
         else if (inputMode == InputMode.ArticleCode)
         {
-            inputModeLabel.Text = "(" + ItemName.Instance[Items.A_CODE] + ")";
+            inputModeLabel.Text = "(" + ItemName.Instance[Items.ArticleCode] + ")";
         }
         else if (inputMode == InputMode.ArticleName)
         {
@@ -1107,7 +1105,7 @@ public class VCHelper : IDisposable
             lotID == LotID.Lot1 ? vmodel.SystemSettings.DatePurposeLot1 : vmodel.SystemSettings.DatePurposeLot2;
 
         //ロット２は日付使用目的が入荷予定日の場合、和暦/世界暦変換の戻り値チェック有無を入荷予定日使用とする
-        AddDateType chkDate = datePurposeType == DatePurposeType.ArrivalPlanDate ? AddDateType.only_input_day : AddDateType.Undefined;
+        AddDateType chkDate = datePurposeType == DatePurposeType.ArrivalPlanDate ? AddDateType.Before : AddDateType.None;
 
         inputData = string.IsNullOrEmpty(inputData) ? "" : inputData;
 
@@ -1176,7 +1174,7 @@ public class VCHelper : IDisposable
         // Date conversion runs only for non-blank lots that are not NoRequired and whose lot has a
         // date format configured. Everything else is passed on unchanged after GS removal.
         if (chklot.Trim() != "" &&
-            requiredFlag != RequiredFlag.NoRequired &&
+            requiredFlag != RequiredFlag.NotRequired &&
             DataModel.Common.DateTimeParser.Instance.IsDateFormating(dateFormatingType))
         {
             resultList = DataModel.Common.DateTimeParser.Instance.DateFormating(chklot, dateFormatingType, chkDate);
@@ -1245,27 +1243,27 @@ public class VCHelper : IDisposable
         var purposeType = lotID == 1 ? vmodel.SystemSettings.DatePurposeLot1 : vmodel.SystemSettings.DatePurposeLot2;
         if (use && purposeType == DatePurposeType.ArrivalDate)
         {
-            if (dateFormatingType == DateFormatingType.Japanese)
+            if (dateFormatingType == DateFormatingType.YearMonth2)
             {
                 //和暦変換する場合、「年月日」もしくは「年月」で変換が可能か判定
                 //「年月日」で変換できない値の場合は「年月」に変更する
-                dateFormatingType = DateFormatingType.JapaneseDay;
+                dateFormatingType = DateFormatingType.YearMonthDay1;
 
                 // The article's ExtraValues entry for this lot, at index lotID - 1, decides the
                 // precision. If it cannot be read as a year-month-day date, only the year and
                 // month are written. An empty or missing entry keeps the full date.
                 string buf = (resultDetail.Article.ExtraValues?.Length >= lotID) ? resultDetail.Article.ExtraValues[lotID - 1] : "";
                 if (!string.IsNullOrEmpty(buf) &&
-                    DataModel.Common.DateTimeParser.Instance.DateFormating(buf, dateFormatingType, AddDateType.Undefined).Count == 0)
+                    DataModel.Common.DateTimeParser.Instance.DateFormating(buf, dateFormatingType, AddDateType.None).Count == 0)
                 {
-                    dateFormatingType = DateFormatingType.JapaneseMonth;
+                    dateFormatingType = DateFormatingType.YearMonth1;
                 }
             }
 
             var today = AzureEnv.Today;
             // Only JapaneseMonth shortens the text to "yyyy/MM"; every other format writes
             // "yyyy/MM/dd".
-            var date = today.ToString(dateFormatingType == DateFormatingType.JapaneseMonth ? "yyyy/MM" : "yyyy/MM/dd");
+            var date = today.ToString(dateFormatingType == DateFormatingType.YearMonth1 ? "yyyy/MM" : "yyyy/MM/dd");
             if (entry is not null)
                 entry.Text = date;
             if (display is not null)
@@ -1972,6 +1970,22 @@ public class VCHelper : IDisposable
     }
 
     
+    /// <summary>
+    /// 処理中ポップアップを出して処理を実行する（処理後の処理なし）
+    /// </summary>
+    public void ShowProgressPopup(string title, string message, Action action, Action<Exception> exceptionAction)
+    {
+        ShowProgressPopup(title, message, action, () => { }, exceptionAction);
+    }
+
+    /// <summary>
+    /// 画面遷移を省略するときの読み込み中表示（インジケーター）
+    /// </summary>
+    public void ShowSkipLoading()
+    {
+        PService.ShowIndicator(owner);
+    }
+
     public async void ShowProgressPopup(string title, string message, Action action, Action afterProgressAction, Action<Exception> exceptionAction)
     {
         ProgressPopup popup = new ProgressPopup(title, message);

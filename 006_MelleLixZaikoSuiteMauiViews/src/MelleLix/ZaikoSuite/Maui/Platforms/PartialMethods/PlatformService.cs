@@ -1,9 +1,9 @@
+using ShapeDrawable = Android.Graphics.Drawables.ShapeDrawable;
+using static MelleLix.ZaikoSuite.Maui.Common.CommonInfo;
 using MelleLix.ZaikoSuite.DataModel.LabelPublication;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Maui.Common;
-using MelleLix.ZaikoSuite.Maui.Common.CommonInfo;
-using MelleLix.ZaikoSuite.Maui.Platforms.Activity;
 using MelleLix.ZaikoSuite.Maui.Views.UIControls;
 
 using AndroidX.AppCompat.App;
@@ -16,8 +16,8 @@ using Microsoft.Maui.ApplicationModel;
 
 using Com.Rendatix.Sdk.Lmprinter;
 
-using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Views;
+using CommunityToolkit.Maui.Core.Extensions;
 
 using Android.Widget;
 using AndroidX.Core.Widget;

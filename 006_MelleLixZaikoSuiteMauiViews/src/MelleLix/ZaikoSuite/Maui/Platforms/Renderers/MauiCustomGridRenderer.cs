@@ -1,10 +1,7 @@
 using Android.Content;
-using Android.Hardware.Radio;
 using Android.Runtime;
 using Android.Views;
 using AndroidX.AppCompat.App;
-using AndroidX.AppCompat.View.Menu;
-using AndroidX.AppCompat.Widget;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using Java.Util;
 using Microsoft.Maui.Controls.Internals;
@@ -19,7 +16,7 @@ namespace MelleLix.ZaikoSuite.Maui.Platforms.Renderers
     /// Renderer for FocusableGrid; holds the shared view model but adds no behaviour beyond the
     /// base renderer.
     /// </summary>
-    public class MauiCustomGridRenderer : Microsoft.Maui.Controls.Compatibility.Platform.Android.ViewRenderer<FocusableGrid, View>
+    public class MauiCustomGridRenderer : Microsoft.Maui.Controls.Compatibility.Platform.Android.ViewRenderer<FocusableGrid, Android.Views.View>
     {
         private CommonViewModel vmodel;
 
