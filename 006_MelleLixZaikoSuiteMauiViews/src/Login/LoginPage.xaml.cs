@@ -504,7 +504,11 @@ public partial class LoginPage : ContentPage, IBasePage
             },
             ex =>
             {
+                this.TransitionButtonEnabled(true);
+                var arg = this.pageStatus;
+                this.pageStatus = PageStatus.LoginConfirm;
                 this.ExceptionHandling(ex);
+                this.pageStatus = arg;
             });
     }
 

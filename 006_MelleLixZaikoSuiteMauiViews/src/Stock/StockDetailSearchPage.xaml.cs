@@ -993,8 +993,8 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
                     LocationTitleLabel.Text = ItemName.Instance[Items.Location];
                     StockStatusTitleLabel.Text = ItemName.Instance[Items.StockStatus];
 
-                    // 倉庫は「指定しない」とログイン倉庫以下の一覧から選ぶ（初期値はログイン倉庫）
-                    warehouseList = new List<Warehouse> { new Warehouse { Name = ItemName.Instance[Items.NotSpecified] } };
+                    // 倉庫は「倉庫」（指定なし）と倉庫の一覧から選ぶ（初期値はログイン倉庫）
+                    warehouseList = new List<Warehouse> { new Warehouse { Name = ItemName.Instance[Items.Warehouse] } };
                     warehouseList.AddRange(ZSAPIAccess.Warehouse_GetList(vmodel.LoginStatus, true, true));
                     WarehouseSelected(warehouseList.FirstOrDefault(w => w.Code.CodeValue == vmodel.LoginStatus.Warehouse.Code.CodeValue) ?? vmodel.LoginStatus.Warehouse.Clone() as Warehouse);
 
@@ -1134,6 +1134,10 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
                     {
                         LocationInputProcess(LocationEntry.Text, "");
                     }
+                    else
+                    {
+                        location_BAK = "";
+                    }
                     StockStatusInputActivation();
                     break;
                 case "EL_Back":
@@ -1168,7 +1172,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
         {
             StockSearchCondition condition = new StockSearchCondition();
             condition.Warehouse = selectedWarehouse.Clone() as Warehouse;
-            if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.NotSpecified]))
+            if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.Warehouse]))
             {
                 condition.Warehouse = new Warehouse();
             }
@@ -1197,7 +1201,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
         private void WarehouseSelected(Warehouse selected)
         {
             selectedWarehouse = selected;
-            // 「指定しない」のときはログイン倉庫の設定でロット・ロケーションの使用を判断する
+            // 倉庫の指定がないときはログイン倉庫の設定でロット・ロケーションの使用を判断する
             warehouse = selected.Code.CodeValue == "" ? vmodel.LoginStatus.Warehouse : selected;
             WarehouseSpinner.Text = selected.ToString();
         }

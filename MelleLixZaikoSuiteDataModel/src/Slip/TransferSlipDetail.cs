@@ -12,11 +12,11 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 移動先ロケーションを取得、または設定します。
         /// </summary>
-        public Location ChangedLocation { get; set; }
+        public Location ChangedLocation { get; set; } = new Location();
 
         /// <summary>
         /// 変更後の在庫状態を取得、または設定します。
         /// </summary>
-        public StockStatus ChangedStockStatus { get; set; }
+        public StockStatus ChangedStockStatus { get; set; } = new StockStatus();
     }
 }

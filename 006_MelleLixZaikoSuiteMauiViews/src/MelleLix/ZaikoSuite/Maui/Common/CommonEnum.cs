@@ -124,7 +124,8 @@ namespace MelleLix.ZaikoSuite.Maui.Common
         /// </summary>
         Code, //取引先選択モード（コード入力）
         Name, //取引先選択モード（名称入力）
-        NameRegist //取引先名称登録モード（名称入力）
+        NameRegist, //取引先名称登録モード（名称入力）
+        Unknown //入力モード未確定
     }
     /// <summary>
     /// 効果音の種類

@@ -23,6 +23,9 @@ namespace MelleLix.ZaikoSuite.Maui.Common;
 
 public class CommonFunc
 {
+    /// <summary>全角スペース（表示欄を空けておく文字）</summary>
+    public const string ZENKAKU_SPACE = "　";
+
     /// <summary>
     /// Most base types are single bits. EAN128_LOTNONE (EAN128+1) and ORGLBL_* (4369, 4370) are
     /// not, so compare these values for equality and do not test them as bit flags.

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using MelleLix.ZaikoSuite.DataModel.Authorization;
+using MelleLix.ZaikoSuite.DataModel.Code;
+using MelleLix.ZaikoSuite.DataModel.Common;
+using MelleLix.ZaikoSuite.DataModel.Master;
+using MelleLix.ZaikoSuite.DataModel.SearchCondition;
+using MelleLix.ZaikoSuite.DataModel.Slip;
+using MelleLix.ZaikoSuite.Framework.Exceptions;
+using MelleLix.ZaikoSuite.Maui.Common;
+using MelleLix.ZaikoSuite.Server;
+using Xunit;
+
+namespace ZaikoSuite.Tests.Server
+{
+    /// <summary>
+    /// サーバー代役をプロセス内で起動し、アプリのサーバー設定(SetWcfUrl)だけでそこへ向ける。
+    /// </summary>
+    public sealed class ServerFixture : IDisposable
+    {
+        public ServerFixture()
+        {
+            ZaikoSuiteServer.Start(0);
+            ZSAPIAccess.SetWcfUrl(ZaikoSuiteServer.Address);
+        }
+
+        public void Dispose() => ZaikoSuiteServer.Stop();
+    }
+
+    [CollectionDefinition("Server")]
+    public sealed class ServerCollection : ICollectionFixture<ServerFixture> { }
+
+    [Collection("Server")]
+    public class ZSAPIAccessServerTests
+    {
+        private static LoginStatus LoginRequest(string password)
+        {
+            var login = LoginStatus.GetEmpty();
+            login.Subscription.ID = "ZS0001";
+            login.Account.ID.CodeValue = "user01";
+            login.Account.Password = password;
+            login.ClientProgramVersion = "Android_Ver.2.05";
+            return login;
+        }
+
+        [Fact]
+        public void Login3_ReturnsLoginStatusAndRefusesWrongPassword()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            Assert.Equal("WH01", login.Warehouse.Code.CodeValue);
+
+            // Login3 は内側の RestApiException を投げ直す。ログイン画面は OriginalTypeName で判定する
+            var ex = Assert.IsType<RestApiException>(Assert.ThrowsAny<Exception>(() => ZSAPIAccess.Login3(LoginRequest("wrong"))));
+            Assert.Equal(nameof(AuthorizationException), ex.OriginalTypeName);
+        }
+
+        [Fact]
+        public void ArrivalMobileRegistration_RaisesStock()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            var condition = new StockSearchCondition { Warehouse = login.Warehouse, ArticleBarcodeEqual = new ArticleBarcode("4901234567900") };
+            decimal Existing() => ZSAPIAccess.Stock_Search(login, condition).Results.Sum(s => s.ExistingQuantity.Value);
+            decimal before = Existing();
+
+            var slip = ZSAPIAccess.Arrival_ResultGetInitialSlip(login, ResultInputMethod.Mobile);
+            var detail = new ResultSlipDetail { Quantity = 7 };
+            detail.Article.Barcode.CodeValue = "4901234567900";
+            detail.Location.LocationCode.CodeValue = "A-01-02";
+            Assert.Equal(1, ZSAPIAccess.Arrival_ResultAddDetail_Mobile2(login, slip, detail));
+            Assert.Equal(1, ZSAPIAccess.Arrival_ResultDetailCount_Mobile(login, slip.RegistToken));
+
+            SlipNo slipNo = ZSAPIAccess.Arrival_ResultAdd_Mobile(login, slip.RegistToken);
+
+            Assert.False(string.IsNullOrEmpty(slipNo.CodeValue));
+            Assert.Equal(before + 7, Existing());
+        }
+
+        [Fact]
+        public void ServerError_ReachesClientAsMobileResultException()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+
+            // 戻り値のある API と戻り値のない API の両方で、ページが見る内側の OriginalTypeName になる
+            var ex = Assert.Throws<RestApiException>(() => ZSAPIAccess.Arrival_ResultAdd_Mobile(login, "unknown-token"));
+            Assert.Equal(nameof(MobileResultException), (ex.InnerException as RestApiException)?.OriginalTypeName);
+            var header = new ArrivalResultSlip { RegistToken = "unknown-token" };
+            var voidEx = Assert.Throws<RestApiException>(() => ZSAPIAccess.Arrival_ResultRemoveDetail_Mobile(login, header, new ResultSlipDetail()));
+            Assert.Equal(nameof(MobileResultException), (voidEx.InnerException as RestApiException)?.OriginalTypeName);
+        }
+    }
+}
