@@ -45,3 +45,21 @@ namespace Microsoft.Maui.Controls.Compatibility.Platform.Android
         public CollectionViewRenderer(Context context) : base(context) { }
     }
 }
+
+namespace Microsoft.Maui.Controls.Compatibility.Hosting
+{
+    /// <summary>互換レンダラーの登録（Microsoft.Maui.Controls.Compatibility の代役）。部品の型とレンダラーの型の組を覚える。</summary>
+    public static class MauiHandlersCollectionExtensions
+    {
+        static readonly Dictionary<Type, Type> renderers = new();
+
+        /// <summary>登録済みの組（部品の型 → レンダラーの型）</summary>
+        public static IReadOnlyDictionary<Type, Type> Renderers => renderers;
+
+        public static Microsoft.Maui.Hosting.IMauiHandlersCollection AddCompatibilityRenderer(this Microsoft.Maui.Hosting.IMauiHandlersCollection handlers, Type controlType, Type rendererType)
+        {
+            renderers[controlType] = rendererType;
+            return handlers;
+        }
+    }
+}

@@ -30,7 +30,7 @@ namespace MelleLix.ZaikoSuite.Maui.UIControls;
 /// Instance fields hold the page's current scan and detail state. vmodel is the shared
 /// CommonViewModel instance, and the debounce timestamps are static and shared by all pages.
 /// </summary>
-public class VCHelper : IDisposable
+public partial class VCHelper : IDisposable
 {
     private ContentPage owner;
     public PlatformService PService = null;
