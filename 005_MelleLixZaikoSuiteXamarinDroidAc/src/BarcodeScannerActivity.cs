@@ -15,7 +15,7 @@ using AndroidX.Camera.Lifecycle;
 using AndroidX.Camera.View;
 using AndroidX.Core.Content;
 
-using MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
+using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity
@@ -568,7 +568,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity
                     .Build();
                 // Bar codes are decoded on the single background thread, so results reach
                 // HandleScanResult off the UI thread.
-                imageAnalysis.SetAnalyzer(cameraExecutor, new BarcodeAnalyzer(HandleScanResult));
+                imageAnalysis.SetAnalyzer(cameraExecutor, new BarcodeScanning.BarcodeAnalyzer((barcode, image) => { if (barcode != null) HandleScanResult(barcode, image.Height, image.Width); }, new System.Collections.Generic.HashSet<long>()));
 
                 CameraSelector cameraSelector = null;
                 // The back camera is preferred and the front camera is used as a fallback. The

@@ -10,7 +10,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using MelleLix.ZaikoSuite.Framework;
-using MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
+using static MelleLix.ZaikoSuite.Maui.Common.CommonInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using GridLayout = AndroidX.GridLayout.Widget.GridLayout;
 

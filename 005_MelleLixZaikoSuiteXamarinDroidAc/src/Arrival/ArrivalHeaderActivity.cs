@@ -12,6 +12,8 @@ using MelleLix.ZaikoSuite.DataModel;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
@@ -116,10 +118,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
 
         private void DispLabel()
         {
-            if(slipType == (int)SlipType.arrivalResults)
+            if(slipType == (int)SlipType.ArrivalResult)
             {
                 TitleLabel.Text = "入荷実績";
-            }else if(slipType == (int)SlipType.arrivalReturn)
+            }else if(slipType == (int)SlipType.ArrivalReturn)
             {
                 TitleLabel.Text = "入荷返品";
             }
@@ -198,7 +200,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     }
 
                     // 2次元コードのタブと項目種別からコードバーを切り出す処理
-                    if (CommonFunc.GetBarcordType(code) == (int)ScanType.QRCode)
+                    if (CommonFunc.GetBarcordType(code) == (int)CommonInfo.BarcordFlg.QR)
                     {
                         string resultCode = CommonFunc.GetQrDataMaster(code, "P", (string masterCode) =>
                         {
@@ -212,7 +214,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     }
 
                     //テキストボックスに入力された場合
-                    supplier = CommonFunc.Supplier_Select(helper.LoginStatus, new SupplierCode(code));
+                    supplier = ZSAPIAccess.Supplier_Select(helper.LoginStatus, new SupplierCode(code));
                     if (supplier == null)
                     {
                         //マスタ未登録エラー
@@ -569,11 +571,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         {
             // Scans are only accepted as supplier codes in the input state; in the confirm state
             // the target is Non.
-            int target = (int)BarcordType.ScanType.Non;
+            int target = (int)CommonInfo.ScannerTargetItem.NONE;
             switch (activityStatus)
             {
                 case ActivityStatus.SupplierInput:
-                    target = (int)BarcordType.ScanType.Supplier;
+                    target = (int)CommonInfo.ScannerTargetItem.Suppier;
                     break;
             }
             return target;
@@ -592,7 +594,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 supplierCode = supplier.Code.CodeValue;
             }
             Intent intent;
-            if (slipType == (int)SlipType.arrivalReturn)
+            if (slipType == (int)SlipType.ArrivalReturn)
             {
                 intent = new Intent(this, typeof(ArrivalReturnActivity)).PutExtra(Intent_SupplierCode, supplierCode);
             }

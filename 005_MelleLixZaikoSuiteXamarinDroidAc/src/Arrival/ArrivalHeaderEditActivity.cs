@@ -9,14 +9,11 @@ using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Framework.Exceptions;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Common.BHTConfigure;
-using MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using MelleLix.ZaikoSuite.Xamarin.Services.ErrorHandle;
-using MelleLix.ZaikoSuite.Xamarin.Services.Webservice;
 using Object = Java.Lang.Object;
 using CultureInfo = System.Globalization.CultureInfo;
 using Exception = System.Exception;
@@ -276,7 +273,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // 数量加算で遷移していない場合、ヘッダの内容を更新する
             if (!this.isQuantityCountUp && afterSlip.Details.Count > 0)
             {
-                CommonFunc.Arrival_ResultUpdateHeader_Mobile(helper.LoginStatus, afterSlip);
+                ZSAPIAccess.Arrival_ResultUpdateHeader_Mobile(helper.LoginStatus, afterSlip);
             }
 
 

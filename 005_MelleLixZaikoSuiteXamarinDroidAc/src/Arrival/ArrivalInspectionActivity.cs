@@ -10,19 +10,19 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Android.OS;
+using Android.Runtime;
 using AndroidX.AppCompat.App;
-using MelleLix.Android.Barcode;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Stock;
 using MelleLix.ZaikoSuite.DataModel.Setting;
-using MelleLix.ZaikoSuite.DataModel.ParameterModel;
 using MelleLix.ZaikoSuite.DataModel.SearchCondition;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Common;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
@@ -372,7 +372,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             StartInspection(indicationSlip);
 
             // 入力開始時刻
-            startTime = CommonFunc.Helper_GetSystemDateTime(helper.LoginStatus);
+            startTime = ZSAPIAccess.Helper_GetSystemDateTime(helper.LoginStatus);
             //検品確認用品名を2行表示に変更
             ArticleNameLabel.Ellipsize = TextUtils.TruncateAt.End;
             ArticleNameLabel.SetMinLines(2);
@@ -390,7 +390,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             try
             {
                 // バーコード入力か品目コード入力かの状態管理
-                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch) ? InputMode.ArticleCode : InputMode.BarCode;
+                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch) ? InputMode.ArticleCode : InputMode.Barcode;
                 resultDetail = new ResultSlipDetail();
                 ArticleInputActivation();
                 // 品質リスト [WEB-HT] 品目情報取得API
@@ -398,7 +398,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 {
                     try
                     {
-                        stockStatusList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -756,7 +756,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 }
                 // [WEB-HT] 品目リスト取得 2023.7.25
                 // バーコード、ロットからの品目の特定を行うよう修正
-                var result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode, null);
+                var result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, null);
                 // No article for the code leaves an empty article in resultDetail before reporting
                 // grs0012.
                 if (result.Count == 0)
@@ -957,7 +957,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             }
 
             // 品目情報を取得する
-            var result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode, helper.SystemSettings);
+            var result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
             if (result.Count == 0)
             {
                 throw new Exception(ErrCode.grs0055.ToString()); // 誤品目
@@ -1534,7 +1534,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     // 切替 入力モードの切り替え
                     case EL_INPUT_CHANGE:
                         // 入力モードを切り替える
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -2482,7 +2482,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 // workingStatus is read before the base state is restored. A screen whose slip was
                 // completed before being killed closes instead of rebuilding.
                 workingStatus = (ResultWorkingStatus)savedInstanceState.GetInt(STATE_WorkingStatus, (int)workingStatus);
-                if (workingStatus == ResultWorkingStatus.完了)
+                if (workingStatus == ResultWorkingStatus.Completed)
                 {
                     Finish();
                     return;
@@ -2507,7 +2507,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 targetIndicationDetail = Framework.Application.Instance.DataStore[STATE_TargetIndicationDetail] as IndicationSlipDetail;
 
                 // 再取得
-                ArrivalIndicationSlip data = CommonFunc.ArrivalIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+                ArrivalIndicationSlip data = ZSAPIAccess.ArrivalIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
                 if (data == null)
                 {
                     // 対象データが取得できませんでした
@@ -2669,7 +2669,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // エラーメッセージの変換
             ErrInfo errInfo = new ErrInfo();
             var code = ErrInfo.Code(errMessage);
-            if (code != ErrCode.none)
+            if (code != ErrCode.None)
             {
                 errMessage = errInfo.Message(code);
             }
@@ -2732,7 +2732,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             }
 
             // 完了状態で画面終了
-            if (workingStatus == ResultWorkingStatus.完了)
+            if (workingStatus == ResultWorkingStatus.Completed)
             {
                 ShowCompleteMessage("検品完了", "全て検品済です", () =>
                 {
@@ -2743,7 +2743,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             }
 
             // 検品状態の再取得
-            ArrivalIndicationSlip slip = CommonFunc.ArrivalIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+            ArrivalIndicationSlip slip = ZSAPIAccess.ArrivalIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
             if (slip == null)
             {
                 // 対象データが取得できませんでした
@@ -2815,7 +2815,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         {
             // The slip line is read fresh so slip number, line number, reason, remark and sales
             // parameters match the server.
-            ArrivalIndicationSlipDetail indicationSlipDetail = CommonFunc.ArrivalIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ArrivalIndicationSlipDetail indicationSlipDetail = ZSAPIAccess.ArrivalIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
 
             ResultSlipDetail rs = resultDetail as ResultSlipDetail;
             rs.RelatedSlipNo = indicationSlipDetail.SlipNo;
@@ -2835,7 +2835,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // from the screen.
             if (!helper.SystemSettings.ArrivalResultNormalStockStatusSelectable) { rs.StockStatus = indicationSlipDetail.StockStatus; }
 
-            ArrivalResultSlip slip = CommonFunc.Arrival_AddInspectionDetail(helper.LoginStatus, rs, startTime, force);
+            ArrivalResultSlip slip = ZSAPIAccess.Arrival_AddInspectionDetail(helper.LoginStatus, rs, startTime, force);
             // workingStatus changes only when the server returns a result slip. RegistProcess
             // reads it to detect completion.
             if (slip != null)
@@ -2845,7 +2845,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         }
         private void RegistHT_Shortage()
         {
-            ArrivalResultSlip slip = CommonFunc.Arrival_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ArrivalResultSlip slip = ZSAPIAccess.Arrival_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
             if (slip != null)
             {
                 workingStatus = slip.WorkingStatus;
@@ -2927,9 +2927,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         private void DispLabel()
         {
             // 項目名称設定
-            ArticleTitleLabel.Text = ItemName.Instance[Items.arraySp];    //品目
-            Lot1TitleLabel.Text = ItemName.Instance[Items.lot];           //ロット
-            Lot2TitleLabel.Text = ItemName.Instance[Items.lot2];          //ロット２
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];    //品目
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];           //ロット
+            Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];          //ロット２
             // ロケーション利用なし
             if (!CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
             {
@@ -3359,32 +3359,32 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 case ActivityStatus.ArticleInput:
                     if (articleInputMode == InputMode.ArticleCode)
                     {
-                        ret = (int)Item.articleCode;
+                        ret = (int)CommonInfo.ScannerTargetItem.ArticleCode;
                     }
                     else
                     {
-                        ret = (int)Item.barcode;
+                        ret = (int)CommonInfo.ScannerTargetItem.Keycode;
                     }
                         break;
 
                 // ロット1入力
                 case ActivityStatus.Lot1Input:
-                    ret = (int)Item.lot;
+                    ret = (int)CommonInfo.ScannerTargetItem.Lot1;
                     break;
 
                 // ロット2入力
                 case ActivityStatus.Lot2Input:
-                    ret = (int)Item.lot2;
+                    ret = (int)CommonInfo.ScannerTargetItem.Lot2;
                     break;
 
                 // ロケーション入力（ロケーション情報取得）
                 case ActivityStatus.LocationInput:
-                    ret = (int)Item.locationCode;
+                    ret = (int)CommonInfo.ScannerTargetItem.Location;
                     break;
 
                 // 数量入力（検品登録）
                 case ActivityStatus.QuantityInput:
-                    ret = (int)Item.quantity;
+                    ret = (int)CommonInfo.ScannerTargetItem.Quantity;
                     break;
             }
             return ret;
@@ -3437,7 +3437,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             parameters.KeyCode = article.Barcode.CodeValue;
             // The slip lines for this article replace detailList. This narrows the candidates that
             // the later lot and location checks filter further.
-            var slipDetails = CommonFunc.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
+            var slipDetails = ZSAPIAccess.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
             this.detailList = DetailExtractionKeyCode(slipDetails, article.Barcode.CodeValue);
             postProcess();
         }
@@ -3468,7 +3468,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 // A blank lot that is allowed is sent as null, so the line search is not filtered
                 // by lot 1.
                 parameters.Lot1 = (lot1 == "" && isEnableBlankLot1) ? null : lot1;
-                var slipDetails = CommonFunc.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
+                var slipDetails = ZSAPIAccess.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
 
                 this.detailList = DetailExtractionLot1(slipDetails, lot1);
             }
@@ -3508,7 +3508,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 // treated as null under the same setting.
                 parameters.Lot1 = (resultDetail.Lot == "" && isEnableBlankLot1) ? null : resultDetail.Lot;
                 parameters.Lot2 = (lot2 == "" && isEnableBlankLot2) ? null : lot2;
-                var slipDetails = CommonFunc.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
+                var slipDetails = ZSAPIAccess.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters);
 
                 this.detailList = DetailExtractionLot2(slipDetails, lot2);
             }
@@ -3536,7 +3536,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 }
 
                 // ロケーション情報を取得する
-                var selectedLocation = CommonFunc.Location_Select(helper.LoginStatus, helper.LoginStatus.Warehouse.Code as WarehouseCode, location.Code as LocationCode);
+                var selectedLocation = ZSAPIAccess.Location_Select(helper.LoginStatus, helper.LoginStatus.Warehouse.Code as WarehouseCode, location.Code as LocationCode);
                 if (selectedLocation == null)
                 {
                     // ロケーションが登録されていない場合
@@ -3552,7 +3552,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 parameters2.Lot1 = (resultDetail.Lot == "" && isEnableBlankLot1) ? null : resultDetail.Lot;
                 parameters2.Lot2 = (resultDetail.Lot2 == "" && isEnableBlankLot2) ? null : resultDetail.Lot2;
                 parameters2.LocationCode = location.Code.CodeValue;
-                var slipDetails = CommonFunc.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters2);
+                var slipDetails = ZSAPIAccess.ArrivalIndication_SearchDetail2(helper.LoginStatus, parameters2);
 
                 this.detailList = DetailExtractionLocation(slipDetails, location.Code.CodeValue);
             }

@@ -12,6 +12,9 @@ using Android.Views.InputMethods;
 using Android.Graphics;
 
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using MsgInfo = MelleLix.ZaikoSuite.Maui.Common.MsgInfo;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Common;
@@ -178,10 +181,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // TextChanged through them.
             SetEventHandler();
 
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)FooterMenu.Back);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, (int)FooterMenu.Skip);
-            SetFooterMenuBackColor(PrevImageView, PrevTextView, (int)FooterMenu.Prev);
-            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, (int)FooterMenu.Next);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(PrevImageView, PrevTextView, 3);
+            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, 4);
 
             // BHT-M(ハードウェアキーボードあり)の場合は、決定キーでSW操作
             if (DeviceHasHardwareKeyboard)
@@ -219,7 +222,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         /// </summary>
         private void DispLabel()
         {
-            OriginalNoTitleLabel.Text = ItemName.Instance[Items.OriginalNo];
+            OriginalNoTitleLabel.Text = ItemName.Instance[Items.OriginalNo_A];
         }
 
         /// <summary>
@@ -315,7 +318,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     // 入力ソフトキーボードがあれば閉じる
                     if (CurrentFocus != null)
                     {
-                        var inputManager = (InputMethodManager)GetSystemService(Activity.InputMethodService);
+                        var inputManager = (InputMethodManager)GetSystemService(Android.Content.Context.InputMethodService);
                         inputManager.HideSoftInputFromWindow(CurrentFocus.WindowToken, 0);
                     }
                     // Two or more matches open the paging view. Exactly one match goes straight to
@@ -356,13 +359,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // The search narrows to open plans in the login warehouse, with at most 1000 rows per
             // call.
             condition.IsSelectMode = true;
-            condition.WorkingStatus = ResultWorkingStatus.Waiting;                          // 作業中
+            condition.WorkingStatus = ResultWorkingStatus.Inspecting;                          // 作業中
             condition.WorkWarehouse = helper.LoginStatus.Warehouse;                       // 作業倉庫で絞り込み
             // With 1000 rows, getting exactly 1000 back means the list may be truncated. That case
             // is shown by the red counter.
             condition.MaxRecordCount = 1000;                                                // 一度に1000件検索する
 
-            if (targetInputMode == InspectionStartKey.SlipCode)
+            if (targetInputMode == InspectionStartKey.SlipNo)
             {
                 // In slip-number mode the range is a single value, with start equal to end.
                 condition.SlipNoStart = condition.SlipNoEnd = new SlipNo(TargetSlipNoEdit.Text);
@@ -374,14 +377,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                                                                                 TargetSlipNoEdit.Text.TrimStart('0') : TargetSlipNoEdit.Text;
             }
 
-            var indicationListResults = CommonFunc.ArrivalIndication_Search(helper.LoginStatus, condition);
+            var indicationListResults = ZSAPIAccess.ArrivalIndication_Search(helper.LoginStatus, condition);
 
             // A null result is treated the same as zero hits.
             if (indicationListResults == null || indicationListResults.ResultCount == 0)
             {
                 // 検索結果がない場合、作業終了のみで再検索
-                condition.WorkingStatus = ResultWorkingStatus.Finish;                   // 作業終了
-                indicationListResults = CommonFunc.ArrivalIndication_Search(helper.LoginStatus, condition);
+                condition.WorkingStatus = ResultWorkingStatus.Completed;                   // 作業終了
+                indicationListResults = ZSAPIAccess.ArrivalIndication_Search(helper.LoginStatus, condition);
                 if (indicationListResults != null && indicationListResults.ResultCount > 0)
                 {
                     throw new Exception(ErrInfo.ErrCode.EC010034.ToString()); // EC010034:この伝票は作業中ではありません。
@@ -393,7 +396,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // must be unique.
             if (indicationListResults.ResultCount > 1)
             {
-                if (targetInputMode == InspectionStartKey.SlipCode)
+                if (targetInputMode == InspectionStartKey.SlipNo)
                 {
                     throw new Exception(ErrInfo.ErrCode.EC010031.ToString()); // EC010031:複数の伝票が存在します。
                 }
@@ -607,7 +610,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     case EL_INPUT_CHANGE:
                         // This toggles between SlipCode and OriginalNo. Any value other than
                         // SlipCode switches to SlipCode.
-                        targetInputMode = targetInputMode != InspectionStartKey.SlipCode ? InspectionStartKey.SlipCode : InspectionStartKey.OriginalNo;
+                        targetInputMode = targetInputMode != InspectionStartKey.SlipNo ? InspectionStartKey.SlipNo : InspectionStartKey.OriginalNo;
                         TargetSlipNoInputActivation(true);
                         break;
                     case EL_BACK:
@@ -796,7 +799,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             var ec = ErrInfo.Code(errMessage);
 
             // エラーコードが取得できた場合はメッセージ定義からメッセージを取得する
-            if (ec != ErrInfo.ErrCode.EC000000)
+            if (ec != ErrInfo.ErrCode.None)
             {
                 errMessage = erri.Message(ec);
             }
@@ -963,7 +966,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             else
             {
                 // 対象伝票・No入力
-                if (targetInputMode == InspectionStartKey.SlipCode)
+                if (targetInputMode == InspectionStartKey.SlipNo)
                 {
                     TargetNameLabel.Text = "入荷予定No.";
                     // Slip numbers are numeric. Original order numbers need a text keyboard.
@@ -971,7 +974,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 }
                 else
                 {
-                    TargetNameLabel.Text = ItemName.Instance[Items.OriginalNo];
+                    TargetNameLabel.Text = ItemName.Instance[Items.OriginalNo_A];
                     TargetSlipNoEdit.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress;
                 }
 
@@ -1027,7 +1030,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         /// </summary>
         protected override int getScannerTargetItem()
         {
-            int targetItem = (int)ScannerTargetItem.Nothing;
+            int targetItem = (int)CommonInfo.ScannerTargetItem.NONE;
 
             // The scanner reads nothing outside the input state, so scans while paging or
             // confirming are not applied.
@@ -1037,11 +1040,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     // 読み取りモードに応じて対象項目を切り替える
                     if (targetInputMode == InspectionStartKey.OriginalNo)
                     {
-                        targetItem = (int)ScannerTargetItem.SlipOriginalNo;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.SlipOriginalNo;
                     }
                     else
                     {
-                        targetItem = (int)ScannerTargetItem.SlipNo;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.SlipNo;
                     }
                     break;
             }
@@ -1136,7 +1139,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         private void InspectionStartCheck()
         {
             // 指示確認を行い伝票更新
-            slip = CommonFunc.ArrivalIndication_Select(helper.LoginStatus, slip.SlipNo);
+            slip = ZSAPIAccess.ArrivalIndication_Select(helper.LoginStatus, slip.SlipNo);
             if (slip == null)
             {
                 // EC010030 データが見つかりません
@@ -1144,7 +1147,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             }
 
             // 作業終了の場合はエラー
-            if ((slip as ArrivalIndicationSlip).WorkingStatus == ResultWorkingStatus.Finish)
+            if ((slip as ArrivalIndicationSlip).WorkingStatus == ResultWorkingStatus.Completed)
             {
                 // EC010034 この伝票は作業中ではありません。
                 throw new Exception(ErrInfo.ErrCode.EC010034.ToString());
@@ -1157,7 +1160,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             var condition = new ArrivalResultSlipSearchCondition();
             condition.IsSelectMode = true;
             condition.IndicationSlipNoStart = condition.IndicationSlipNoEnd = slip.SlipNo;
-            var store = CommonFunc.Arrival_ResultSearch(helper.LoginStatus, condition);
+            var store = ZSAPIAccess.Arrival_ResultSearch(helper.LoginStatus, condition);
             // 開始済みで検品者が異なる場合は確認ダイアログ
             if (store.ResultCount > 0 && store.Results[0].InspectionStartAccount.Code.CodeValue != helper.LoginStatus.Account.Code.CodeValue)
             {

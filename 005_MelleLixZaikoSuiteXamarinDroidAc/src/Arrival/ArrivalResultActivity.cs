@@ -17,6 +17,8 @@ using MelleLix.ZaikoSuite.DataModel.Stock;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
@@ -348,10 +350,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 switch (request)
                 {
                     case AbstractActivity.RequestCode.ArticleSelect:
-                        if (resultCode == Result.Ok && data.HasExtra(ProcessManager.Intent_Keycode))
+                        if (resultCode == Result.Ok && data.HasExtra(Intent_Keycode))
                         {
                             //連続して入荷検索画面から入力された場合
-                            this.SetArticleSelectFix(data.GetStringExtra(ProcessManager.Intent_Keycode));
+                            this.SetArticleSelectFix(data.GetStringExtra(Intent_Keycode));
                             DispArticle();
                             // 運用注意
                             if (helper.SystemSettings.HT_AttentionMessageCommonEnabled && resultDetail.Article.AttentionMessageCommon != "")
@@ -463,12 +465,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                                 Action afterInput = () =>
                                 {
                                     QuantityInputActivation();
-                                    if (resultCode == Result.Ok && data.HasExtra(ProcessManager.Intent_TotalQuantity))
+                                    if (resultCode == Result.Ok && data.HasExtra(Intent_TotalQuantity))
                                     {
                                         activityStatus = ActivityStatus.QuantityInput;
                                         QuantitySetFocus(QuantityEdit);
                                         EnableControls(activityStatus);
-                                        QuantityEdit.Text = data.GetStringExtra(ProcessManager.Intent_TotalQuantity);
+                                        QuantityEdit.Text = data.GetStringExtra(Intent_TotalQuantity);
                                         QuantityEdit.SetSelection(0, QuantityEdit.Text.Length);
                                     }
                                 };
@@ -485,9 +487,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         if (DeviceHasHardwareKeyboard)
                         {
                             QuantityInputActivation();
-                            if (resultCode == Result.Ok && data.HasExtra(ProcessManager.Intent_TotalQuantity))
+                            if (resultCode == Result.Ok && data.HasExtra(Intent_TotalQuantity))
                             {
-                                QuantityEdit.Text = data.GetStringExtra(ProcessManager.Intent_TotalQuantity);
+                                QuantityEdit.Text = data.GetStringExtra(Intent_TotalQuantity);
                                 QuantityEdit.SetSelection(0, QuantityEdit.Text.Length);
                             }
                         }
@@ -496,12 +498,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             Action afterInput = () =>
                             {
                                 QuantityInputActivation();
-                                if (resultCode == Result.Ok && data.HasExtra(ProcessManager.Intent_TotalQuantity))
+                                if (resultCode == Result.Ok && data.HasExtra(Intent_TotalQuantity))
                                 {
                                     activityStatus = ActivityStatus.QuantityInput;
                                     QuantitySetFocus(QuantityEdit);
                                     EnableControls(activityStatus);
-                                    QuantityEdit.Text = data.GetStringExtra(ProcessManager.Intent_TotalQuantity);
+                                    QuantityEdit.Text = data.GetStringExtra(Intent_TotalQuantity);
                                     QuantityEdit.SetSelection(0, QuantityEdit.Text.Length);
                                 }
                             };
@@ -556,7 +558,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     try
                     {
                         //ローカルに登録されている在庫状態を取得し、取得できていない場合は取得
-                        stockStatusList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch(Exception ex)
                     {
@@ -654,7 +656,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             SetFooterMenuBackColor(this.SkipImageView, this.SkipTextView, 4);
 
             DispLabel();
-            onlyDetailInput = this.Intent.GetIntExtra(ProcessManager.Intent_OnlyDetailInput, 0) == 1;
+            onlyDetailInput = this.Intent.GetIntExtra(Intent_OnlyDetailInput, 0) == 1;
         }
 
         /// <summary>
@@ -1016,9 +1018,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 });
                 detail.Quantity = inQty;
 
-                ArrivalResultSlip slip = CommonFunc.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Handy);
-                slip.SlipType = ArrivalResultSlipType.Move;
-                string supplierCode = this.Intent.GetStringExtra(ProcessManager.Intent_SupplierCode);
+                ArrivalResultSlip slip = ZSAPIAccess.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                slip.SlipType = ArrivalResultSlipType.Result;
+                string supplierCode = this.Intent.GetStringExtra(Intent_SupplierCode);
                 if (string.IsNullOrEmpty(supplierCode) == false)
                 {
                     slip.Supplier.SupplierCode.CodeValue = supplierCode;
@@ -1035,13 +1037,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 }
 
                 detail.DetailNo = count + 1;
-                CommonFunc.Arrival_ResultAddDetail_Mobile(helper.LoginStatus, slip, detail);
+                ZSAPIAccess.Arrival_ResultAddDetail_Mobile(helper.LoginStatus, slip, detail);
                 count++;
                 int count999 = Math.Min(count, 999);
                 CounterLabel.Text = count999.ToString("000");
                 Location preLoc = resultDetail.Location.Clone() as Location;
                 resultDetail = new ResultSlipDetail();
-                if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.PreLocation)
+                if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
                 {
                     resultDetail.Location = preLoc;
                     locationCodeDefault = preLoc.Code.CodeValue;
@@ -1228,7 +1230,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         ArticleInputProcess(this.ArticleEdit.Text, "");
                         break;
                     case ArrivalResultActivity.EL_INPUT_CHANGE:
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, this.ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -1510,7 +1512,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         }
                         break;
                     case ArrivalResultActivity.EL_SKIP:
-                        if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.PreLocation)
+                        if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
                         {
                             LocationEdit.Text = locationCodeDefault;
                         }
@@ -1662,7 +1664,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     case ArrivalResultActivity.EL_ASSIST:
                         //入数補助入力画面
                         var intent = new Android.Content.Intent(this, typeof(QuantityInputActivity));
-                        intent.PutExtra(ProcessManager.Intent_PackagedQuantity, resultDetail.Article.PackagedQuantity.ToString());
+                        intent.PutExtra(Intent_PackagedQuantity, resultDetail.Article.PackagedQuantity.ToString());
                         StartActivityForResult(intent, (int)AbstractActivity.RequestCode.QuantityInput);
                         OverridePendingTransition(0, 0);
                         break;
@@ -1755,7 +1757,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         /// </summary>
         private void LocationInputActivation()
         {
-            if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.PreLocation)
+            if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
             {
                 LocationEdit.Text = this.locationCodeDefault;
             }
@@ -1926,7 +1928,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
 
             //Webの詳細エラー対応(Web特有のエラーではないため処理外へ)
             ErrInfo.ErrCode errCode = ErrInfo.Code(errMessage);
-            if (errCode != ErrInfo.ErrCode.NONE)
+            if (errCode != ErrInfo.ErrCode.None)
             {
                 ErrInfo errInfo = new ErrInfo();
                 errMessage = errInfo.Message(errCode);
@@ -1952,7 +1954,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         protected override void RegistHT()
         {
             string sendString = helper.LoginStatus.Subscription.ID + "&" + helper.LoginStatus.Account.ID.CodeValue + "&" + token;
-            CommonFunc.Arrival_ResultAdd_Mobile(helper.LoginStatus, sendString);
+            ZSAPIAccess.Arrival_ResultAdd_Mobile(helper.LoginStatus, sendString);
         }
 
         /// <summary>
@@ -1992,9 +1994,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         /// </summary>
         private void DispLabel()
         {
-            this.ArticleTitleLabel.Text = ItemName.Instance[Items.I327_Arrival_ResultSlip_Detail_Article];
-            this.Lot1TitleLabel.Text = ItemName.Instance[Items.I328_Arrival_ResultSlip_Detail_Lot];
-            this.Lot2TitleLabel.Text = ItemName.Instance[Items.I329_Arrival_ResultSlip_Detail_Lot2];
+            this.ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            this.Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+            this.Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings) == false)
             {

@@ -12,12 +12,14 @@ using Android.Text;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Framework.Utility;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
@@ -26,14 +28,12 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using static Android.Views.Keycode;
 using static MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault;
 using static MelleLix.ZaikoSuite.DataModel.Slip.ArrivalResultSlipType;
-using static MelleLix.ZaikoSuite.Xamarin.Common.CommonFunc;
+using static MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
+using static MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo.BarcodeType;
 using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo.ErrCode;
-using static MelleLix.ZaikoSuite.Xamarin.Droid.Services.BhtKey;
-using App = Android.App.Application;
-using Application = MelleLix.ZaikoSuite.Framework.Application;
 using Button = Android.Widget.Button;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
@@ -218,7 +218,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             }
 
                             // 品目選択画面用に保持しているオブジェクトは保持しない
-                            Application.Instance.DataStore["Q_List"] = null;
+                            Framework.Application.Instance.DataStore["Q_List"] = null;
 
                             // Inquiry mode applies to one selection only; afterwards the mode
                             // returns to the configured default.
@@ -232,7 +232,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         // The selected stock fills the lots, location, status and unreserved
                         // quantity, and that unreserved quantity then becomes the pre-filled
                         // quantity.
-                        MelleLix.ZaikoSuite.DataModel.Stock.Stock stockData = Application.Instance.DataStore["Q_Stock"] as MelleLix.ZaikoSuite.DataModel.Stock.Stock;
+                        MelleLix.ZaikoSuite.DataModel.Stock.Stock stockData = Framework.Application.Instance.DataStore["Q_Stock"] as MelleLix.ZaikoSuite.DataModel.Stock.Stock;
                         if (stockData != null && stockData.Article.Barcode.CodeValue != "")
                         {
                             if (CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -357,7 +357,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 {
                     try
                     {
-                        stockStatusAllObjectList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusAllObjectList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -443,16 +443,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             SetEventHandler();
 
             // フッターボタンの背景色
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)NextChangeSkip.Back);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, (int)NextChangeSkip.Change);
-            SetFooterMenuBackColor(StdLocationImageView, StdLocationTextView, (int)NextChangeSkip.Assist);
-            SetFooterMenuBackColor(SkipImageView, SkipTextView, (int)NextChangeSkip.Skip);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(StdLocationImageView, StdLocationTextView, 3);
+            SetFooterMenuBackColor(SkipImageView, SkipTextView, 4);
 
             if (DeviceHasHardwareKeyboard)
             {
                 SkipTextView2.EditorAction += (s, e) =>
                 {
-                    if (IsENTKeyEvent(e.Event))
+                    if (BhtKey.IsENTKeyEvent(e.Event))
                     {
                         // Enter on this view only continues while the stock-minus warning is
                         // showing.
@@ -513,7 +513,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 editBox.EditorAction += (sender, e) =>
                 {
                     if (e.ActionId == Android.Views.InputMethods.ImeAction.Done ||
-                        e.ActionId == Android.Views.InputMethods.ImeAction.Next || IsENTKeyEvent(e.Event))
+                        e.ActionId == Android.Views.InputMethods.ImeAction.Next || BhtKey.IsENTKeyEvent(e.Event))
                     {
                         ActivityStatusUpdate(EL_INPUT_COMP);
                     } else { e.Handled = false; }
@@ -875,7 +875,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 detail.Quantity = qty;
 
                 // 伝票作成処理
-                ArrivalResultSlip slip = Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Handheld);
+                ArrivalResultSlip slip = Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
                 slip.SlipType = ArrivalResultSlipType.Return;
 
                 // 発注からの入荷用
@@ -909,7 +909,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 // 画面初期化
                 Location wkLocation = resultDetail.Location.Clone() as Location;
                 resultDetail = new ResultSlipDetail();
-                if (helper.SystemSettings.HT_LocationDefault == Setting_Location)
+                if (helper.SystemSettings.HT_LocationDefault == ContinuedEntry)
                 {
                     resultDetail.Location = wkLocation;
                     locationCodeDefault = wkLocation.Code.CodeValue;
@@ -965,9 +965,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 DeviceService.Instance.BeepOK();
 
                 Intent intent = new Intent(this, typeof(StockDetailActivity))
-                    .PutExtra(Intent_Mode, (int)StockDetailActivity.EnumMode.Search);
-                Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
-                Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
+                    .PutExtra(Intent_Mode, (int)StockDetailActivity.Mode.SelectIncludeQuantity);
+                Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
+                Framework.Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
                 StartActivityForResult(intent, (int)AbstractActivity.RequestCode.StockBrowse);
                 OverridePendingTransition(0, 0);
             }
@@ -1100,7 +1100,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         break;
                     case EL_INPUT_CHANGE:
                         // 切替
-                        articleInputMode = NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
 
                         // 画面初期化
@@ -1365,7 +1365,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         break;
                     case EL_SKIP:
                         // デフォルト
-                        if (helper.SystemSettings.HT_LocationDefault == Setting_Location)
+                        if (helper.SystemSettings.HT_LocationDefault == ContinuedEntry)
                         {
                             LocationEdit.Text = locationCodeDefault;
                         }
@@ -1596,7 +1596,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         {
             // With the location-default setting, the field is pre-filled with the last location
             // used.
-            if (helper.SystemSettings.HT_LocationDefault == Setting_Location)
+            if (helper.SystemSettings.HT_LocationDefault == ContinuedEntry)
             {
                 LocationEdit.Text = locationCodeDefault;
             }
@@ -1894,28 +1894,28 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 case ActivityStatus.ArticleInput:
                     if (articleInputMode == InputMode.Inquiry)
                     {
-                        targetItem = (int)ScannerTargetes.Item_stock;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.ArticleCode;
                     }
                     else if (articleInputMode == InputMode.Keyin)
                     {
-                        targetItem = (int)ScannerTargetes.Item_keycode;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.Keycode;
                     }
                     else
                     {
-                        targetItem = (int)ScannerTargetes.Item_article;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.Keycode;
                     }
                     break;
                 case ActivityStatus.Lot1Input:
-                    targetItem = (int)ScannerTargetes.Item_lot1;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Lot1;
                     break;
                 case ActivityStatus.Lot2Input:
-                    targetItem = (int)ScannerTargetes.Item_lot2;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Lot2;
                     break;
                 case ActivityStatus.LocationInput:
-                    targetItem = (int)ScannerTargetes.Item_location;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Location;
                     break;
                 case ActivityStatus.QuantityInput:
-                    targetItem = (int)ScannerTargetes.Item_quantity;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Quantity;
                     break;
                 default:
                     break;
@@ -1943,7 +1943,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             if (UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
                 stockCond.LocationCodeEqual = resultDetail.Location.LocationCode;
 
-            var stocks = CommonFunc.Stock_Search(helper.LoginStatus, stockCond);
+            var stocks = ZSAPIAccess.Stock_Search(helper.LoginStatus, stockCond);
             stockStatusList = new List<StockStatus>();
             foreach (var stock in stocks.Results)
             {
@@ -2026,11 +2026,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         private void DispLabel()
         {
             // 品目
-            ArticleTitleLabel.Text = ItemName.Instance[Items.Item_C0118];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
             // ロット１
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Item_C0119];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
             // ロット２
-            Lot2TitleLabel.Text = ItemName.Instance[Items.Item_C0120];
+            Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
 
             // ロケーション

@@ -9,13 +9,11 @@ using Android.Widget;
 using GridLayout = AndroidX.GridLayout.Widget.GridLayout;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.DataModel.Result;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Helper;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using static MelleLix.ZaikoSuite.Xamarin.Droid.Common.Constants;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
 {
@@ -61,7 +59,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
       try
       {
         //拠点情報取得
-        var warehouses = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+        var warehouses = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
         if (warehouses.Count == 1)
         {
           throw new Exception(ErrInfo.ErrCode.ERR_CODE_WAREHOUSE_NOT_SELECTT.ToString());
@@ -201,7 +199,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
       // 出荷確定伝票
       var slipNo = new SlipNo(TargetSlipNoEdit.Text);
       // 入荷確定伝票情報取得
-      var arrivalSlip = CommonFunc.Arrival_CopyFromShipmentResult(helper.LoginStatus, slipNo);
+      var arrivalSlip = ZSAPIAccess.Arrival_CopyFromShipmentResult(helper.LoginStatus, slipNo);
       // The shipment must also be convertible into an arrival slip with at least one detail.
       // Otherwise the slip number is rejected before the shipment itself is read.
       if (arrivalSlip == null || arrivalSlip.Details.Count == 0)
@@ -209,7 +207,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         throw new Exception(ErrInfo.ErrCode.ERR_CODE_NO_SLIP_EXISTENCE.ToString());
       }
       // 出荷確定伝票情報取得
-      var tmpSlip = CommonFunc.Shipment_ResultSelect(helper.LoginStatus, slipNo);
+      var tmpSlip = ZSAPIAccess.Shipment_ResultSelect(helper.LoginStatus, slipNo);
       if (tmpSlip == null || tmpSlip.Details.Count == 0)
       {
         throw new Exception(ErrInfo.ErrCode.ERR_CODE_NO_SLIP_EXISTENCE.ToString());
@@ -495,12 +493,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
     protected override void RegistHT()
     {
       // 受許登録伝票オブジェクトを作成
-      shipmentSlip.SlipDate = CommonFunc.Helper_GetSystemDateTime(helper.LoginStatus).Date;
-      shipmentSlip.InputMethod = ResultInputMethod.HT;
+      shipmentSlip.SlipDate = ZSAPIAccess.Helper_GetSystemDateTime(helper.LoginStatus).Date;
+      shipmentSlip.InputMethod = ResultInputMethod.Mobile;
       shipmentSlip.Account = this.helper.LoginStatus.Account.Clone() as Account;
 
       // 入荷確定登録
-      CommonFunc.Arrival_ResultAddFromShipment(helper.LoginStatus, shipmentSlip);
+      ZSAPIAccess.Arrival_ResultAddFromShipment(helper.LoginStatus, shipmentSlip);
       // Beeps only after the registration call returns; an exception skips the beep and the reset
       // below.
       DeviceService.Instance.BeepRegist();

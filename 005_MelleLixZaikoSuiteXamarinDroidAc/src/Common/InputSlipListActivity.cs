@@ -15,13 +15,11 @@ using Android.Util;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Framework.Helper;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using Application = MelleLix.ZaikoSuite.Framework.Application;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using MelleLix.ZaikoSuite.DataModel.Data;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
@@ -159,7 +157,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
             {
                 // In the result modes any earlier stock selection is cleared before the base
                 // OnCreate runs, so no stale detail is treated as selected.
-                Application.Instance.DataStore["Q_Stock"] = null;
+                Framework.Application.Instance.DataStore["Q_Stock"] = null;
             }
             base.OnCreate(savedInstanceState);
         }
@@ -194,17 +192,17 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
                         {
                             // The list is taken from the shared data store only when present;
                             // otherwise the empty list from construction stays.
-                            if (Application.Instance.DataStore["Q_SlipDetailList"] != null)
+                            if (Framework.Application.Instance.DataStore["Q_SlipDetailList"] != null)
                             {
-                                var slipResultList = Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail>;
+                                var slipResultList = Framework.Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail>;
                                 this.SlipResultList = slipResultList;
                             }
                         }
                         else if (operatingMode == Mode.ShipmentResult)
                         {
-                            if (Application.Instance.DataStore["Q_SlipDetailList"] != null)
+                            if (Framework.Application.Instance.DataStore["Q_SlipDetailList"] != null)
                             {
-                                var slipResultList = Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail>;
+                                var slipResultList = Framework.Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail>;
                                 this.SlipResultList = slipResultList;
                             }
                         }
@@ -829,7 +827,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
                             }
                             DeviceService.Instance.BeepOK();
                             //ここで返却データリストを入れる
-                            Application.Instance.DataStore["Q_SlipDetail"] = selectedSlipDetail;
+                            Framework.Application.Instance.DataStore["Q_SlipDetail"] = selectedSlipDetail;
                             SetResult(Result.Ok);
                             Finish();
                             Task.Delay(300).Wait();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Android.App;
-using Android.Preferences;
 using Android.Widget;
 using Android.Views;
 using Android.Text;
@@ -11,22 +10,16 @@ using Android.Runtime;
 
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.DataModel.Template;
 
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using Java.Lang.Reflect;
 using Square.Picasso;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Framework;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.DataModel.Setting;
-using static Java.Util.Jar.Attributes;
 using Android.Graphics;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using System.Threading.Tasks;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Controls;
-using Android.Hardware.Display;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
 {
@@ -212,7 +205,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
             ErrInfo.ErrCode err = ErrInfo.Code(errMessage);
             // A recognised error code replaces the whole text with its standard message. The login
             // checks below then test that replaced text.
-            if (err != Common.ErrInfo.ErrCode.None)
+            if (err != ErrInfo.ErrCode.None)
             {
                 errMessage = errInfo.Message(err);
             }

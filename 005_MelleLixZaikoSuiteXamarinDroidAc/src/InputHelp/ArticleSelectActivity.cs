@@ -16,6 +16,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 
 using Square.Picasso;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp

@@ -11,7 +11,6 @@ using Android.Content.PM;
 using Android.Graphics;
 
 using MelleLix.ZaikoSuite.Framework;
-using MelleLix.ZaikoSuite.DataModel.Sync;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
@@ -20,7 +19,6 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using Square.Picasso;
 using System.IO;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Common.Types;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
 {
@@ -77,7 +75,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
 
             // The year-month switch is offered only for yyyyMMdd_yyyyMM; for other types it stays
             // hidden and keeps the value set below.
-            if (DateType != DateFormatingType.yyyyMMdd_yyyyMM)
+            if (DateType != DateFormatingType.YearMonth2)
             {
                 monthSwitch.Visibility = ViewStates.Gone;
             }
@@ -85,7 +83,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
             // This runs after the CheckedChange handler is attached, so turning the switch on here
             // hides the day spinner at once. Leaving it off raises no event, and the day spinner
             // stays visible.
-            monthSwitch.Checked = DateType == DateFormatingType.yyyyMM;
+            monthSwitch.Checked = DateType == DateFormatingType.YearMonth1;
 
             var builder = new AndroidX.AppCompat.App.AlertDialog.Builder(Activity, Resource.Style.AlertDialogNoMinTheme);
             builder.SetPositiveButton("OK", (s, a) =>

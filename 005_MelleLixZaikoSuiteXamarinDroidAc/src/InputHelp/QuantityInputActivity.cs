@@ -7,17 +7,13 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
-using MelleLix.ZaikoSuite.ComLib.Utility;
 using MelleLix.ZaikoSuite.DataModel;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using MelleLix.ZaikoSuite.ReceiptData.ViewModel;
-using MelleLix.ZaikoSuite.DataModel.Common.Entity;
 using Android.Text;
 using Android.Views.InputMethods;
 using static Android.Widget.TextView;
-using Android.Net;
 using System.Threading.Tasks;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp

@@ -19,6 +19,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
     using MelleLix.ZaikoSuite.Framework.Definition;
     using MelleLix.ZaikoSuite.Xamarin.Common;
+    using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+    using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
     using MelleLix.ZaikoSuite.DataModel.Common;
     using MelleLix.ZaikoSuite.DataModel.Slip;
     using MelleLix.ZaikoSuite.DataModel.Stock;
@@ -330,7 +332,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
                         var inventorySearchCondition = new InventorySearchCondition();
                         inventorySearchCondition.State = InventoryState.Wip;
                         inventorySearchCondition.Warehouse = helper.LoginStatus.Warehouse;
-                        var retInventory = CommonFunc.Inventory_SearchSummary(helper.LoginStatus, inventorySearchCondition);
+                        var retInventory = ZSAPIAccess.Inventory_SearchSummary(helper.LoginStatus, inventorySearchCondition);
                         // With no work-in-progress count, the page shows error EC_520 and closes.
                         if (retInventory.ResultCount <= 0)
                         {
@@ -343,7 +345,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
                         if (!retInventory.Results[0].IsTargetZonesAll) { isInventoryTargetLimited = true; }
 
                         // 在庫状態リスト取得
-                        stockStatusList = CommonFunc.StockStatus_GetList(helper.LoginStatus);
+                        stockStatusList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -1069,7 +1071,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
 
                     case EL_INPUT_CHANGE:
                         // 入力に応じて次行品目入力表示切り替え
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -1871,7 +1873,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
             // IsExclude carries the overwrite choice from RegistInventory. true means the count
             // entered on the handheld replaces the stored HT count, and false means it is added to
             // that count.
-            CommonFunc.Inventory_RegistDetail_Mobile(helper.LoginStatus,
+            ZSAPIAccess.Inventory_RegistDetail_Mobile(helper.LoginStatus,
                             slipNo,
                             sku, helper.LoginStatus.Warehouse.Code.CodeValue, resultDetail.Quantity, (resultDetail as InventorySlipDetail).IsExclude);
 
@@ -1924,8 +1926,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
 
         private void DispLabel()
         {
-            ArticleTitleLabel.Text = ItemName.Instance[Items.ItemId];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot1];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
             Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             if (!CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -2252,7 +2254,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
             sku.WarehouseCode = helper.LoginStatus.Warehouse.Code as WarehouseCode;
             sku.StockStatusCode = resultDetail.StockStatus.Code as StockStatusCode;
 
-            tmpDetail = CommonFunc.Inventory_GetSlipDetail(helper.LoginStatus,
+            tmpDetail = ZSAPIAccess.Inventory_GetSlipDetail(helper.LoginStatus,
                  slipNo,
                  sku);
 
@@ -2272,7 +2274,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
             sku.WarehouseCode = helper.LoginStatus.Warehouse.Code as WarehouseCode;
             sku.StockStatusCode = resultDetail.StockStatus.Code as StockStatusCode;
 
-            return CommonFunc.Inventory_ExcludedChk(helper.LoginStatus, slipNo, sku, helper.LoginStatus.Warehouse.Code.CodeValue);
+            return ZSAPIAccess.Inventory_ExcludedChk(helper.LoginStatus, slipNo, sku, helper.LoginStatus.Warehouse.Code.CodeValue);
         }
     }
 }

@@ -11,7 +11,6 @@ using Android.OS;
 using Android.Content;
 
 using MelleLix.ZaikoSuite.Framework;
-using MelleLix.ZaikoSuite.Framework.Data;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel;
 using MelleLix.ZaikoSuite.DataModel.Code;
@@ -23,13 +22,14 @@ using MelleLix.ZaikoSuite.DataModel.LabelPublication;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
+using BluetoothClient = MelleLix.ZaikoSuite.Maui.Platforms.BluetoothClient;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
 using Android.Graphics;
 using Android.Views;
-using AndroidX.AppCompat.Content.Res;
 using AndroidX.AppCompat.App;
 using Android.Graphics.Drawables;
 using Android;
@@ -282,7 +282,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                 LabelLayoutTextLabel.Text = "バーコード現品票 55x40mm";
             }
 
-            labelLayoutType = CommonFunc.GetProductTagLayoutType(LabelLayoutTextLabel.Text);
+            labelLayoutType = Xamarin.Common.CommonFunc.GetProductTagLayoutType(LabelLayoutTextLabel.Text);
             // The note about printing pack quantity shows only for the QR layout (type 1) when
             // that preference is on.
             PrintPackagedQuantityMessageLabel.Visibility = getVisibility(labelLayoutType == 1 && printPackageQuantityOnQRLabel, false);
@@ -593,7 +593,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                 throw new Exception(ErrInfo.ErrCode.SE0021.ToString());
             }
 
-            var articleList = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode);
+            var articleList = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
             // No match leaves an empty Article rather than null so later code reading Barcode does
             // not fail before the error is shown.
             if (articleList.Count == 0)
@@ -1012,7 +1012,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                     case EL_INPUT_CHANGE:
                         // The role type -1 is passed through to NextInputMode; the same check
                         // hides the switch button in EnableControls.
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, ((int)helper.LoginStatus.Account.Role.RoleType == -1));
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, ((int)helper.LoginStatus.Account.Role.RoleType == -1));
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -1041,7 +1041,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
 
         private void LabelLayout_ShowList()
         {
-            LayoutList = CommonFunc.GetProductTagLayoutList();
+            LayoutList = Xamarin.Common.CommonFunc.GetProductTagLayoutList();
 
             var arryList = LayoutList.ToArray();
 
@@ -1072,7 +1072,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
             labelLayoutName = LabelLayoutTextLabel.Text = LayoutList[e.Which];
 
             // Any layout type other than 1 is treated as the barcode layout (0).
-            if (CommonFunc.GetProductTagLayoutType(LayoutList[e.Which]) == 1)
+            if (Xamarin.Common.CommonFunc.GetProductTagLayoutType(LayoutList[e.Which]) == 1)
             {
                 labelLayoutType = 1;
             }
@@ -1813,7 +1813,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                     // command.
                     bool is2150 = printerName.Contains("2150");
                     bool is3150Ai = printerName.Contains("3150Ai");
-                    var byteData = CommonFunc.GetPaperSettingCommand(is2150, is3150Ai);
+                    var byteData = Xamarin.Common.CommonFunc.GetPaperSettingCommand(is2150, is3150Ai);
 
                     Android.Bluetooth.BluetoothAdapter btAdapterTask = Android.Bluetooth.BluetoothAdapter.DefaultAdapter;
                     Android.Bluetooth.BluetoothDevice device = btAdapterTask.GetRemoteDevice(printerMacAddress);
@@ -1826,11 +1826,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                     byte[] byteData;
                     if (labelLayoutType == 1)
                     {
-                        byteData = CommonFunc.GetQRcodeTagPrintCommand(tag, helper.LoginStatus.Warehouse, helper.SystemSettings, printPackageQuantityOnQRLabel);
+                        byteData = Xamarin.Common.CommonFunc.GetQRcodeTagPrintCommand(tag, helper.LoginStatus.Warehouse, helper.SystemSettings, printPackageQuantityOnQRLabel);
                     }
                     else
                     {
-                        byteData = CommonFunc.GetBacodeTagPrintCommand(tag);
+                        byteData = Xamarin.Common.CommonFunc.GetBacodeTagPrintCommand(tag);
                     }
 
                     Android.Bluetooth.BluetoothAdapter btAdapterTask = Android.Bluetooth.BluetoothAdapter.DefaultAdapter;
@@ -1894,7 +1894,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
         private void DispLabel()
         {
             ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot1];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
             Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             if (!CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))

@@ -10,6 +10,8 @@ using static AndroidX.AppCompat.App.AlertDialog;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.DataModel.Authorization;
 using MelleLix.ZaikoSuite.DataModel.Setting;
@@ -514,7 +516,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
             {
                 targetType = typeof(NinushiSelectActivity);
             }
-            else if (helper.LoginStatus.Account.Role.RoleType == BelongTo.System)
+            else if (helper.LoginStatus.Account.Role.RoleType == RoleType.Ninushi)
             {
                 helper.LoginStatus.Warehouse = helper.LoginStatus.Account.Warehouse;
                 targetType = typeof(MainMenuActivity);
@@ -704,10 +706,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
             string networkCredentialDomainName = preferences.GetString("NetworkCredentialDomainName", "");
 
             // ネットワークのデフォルトプロキシ設定
-            CommonFunc.SetWebProxyCredential(
+            ZSAPIAccess.SetWebProxyCredential(
                 userName: networkCredentialUserName,
                 password: networkCredentialPassword,
-                domain: networkCredentialDomainName
+                domainName: networkCredentialDomainName
                 );
 
             LoginStatus loginStatus = LoginStatus.GetEmpty();
@@ -738,7 +740,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
             }
 
             // ログイン情報からHT用のキーを作成してAPを作りに行く
-            loginStatus = CommonFunc.Login3(loginStatus);
+            loginStatus = ZSAPIAccess.Login3(loginStatus);
             // A null result is treated as bad credentials, and ExceptionHandling shows the
             // matching message.
             if (loginStatus == null)
@@ -767,7 +769,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                 // there is nowhere to work.
                 if (helper.LoginStatus.Account.Warehouse.Code == "")
                 {
-                    warehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+                    warehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
 
                     if (warehouseList.Count == 0)
                     {
@@ -776,7 +778,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                 }
 
                 // システム設定を取得
-                SystemSettings settings = CommonFunc.Setting_GetSystemSettings(loginStatus, CommonFunc.SystemSettingKeys());
+                SystemSettings settings = ZSAPIAccess.Setting_GetSystemSettings(loginStatus, CommonFunc.SystemSettingKeys());
                 helper.SystemSettings = settings;
 
                 // 数量の小数点を有効化する
@@ -1039,7 +1041,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
         {
             ISharedPreferences preferences = GetSharedPreferences("pref", FileCreationMode.Private);
             string serverAddress = preferences.GetString("ServerAddress", "");
-            CommonFunc.SetWcfUrl(serverAddress);
+            ZSAPIAccess.SetWcfUrl(serverAddress);
         }
 
         #endregion

@@ -4,6 +4,7 @@ using Android.App;
 using Android.OS;
 using Android.Widget;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
@@ -48,7 +49,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                 // SystemSettings means the next login has to load them again.
                 if (helper != null && helper.LoginStatus != null && helper.LoginStatus.Subscription.ID != "")
                 {
-                    CommonFunc.Logout(helper.LoginStatus);
+                    ZSAPIAccess.Logout(helper.LoginStatus);
                     helper.SystemSettings = null;
                 }
 

@@ -8,14 +8,11 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Utility;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Utility;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.DataModel.Terminal;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.DataModel.Authorization;
-using MelleLix.ZaikoSuite.DataModel.Exceptions;
-using MelleLix.ZaikoSuite.DataModel.Exceptions.Message;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Common;
@@ -67,7 +64,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
 
             // The dialog's item index is used directly as an index into this list, so the list
             // must not be reordered while the dialog is open.
-            subscriptionList = CommonFunc.Subscription_GetNinushiSyncList(helper.LoginStatus);
+            subscriptionList = ZSAPIAccess.Subscription_GetNinushiSyncList(helper.LoginStatus);
 
             if (mode == Mode.Login)
             {
@@ -171,7 +168,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     // The new session is created before the old one is ended. If Login3 throws,
                     // the old session is not logged out, but helper.LoginStatus is left holding
                     // the selected subscription.
-                    LoginStatus newLS = CommonFunc.Login3(helper.LoginStatus);
+                    LoginStatus newLS = ZSAPIAccess.Login3(helper.LoginStatus);
                     // マルチデバイスライセンスの数が0の場合は、ログアウトさせる
                     if (newLS.Subscription.MultiDeviceLicenseCount == 0)
                     {
@@ -186,7 +183,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                         // Puts the old subscription back on the shared status so that Logout ends
                         // the old consignor's session and not the new one.
                         ls.Subscription = currentSubscription;
-                        CommonFunc.Logout(ls);
+                        ZSAPIAccess.Logout(ls);
                     }
                     // From here on every call uses the new session.
                     helper.LoginStatus = newLS;
@@ -201,7 +198,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     // exists.
                     if (helper.LoginStatus.Account.Warehouse.Code == "")
                     {
-                        warehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+                        warehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
                         if (warehouseList.Count == 0)
                         {
                             throw new Exception(ErrInfo.ErrCode.S10005.ToString());
@@ -212,7 +209,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     #region システム設定から桁数設定を取得
                     // Settings are read with the new session, so the quantity format and the names
                     // below follow the selected consignor.
-                    SystemSettings systemSettings = CommonFunc.Setting_GetSystemSettings(newLS, CommonFunc.SystemSettingKeys());
+                    SystemSettings systemSettings = ZSAPIAccess.Setting_GetSystemSettings(newLS, CommonFunc.SystemSettingKeys());
 
                     helper.SystemSettings = systemSettings;
 

@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Widget;
 using System.Threading.Tasks;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
@@ -59,12 +60,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                 var userName = sp.GetString("NetworkCredentialUserName", "");
                 var passwordString = sp.GetString("NetworkCredentialPassword", "");
                 var domainName = sp.GetString("NetworkCredentialDomainName", "");
-                CommonFunc.SetWebProxyCredential(userName, passwordString, domainName);
+                ZSAPIAccess.SetWebProxyCredential(userName, passwordString, domainName);
 
                 //デバイス起動記録
                 var version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 var log = $"Android V{version}起動 ({Android.OS.Build.Manufacturer} {Android.OS.Build.Model} / OS {Android.OS.Build.VERSION.Release})";
-                CommonFunc.AccessLog_Write(log);
+                ZSAPIAccess.AccessLog_Write(log);
             }
             catch
             {

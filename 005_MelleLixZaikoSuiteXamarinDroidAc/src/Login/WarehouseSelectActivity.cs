@@ -9,10 +9,9 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using MelleLix.ZaikoSuite.DataModel.Exceptions;
-using MelleLix.ZaikoSuite.DataModel.Exceptions.Message;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,7 +62,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
 
             // Always reloaded from the current session, so the list reflects the current
             // consignor.
-            var localList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);     //ここでlist情報を保持する。
+            var localList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);     //ここでlist情報を保持する。
             if (helper.LoginStatus.Account.MembershipWarehouse.Count > 0)
             {
                 List<Warehouse> newlist = new List<Warehouse>();

@@ -105,12 +105,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
             {
                 // The Cloud edition never shows receiving, shipping or transfer, whatever the
                 // settings say.
-                if ((editionType != ApplicationEditionType.Cloud))
+                if ((editionType != ApplicationEditionType.PACKER))
                 {
                     // Inspection counts toward the receiving menu only on the Full edition. Any
                     // other receiving setting that is on is enough to show the row.
-                    var arrivalMenus = (helper.SystemSettings.ShowArrivalResult || (helper.SystemSettings.ShowArrivalInspection && editionType == ApplicationEditionType.Full) || helper.SystemSettings.ShowArrivalReturn || helper.SystemSettings.ShowArrivalWarehouse);
-                    var shipmentMenus = (helper.SystemSettings.ShowShipmentResult || (helper.SystemSettings.ShowShipmentInspection && editionType == ApplicationEditionType.Full) || helper.SystemSettings.ShowShipmentReturn || helper.SystemSettings.ShowShipmentWarehouse);
+                    var arrivalMenus = (helper.SystemSettings.ShowArrivalResult || (helper.SystemSettings.ShowArrivalInspection && editionType == ApplicationEditionType.INV) || helper.SystemSettings.ShowArrivalReturn || helper.SystemSettings.ShowArrivalWarehouse);
+                    var shipmentMenus = (helper.SystemSettings.ShowShipmentResult || (helper.SystemSettings.ShowShipmentInspection && editionType == ApplicationEditionType.INV) || helper.SystemSettings.ShowShipmentReturn || helper.SystemSettings.ShowShipmentWarehouse);
                     var transferMenus = (helper.SystemSettings.ShowLocationMove || helper.SystemSettings.ShowGeneralChange);
 
                     //入荷
@@ -296,10 +296,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                 else if (helper.LoginStatus.Account.Role.RoleType != DataModel.Master.RoleType.参照者 &&
                          helper.LoginStatus.Account.Role.RoleType != DataModel.Master.RoleType.未設定)
                 {
-                    if ((editionType != ApplicationEditionType.Cloud))
+                    if ((editionType != ApplicationEditionType.PACKER))
                     {
-                        var arrivalMenus = (helper.SystemSettings.ShowArrivalResult || (helper.SystemSettings.ShowArrivalInspection && editionType == ApplicationEditionType.Full) || helper.SystemSettings.ShowArrivalReturn || helper.SystemSettings.ShowArrivalWarehouse);
-                        var shipmentMenus = (helper.SystemSettings.ShowShipmentResult || (helper.SystemSettings.ShowShipmentInspection && editionType == ApplicationEditionType.Full) || helper.SystemSettings.ShowShipmentReturn || helper.SystemSettings.ShowShipmentWarehouse);
+                        var arrivalMenus = (helper.SystemSettings.ShowArrivalResult || (helper.SystemSettings.ShowArrivalInspection && editionType == ApplicationEditionType.INV) || helper.SystemSettings.ShowArrivalReturn || helper.SystemSettings.ShowArrivalWarehouse);
+                        var shipmentMenus = (helper.SystemSettings.ShowShipmentResult || (helper.SystemSettings.ShowShipmentInspection && editionType == ApplicationEditionType.INV) || helper.SystemSettings.ShowShipmentReturn || helper.SystemSettings.ShowShipmentWarehouse);
                         var transferMenus = (helper.SystemSettings.ShowLocationMove || helper.SystemSettings.ShowGeneralChange);
 
                         //入荷

@@ -12,10 +12,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
-using AndroidX.Core.Graphics.Drawable;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using XF = Xamarin.Forms;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
 {

@@ -5,6 +5,7 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
@@ -12,9 +13,7 @@ using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Framework.Exceptions;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using MelleLix.ZaikoSuite.Xamarin.Services.ErrorHandle;
 using Exception = System.Exception;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 

@@ -18,6 +18,7 @@ using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
@@ -149,7 +150,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                             this.StartActivityForResult(_intent, (int)RequestCode.SlipInput);
                             this.OverridePendingTransition(0, 0);
                         }));
-                    if (helper.SystemSettings.ShowArrivalInspection && _editionType == ApplicationEditionType.EnterpriseEdition)
+                    if (helper.SystemSettings.ShowArrivalInspection && _editionType == ApplicationEditionType.Enterprise)
                         _menus.Add(new Tuple<String, EventHandler>("入荷検品", (object s, EventArgs e) =>
                         {
                             menuDisableTemporary();
@@ -194,7 +195,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                             this.StartActivityForResult(_intent, (int)RequestCode.SlipInput);
                             this.OverridePendingTransition(0, 0);
                         }));
-                    if (helper.SystemSettings.ShowShipmentInspection && _editionType == ApplicationEditionType.EnterpriseEdition)
+                    if (helper.SystemSettings.ShowShipmentInspection && _editionType == ApplicationEditionType.Enterprise)
                         _menus.Add(new Tuple<String, EventHandler>("出荷検品", (object s, EventArgs e) =>
                         {
                             menuDisableTemporary();
@@ -344,7 +345,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
             if (helper.LoginStatus.Subscription.IsNinushiOptionValid)
             {
                 warehouseNameLabel.Text = helper.LoginStatus.Subscription.WarehouseCompanyName + "：" + helper.LoginStatus.Subscription.NinushiName;
-                if (helper.LoginStatus.Account.Role.RoleType == profiler.Foundation.Definition.RoleType.Administrator)
+                if (helper.LoginStatus.Account.Role.RoleType == DataModel.Master.RoleType.Ninushi)
                 {
                     accountNameLabel.Text = helper.LoginStatus.Account.ToString();
                 }
@@ -355,7 +356,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
             }
             else
             {
-                if (helper.LoginStatus.Account.Role.RoleType == profiler.Foundation.Definition.RoleType.Administrator)
+                if (helper.LoginStatus.Account.Role.RoleType == DataModel.Master.RoleType.Ninushi)
                 {
                     // Administrators have no warehouse line without the shipper option.
                     warehouseNameLabel.Visibility = ViewStates.Gone;

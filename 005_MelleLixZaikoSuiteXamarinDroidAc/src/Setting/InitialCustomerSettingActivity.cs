@@ -12,7 +12,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
+using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using Application = MelleLix.ZaikoSuite.Framework.Application;
 
@@ -119,7 +119,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
                 else
                 {
                     this.PartnerNameSettingText.SetTextColor(Color.Red);
-                    this.PartnerNameSettingText.Text = "台帳に登録されていない" + ItemName.Instance[Items.customer] + "です。" + ItemName.Instance[Items.customer] + "を変更してください。";
+                    this.PartnerNameSettingText.Text = "台帳に登録されていない" + ItemName.Instance[Items.Customer] + "です。" + ItemName.Instance[Items.Customer] + "を変更してください。";
                 }
             }
             else
@@ -162,9 +162,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             this.ConfirmTextView = this.FindViewById<TextView>(Resource.Id.ConfirmTextView);
             #endregion variable
 
-            this.TitleTextView.Text = ItemName.Instance[Items.customer] + "初期値";
-            this.SettingPartnerTitleTextView.Text = "設定済" + ItemName.Instance[Items.customer];
-            this.InitialPartnerEditText.Hint = ItemName.Instance[Items.customer] + "を入力";
+            this.TitleTextView.Text = ItemName.Instance[Items.Customer] + "初期値";
+            this.SettingPartnerTitleTextView.Text = "設定済" + ItemName.Instance[Items.Customer];
+            this.InitialPartnerEditText.Hint = ItemName.Instance[Items.Customer] + "を入力";
             this.RemarkTextView.Text = "";
 
             //イベントハンドラをセットする
@@ -308,7 +308,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
 
             AlertDialog.Builder builder = new AlertDialog.Builder(this, Resource.Style.ThemeOverlay_AppCompat_Dialog_Alert);
             builder.SetTitle("確認");
-            builder.SetMessage("設定済" + ItemName.Instance[Items.customer] + "をクリアしますか？");
+            builder.SetMessage("設定済" + ItemName.Instance[Items.Customer] + "をクリアしますか？");
             builder.SetPositiveButton(
                 "はい",
                 new EventHandler<DialogClickEventArgs>((s, a) =>

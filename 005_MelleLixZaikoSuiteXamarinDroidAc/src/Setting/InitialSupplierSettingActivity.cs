@@ -20,7 +20,7 @@ using BhtKey = MelleLix.ZaikoSuite.Xamarin.Droid.Services.BhtKey;
 using Item = MelleLix.ZaikoSuite.Framework.Definition.Items;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
+using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {

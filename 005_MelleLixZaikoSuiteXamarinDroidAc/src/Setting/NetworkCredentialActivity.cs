@@ -13,7 +13,6 @@ using Android.Text;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Droid.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting

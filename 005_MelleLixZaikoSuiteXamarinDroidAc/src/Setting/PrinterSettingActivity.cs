@@ -134,9 +134,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             SetEventHandler();
 
             //フッターメニューの背景色セット
-            SetFooterMenuBackColor(BackImageView, BackTextView, FooterColor.Red);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, FooterColor.Blue);
-            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, FooterColor.DarkGreen);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, 4);
 
             // On devices with a hardware keyboard, focus goes to the change button once it is
             // attached, so key input has a target.

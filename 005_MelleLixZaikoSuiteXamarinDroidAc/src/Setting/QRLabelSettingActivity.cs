@@ -64,8 +64,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             SetEventHandler();
 
             //フッターメニューの背景色セット
-            SetFooterMenuBackColor(BackImageView, BackTextView, FooterColor.Red);
-            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, FooterColor.DarkGreen);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, 4);
         }
 
         private void SetEventHandler()

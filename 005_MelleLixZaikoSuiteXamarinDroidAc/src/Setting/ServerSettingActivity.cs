@@ -5,6 +5,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using System;
 using System.Text;
 using System.Threading;
@@ -62,7 +63,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             }
 
             //フッターメニューの背景色セット
-            SetFooterMenuBackColor(BackImageView, BackTextView, FooterColor.Red);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
         }
 
         private void SetEventHandler()

@@ -9,6 +9,8 @@ using Android.Widget;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
@@ -234,7 +236,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // A failed lookup throws with the error code's name as the message.
                     // ExceptionHandling then turns that name back into a readable message through
                     // ErrInfo.Code.
-                    customer = CommonFunc.Customer_Select(helper.LoginStatus, new CustomerCode(strData));
+                    customer = ZSAPIAccess.Customer_Select(helper.LoginStatus, new CustomerCode(strData));
                     if (customer == null)
                     {
                         throw new Exception(ErrInfo.ErrCode.ERR_CODE00009.ToString());
@@ -537,7 +539,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             var errInfo = new ErrInfo();
             // A message that matches an error code name is replaced by that code's text.
             var code = ErrInfo.Code(errMessage);
-            if (code != ErrInfo.ErrCode.OK)
+            if (code != ErrInfo.ErrCode.None)
             {
                 errMessage = errInfo.Message(code);
             }

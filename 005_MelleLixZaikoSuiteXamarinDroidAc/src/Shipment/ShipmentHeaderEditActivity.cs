@@ -8,6 +8,8 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
@@ -58,11 +60,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         protected override void DispLabel()
         {
             //作業メニュー
-            if (slipType == (int)ShipmentResultSlipType.Normal)
+            if (slipType == (int)ShipmentResultSlipType.Pick)
             {
                 TitleLabel.Text = "出荷実績 - ヘッダ修正";
             }
-            else if (slipType == (int)ShipmentResultSlipType.CommissionSales)
+            else if (slipType == (int)ShipmentResultSlipType.Return)
             {
                 TitleLabel.Text = "出荷返品 - ヘッダ修正";
             }
@@ -344,7 +346,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             if (!isQuantityCountUp && tmpslip.Details.Count > 0)
             {
                 //サーバー明細ヘッダ情報を更新
-                CommonFunc.Shipment_ResultUpdateHeader_Mobile(helper.LoginStatus, tmpslip);
+                ZSAPIAccess.Shipment_ResultUpdateHeader_Mobile(helper.LoginStatus, tmpslip);
             }
 
             // Writing the edited slip back to Q_Slip is how the calling screen gets the new

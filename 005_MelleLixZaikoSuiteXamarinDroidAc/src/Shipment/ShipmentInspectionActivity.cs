@@ -5,26 +5,24 @@ using Android.App;
 using Android.OS;
 using Android.Content;
 using Android.Content.PM;
-using Android.Text.Method;
 using Android.Views.InputMethods;
 using Android.Views;
 using Android.Widget;
 using GridLayout = AndroidX.GridLayout.Widget.GridLayout;
 using Android.Graphics.Drawables;
-using AndroidX.AppCompat.Content.Res;
 using Android.Text;
 
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
-using MelleLix.ZaikoSuite.Framework.Communication;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Stock;
-using MelleLix.ZaikoSuite.DataModel.Result;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using MelleLix.ZaikoSuite.DataModel.SearchCondition;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
@@ -32,7 +30,6 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using System.Threading.Tasks;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
-using static MelleLix.ZaikoSuite.Xamarin.Common.CommonFunc;
 using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
@@ -650,7 +647,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // StartInspection uses the slip straight from DataStore. A missing slip would fail
             // here.
             StartInspection(indicationSlip);
-            startTime = CommonFunc.Helper_GetSystemDateTime(helper.LoginStatus);
+            startTime = ZSAPIAccess.Helper_GetSystemDateTime(helper.LoginStatus);
 
 
             ArticleNameLabel.Ellipsize = TextUtils.TruncateAt.End;
@@ -679,7 +676,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     StockStatusEdit.Visibility = Android.Views.ViewStates.Gone;
                 }
             }
-            else if (indicationSlip.SlipType == ShipmentIndicationSlipType.WarehouseTransfer)
+            else if (indicationSlip.SlipType == ShipmentIndicationSlipType.Logi)
             {
                 // Warehouse transfer slips are marked in the title.
                 FindViewById<TextView>(Resource.Id.SearchSlipNoTitleTextView).Text += "（倉庫間）";
@@ -1087,7 +1084,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 }
 
                 //QRコードから品目有無検索
-                List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode);
+                List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
                 switch (result.Count)
                 {
                     // No article found: resultDetail gets an empty article before the error is
@@ -1295,7 +1292,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 品目検索
-            List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode);
+            List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
             if (result.Count == 0)
             {
                 throw new Exception(ErrCode.ERR_ARTICLE.ToString());
@@ -1868,7 +1865,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
 
                     case EL_INPUT_CHANGE:                   // 入力（切替）
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -2296,7 +2293,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             resultDetail.Lot2 = Lot2Edit.Text = "";
                             ArticleInputActivation();
                         }
-                        else if (Lot1BarType != (int)TraceType.ShortLotSerial)              //GS1以外かつロット1のみロットシリアルの場合、スキップ
+                        else if (Lot1BarType != (int)CommonInfo.BarcodeType.GS1128Format)              //GS1以外かつロット1のみロットシリアルの場合、スキップ
                         {
                             if (CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))      // ロット2
                             {
@@ -2394,7 +2391,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                                 resultDetail.Lot2 = Lot2Edit.Text = "";
                                 ArticleInputActivation();
                             }
-                            else if (Lot1BarType != (int)TraceType.ShortLotSerial && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))      // ロット2
+                            else if (Lot1BarType != (int)CommonInfo.BarcodeType.GS1128Format && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))      // ロット2
                             {
                                 resultDetail.Lot2 = Lot2Edit.Text = "";
                                 Lot2InputActivation(true);
@@ -2504,7 +2501,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                                 resultDetail.Lot2 = Lot2Edit.Text = "";
                                 ArticleInputActivation();
                             }
-                            else if (Lot1BarType != (int)TraceType.ShortLotSerial && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))      // ロット2
+                            else if (Lot1BarType != (int)CommonInfo.BarcodeType.GS1128Format && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))      // ロット2
                             {
                                 resultDetail.Lot2 = Lot2Edit.Text = "";
                                 Lot2InputActivation(true);
@@ -2942,7 +2939,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 // The slip is re-read from the server because its progress may have changed while
                 // the screen was away.
-                ShipmentIndicationSlip slip = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+                ShipmentIndicationSlip slip = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
                 if (slip == null)
                 {
                     throw new Exception(ErrCode.ERR_DATA_NOT_FOUND.ToString());
@@ -3169,9 +3166,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         /// </summary>
         private void DispLabel()
         {
-            ArticleTitleLabel.Text = ItemName.Instance[Items.Q_ARTICLE];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Q_LOT1];
-            Lot2TitleLabel.Text = ItemName.Instance[Items.Q_LOT2];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+            Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
 
             // 倉庫ロケーション
@@ -3654,7 +3651,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             SlipDetailSearchCondition cond = new SlipDetailSearchCondition();
             cond.SlipNo = indicationSlip.SlipNo.ToString();
             cond.KeyCode = article.Barcode.CodeValue;
-            List <ShipmentIndicationSlipDetail> list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+            List <ShipmentIndicationSlipDetail> list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
             // Re-querying the slip replaces detailList with this article's open details, or throws
             // before postProcess runs. Callers put their follow-up in postProcess so that it only
             // runs after the article is accepted.
@@ -3691,7 +3688,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // is allowed. An empty string is sent otherwise.
                 cond.Lot1 = (lot1 == "" && EnableBlankEnterLot1) ? null : lot1;
 
-                list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                 detailList = DetailExtractionLot1(list, lot1);
 
             }
@@ -3728,7 +3725,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 cond.Lot1 = (resultDetail.Lot == "" && EnableBlankEnterLot1) ? null : resultDetail.Lot;
                 cond.Lot2 = (lot2 == "" && EnableBlankEnterLot2) ? null : lot2;
 
-                list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                 detailList = DetailExtractionLot2(list, lot2);
 
             }
@@ -3756,7 +3753,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 // The location must exist in the logged-in warehouse, even when it matches the
                 // target.
-                if (CommonFunc.Location_Select(helper.LoginStatus, helper.LoginStatus.Warehouse.Code as WarehouseCode, location.Code as LocationCode) == null)
+                if (ZSAPIAccess.Location_Select(helper.LoginStatus, helper.LoginStatus.Warehouse.Code as WarehouseCode, location.Code as LocationCode) == null)
                 {
                     // ロケーションが見つかりません
                     throw new Exception(ErrCode.ERR_LOCATION.ToString());
@@ -3774,7 +3771,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 cond.Lot2 = (resultDetail.Lot2 == "" && EnableBlankEnterLot2) ? null : resultDetail.Lot2;
                 cond.LocationCode = location.Code.CodeValue;
 
-                list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                 detailList = DetailExtractionLocation(list, location.Code.CodeValue);
 
             }
@@ -3841,21 +3838,21 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 cond.Lot1 = (lot1 == "" && EnableBlankEnterLot1) ? null : lot1;
                 if(CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))
                 {
-                    list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                    list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                     detailList = DetailExtractionLot1(list, lot1);
                 }
 
                 cond.Lot2 = (lot2 == "" && EnableBlankEnterLot2) ? null : lot2;
                 if (CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                 {
-                    list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                    list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                     detailList = DetailExtractionLot2(list, lot2);
                 }
                
                 cond.LocationCode = location.Code.CodeValue;
                 if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
                 {
-                    list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                    list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                     detailList = DetailExtractionLocation(list, location.Code.CodeValue);
                 }
 
@@ -3864,7 +3861,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         || indicationSlip.SlipType != ShipmentIndicationSlipType.Normal)    //在庫状態
                 {
                     cond.StockStatusCode = status.Code.CodeValue;
-                    list = CommonFunc.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
+                    list = ZSAPIAccess.ShipmentIndication_SearchDetail2(helper.LoginStatus, cond);
                     detailList = DetailExtractionStockStatus(list, status.Code.CodeValue);
                 }
                 //在庫状態表示設定--END--
@@ -4250,7 +4247,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // word for "scheduled quantity" is replaced with "instruction quantity".
             ErrCode errCode = ErrInfo.Code(errMessage);
 
-            if (errCode != ErrCode.MSG_EMPTY)
+            if (errCode != ErrCode.None)
             {
                 errMessage = err.Message(errCode);
                 if(ex.Message == ErrCode.ERR_ALLOW_EXCEEDED_QUANTITY.ToString())
@@ -4338,7 +4335,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
             else
             {
-                ShipmentIndicationSlip ret = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+                ShipmentIndicationSlip ret = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
                 if (ret == null)
                 {
                     throw new Exception(ErrCode.ERR_DATA_NOT_FOUND.ToString());
@@ -4402,7 +4399,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // The instruction detail is re-read from the server. Reason, remark, sales parameters
             // and stock status are then taken from the instruction, not from what was typed.
-            ShipmentIndicationSlipDetail indDetail = CommonFunc.ShipmentIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ShipmentIndicationSlipDetail indDetail = ZSAPIAccess.ShipmentIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
 
             ResultSlipDetail slipDetail = resultDetail as ResultSlipDetail;
             slipDetail.RelatedSlipNo = indDetail.SlipNo;
@@ -4423,7 +4420,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             slipDetail.Article.Barcode.CodeValue = code;
 
             // 登録処理
-            ShipmentResultSlip slip = CommonFunc.Shipment_AddInspectionDetail(helper.LoginStatus, slipDetail, startTime,force);
+            ShipmentResultSlip slip = ZSAPIAccess.Shipment_AddInspectionDetail(helper.LoginStatus, slipDetail, startTime,force);
             if (slip != null)
             {
                 workingStatus = slip.WorkingStatus;
@@ -4439,7 +4436,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // A shortage completion needs only the slip and detail numbers. Nothing typed on
             // screen is sent.
-            ShipmentResultSlip slip = CommonFunc.Shipment_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ShipmentResultSlip slip = ZSAPIAccess.Shipment_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
             if (slip != null)
             {
                 workingStatus = slip.WorkingStatus;

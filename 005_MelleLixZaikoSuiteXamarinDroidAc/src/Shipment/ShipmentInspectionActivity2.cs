@@ -21,6 +21,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
     using MelleLix.ZaikoSuite.Framework;
     using MelleLix.ZaikoSuite.Xamarin.Common;
+    using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+    using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
     using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
     using MelleLix.ZaikoSuite.DataModel.Common;
@@ -28,7 +30,6 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
     using MelleLix.ZaikoSuite.DataModel.Master;
     using MelleLix.ZaikoSuite.DataModel.Code;
     using MelleLix.ZaikoSuite.DataModel.Setting;
-    using MelleLix.ZaikoSuite.DataModel.Sales;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
@@ -396,7 +397,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             this.StartInspection(this.indicationSlip);
 
-            startTime = CommonFunc.Helper_GetSystemDateTime(helper.LoginStatus);
+            startTime = ZSAPIAccess.Helper_GetSystemDateTime(helper.LoginStatus);
 
             ArticleNameLabel.Ellipsize = TextUtils.TruncateAt.End;
             ArticleNameLabel.SetMinLines(2);
@@ -412,7 +413,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 // The initial input mode follows the setting: article code when code search is on,
                 // otherwise barcode.
-                this.articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? Common.CommonInfo.InputMode.ArticleCode : Common.CommonInfo.InputMode.BarCode;
+                this.articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? Xamarin.Common.CommonInfo.InputMode.ArticleCode : Xamarin.Common.CommonInfo.InputMode.Barcode;
 
                 this.resultDetail = new ResultSlipDetail();
 
@@ -604,10 +605,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             #region Footer表示制御
 
             // メニュー背景
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)FooterMenu.Back);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, (int)FooterMenu.Assist);
-            SetFooterMenuBackColor(DoneImageView, DoneTextView, (int)FooterMenu.Done);
-            SetFooterMenuBackColor(SkipImageView, SkipTextView, (int)FooterMenu.Skip);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(DoneImageView, DoneTextView, 3);
+            SetFooterMenuBackColor(SkipImageView, SkipTextView, 4);
 
             // 在庫マイナス確認時はENTキーで続行する
             if(DeviceHasHardwareKeyboard)
@@ -926,9 +927,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // from the current result instead of being looked up again.
                 if(this.isInspectionWorking)
                 {
-                    if(CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, inputMode, resultDetail.Article))
+                    if(CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, resultDetail.Article))
                     {
-                        if(inputMode == CommonInfo.InputMode.BarCode)
+                        if(inputMode == CommonInfo.InputMode.Barcode)
                         {
                             resultDetail.Article.Barcode.CodeValue = qrGs1Data.barcode;
                         }
@@ -941,7 +942,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 }
                 else
                 {
-                    result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode, null);
+                    result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, null);
                 }
 
                 if(result.Count == 0)
@@ -1095,9 +1096,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             List<Article> result = new List<Article>();
             if(this.isInspectionWorking)
             {
-                if(CommonFunc.CheckArticleInspectionWorking(inputData, inputMode, resultDetail.Article))
+                if(CommonFunc.CheckArticleInspectionWorking(inputData, (Maui.Common.InputMode)inputMode, resultDetail.Article))
                 {
-                    if(inputMode == CommonInfo.InputMode.BarCode)
+                    if(inputMode == CommonInfo.InputMode.Barcode)
                     {
                         resultDetail.Article.Barcode.CodeValue = inputData;
                     }
@@ -1110,7 +1111,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
             else
             {
-                result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode, null);
+                result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, null);
             }
 
             if(result.Count == 0)
@@ -1294,7 +1295,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // Non-shipment slips always book stock status "00".
-            if(indicationSlip.SlipType == ShipmentIndicationSlipType.NotShipment)
+            if(indicationSlip.SlipType == ShipmentIndicationSlipType.Normal)
             {
                 resultDetail.StockStatus.Code.CodeValue = "00";
             }
@@ -1606,8 +1607,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
 
                     case EL_INPUT_CHANGE:
-                        articleInputMode = CommonFunc.NextInputMode(
-                            articleInputMode, helper.SystemSettings.DisplayArticleCode, true
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true
                         );
                         this.DisplayInputMode(articleInputMode, this.ArticleInputModeLabel, this.ArticleEdit);
                         ArticleInputActivation();
@@ -1999,7 +1999,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 this.workingStatus = (ResultWorkingStatus)savedInstanceState.GetInt(STATE_WorkingStatus, (int)this.workingStatus);
                 // If the slip was already fully posted before recreation, nothing is left to
                 // inspect, so the screen closes before restoring any state.
-                if(workingStatus == ResultWorkingStatus.PostingDone)
+                if(workingStatus == ResultWorkingStatus.Completed)
                 {
                     this.Finish();
                     return;
@@ -2038,7 +2038,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 this.targetIndicationDetail = Framework.Application.Instance.DataStore[STATE_TargetIndicationDetail] as IndicationSlipDetail;
 
                 // 最新の指示データを取得
-                ShipmentIndicationSlip slip = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, this.indicationSlip.SlipNo);
+                ShipmentIndicationSlip slip = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, this.indicationSlip.SlipNo);
                 if(slip == null)
                 {
                     throw new Exception(ErrCode.ErrNoIndicationData.ToString());
@@ -2263,7 +2263,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 全明細検品完了
-            if(workingStatus == ResultWorkingStatus.PostingDone)
+            if(workingStatus == ResultWorkingStatus.Completed)
             {
                 foreach(ShipmentIndicationSlipDetail detail in indicationSlip.Details)
                 {
@@ -2288,7 +2288,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 最新の指示データを取得
-            ShipmentIndicationSlip slip = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+            ShipmentIndicationSlip slip = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
             if(slip == null)
             {
                 throw new Exception(ErrCode.ErrNoIndicationData.ToString());
@@ -2403,18 +2403,18 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // Re-reads the single line from the server so a line finished on another terminal is
             // caught before booking twice.
-            ShipmentIndicationSlipDetail indicationDetail = CommonFunc.ShipmentIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ShipmentIndicationSlipDetail indicationDetail = ZSAPIAccess.ShipmentIndication_SelectDetail(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
 
             // 既に検品済みの場合
             if(indicationDetail.IsDone || indicationDetail.IsShortageDone)
             {
-                ShipmentIndicationSlip slip = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
+                ShipmentIndicationSlip slip = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, indicationSlip.SlipNo);
                 if(slip == null)
                 {
                     throw new Exception(ErrCode.ErrNoIndicationData.ToString());
                 }
 
-                if(slip.WorkingStatus == ResultWorkingStatus.PostingDone)
+                if(slip.WorkingStatus == ResultWorkingStatus.Completed)
                 {
                     throw new Exception(ErrCode.ErrInspectionDone.ToString());
                 }
@@ -2443,7 +2443,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             detail.Article = targetIndicationDetail.Article.Clone() as Article;
             detail.Article.Barcode.CodeValue = barcode;
 
-            ShipmentResultSlip resultSlip = CommonFunc.Shipment_AddInspectionDetail(helper.LoginStatus, detail, startTime, force);
+            ShipmentResultSlip resultSlip = ZSAPIAccess.Shipment_AddInspectionDetail(helper.LoginStatus, detail, startTime, force);
             if(resultSlip != null)
             {
                 // The returned working status drives RegistProcess; PostingDone means every line
@@ -2457,7 +2457,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         /// </summary>
         private void RegistHT_Shortage()
         {
-            ShipmentResultSlip resultSlip = CommonFunc.Shipment_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
+            ShipmentResultSlip resultSlip = ZSAPIAccess.Shipment_AddInspectionDetailShortage(helper.LoginStatus, indicationSlip.SlipNo.CodeValue, targetIndicationDetailNo);
             if(resultSlip != null)
             {
                 workingStatus = resultSlip.WorkingStatus;
@@ -2518,7 +2518,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void DispLabel()
         {
             // 品目
-            this.ArticleTitleLabel.Text = Framework.Definition.ItemName.Instance[Framework.Definition.Items.SearchItem];
+            this.ArticleTitleLabel.Text = Framework.Definition.ItemName.Instance[Framework.Definition.Items.Article];
 
             #region ロケーション
             if(!CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -2844,28 +2844,28 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // States without scanning (stock check, shortage, done) report Unkown, so scans there
             // are not tied to a field.
-            int targetItem = (int)CommonInfo.Items.Unkown;
+            int targetItem = (int)CommonInfo.ScannerTargetItem.NONE;
 
             // 各処理状態でスキャン対象を判別
             switch(activityStatus)
             {
                 case ActivityStatus.ArticleInput:
-                    if(articleInputMode == Common.CommonInfo.InputMode.ArticleCode)
+                    if(articleInputMode == Xamarin.Common.CommonInfo.InputMode.ArticleCode)
                     {
-                        targetItem = (int)CommonInfo.Items.StockSearchKey;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.ArticleCode;
                     }
                     else
                     {
-                        targetItem = (int)CommonInfo.Items.ArticleBarCode;
+                        targetItem = (int)CommonInfo.ScannerTargetItem.Keycode;
                     }
                     break;
 
                 case ActivityStatus.LocationInput:
-                    targetItem = (int)CommonInfo.Items.AllocateFromLocation;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Location;
                     break;
 
                 case ActivityStatus.QuantityInput:
-                    targetItem = (int)CommonInfo.Items.Quantity;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Quantity;
                     break;
             }
 

@@ -19,11 +19,12 @@ using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Detail;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using MsgInfo = MelleLix.ZaikoSuite.Maui.Common.MsgInfo;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using static MelleLix.ZaikoSuite.Framework.Definition.Definitions;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 {
@@ -101,7 +102,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             base.ActivityInit();
             try
             {
-                warehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+                warehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
 
                 TargetSlipNoInputActivation();
             }
@@ -155,10 +156,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             SetEventHandler();
 
             // フッターメニュー
-            SetFooterMenuBackColor(BackImageView, BackTextView, PressedMenu.Back);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, PressedMenu.Switch);
-            SetFooterMenuBackColor(PrevImageView, PrevTextView, PressedMenu.Prev);
-            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, PressedMenu.Confirm);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(PrevImageView, PrevTextView, 3);
+            SetFooterMenuBackColor(ConfirmImageView, ConfirmTextView, 4);
 
             // バーコード操作用
             if (DeviceHasHardwareKeyboard)
@@ -204,7 +205,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             else
                 IndicationSlipNoTitleLabel.Text = "指示No.";
 
-            OriginalNoTitleLabel.Text = ItemName.Instance[Items.OutlineManagementOfShippingRiaki];
+            OriginalNoTitleLabel.Text = ItemName.Instance[Items.OriginalNo_S];
         }
 
         private void SetEventHandler()
@@ -413,7 +414,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 伝票検索
-            ShipmentIndicationSlipSearchResult result = CommonFunc.ShipmentIndication_Search(helper.LoginStatus, condition);
+            ShipmentIndicationSlipSearchResult result = ZSAPIAccess.ShipmentIndication_Search(helper.LoginStatus, condition);
 
             // 外周No.で伝票が見つからなかったら
             if (result == null || result.ResultCount == 0)
@@ -426,7 +427,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // this searches "123".
                     condition.OriginalNoStart = condition.OriginalNoEnd = (originalNoSearchType != OriginalNoSearchType.TrimPreviousZero ? TargetSlipNoEdit.Text.TrimStart('0') : TargetSlipNoEdit.Text); //外周の0を省く
 
-                    result = CommonFunc.ShipmentIndication_Search(helper.LoginStatus, condition);
+                    result = ZSAPIAccess.ShipmentIndication_Search(helper.LoginStatus, condition);
 
                     if (result == null || result.ResultCount == 0)
                     {
@@ -436,7 +437,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         condition.OriginalNoStart = condition.OriginalNoEnd = TargetSlipNoEdit.Text;
                         condition.WorkingStatus = ResultWorkingStatus.Incomplete;
 
-                        result = CommonFunc.ShipmentIndication_Search(helper.LoginStatus, condition);
+                        result = ZSAPIAccess.ShipmentIndication_Search(helper.LoginStatus, condition);
 
                         if (result != null && result.ResultCount > 0)
                         {
@@ -457,7 +458,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // 未完了だけを修正 20171122
                     condition.WorkingStatus = ResultWorkingStatus.Incomplete;
 
-                    result = CommonFunc.ShipmentIndication_Search(helper.LoginStatus, condition);
+                    result = ZSAPIAccess.ShipmentIndication_Search(helper.LoginStatus, condition);
 
                     if (result != null && result.ResultCount > 0)
                     {
@@ -549,7 +550,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 伝票検索
-            result = CommonFunc.ShipmentReservation_Search(helper.LoginStatus, condition);
+            result = ZSAPIAccess.ShipmentReservation_Search(helper.LoginStatus, condition);
 
             // 外周No.で伝票が見つからなかったら
             if (result == null || result.ResultCount == 0)
@@ -568,7 +569,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     condition.OriginalNoStart = condition.OriginalNoEnd = searchtemp =
                         (originalNoSearchType != OriginalNoSearchType.TrimPreviousZero ? TargetSlipNoEdit.Text.TrimStart('0') : TargetSlipNoEdit.Text);
 
-                    result = CommonFunc.ShipmentReservation_Search(helper.LoginStatus, condition);
+                    result = ZSAPIAccess.ShipmentReservation_Search(helper.LoginStatus, condition);
 
                     if (result == null || result.ResultCount == 0)
                     {
@@ -581,7 +582,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         searchCondition.WorkWarehouse = helper.LoginStatus.Warehouse;
                         searchCondition.OriginalNoStart = searchCondition.OriginalNoEnd = TargetSlipNoEdit.Text;
                         searchCondition.SlipType = ShipmentResultSlipType.ShippingInstruction;
-                        ShipmentResultSlipSearchResult searchResult = CommonFunc.Shipment_ResultSearch(helper.LoginStatus, searchCondition);
+                        ShipmentResultSlipSearchResult searchResult = ZSAPIAccess.Shipment_ResultSearch(helper.LoginStatus, searchCondition);
 
                         if (searchResult != null && searchResult.ResultCount > 0)
                         {
@@ -616,7 +617,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // In slip-number mode the same result-slip check is keyed by slip number
                     // instead of original number.
                     searchCondition.SlipNoStart = searchCondition.SlipNoEnd = new SlipNo(TargetSlipNoEdit.Text);
-                    ShipmentResultSlipSearchResult searchResult = CommonFunc.Shipment_ResultSearch(helper.LoginStatus, searchCondition);
+                    ShipmentResultSlipSearchResult searchResult = ZSAPIAccess.Shipment_ResultSearch(helper.LoginStatus, searchCondition);
 
                     if (searchResult != null && searchResult.ResultCount > 0)
                     {
@@ -1007,7 +1008,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             ErrInfo errInfo = new ErrInfo();
             ErrInfo.ErrCode errorCode = ErrInfo.Code(errMessage);
-            if (errorCode != ErrInfo.ErrCode.NONE)
+            if (errorCode != ErrInfo.ErrCode.None)
             {
                 errMessage = errInfo.Message(errorCode);
             }
@@ -1232,7 +1233,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
                     else
                     {
-                        TargetNameLabel.Text = ItemName.Instance[Items.OutlineManagementOfShippingRiaki];
+                        TargetNameLabel.Text = ItemName.Instance[Items.OriginalNo_S];
                         // Original numbers may contain letters, so a text keyboard is used. Slip
                         // numbers use the numeric keypad.
                         TargetSlipNoEdit.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
@@ -1250,7 +1251,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
                     else
                     {
-                        TargetNameLabel.Text = ItemName.Instance[Items.OutlineManagementOfShippingRiaki];
+                        TargetNameLabel.Text = ItemName.Instance[Items.OriginalNo_S];
                         TargetSlipNoEdit.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
                     }
 
@@ -1340,7 +1341,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Slip"] = (ShipmentReservationSlip)slip;
 
                 // 通常出荷かつ数量カウントアップ検品が有効な場合は、数量カウントアップ用の画面へ遷移する
-                if ((slip as ShipmentReservationSlip).SlipType == ShipmentReservationSlipType.Normal
+                if ((slip as ShipmentReservationSlip).SlipType == ShipmentReservationSlipType.NormalShipment
                     && helper.SystemSettings.QuantityCountUpShipmentInspection
                     && CommonFunc.IsEnabledQuantityCountUp(helper.LoginStatus.Warehouse, helper.SystemSettings)
                     )
@@ -1429,7 +1430,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // The slip is read again so the status and details are current. The slip shown on the
             // page may be out of date.
-            slip = CommonFunc.ShipmentIndication_Select(helper.LoginStatus, slip.SlipNo);
+            slip = ZSAPIAccess.ShipmentIndication_Select(helper.LoginStatus, slip.SlipNo);
             if (slip == null)
             {
                 throw new Exception(ErrInfo.ErrCode.ERR_NO_MATCHING_INDICATION_SLIP.ToString());
@@ -1465,7 +1466,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 ShipmentResultSlipSearchCondition condition = new ShipmentResultSlipSearchCondition();
                 condition.IsSelectMode = true;
                 condition.IndicationSlipNoStart = condition.IndicationSlipNoEnd = slip.SlipNo;
-                ShipmentResultSlipSearchResult result = CommonFunc.Shipment_ResultSearch(helper.LoginStatus, condition);
+                ShipmentResultSlipSearchResult result = ZSAPIAccess.Shipment_ResultSearch(helper.LoginStatus, condition);
 
                 // A warning appears only when an existing result was started by another account. A
                 // restart by the same account goes straight through.
@@ -1499,7 +1500,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         /// </summary>
         private void ReservationInspectionStartCheck()
         {
-            ShipmentReservationSlip rslip = CommonFunc.ShipmentReservation_Select(helper.LoginStatus, slip.SlipNo);
+            ShipmentReservationSlip rslip = ZSAPIAccess.ShipmentReservation_Select(helper.LoginStatus, slip.SlipNo);
             if (rslip == null)
             {
                 throw new Exception(ErrInfo.ErrCode.ERR_NO_SLIP.ToString());
@@ -1529,7 +1530,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             // Start is first tried without force. A returned slip whose start account is another
             // user means someone else already began.
-            ShipmentReservationSlip rslip1 = CommonFunc.Shipment_StartPickReservation(helper.LoginStatus, slip.SlipNo, false);
+            ShipmentReservationSlip rslip1 = ZSAPIAccess.Shipment_StartPickReservation(helper.LoginStatus, slip.SlipNo, false);
             if (rslip1 != null && rslip1.Inspection1StartAccount.Code.CodeValue != helper.LoginStatus.Account.Code.CodeValue)
             {
                 bool force = false;
@@ -1538,7 +1539,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 ShowWarningMessage("作業開始済", MsgInfo.MakeShipmentReservationMessage(rslip1, ref force),
                     () =>
                     {
-                        rslip1 = CommonFunc.Shipment_StartPickReservation(helper.LoginStatus, slip.SlipNo, force);
+                        rslip1 = ZSAPIAccess.Shipment_StartPickReservation(helper.LoginStatus, slip.SlipNo, force);
                         // The slip from the forced start replaces the current one, so the
                         // inspection screen gets the state the server returned.
                         slip = rslip1;

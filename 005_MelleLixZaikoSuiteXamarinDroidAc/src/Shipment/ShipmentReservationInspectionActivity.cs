@@ -18,10 +18,11 @@ using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
-using Application = MelleLix.ZaikoSuite.Framework.Application;
 using GridLayout = AndroidX.GridLayout.Widget.GridLayout;
 using InputMode = MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo.InputMode;
 
@@ -184,7 +185,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             NextActivation(ActivityStatus.ArticleInput);
                             // Clears the list handed to the selection screen so it is not reused
                             // by the next search.
-                            Application.Instance.DataStore["Q_List"] = null;
+                            Framework.Application.Instance.DataStore["Q_List"] = null;
                         }
                         break;
 
@@ -288,7 +289,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             base.ActivityInit();
             // The slip comes from the shared data store and must be set before this screen opens.
-            reservationSlip = (ShipmentReservationSlip)Application.Instance.DataStore["Q_Slip"];
+            reservationSlip = (ShipmentReservationSlip)Framework.Application.Instance.DataStore["Q_Slip"];
             this.StartInspection(reservationSlip);
             this.ReservationNoTextView.Text = reservationSlip.SlipNo.ToString();
             this.ArticleNameLabel.Ellipsize = TextUtils.TruncateAt.End;
@@ -307,7 +308,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 this.StockStatusTitleLabel.Visibility = ViewStates.Gone;
                 this.StockStatusDispLabel.Visibility = ViewStates.Gone;
             }
-            else if(reservationSlip.SlipType == ShipmentReservationSlipType.FreeRegular)
+            else if(reservationSlip.SlipType == ShipmentReservationSlipType.Logi)
             {
                 // 倉庫間自由出荷はタイトルに追記
                 this.FindViewById<TextView>(Resource.Id.PickingSelectTextView).Text += "（倉庫間）";
@@ -325,7 +326,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 NextActivation(ActivityStatus.DetailSelect);
 
                 // 予約伝票から表示データ取得
-                targetReservationDetail = CommonFunc.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
+                targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
                 // If no unchecked line is left, the whole slip is already checked, so the screen
                 // closes.
                 if (targetReservationDetail == null)
@@ -609,7 +610,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     throw new Exception(ErrInfo.ErrCode.ERR_18.ToString());
                 }
 
-                var articles = CommonFunc.GetArticle(this.helper.LoginStatus, qrGs1Data.barcode, inputMode);
+                var articles = CommonFunc.GetArticle(this.helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
                 // No matching article clears the result article and raises ERR_55, which is shown
                 // as a wrong-shipment error.
                 if (articles.Count == 0)
@@ -670,13 +671,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     if (checkLot)
                     {
                         // ロット等入力処理は例外です
-                        this.LotInputSub(LotID.lot1, lot1, "", lot1r =>
+                        this.LotInputSub(LotID.Lot1, lot1, "", lot1r =>
                         {
                             try
                             {
                                 this.CheckInputLot1(lot1r);
 
-                                this.LotInputSub(LotID.lot2, chkLot2, "", lot2r =>
+                                this.LotInputSub(LotID.Lot2, chkLot2, "", lot2r =>
                                 {
                                     try
                                     {
@@ -737,11 +738,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         string lot1 = qrGs1Data.lot1 ?? "";
                         string chkLot2 = qrGs1Data.lot2 ?? "";
 
-                        this.LotInputSub(LotID.lot1, lot1, "", lot1r =>
+                        this.LotInputSub(LotID.Lot1, lot1, "", lot1r =>
                         {
                             try
                             {
-                                this.LotInputSub(LotID.lot2, chkLot2, "", lot2r =>
+                                this.LotInputSub(LotID.Lot2, chkLot2, "", lot2r =>
                                 {
                                     // 結果オブジェクトに保存
                                     this.resultDetail.Lot = lot1r;
@@ -839,7 +840,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 throw new Exception(ErrInfo.ErrCode.ERR_14.ToString());
             }
-            var articles = CommonFunc.GetArticle(this.helper.LoginStatus, inputData, inputMode);
+            var articles = CommonFunc.GetArticle(this.helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
             // No match raises ERR_55. More than one match only records the count and leaves the
             // article unset.
             if (articles.Count == 0)
@@ -1272,16 +1273,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     case EL_INPUT_CHANGE: // 切替、次へボタン
                         // Switches to the next article input mode. The hint names the other code
                         // type whenever the mode differs from the default set by the setting.
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
                         if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == InputMode.Barcode)
                         {
                             // 品目検索ONでコード入力からJAN入力へ変更
-                            this.InputEdit.Hint = "(" + ItemName.Instance[Items.品目コード] + ")";
+                            this.InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleCode] + ")";
                         }
                         else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == InputMode.ArticleCode)
                         {
                             // 品目検索OFFでJAN入力からコード入力へ変更
-                            this.InputEdit.Hint = "(" + ItemName.Instance[Items.JANコード] + ")";
+                            this.InputEdit.Hint = "(" + ItemName.Instance[Items.BarCode] + ")";
                         }
                         else { this.InputEdit.Hint = ""; }
 
@@ -1714,7 +1715,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 case ActivityStatus.LocationInput:
                     // Leaving from the first step ends the pick reservation on the server before
                     // closing. The slip is then no longer held by this screen.
-                    CommonFunc.Shipment_StopPickReservation(this.helper.LoginStatus, this.reservationSlip.SlipNo);
+                    ZSAPIAccess.Shipment_StopPickReservation(this.helper.LoginStatus, this.reservationSlip.SlipNo);
                     this.Finish();
                     break;
 
@@ -1727,7 +1728,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // With no location step, the article step is the first step, so Back also
                         // ends the reservation and closes.
-                        CommonFunc.Shipment_StopPickReservation(this.helper.LoginStatus, this.reservationSlip.SlipNo);
+                        ZSAPIAccess.Shipment_StopPickReservation(this.helper.LoginStatus, this.reservationSlip.SlipNo);
                         this.Finish();
                     }
                     break;
@@ -1925,8 +1926,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             savedInstanceState.PutInt(STATE_DetailIndex, DetailIndex);
             savedInstanceState.PutInt(STATE_DetailIndex_bak, DetailIndex_bak);
-            Application.Instance.DataStore[STATE_TargetReservationDetail] = targetReservationDetail;
-            Application.Instance.DataStore[STATE_TargetReservationDetail_bak] = targetReservationDetail_bak;
+            Framework.Application.Instance.DataStore[STATE_TargetReservationDetail] = targetReservationDetail;
+            Framework.Application.Instance.DataStore[STATE_TargetReservationDetail_bak] = targetReservationDetail_bak;
             savedInstanceState.PutBoolean(STATE_IsInspectionCompleted, isInspectionCompleted);
         }
         #endregion
@@ -1954,16 +1955,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 labelPackageQuantityString = savedInstanceState.GetString(STATE_LabelPackageQuantity, labelPackageQuantityString);
                 labelPackageQuantityStringLotInput = savedInstanceState.GetString(STATE_LabelPackageQuantityLotInput, labelPackageQuantityStringLotInput);
 
-                this.reservationSlip = (ShipmentReservationSlip)Application.Instance.DataStore["Q_Slip"];
+                this.reservationSlip = (ShipmentReservationSlip)Framework.Application.Instance.DataStore["Q_Slip"];
                 DetailIndex = savedInstanceState.GetInt(STATE_DetailIndex, DetailIndex);
                 DetailIndex_bak = savedInstanceState.GetInt(STATE_DetailIndex_bak, DetailIndex_bak);
 
-                targetReservationDetail = Application.Instance.DataStore[STATE_TargetReservationDetail] as ReservationSlipDetail;
-                targetReservationDetail_bak = Application.Instance.DataStore[STATE_TargetReservationDetail_bak] as ReservationSlipDetail;
+                targetReservationDetail = Framework.Application.Instance.DataStore[STATE_TargetReservationDetail] as ReservationSlipDetail;
+                targetReservationDetail_bak = Framework.Application.Instance.DataStore[STATE_TargetReservationDetail_bak] as ReservationSlipDetail;
 
                 // The slip is reloaded on restore. If it no longer exists, ERR_46 closes the
                 // screen.
-                ShipmentReservationSlip updatedSlip = CommonFunc.ShipmentReservation_Select(this.helper.LoginStatus, this.reservationSlip.SlipNo);
+                ShipmentReservationSlip updatedSlip = ZSAPIAccess.ShipmentReservation_Select(this.helper.LoginStatus, this.reservationSlip.SlipNo);
                 if (updatedSlip == null)
                 {
                     throw new Exception(ErrInfo.ErrCode.ERR_46.ToString());
@@ -2139,9 +2140,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         protected override void RegistHT()
         {
             ShowProgressIndicator = true;
-            Slip result = CommonFunc.Shipment_PickReservation(
+            Slip result = ZSAPIAccess.Shipment_PickReservation(
                 this.helper.LoginStatus,
-                this.reservationSlip.SlipNo, (this.targetReservationDetail as SlipDetail).DetailNo);
+                this.reservationSlip.SlipNo, (this.targetReservationDetail as SlipDetail).DetailNo, out _);
             ShowProgressIndicator = false;
 
             // A ShipmentResultSlip comes back only when the whole slip is done. The completed flag
@@ -2153,7 +2154,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 this.isInspectionCompleted = true;
 
                 // 倉庫間自由出荷は連携先伝票も登録することがある。
-                if (reservationSlip.SlipType == ShipmentReservationSlipType.FreeRegular
+                if (reservationSlip.SlipType == ShipmentReservationSlipType.Logi
                     && ShipmentResultSlip.EnabledConcurrentRegisterWarehouse(helper.SystemSettings, helper.LoginStatus.Warehouse, reservationSlip.TargetWarehouse))
                 {
                     ShowCompleteMessage2("検品完了", "全て検品済です\r\n\r\n\r\n対応する倉庫間入荷伝票も\r\n登録します", result.SlipNo, () =>
@@ -2173,7 +2174,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 再度、伝票情報の取得。
-            ShipmentReservationSlip updatedSlip = CommonFunc.ShipmentReservation_Select(this.helper.LoginStatus, this.reservationSlip.SlipNo);
+            ShipmentReservationSlip updatedSlip = ZSAPIAccess.ShipmentReservation_Select(this.helper.LoginStatus, this.reservationSlip.SlipNo);
             if (updatedSlip == null)
             {
                 throw new Exception(ErrInfo.ErrCode.ERR_46.ToString());
@@ -2187,7 +2188,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // Next/Previous rules measure from there again.
             this.DetailIndex = 0;
             // 予約伝票から表示データ取得
-            targetReservationDetail = CommonFunc.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
+            targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0, true);
             // At least one unchecked line must remain after a partial registration. If none comes
             // back, it is reported as ERR_46.
             if (targetReservationDetail == null)
@@ -2272,9 +2273,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
         private void DispLabel()
         {
-            this.ArticleTitleLabel.Text = ItemName.Instance[Items.品目来歴];
-            this.Lot1TitleLabel.Text = ItemName.Instance[Items.ロット];
-            this.Lot2TitleLabel.Text = ItemName.Instance[Items.ロット２];
+            this.ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            this.Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+            this.Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             if (!CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings))
             {
@@ -2397,12 +2398,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == InputMode.Barcode)
                     {
                         // 品目検索ONでコード入力からJAN入力へ変更
-                        InputEdit.Hint = "(" + ItemName.Instance[Items.品目コード] + ")";
+                        InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleCode] + ")";
                     }
                     else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == InputMode.ArticleCode)
                     {
                         // 品目検索OFFでJAN入力からコード入力へ変更
-                        InputEdit.Hint = "(" + ItemName.Instance[Items.JANコード] + ")";
+                        InputEdit.Hint = "(" + ItemName.Instance[Items.BarCode] + ")";
                     }
                     else { InputEdit.Hint = ""; }
                 }
@@ -2686,7 +2687,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void SkipSlipDetail(bool isFw)
         {
             // アンロケ以降は、対象品目が変われば新たな検品になるので、重複分のスキップはしない。（位置を瞬時に特定しにくく、熟練者向きの商品のため）
-            var next = CommonFunc.ShipmentReservation_SelectNextDetail(helper.LoginStatus, this.reservationSlip.SlipNo.ToString(), (targetReservationDetail as SlipDetail).DetailNo, isFw);
+            var next = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, this.reservationSlip.SlipNo.ToString(), (targetReservationDetail as SlipDetail).DetailNo, isFw);
 
             // 最後が検品済みだったときは、スルーして続行（入力はできなくなる）。
             if (next != null)

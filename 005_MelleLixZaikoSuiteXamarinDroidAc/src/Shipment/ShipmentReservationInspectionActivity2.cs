@@ -14,6 +14,8 @@ using AndroidX.Core.Widget;
 using Android.Graphics;
 using AndroidX.Camera.Lifecycle;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
@@ -26,7 +28,6 @@ using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using Android.Graphics.Drawables.Shapes;
-using static Android.Provider.CalendarContract;
 using System.Threading.Tasks;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
@@ -253,14 +254,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             try
             {
                 // 入力モードを初期化
-                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.articlecode : CommonInfo.InputMode.barcode;
+                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.Barcode;
                 resultDetail = new ResultSlipDetail();
 
                 // 実績選択アクティベーション
                 NextActivation(ActivityStatus.DetailSelect);
 
                 // ロケーションのみ入荷予定の先頭明細を選択
-                targetReservationDetail = CommonFunc.ShipmentReservation_SelectNextDetail(
+                targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(
                         helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0,
                         true);
 
@@ -571,7 +572,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 List<Article> selectedArticleMasterList = new List<Article>();
                 // Only the detail's own article is accepted. Any code that does not match it
                 // raises the not-found error, which is shown as a mis-shipment.
-                if (CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, inputMode, targetReservationDetail.Article))
+                if (CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, targetReservationDetail.Article))
                     selectedArticleMasterList.Add((targetReservationDetail.Article.Clone() as Article));
                 else // 品目が見つからなかった
                     throw new Exception(ErrInfo.ErrCode.ERRCODE_targetCommodity_residual_E_NOTFOUND.ToString());
@@ -587,7 +588,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         DecimalCheck(qty);
                         resultDetail.Quantity = qty;
 
-                        if (inputMode == CommonInfo.InputMode.ITFcode)
+                        if (inputMode == CommonInfo.InputMode.ITFCode)
                         {
                             if ((Code)resultDetail.Article.ITFCode1 == qrGs1Data.barcode)
                             {
@@ -614,7 +615,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 resultDetail.Lot = "";
                 resultDetail.Lot2 = "";
 
-                if (inputMode == CommonInfo.InputMode.ITFcode)
+                if (inputMode == CommonInfo.InputMode.ITFCode)
                     ArticleInputITFJANbowlData = qrGs1Data.barcode;
                 else
                     ArticleInputITFJANbowlData = "";
@@ -633,11 +634,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // Maximum input length depends on the mode: 32 by default, 50 for article code and JAN
             // bowl codes, and the article-name limit for name input.
             var articleCodeMaxLength = 32;
-            if (inputMode == CommonInfo.InputMode.articlecode)
+            if (inputMode == CommonInfo.InputMode.ArticleCode)
                 articleCodeMaxLength = 50;
-            else if (inputMode == CommonInfo.InputMode.articlename)
+            else if (inputMode == CommonInfo.InputMode.ArticleName)
                 articleCodeMaxLength = Article.MAX_LENGTH_NAME1;
-            else if (inputMode == CommonInfo.InputMode.JANbowlcode || inputMode == CommonInfo.InputMode.JANbowlcodeInput)
+            else if (inputMode == CommonInfo.InputMode.JANbowlCode || inputMode == CommonInfo.InputMode.JANbowlcodeInput)
                 articleCodeMaxLength = 50;
 
             if (inputData.Length > articleCodeMaxLength)
@@ -653,7 +654,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 Article blnkArticle = new Article();
                 selectedArticleMasterList.Add(blnkArticle);
             }
-            else if (CommonFunc.CheckArticleInspectionWorking(inputData, inputMode, targetReservationDetail.Article))
+            else if (CommonFunc.CheckArticleInspectionWorking(inputData, (Maui.Common.InputMode)inputMode, targetReservationDetail.Article))
                 selectedArticleMasterList.Add(targetReservationDetail.Article.Clone() as Article);
             else // 品目が見つからなかった
                 throw new Exception(ErrInfo.ErrCode.ERRCODE_targetCommodity_residual_E_NOTFOUND.ToString());
@@ -661,7 +662,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             ArticleSearchCount = selectedArticleMasterList.Count;
 
-            if (inputMode == CommonInfo.InputMode.ITFcodeInput || inputMode == CommonInfo.InputMode.JANbowlcode ||
+            if (inputMode == CommonInfo.InputMode.ITFcodeInput || inputMode == CommonInfo.InputMode.JANbowlCode ||
                 inputMode == CommonInfo.InputMode.JANbowlcodeInput)
                 ArticleInputITFJANbowlData = inputData;
             else
@@ -691,7 +692,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity3;
                         }
                     }
-                    else if (inputMode == CommonInfo.InputMode.JANbowlcode || inputMode == CommonInfo.InputMode.JANbowlcodeInput)
+                    else if (inputMode == CommonInfo.InputMode.JANbowlCode || inputMode == CommonInfo.InputMode.JANbowlcodeInput)
                     {
                         if ((Code)resultDetail.Article.JANbowlCode1 == inputData)
                         {
@@ -1030,11 +1031,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
                     case EL_INPUT_CHANGE:
                         // 入力モードの設定
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
 
-                        if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.barcode)
-                            InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleBarCode] + ")";
-                        else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.articlecode)
+                        if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.Barcode)
+                            InputEdit.Hint = "(" + ItemName.Instance[Items.BarCode] + ")";
+                        else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.ArticleCode)
                             InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleCode] + ")";
                         else
                             InputEdit.Hint = "";
@@ -1199,7 +1200,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     break;
                 case ActivityStatus.LocationInput:
                     // ピッキング中割当を終了する
-                    CommonFunc.Shipment_StopPickReservation(helper.LoginStatus, reservationSlip.SlipNo);
+                    ZSAPIAccess.Shipment_StopPickReservation(helper.LoginStatus, reservationSlip.SlipNo);
                     // 終了
                     this.Finish();
                     break;
@@ -1212,7 +1213,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
                     }
                     // ピッキング中割当を終了する
-                    CommonFunc.Shipment_StopPickReservation(helper.LoginStatus, reservationSlip.SlipNo);
+                    ZSAPIAccess.Shipment_StopPickReservation(helper.LoginStatus, reservationSlip.SlipNo);
                     // 終了
                     this.Finish();
                     break;
@@ -1368,7 +1369,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // The slip is fetched again so that the counter reflects inspections done while
                 // the activity was away. If the slip is gone, the screen closes through
                 // ExceptionHandling with closePage set.
-                var mdl = CommonFunc.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
+                var mdl = ZSAPIAccess.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
                 if (mdl == null)
                 {
                     throw new Exception(ErrInfo.ErrCode.ERRCODE_schedule_E_NOTOUT.ToString());
@@ -1468,7 +1469,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             var errInfo = new ErrInfo();
             var code = ErrInfo.Code(errMessage);
-            if (code != ErrInfo.ErrCode.SUCCESS)
+            if (code != ErrInfo.ErrCode.None)
             {
                 errMessage = errInfo.Message(code);
 
@@ -1509,7 +1510,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     else if (errMessage.Contains("ピッキング済み"))
                     {
                         // 予定明細を再取得
-                        var tmpResSlip = CommonFunc.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
+                        var tmpResSlip = ZSAPIAccess.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
                         if (tmpResSlip == null)
                         {
                             this.Finish();
@@ -1519,7 +1520,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                         resultDetail = new ResultSlipDetail();
                         SlipDetailClear();
-                        targetReservationDetail = CommonFunc.ShipmentReservation_SelectNextDetail(
+                        targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(
                         helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0,
                         true);
 
@@ -1547,8 +1548,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             try
             {
                 ShowProgressIndicator = true;
-                var result = CommonFunc.Shipment_PickReservation(helper.LoginStatus, reservationSlip.SlipNo,
-                                                            targetReservationDetail.DetailNo);
+                var result = ZSAPIAccess.Shipment_PickReservation(helper.LoginStatus, reservationSlip.SlipNo,
+                                                            targetReservationDetail.DetailNo, out _);
                 ShowProgressIndicator = false;
                 DeviceService.Instance.BeepLineEntry();
                 // 検品完了の画面遷移
@@ -1571,7 +1572,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
                     else // 最終明細でなければ、再度明細取得
                     {
-                        var tmpResSlip = CommonFunc.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
+                        var tmpResSlip = ZSAPIAccess.ShipmentReservation_Select(helper.LoginStatus, reservationSlip.SlipNo);
                         if (tmpResSlip == null)
                         {
                             throw new Exception(ErrInfo.ErrCode.ERRCODE_schedule_E_NOTOUT.ToString());
@@ -1585,7 +1586,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         SlipDetailClear();
                         // 先頭検品作業中の行を取得
                         DetailIndex = 0;
-                        targetReservationDetail = CommonFunc.ShipmentReservation_SelectNextDetail(
+                        targetReservationDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(
                                                     helper.LoginStatus, reservationSlip.SlipNo.ToString(), 0,
                                                   true);
                         if (targetReservationDetail == null)
@@ -1661,7 +1662,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         // 不変項目の表示
         private void DispLabel()
         {
-            ArticleTitleLabel.Text = ItemName.Instance[Items.ArticleHimban]; // "品目";
+            ArticleTitleLabel.Text = ItemName.Instance[Items.ArticleCode]; // "品目";
 
             // ロケーション立ち入り不可の場合はロケーション欄を非表示にして品目欄を大きく表示
             if (!CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -1765,9 +1766,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // 品目入力欄の補助ラベルをリセット
                 if (status == ActivityStatus.ArticleInput)
                 {
-                    if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.barcode)
-                        InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleBarCode] + ")";
-                    else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.articlecode)
+                    if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.Barcode)
+                        InputEdit.Hint = "(" + ItemName.Instance[Items.BarCode] + ")";
+                    else if (!helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.ArticleCode)
                         InputEdit.Hint = "(" + ItemName.Instance[Items.ArticleCode] + ")";
                     else
                         InputEdit.Hint = "";
@@ -1962,7 +1963,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // 入力欄、指示欄の表記
                     IndicationTitleLabel.Text = InputTitleLabel.Text = ArticleTitleLabel.Text;
 
-                    if (articleInputMode == CommonInfo.InputMode.barcode)
+                    if (articleInputMode == CommonInfo.InputMode.Barcode)
                         IndicationDispLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
                     else
                         IndicationDispLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
@@ -2000,7 +2001,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 case ActivityStatus.ArticleInput:
                     // 品目
-                    if (articleInputMode == CommonInfo.InputMode.articlecode)
+                    if (articleInputMode == CommonInfo.InputMode.ArticleCode)
                     {
                         // 直接入力
                         tmpItem = 3;
@@ -2045,7 +2046,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // Index and detail change only when a neighbour exists, so at either end the selection
             // stays the same.
-            var tmpSlipDetail = CommonFunc.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), targetReservationDetail.DetailNo, isFw);
+            var tmpSlipDetail = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, reservationSlip.SlipNo.ToString(), targetReservationDetail.DetailNo, isFw);
             if (tmpSlipDetail != null)
             {
                 if (isFw)

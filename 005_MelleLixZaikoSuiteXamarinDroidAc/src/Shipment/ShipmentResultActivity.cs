@@ -14,6 +14,8 @@ using Android.Widget;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
@@ -274,7 +276,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                             // The stored list is cleared so the next screen that reads this key
                             // does not see stale data.
-                            DataStore[Key_Q_List] = null;
+                            MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_List"] = null;
 
                             // OtherCode mode lasts for one article only; after a pick, input goes
                             // back to the configured default mode.
@@ -289,7 +291,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     case RequestCode.StockBrowse:
                         // The stock browser returns its selection through DataStore, not the
                         // result intent, so resultCode is not checked here.
-                        var stock = DataStore[Key_Q_Stock] as MelleLix.ZaikoSuite.DataModel.Stock.Stock;
+                        var stock = MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Stock"] as MelleLix.ZaikoSuite.DataModel.Stock.Stock;
                         if (stock != null && stock.Article.Barcode.CodeValue != "")
                         {
                             if (CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -453,7 +455,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         try
                         {
-                            stockStatusAllObjectList = CommonFunc.StockStatus_GetList(helper.LoginStatus);
+                            stockStatusAllObjectList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                         }
                         catch (Exception ex)
                         {
@@ -1020,10 +1022,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 });
 
                 slipDetail.Quantity = inQty;
-                var slip = CommonFunc.Shipment_ResultGetInitialSlip(helper.LoginStatus, MelleLix.ZaikoSuite.DataModel.Slip.ResultInputMethod.HandStaticDetail);
+                var slip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, MelleLix.ZaikoSuite.DataModel.Slip.ResultInputMethod.Mobile);
 
                 //緊急入力区分
-                slip.SlipType = DataModel.Slip.ShipmentResultSlipType.Emergency;
+                slip.SlipType = DataModel.Slip.ShipmentResultSlipType.Pick;
 
                 string customerCode = Intent.GetStringExtra(Intent_CustomerCode);
                 if (!String.IsNullOrEmpty(customerCode))
@@ -1052,7 +1054,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 //結果詳細追加
                 slipDetail.DetailNo = (count + 1);
-                CommonFunc.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, slipDetail);
+                ZSAPIAccess.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, slipDetail);
 
                 // 登録数カウンターアップ
                 count++;
@@ -1069,7 +1071,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 resultDetail = new ResultSlipDetail();
 
                 //ロケDefault
-                if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.Clear)
+                if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.ContinuedEntry)
                 {
                     resultDetail.Location = loc;
                     locationCodeDefault = loc.Code.CodeValue;
@@ -1125,9 +1127,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 DeviceService.Instance.BeepOK();
                 //List系が返って来る
-                var intent = new Intent(this, typeof(MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock.StockDetailActivity)).PutExtra(Intent_Mode, (int)MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo.ScreenMode.DisplayWithoutChangeStock);
-                DataStore[Key_Q_Warehouse] = helper.LoginStatus.Warehouse;
-                DataStore[Key_Q_Article] = resultDetail.Article;
+                var intent = new Intent(this, typeof(MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock.StockDetailActivity)).PutExtra(Intent_Mode, (int)MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock.StockDetailActivity.Mode.Select);
+                MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
+                MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
                 StartActivityForResult(intent, (int)RequestCode.StockBrowse);
 
                 OverridePendingTransition(0, 0);
@@ -1276,7 +1278,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     //品目入力変更
                     case EL_INPUT_CHANGE:
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode);
                         DisplayInputMode(articleInputMode,
                             ArticleInputModeLabel,
                             ArticleEdit);
@@ -1642,7 +1644,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     //未入力処理
                     case EL_SKIP:
-                        if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.Clear)
+                        if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.ContinuedEntry)
                         {
                             LocationEdit.Text = locationCodeDefault;
                         }
@@ -1975,7 +1977,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void LocationInputActivation()
         {
             //ロケ入力デフォルト有りならばデフォルト値を表示
-            if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.Clear)
+            if (helper.SystemSettings.HT_LocationDefault == MelleLix.ZaikoSuite.DataModel.Setting.HT_LocationDefault.ContinuedEntry)
             {
                 LocationEdit.Text = locationCodeDefault;
             }
@@ -2300,7 +2302,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             string registToken = $"{helper.LoginStatus.Subscription.ID}&{helper.LoginStatus.Account.ID.CodeValue}&{token}";
 
             //出荷HT結果入力
-            CommonFunc.Shipment_ResultAdd_Mobile(helper.LoginStatus, registToken);
+            ZSAPIAccess.Shipment_ResultAdd_Mobile(helper.LoginStatus, registToken);
         }
 
 
@@ -2345,10 +2347,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void DispLabel()
         {
             //リソースから取ってくる
-            ArticleTitleLabel.Text = MelleLix.ZaikoSuite.Framework.Definition.ItemName.Instance[MelleLix.ZaikoSuite.Framework.Definition.Items.Keycode];
+            ArticleTitleLabel.Text = MelleLix.ZaikoSuite.Framework.Definition.ItemName.Instance[MelleLix.ZaikoSuite.Framework.Definition.Items.KeyCode];
 
             //ロット1
-            Lot1TitleLabel.Text = MelleLix.ZaikoSuite.Framework.Definition.ItemName.Instance[MelleLix.ZaikoSuite.Framework.Definition.Items.Lot1];
+            Lot1TitleLabel.Text = MelleLix.ZaikoSuite.Framework.Definition.ItemName.Instance[MelleLix.ZaikoSuite.Framework.Definition.Items.Lot];
 
             //ロット2
             Lot2TitleLabel.Text = MelleLix.ZaikoSuite.Framework.Definition.ItemName.Instance[MelleLix.ZaikoSuite.Framework.Definition.Items.Lot2];
@@ -2739,7 +2741,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 在庫情報検索
-            DataModel.Common.StockSearchResult results = CommonFunc.Stock_Search(helper.LoginStatus, condition);
+            DataModel.Common.StockSearchResult results = ZSAPIAccess.Stock_Search(helper.LoginStatus, condition);
 
             // 在庫状態リスト作成
             stockStatusList = new List<MelleLix.ZaikoSuite.DataModel.Master.StockStatus>();

@@ -10,7 +10,8 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
@@ -231,7 +232,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 						// The count is taken first because the list screen may have removed lines.
 						count = shipmentResultSlip.Details.Count;
 
-						SlipDetail selDetail = Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_SlipDetail] as SlipDetail;
+						SlipDetail selDetail = Framework.Application.Instance.DataStore["Q_SlipDetail"] as SlipDetail;
 						if(selDetail != null && selDetail.Article.Barcode.CodeValue != "")
 						{
 							// A line chosen in the list screen is reloaded for quantity re-entry.
@@ -308,7 +309,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
 							// The selection is cleared so that a later return from the list
 							// without a choice does not reload the same line.
-							Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_SlipDetail] = null;
+							Framework.Application.Instance.DataStore["Q_SlipDetail"] = null;
 
 							urlBefore = imageUrl;
 
@@ -317,7 +318,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 						}
 						else
 						{
-							List<SlipDetail> details = Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_SlipDetailList] as List<SlipDetail>;
+							List<SlipDetail> details = Framework.Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail>;
 
 							// When nothing was chosen, the article panel is cleared only if the
 							// previously shown article and location pair is no longer on the slip,
@@ -1030,8 +1031,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				// 初回
 				if(shipmentResultSlip.Details.Count == 0)
 				{
-					shipmentResultSlip = CommonFunc.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Handy);
-					shipmentResultSlip.SlipType = ShipmentResultSlipType.二次元出荷;
+					shipmentResultSlip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+					shipmentResultSlip.SlipType = ShipmentResultSlipType.Pick;
 
 					String customerCode = Intent.GetStringExtra(Intent_CustomerCode);
 					if(!String.IsNullOrEmpty(customerCode))
@@ -1098,7 +1099,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				// The next line starts with the same location only when the Previous setting is
 				// on. locationCodeDefault below is updated either way and is still used as the
 				// fallback in AddDetail.
-				if(helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.Previous)
+				if(helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
 				{
 					resultDetail.Location = location;
 				}
@@ -1124,7 +1125,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			{
 				// Errors stop registration. Any remaining results are treated as stock warnings
 				// for the user to confirm.
-				List<SlipValidateResult> slipValidateResults = CommonFunc.Shipment_ResultValidate(helper.LoginStatus, shipmentResultSlip, false);
+				List<SlipValidateResult> slipValidateResults = ZSAPIAccess.Shipment_ResultValidate(helper.LoginStatus, shipmentResultSlip, false);
 
 				foreach(SlipValidateResult slipValidateResult in slipValidateResults)
 				{
@@ -1134,21 +1135,21 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 					}
 				}
 
-				List<CommonInfo.MessageInfo> errList = new List<CommonInfo.MessageInfo>();
+				List<Maui.Common.CommonInfo.MessageInfo> errList = new List<Maui.Common.CommonInfo.MessageInfo>();
 
 				if(slipValidateResults.Any())
 				{
 					// Warnings are grouped by matching substrings of the message text. Changes to
 					// the server's wording will change the grouping.
-					if(slipValidateResults.Any(x => x.Detail.Contains(ItemName.Instance[Items.販売可能数] + "を割り込み")))
+					if(slipValidateResults.Any(x => x.Detail.Contains(ItemName.Instance[Items.SafetyStock] + "を割り込み")))
 					{
-						errList.Add(new CommonInfo.MessageInfo { title = ItemName.Instance[Items.販売可能数] + "を割り込みます。", articles = 
-							slipValidateResults.Where(val => val.Detail.Contains(ItemName.Instance[Items.販売可能数] + "を割り込み")).Select(val => 
+						errList.Add(new Maui.Common.CommonInfo.MessageInfo { title = ItemName.Instance[Items.SafetyStock] + "を割り込みます。", articles = 
+							slipValidateResults.Where(val => val.Detail.Contains(ItemName.Instance[Items.SafetyStock] + "を割り込み")).Select(val => 
 								shipmentResultSlip.Details.First(x => x.DetailNo == val.DetaiNo).Article).ToList()});
 					}
 					if(slipValidateResults.Any(x => x.Detail.Contains("現品在庫がマイナス")))
 					{
-						errList.Add(new CommonInfo.MessageInfo { title = "現品在庫がマイナスになります。",    articles = 
+						errList.Add(new Maui.Common.CommonInfo.MessageInfo { title = "現品在庫がマイナスになります。",    articles = 
 							slipValidateResults.Where(val => val.Detail.Contains("現品在庫がマイナス")).Select(val => 
 								shipmentResultSlip.Details.First(x => x.DetailNo == val.DetaiNo).Article).ToList()});
 					}
@@ -1157,7 +1158,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 					if(slipValidateResults.Any(x => !x.Detail.Contains("有効在庫") &&
 						!x.Detail.Contains("現品在庫") && x.Detail.Contains("在庫がマイナス")))
 					{
-						errList.Add(new CommonInfo.MessageInfo { title = "在庫がマイナスになります。",                 articles = 
+						errList.Add(new Maui.Common.CommonInfo.MessageInfo { title = "在庫がマイナスになります。",                 articles = 
 							slipValidateResults.Where(val => !val.Detail.Contains("有効在庫") && 
 								!val.Detail.Contains("現品在庫") && val.Detail.Contains("在庫がマイナス")).
 							Select(val => 
@@ -1166,7 +1167,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 					if(slipValidateResults.Any(x =>
 						x.Detail.Contains("有効在庫がマイナス")))
 					{
-						errList.Add(new CommonInfo.MessageInfo { title = "有効在庫がマイナスになります。",            articles = 
+						errList.Add(new Maui.Common.CommonInfo.MessageInfo { title = "有効在庫がマイナスになります。",            articles = 
 							slipValidateResults.Where(val => val.Detail.Contains("有効在庫がマイナス")).Select( val => 
 								shipmentResultSlip.Details.First(x => x.DetailNo == val.DetaiNo).Article).ToList()});
 					}
@@ -1180,14 +1181,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				{
 					// The warning dialog reads its list from the DataStore. It is cleared on
 					// cancel, and by RegistHT on confirm.
-					Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_MessageList] = errList;
+					Framework.Application.Instance.DataStore["Q_MessageList"] = errList;
 
 					ShowStockMinusMessage("在庫マイナス", () =>
 					{
 						RegistHT();
 					}, () =>
 					{
-						Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_MessageList] = null;
+						Framework.Application.Instance.DataStore["Q_MessageList"] = null;
 						ArticleInputActivation();
 					});
 				}
@@ -1284,10 +1285,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				Services.DeviceService.Instance.BeepOK();
 
 				Intent intent = new Intent(this, typeof(InputSlipListActivity));
-				intent.PutExtra(Intent_Mode, (int)InputSlipListActivity.DispMode.Shipment);
+				intent.PutExtra(Intent_Mode, (int)InputSlipListActivity.Mode.ShipmentResult);
 				// The list screen receives the live Details list, not a copy, so its edits act on
 				// this slip.
-				Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_SlipDetailList] = shipmentResultSlip.Details;
+				Framework.Application.Instance.DataStore["Q_SlipDetailList"] = shipmentResultSlip.Details;
 
 				StartActivityForResult(intent, (int)RequestCode.SlipDetailBrowse);
 				OverridePendingTransition(0, 0);
@@ -1389,7 +1390,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 					case EL_SKIP:
 						// Skip reuses the last location only under the Previous setting. Otherwise
 						// it submits an empty location.
-						if(helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.Previous)
+						if(helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
 						{
 							LocationEdit.Text = locationCodeDefault;
 						}
@@ -1452,7 +1453,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 						ArticleInputProcess(ArticleEdit.Text, "");
 						break;
 					case EL_INPUT_CHANGE:
-						articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+						articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
 						DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
 
 						if(articleInputMode == CommonInfo.InputMode.Barcode)
@@ -1769,7 +1770,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
 			if(shipmentResultSlip != null)
 			{
-				Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_Slip] = shipmentResultSlip;
+				Framework.Application.Instance.DataStore["Q_Slip"] = shipmentResultSlip;
 			}
 		}
 
@@ -1789,9 +1790,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			count = savedInstanceState.GetInt(STATE_Count, count);
 			locationCodeDefault = savedInstanceState.GetString(STATE_LocationCodeDefault, locationCodeDefault);
 
-			if(Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_Slip] != null)
+			if(Framework.Application.Instance.DataStore["Q_Slip"] != null)
 			{
-				shipmentResultSlip = Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_Slip] as ShipmentResultSlip;
+				shipmentResultSlip = Framework.Application.Instance.DataStore["Q_Slip"] as ShipmentResultSlip;
 			}
 
 			count = shipmentResultSlip.Details.Count;
@@ -1900,7 +1901,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			ErrInfo errInfo = new ErrInfo();
 			ErrInfo.ErrCode errCode = ErrInfo.Code(errMessage);
 
-			if(errCode != ErrInfo.ErrCode.ERR_0000)
+			if(errCode != ErrInfo.ErrCode.None)
 			{
 				errMessage = errInfo.Message(errCode);
 			}
@@ -1933,16 +1934,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			{
 				// The slip is registered first; if it throws, nothing on screen is cleared and the
 				// slip remains for a retry.
-				CommonFunc.Shipment_ResultAdd(helper.LoginStatus, shipmentResultSlip);
+				ZSAPIAccess.Shipment_ResultAdd(helper.LoginStatus, shipmentResultSlip);
 
 				ArticleDispClear();
 				QuantityClear();
 				LocationDispLabel.Text = "";
 				LocationEdit.Text = "";
 
-				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_Slip] = null;
-				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_SlipDetail] = null;
-				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore[DataStoreNameDefine.Q_MessageList] = null;
+				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Slip"] = null;
+				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_SlipDetail"] = null;
+				MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_MessageList"] = null;
 
 				isEnabledNextEvent(true);
 				Services.DeviceService.Instance.BeepRegist();
@@ -2028,7 +2029,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		/// </summary>
 		private void DispLabel()
 		{
-			ArticleTitleLabel.Text = ItemName.Instance[Items.商品管理コード];
+			ArticleTitleLabel.Text = ItemName.Instance[Items.ArticleCode];
 
 			// 標準ロケ管理を行わない時ロケーションを非表示
 			if(!CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings))
@@ -2318,25 +2319,25 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				case ActivityStatus.ArticleInput:
 					if(articleInputMode == CommonInfo.InputMode.Barcode)
 					{
-						returnValue = (int)Framework.Definition.Items.バーコード;
+						returnValue = (int)Framework.Definition.Items.BarCode;
 						break;
 					}
 					else if(articleInputMode == CommonInfo.InputMode.ArticleCode)
 					{
-						returnValue = (int)Framework.Definition.Items.品目;
+						returnValue = (int)Framework.Definition.Items.Article;
 						break;
 					}
 					else
 					{
-						returnValue = (int)Framework.Definition.Items.品番;
+						returnValue = (int)Framework.Definition.Items.ArticleCode;
 						break;
 					}
 				case ActivityStatus.LocationInput:
-					returnValue = (int)Framework.Definition.Items.ロケーション;
+					returnValue = (int)Framework.Definition.Items.Location;
 					break;
 				case ActivityStatus.TotalQuantityInput:
 				case ActivityStatus.QuantityInput:
-					returnValue = (int)Framework.Definition.Items.数量;
+					returnValue = (int)Framework.Definition.Items.Quantity;
 					break;
 			}
 

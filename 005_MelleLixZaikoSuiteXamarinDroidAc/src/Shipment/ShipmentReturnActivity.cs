@@ -11,6 +11,8 @@ using Android.Graphics.Drawables;
 using Android.Text;
 
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Framework;
@@ -24,7 +26,6 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
-using Application = MelleLix.ZaikoSuite.Framework.Application;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 {
@@ -181,7 +182,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             }
                             // Clears the list handed to the selection screen once the choice is
                             // applied.
-                            Application.Instance.DataStore["Q_List"] = null;
+                            Framework.Application.Instance.DataStore["Q_List"] = null;
                             // The product-list mode is used only for one selection; afterwards the
                             // mode goes back to the setting's default.
                             if (articleInputMode == CommonInfo.InputMode.ProductsLists)
@@ -192,7 +193,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
 
                     case RequestCode.StockBrowse:
-                        var q_Stock = Application.Instance.DataStore["Q_Stock"] as Stock;
+                        var q_Stock = Framework.Application.Instance.DataStore["Q_Stock"] as DataModel.Stock.Stock;
                         if (q_Stock != null && q_Stock.Article.Barcode.CodeValue != "")
                         {
                             if (CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings)) Lot1Edit.Text = resultDetail.Lot = q_Stock.Lot;
@@ -317,7 +318,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 {
                     try
                     {
-                        stockStatusList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -400,10 +401,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // correction for location codes.
             LocationEdit.InputType = Android.Text.InputTypes.ClassText |Android.Text.InputTypes.TextVariationEmailAddress;
             SetEventHandler();
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)FunctionNo.Back);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, (int)FunctionNo.Switch);
-            SetFooterMenuBackColor(StdLocationImageView, StdLocationTextView, (int)FunctionNo.StdLocation);
-            SetFooterMenuBackColor(SkipImageView, SkipTextView, (int)FunctionNo.Skip);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(StdLocationImageView, StdLocationTextView, 3);
+            SetFooterMenuBackColor(SkipImageView, SkipTextView, 4);
             DispLabel();
             // 1 in the intent extra keeps the screen open after registering so a new slip can be
             // started; any other value closes it.
@@ -719,8 +720,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 slipDetail.Quantity = inQty;
 
                 // ワークファイルへ出力
-                ShipmentResultSlip slip = CommonFunc.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Scanning);
-                slip.SlipType = ShipmentResultSlipType.PushUse;
+                ShipmentResultSlip slip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                slip.SlipType = ShipmentResultSlipType.Return;
                 var customerCode = Intent.GetStringExtra(Intent_CustomerCode);
                 if (!string.IsNullOrEmpty(customerCode))
                 {
@@ -745,7 +746,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // Detail numbers start at 1 and follow the running count: the first line sent is
                 // 1, the fifth is 5.
                 slipDetail.DetailNo = count+ 1;
-                CommonFunc.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, slipDetail);
+                ZSAPIAccess.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, slipDetail);
 
                 // The counter is raised only after the server call returns, so a failed send
                 // leaves both the count and the next detail number unchanged.
@@ -765,7 +766,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 switch (helper.SystemSettings.HT_LocationDefault)
                 {
                     //　登録操作時、ロケーション表示が『スキャン毎に更新』の場合のみ退避を行う。
-                    case HT_LocationDefault.Updated:
+                    case HT_LocationDefault.ContinuedEntry:
                         resultDetail.Location = locationPrev;
                         locationCodeDefault = locationPrev.Code.CodeValue;
                         break;
@@ -816,8 +817,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 Intent intent = new Intent(this, typeof(StockDetailActivity));
                 // The stock screen reads its filter from the shared DataStore rather than from the
                 // intent.
-                Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
-                Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
+                Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
+                Framework.Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
                 StartActivityForResult(intent, (int)RequestCode.StockBrowse);
                 OverridePendingTransition(0, 0);
             }
@@ -924,7 +925,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     case EL_INPUT_CHANGE:
                         //入力方法を切り替え
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -1197,7 +1198,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         switch (helper.SystemSettings.HT_LocationDefault)
                         {
                             //　登録操作時、ロケーション表示が『スキャン毎に更新』の場合のみ退避された状態を継続する。
-                            case HT_LocationDefault.Updated:
+                            case HT_LocationDefault.ContinuedEntry:
                                 LocationEdit.Text = locationCodeDefault;
                                 break;
                                 //　その他の場合は空に変更する。
@@ -1430,7 +1431,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             switch (helper.SystemSettings.HT_LocationDefault)
             {
                    //　登録操作時、ロケーション表示が『スキャン毎に更新』の場合のみ退避された状態を継続する。
-                case HT_LocationDefault.Updated:
+                case HT_LocationDefault.ContinuedEntry:
                     // Under "Updated" the location field is prefilled with the last registered
                     // location; otherwise it always starts empty.
                     LocationEdit.Text = locationCodeDefault;
@@ -1611,7 +1612,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             var errinfo = new ErrInfo();
             // A known error code is replaced by its localised text.
             var eMsg = ErrInfo.Code(errMessage);
-            if (eMsg != ErrInfo.ErrCode.none)
+            if (eMsg != ErrInfo.ErrCode.None)
             {
                 errMessage = errinfo.Message(eMsg);
             }
@@ -1640,7 +1641,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         protected override void RegistHT()
         {
             string registToken = helper.LoginStatus.Subscription.ID + "&" + helper.LoginStatus.Account.ID.CodeValue + "&" + token;
-            CommonFunc.Shipment_ResultAdd_Mobile(helper.LoginStatus, registToken);
+            ZSAPIAccess.Shipment_ResultAdd_Mobile(helper.LoginStatus, registToken);
         }
 
         /// <summary>
@@ -1679,7 +1680,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void DispLabel()
         {
             ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot1];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
             Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             // Fields the warehouse does not use are hidden once here; EnableControls never shows
@@ -1970,21 +1971,21 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 case ActivityStatus.ArticleInput:
                     // Tells the scanner which field the next scan is for; stock status returns 0
                     // since it takes no scan.
-                    if (articleInputMode == CommonInfo.InputMode.ProductsLists) { targetItem = (int)DefinedKeys.K_LIST; }
-                    else if (articleInputMode == CommonInfo.InputMode.Code) { targetItem = (int)DefinedKeys.K_ARTICLE; }
-                    else { targetItem = (int)DefinedKeys.K_JKHA; }
+                    if (articleInputMode == CommonInfo.InputMode.ProductsLists) { targetItem = (int)CommonInfo.ScannerTargetItem.ArticleName; }
+                    else if (articleInputMode == CommonInfo.InputMode.Code) { targetItem = (int)CommonInfo.ScannerTargetItem.ArticleCode; }
+                    else { targetItem = (int)CommonInfo.ScannerTargetItem.Keycode; }
                     break;
                 case ActivityStatus.Lot1Input:
-                    targetItem = (int)DefinedKeys.K_LOT1;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Lot1;
                     break;
                 case ActivityStatus.Lot2Input:
-                    targetItem = (int)DefinedKeys.K_LOT2;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Lot2;
                     break;
                 case ActivityStatus.LocationInput:
-                    targetItem = (int)DefinedKeys.K_LOCATION;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Location;
                     break;
                 case ActivityStatus.QuantityInput:
-                    targetItem = (int)DefinedKeys.K_QUANTITY;
+                    targetItem = (int)CommonInfo.ScannerTargetItem.Quantity;
                     break;
                 default:
                     break;

@@ -12,18 +12,20 @@ using System.Threading.Tasks;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Master;
-using MelleLix.ZaikoSuite.DataModel.Post;
 using MelleLix.ZaikoSuite.DataModel.SearchCondition;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.DataModel.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using Android.OS;
+using Android.Runtime;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 {
@@ -380,7 +382,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // The full status list is loaded off the UI thread, and only errors are
                         // marshalled back. Failure closes the screen (closePage true).
-                        stockStatusAllObjectList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusAllObjectList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception exception)
                     {
@@ -913,8 +915,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 );
                 detail.Quantity = qty;
 
-                ShipmentResultSlip slip = CommonFunc.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Handy);
-                slip.SlipType = ShipmentResultSlipType.WarehouseTransferShipment;
+                ShipmentResultSlip slip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                slip.SlipType = ShipmentResultSlipType.WarehouseTransfer;
 
                 #region 倉庫間出荷先倉庫指定判定
                 // 倉庫間出荷先倉庫指定判定
@@ -949,7 +951,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // next attempt reuses that number.
                 detail.DetailNo = count + 1;
 
-                CommonFunc.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, detail);
+                ZSAPIAccess.Shipment_ResultAddDetail_Mobile(helper.LoginStatus, slip, detail);
                 count++;
                 // The counter shows three digits and stops at 999. Example: count 7 shows "007",
                 // and count 1200 shows "999". The real count keeps growing.
@@ -963,7 +965,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 // When the location default is on, the next line starts with this line's location,
                 // and Skip or LocationInputActivation fills it in again.
-                if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.Use)
+                if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
                 {
                     resultDetail.Location = location;
                     locationCodeDefault = location.Code.CodeValue;
@@ -1021,7 +1023,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             if (activityStatus == ActivityStatus.Lot1Input || activityStatus == ActivityStatus.Lot2Input || activityStatus == ActivityStatus.LocationInput)
             {
                 DeviceService.Instance.BeepOK();
-                Intent intent = new Intent(this, typeof(StockDetailActivity)).PutExtra(Intent_Mode, (int)StockDetailActivity.StockDetailMode.Stock);
+                Intent intent = new Intent(this, typeof(StockDetailActivity)).PutExtra(Intent_Mode, (int)StockDetailActivity.Mode.SelectIncludeQuantity);
                 MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
                 MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
                 StartActivityForResult(intent, (int)RequestCode.StockBrowse);
@@ -1178,7 +1180,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
                     case EL_INPUT_CHANGE:
                         // 切替操作より更新
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
                         // 入力方法表示
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
@@ -1480,7 +1482,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     case EL_SKIP:
                         // With the location default on, Skip reuses the last location. Otherwise
                         // it records an empty location.
-                        if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.Use)
+                        if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
                         {
                             LocationEdit.Text = locationCodeDefault;
                             LocationInputProcess(LocationEdit.Text, "");
@@ -1761,7 +1763,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void LocationInputActivation()
         {
             // The default location is refilled each time location input is entered.
-            if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.Use)
+            if (helper.SystemSettings.HT_LocationDefault == HT_LocationDefault.ContinuedEntry)
             {
                 LocationEdit.Text = locationCodeDefault;
             }
@@ -2106,7 +2108,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             ErrInfo clsErrInfo = new ErrInfo();
             ErrInfo.ErrCode sErrCode = ErrInfo.Code(errMessage);
             // Known error codes are replaced by their registered text.
-            if (sErrCode != ErrInfo.ErrCode.ITEM00)
+            if (sErrCode != ErrInfo.ErrCode.None)
             {
                 errMessage = clsErrInfo.Message(sErrCode);
             }
@@ -2138,7 +2140,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // registration picks up exactly the lines already sent under this token. If no line
             // was ever added, the token is still empty.
             string registToken = helper.LoginStatus.Subscription.ID + "&" + helper.LoginStatus.Account.ID.CodeValue + "&" + token;
-            CommonFunc.Shipment_ResultAdd_Mobile2(helper.LoginStatus, registToken);
+            ZSAPIAccess.Shipment_ResultAdd_Mobile2(helper.LoginStatus, registToken);
         }
 
         #region ハードキー押下処理
@@ -2203,7 +2205,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void DispLabel()
         {
             ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot1];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
             Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             // ロケーションを使わない場合
@@ -2576,7 +2578,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 searchCondition.LocationCodeEqual = resultDetail.Location.LocationCode;
             }
 
-            StockSearchResult result = CommonFunc.Stock_Search(helper.LoginStatus, searchCondition);
+            StockSearchResult result = ZSAPIAccess.Stock_Search(helper.LoginStatus, searchCondition);
             //在庫状態は重複せず、ロットが一致するものに絞る
             stockStatusList = new List<StockStatus>();
             foreach (MelleLix.ZaikoSuite.DataModel.Stock.Stock stock in result.Results)

@@ -15,7 +15,7 @@ using Android.Widget;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Common;
-using MelleLix.ZaikoSuite.Xamarin.Droid.UIControls;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.DataModel.Master;
 
@@ -57,9 +57,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
         protected override void ActivityInit()
         {
-            // The two false arguments are passed through to CommonFunc.Warehouse_GetList as given;
+            // The two false arguments are passed through to ZSAPIAccess.Warehouse_GetList as given;
             // the list includes the login warehouse, which is filtered out below.
-            List<Warehouse> allWarehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+            List<Warehouse> allWarehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
 
             // A single warehouse can only be the login warehouse itself, so no destination would
             // remain; NoData77 is raised instead of showing an empty picker.
@@ -313,7 +313,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             ErrInfo.ErrCode code = ErrInfo.Code(errMessage);
             // A message that is itself an error code name, such as the NoData66 thrown here, is
             // replaced by the readable text for that code.
-            if (code != ErrInfo.ErrCode.Normal)
+            if (code != ErrInfo.ErrCode.None)
             {
                 errMessage = errInfo.Message(code);
             }

@@ -9,6 +9,7 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
@@ -196,7 +197,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             DeviceService.Instance.BeepOK();
 
             //その他項目を引き継かないよう、倉庫間出荷で登録できる項目のみで再構築する
-            var tmpslip = CommonFunc.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.DisplayItemEdit);
+            var tmpslip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
 
             //倉庫間出荷伝票取引区分を設定
             tmpslip.SlipType = ShipmentResultSlipType.WarehouseTransfer;

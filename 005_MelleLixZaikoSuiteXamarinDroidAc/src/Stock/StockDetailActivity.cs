@@ -24,6 +24,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
     using MelleLix.ZaikoSuite.Framework;
     using MelleLix.ZaikoSuite.Framework.Definition;
     using MelleLix.ZaikoSuite.Xamarin.Common;
+    using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+    using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
     using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
@@ -361,7 +363,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                                 UnitTextView.Text = "";
                                 StockStatusTextView.Text = "";
 
-                                if (ApplicationDefinition.Edition.Type == ApplicationEditionType.StandardOption
+                                if (ApplicationDefinition.Edition.Type == ApplicationEditionType.Zaiko
                                     && helper.SystemSettings.ShipmentReservationEnabled)
                                 {
                                     // With no stock found, the switch stays hidden, since there
@@ -421,7 +423,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                                     }
                                 }
 
-                                if (ApplicationDefinition.Edition.Type == ApplicationEditionType.StandardOption
+                                if (ApplicationDefinition.Edition.Type == ApplicationEditionType.Zaiko
                                     && helper.SystemSettings.ShipmentReservationEnabled)
                                 {
                                     SwitchImageView.Visibility = getVisibility(true, true);
@@ -994,9 +996,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             SetEventHandler();
 
             // フッターメニュー
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)FooterMenu.Closed);
-            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, (int)FooterMenu.Stock);
-            SetFooterMenuBackColor(CopyImageView, CopyTextView, (int)FooterMenu.InputComp);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
+            SetFooterMenuBackColor(SwitchImageView, SwitchTextView, 2);
+            SetFooterMenuBackColor(CopyImageView, CopyTextView, 4);
         }
 
         /// <summary>
@@ -1219,7 +1221,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 LocationTitleLabel.SetTextColor(Color.White);
                 QuantityTitleLabel.SetTextColor(Color.White);
                 StockStatusTitleLabel.SetTextColor(Color.White);
-                QuantityTitleLabel.Text = ItemName.Instance[Items.STOCK_EXISTING_QUANTITY];
+                QuantityTitleLabel.Text = ItemName.Instance[Items.ExistingQuantity];
 
                 // Pairs each stored label ID with the result at the same index. This works because
                 // rows are always created in result order, starting at index 0, and each row adds
@@ -1243,7 +1245,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 LocationTitleLabel.SetTextColor(Color.Black);
                 QuantityTitleLabel.SetTextColor(Color.Black);
                 StockStatusTitleLabel.SetTextColor(Color.Black);
-                QuantityTitleLabel.Text = "(残)" + ItemName.Instance[Items.STOCK_EXISTING_QUANTITY];
+                QuantityTitleLabel.Text = "(残)" + ItemName.Instance[Items.ExistingQuantity];
 
                 foreach (var id in quantityLabelIDList)
                 {
@@ -1371,7 +1373,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             }
 
             // 部品文言
-            QuantityTitleLabel.Text = ItemName.Instance[Items.STOCK_EXISTING_QUANTITY];
+            QuantityTitleLabel.Text = ItemName.Instance[Items.ExistingQuantity];
             string lot1 = "";
             string lot2 = "";
             string location = "";
@@ -1380,30 +1382,30 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             {
                 if (CommonFunc.UseLot1(warehouse, helper.SystemSettings))
                 {
-                    lot1 = ItemName.Instance[Items.STOCK_LOT];
-                    lot2 = CommonFunc.UseLot2(warehouse, helper.SystemSettings) ? ItemName.Instance[Items.STOCK_LOT2] : "";
+                    lot1 = ItemName.Instance[Items.Lot];
+                    lot2 = CommonFunc.UseLot2(warehouse, helper.SystemSettings) ? ItemName.Instance[Items.Lot2] : "";
                 }
                 else if (CommonFunc.UseLot2(warehouse, helper.SystemSettings))
                 {
-                    lot1 = ItemName.Instance[Items.STOCK_LOT2];
+                    lot1 = ItemName.Instance[Items.Lot2];
                 }
-                location = ItemName.Instance[Items.STOCK_LOCATION];
+                location = ItemName.Instance[Items.Location];
             }
             else
             {
                 // ロケーション管理を行わない倉庫の場合
                 if (CommonFunc.UseLot1(warehouse, helper.SystemSettings) && CommonFunc.UseLot2(warehouse, helper.SystemSettings))
                 {
-                    lot1 = ItemName.Instance[Items.STOCK_LOT];
-                    lot2 = ItemName.Instance[Items.STOCK_LOT2];
+                    lot1 = ItemName.Instance[Items.Lot];
+                    lot2 = ItemName.Instance[Items.Lot2];
                 }
                 else if (CommonFunc.UseLot1(warehouse, helper.SystemSettings))
                 {
-                    location = ItemName.Instance[Items.STOCK_LOT];
+                    location = ItemName.Instance[Items.Lot];
                 }
                 else if (CommonFunc.UseLot2(warehouse, helper.SystemSettings))
                 {
-                    location = ItemName.Instance[Items.STOCK_LOT2];
+                    location = ItemName.Instance[Items.Lot2];
                 }
             }
             // If neither lot column has a title, both lot headers are hidden. Rows hide their lot
@@ -1433,7 +1435,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             // Caps the server result at 300. The display code trims to the same number.
             condition.MaxRecordCount = 300;
             condition.ArticleBarcodeEqual = new ArticleBarcode(articleKeycode);
-            StockSearchResult result = CommonFunc.Stock_Search(helper.LoginStatus, condition);
+            StockSearchResult result = ZSAPIAccess.Stock_Search(helper.LoginStatus, condition);
             return result;
         }
 

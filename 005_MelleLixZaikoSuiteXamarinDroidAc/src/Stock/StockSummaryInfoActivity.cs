@@ -11,6 +11,7 @@ using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using Java.Interop;
 using System;
 
@@ -151,7 +152,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             ArrivalScheduledQuantityTextView.Text = ItemName.Instance[Items.ArrivalScheduledQuantity];
             AvailableQuantityTextView.Text = ItemName.Instance[Items.AvailableQuantity];
             OrderPointTextView.Text = ItemName.Instance[Items.OrderPoint];
-            ArticlUnitTextView.Text = ItemName.Instance[Items.ArticleUnit];
+            ArticlUnitTextView.Text = ItemName.Instance[Items.Unit];
         }
 
         private void BackButton_Clicked(object sender, System.EventArgs e)
@@ -189,8 +190,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             // the article code is the key line and the barcode goes on the second line; when it is
             // off, the barcode is the key line. Both lines must keep this opposite choice or the
             // same code shows twice.
-            this.KeyCodeLabelTemplete.Text = (helper.SystemSettings.ArticleCodeInputSearch ? stockSummary.Article.ArticleCode : stockSummary.Article.Barcode).CodeValue;
-            this.ArticleCodeLabelTemplete.Text = (helper.SystemSettings.ArticleCodeInputSearch ? stockSummary.Article.Barcode : stockSummary.Article.ArticleCode).CodeValue;
+            this.KeyCodeLabelTemplete.Text = (helper.SystemSettings.ArticleCodeInputSearch ? stockSummary.Article.ArticleCode.CodeValue : stockSummary.Article.Barcode.CodeValue);
+            this.ArticleCodeLabelTemplete.Text = (helper.SystemSettings.ArticleCodeInputSearch ? stockSummary.Article.Barcode.CodeValue : stockSummary.Article.ArticleCode.CodeValue);
 
             string pictureURL = CommonFunc.GetArticleImageURL(stockSummary.Article);
             // The picture is shown only when an image URL exists and the picture setting is on.

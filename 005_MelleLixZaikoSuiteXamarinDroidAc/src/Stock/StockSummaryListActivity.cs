@@ -14,6 +14,7 @@ using MelleLix.ZaikoSuite.Framework;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 
@@ -105,7 +106,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             ArticleUnitLabelTemplete = FindViewById<MultilineTextView>(Resource.Id.template_textview_articleunit);
             // The quantity caption text is set on the template, but each row builds its own
             // caption in createNewItem.
-            QuantityTitleLabelTemplete.Text = Definition.ItemName.Instance[Items.Quantity];
+            QuantityTitleLabelTemplete.Text = ItemName.Instance[Items.Quantity];
             #endregion
 
             #region Findviewをおこなう
@@ -386,7 +387,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             MultilineTextView labelStock = new MultilineTextView(this);
             labelStock.Id = labelStock.JniIdentityHashCode;
             // The full-width space after the caption separates it from the quantity value.
-            labelStock.Text = Definition.ItemName.Instance[Items.Quantity] + "　";
+            labelStock.Text = ItemName.Instance[Items.Quantity] + "　";
             labelStock.SetTextSize(Android.Util.ComplexUnitType.Px, QuantityTitleLabelTemplete.TextSize);
             labelStock.SetTextColor(QuantityTitleLabelTemplete.TextColors);
             labelStock.Background = (QuantityTitleLabelTemplete.Background.GetConstantState().NewDrawable()).Mutate();

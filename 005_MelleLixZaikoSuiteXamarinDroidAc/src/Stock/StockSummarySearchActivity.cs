@@ -14,20 +14,19 @@ using Android.Widget;
 using Android.Text;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Net;
 
-using MelleLix.ZaikoSuite.DataModel.Action;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.SearchCondition;
 using MelleLix.ZaikoSuite.DataModel.Stock;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 
-using MelleLix.ZaikoSuite.Framework.Common;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Framework.Exceptions;
 
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
@@ -133,7 +132,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                         articleCode_BAK = "";
                         ArticleCodeLabel.Text = "";
                         ArticleNameEdit.Text = "";
-                        ArticleCategorySpinner.Text = ItemName.Instance[Items.ITEM114];
+                        ArticleCategorySpinner.Text = ItemName.Instance[Items.NotSpecified];
                         selectedCategory = new ArticleCategory();
 
                         // The default article input mode comes from the setting: code entry when
@@ -160,7 +159,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             base.ActivityInit();
             try
             {
-                List<Warehouse> allWarehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, false, false);
+                List<Warehouse> allWarehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, false, false);
 
                 // Without the all-warehouses authority, an account with member warehouses may pick
                 // only from those.
@@ -182,13 +181,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 }
                 else 
                 {
-                    warehouseList = CommonFunc.Warehouse_GetList(helper.LoginStatus, true, true);
+                    warehouseList = ZSAPIAccess.Warehouse_GetList(helper.LoginStatus, true, true);
                 }
 
                 WarehouseSpinner.Text = helper.LoginStatus.Warehouse.ToString();
                 selectedWarehouse = helper.LoginStatus.Warehouse.Clone() as Warehouse;
 
-                articleCategoryList = CommonFunc.Article_GetCategoryList(helper.LoginStatus, true);
+                articleCategoryList = ZSAPIAccess.Article_GetCategoryList(helper.LoginStatus, true);
 
                 articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.Code : CommonInfo.InputMode.Barcode;
 
@@ -240,7 +239,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             SkipTextView = FindViewById<TextView>(Resource.Id.SkipTextView);
             ArticleCategoryTextView = FindViewById<TextView>(Resource.Id.ArticleCategoryTextView);
 
-            ArticleCategorySpinner.Text = ItemName.Instance[Items.ITEM114];
+            ArticleCategorySpinner.Text = ItemName.Instance[Items.NotSpecified];
 
             SetEventHandler();
             SetFooterMenuBackColor(BackImageView, BackTextView, 1);
@@ -334,7 +333,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 // The warehouse is filtered only when the selected entry's display text differs
                 // from the "all" label text; a default Warehouse whose text equals that label is
                 // treated as no filter.
-                if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.ITEM114]) == false)
+                if (selectedWarehouse.ToString().Equals(ItemName.Instance[Items.NotSpecified]) == false)
                 {
                     condition.Warehouse.Code.CodeValue = selectedWarehouse.Code.CodeValue;
                 }
@@ -347,11 +346,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 if (ArticleNameEdit.Text.Trim() != "")
                 {
                     condition.ArticleName = ArticleNameEdit.Text.Trim();
-                    condition.ArticleNameWordType = InputWordType.Contain;
+                    condition.ArticleNameWordType = InputWordType.PartialMatch;
                 }
 
                 // Choosing the "all" entry sends an empty category, so no category filter applies.
-                if (selectedCategory.ToString().Equals(ItemName.Instance[Items.ITEM114]))
+                if (selectedCategory.ToString().Equals(ItemName.Instance[Items.NotSpecified]))
                 {
                     condition.ArticleCategory = new ArticleCategory();
                 }
@@ -362,7 +361,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
 
                 // A separate list entry (ITEM116) asks for articles with no category; it is
                 // matched by its display text, so renaming that label changes the filter.
-                condition.ArticleCategoryNotSpecified = selectedCategory.ToString().Equals(ItemName.Instance[Items.ITEM116]);
+                condition.ArticleCategoryNotSpecified = selectedCategory.ToString().Equals(ItemName.Instance[Items.ArticleCategoryNotSpecifiedSearch]);
 
                 await stockSummarySearchAsync(condition);
 
@@ -602,7 +601,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
         /// <param name="afterSetData"></param>
         protected override void setQrGs1Data(CommonFunc.QrGs1Data qrGs1Data, CommonInfo.InputMode inputMode, bool checkLot, Action<bool> afterSetData)
         {
-            List<Article> articles = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode);
+            List<Article> articles = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
 
             // No matching article clears the current one and throws, so the caller's failure path
             // runs.
@@ -827,7 +826,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                         ArticleInputProcess(ArticleEdit.Text, "");
                         break;
                     case EL_INPUT_CHANGE:   // 入力切替ボタン押下時
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         break;
                     case EL_SKIP:           // スキップ時
@@ -973,7 +972,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             ErrInfo err = new ErrInfo();
             // Messages that carry an error code are replaced by the text for that code.
             ErrCode code = ErrInfo.Code(errMessage);
-            if (code != ErrCode.ERR_NONE)
+            if (code != ErrCode.None)
             {
                 errMessage = err.Message(code);
             }
@@ -1040,9 +1039,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
         /// </summary>
         private void DispLabel()
         {
-            WarehouseTextView.Text = ItemName.Instance[Items.ITEM001];
-            ArticleTitleLabel.Text = ItemName.Instance[Items.ITEM165];
-            ArticleCategoryTextView.Text = ItemName.Instance[Items.ITEM050];
+            WarehouseTextView.Text = ItemName.Instance[Items.Warehouse];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            ArticleCategoryTextView.Text = ItemName.Instance[Items.ArticleCategory];
         }
 
         /// <summary>
@@ -1212,7 +1211,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                     // when the limit is exceeded, so the list screen can tell a truncated result
                     // from a complete one.
                     condition.MaxRecordCount = 301;
-                    StockSummarySearchResult res = CommonFunc.Stock_SearchSummary(helper.LoginStatus, condition);
+                    StockSummarySearchResult res = ZSAPIAccess.Stock_SearchSummary(helper.LoginStatus, condition);
                     // A null or empty result is turned into the "no stock" error code, so a search
                     // with no hits always shows an error and never opens the list.
                     if (res == null || res.ResultCount == 0)
@@ -1339,7 +1338,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             string[] items = list.ToArray();
 
             var builder = new AndroidX.AppCompat.App.AlertDialog.Builder(this, Resource.Style.AlertDialogCustom);
-            builder.SetTitle(ItemName.Instance[Items.ITEM050] + "を選択");
+            builder.SetTitle(ItemName.Instance[Items.ArticleCategory] + "を選択");
             builder.SetItems(items, (send, e) =>
             {
                 ArticleCategory_Selected(send, e);

@@ -18,6 +18,8 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
@@ -203,7 +205,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                 {
                     try
                     {
-                        stockStatusList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -1084,14 +1086,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             string errMessage = "";
             // When no known message is found, the inner exception's message is preferred, because
             // wrapped errors carry the real text there.
-            if (!BaseActivity.GetErrorMessage(ex, ref title, ref errMessage))
+            if (!GetErrorMessage(ex, ref title, ref errMessage))
             {
                 errMessage = (ex.InnerException == null ? ex.Message : ex.InnerException.Message) + errMessage;
             }
 
             ErrInfo err = new ErrInfo();
             ErrInfo.ErrCode code = ErrInfo.Code(errMessage);
-            if (code != ErrInfo.ErrCode.ERROR_UnKnown)
+            if (code != ErrInfo.ErrCode.None)
             {
                 errMessage = err.Message(code);
             }
@@ -1120,8 +1122,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
             try
             {
-                var slip = CommonFunc.Transfer_GetInitialSlip(helper.LoginStatus, DM_Slip.ResultInputMethod.HT);
-                slip.SlipType = DM_Slip.TransferSlipType.ChangeStockStatus;
+                var slip = ZSAPIAccess.Transfer_GetInitialSlip(helper.LoginStatus, DM_Slip.ResultInputMethod.Mobile);
+                slip.SlipType = DM_Slip.TransferSlipType.ArticleToArticle;
 
                 // The "after" line starts as a copy of the "before" line so lot, article and any
                 // unchanged location or status carry over, and only the fields the worker changed
@@ -1154,7 +1156,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
                 slip.Details.Add(this.detailBefore);
                 slip.Details.Add(detailAfter);
-                CommonFunc.Transfer_Add(helper.LoginStatus, slip);
+                ZSAPIAccess.Transfer_Add(helper.LoginStatus, slip);
                 slip = new DM_Slip.TransferSlip();
                 this.detailBefore = new DM_Slip.TransferSlipDetail();
                 detailAfter = new DM_Slip.TransferSlipDetail();
@@ -1212,9 +1214,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
         private void DispLabel()
         {
-            ArticleTitleLabel.Text = ItemName.Instance[Items.Xm_Article];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.Xm_Lot];
-            Lot2TitleLabel.Text = ItemName.Instance[Items.Xm_Lot2];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+            Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
 
             // ロットが使わない場合非表示
             if (!CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))

@@ -6,16 +6,12 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Media;
-using Android.Net;
-using Android.Nfc;
 using Android.OS;
-using Android.Telephony;
 using Android.Text;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using AlertDialog = Android.App.AlertDialog;
-using AsyncTask = Android.OS.AsyncTask;
 using Exception = System.Exception;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp;
@@ -23,6 +19,8 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
 
 using System.Threading.Tasks;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.DataModel.Common;
@@ -30,7 +28,6 @@ using MelleLix.ZaikoSuite.DataModel.Master;
 using MelleLix.ZaikoSuite.DataModel.SearchCondition;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Slip;
-using ZaikoSuite.Xamarin.Android;
 using Android.Runtime;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
@@ -329,7 +326,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                 {
                     try
                     {
-                        stockStatusAllObjectList = CommonFunc.StockStatus_GetList(helper.LoginStatus, false);
+                        stockStatusAllObjectList = ZSAPIAccess.StockStatus_GetList(helper.LoginStatus, false);
                     }
                     catch (Exception ex)
                     {
@@ -410,19 +407,19 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             SetEventHandler();
 
             // フッターメニューのタップ時の背景色を変更させる
-            SetFooterMenuBackColor(BackImageView, BackTextView, (int)FooterBtnBackColorPosition.Back);
+            SetFooterMenuBackColor(BackImageView, BackTextView, 1);
             SetFooterMenuBackColor(
                 SwitchImageView,
                 SwitchTextView,
-                (int)FooterBtnBackColorPosition.Switch);
+                2);
             SetFooterMenuBackColor(
                 StdLocationImageView,
                 StdLocationTextView,
-                (int)FooterBtnBackColorPosition.StdLocation);
+                3);
             SetFooterMenuBackColor(
                 SkipImageView,
                 SkipTextView,
-                (int)FooterBtnBackColorPosition.Skip);
+                4);
 
             if (DeviceHasHardwareKeyboard)
             {
@@ -803,8 +800,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                 });
 
                 d.Quantity = inQty;
-                TransferSlip slip = CommonFunc.Transfer_GetInitialSlip(helper.LoginStatus, ResultInputMethod.HandyTerminal);
-                slip.SlipType = TransferSlipType.StockMove;
+                TransferSlip slip = ZSAPIAccess.Transfer_GetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                slip.SlipType = TransferSlipType.ArticleToArticle;
                 
                 if (!string.IsNullOrEmpty(token))
                 {
@@ -827,7 +824,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                 // DetailNo
                 d.DetailNo = count + 1;
 
-                CommonFunc.Transfer_ResultAddDetail_Mobile(helper.LoginStatus, slip, d);
+                ZSAPIAccess.Transfer_ResultAddDetail_Mobile(helper.LoginStatus, slip, d);
                 count++;
 
 
@@ -891,7 +888,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
                 DeviceService.Instance.BeepOK();
                 Intent intent = new Intent(this, typeof(StockDetailActivity))
-                    .PutExtra(Intent_Mode, activityStatus == ActivityStatus.LocationDestinationInput ? (int)BrowseMode.DestLocation : (int)BrowseMode.Handy);
+                    .PutExtra(Intent_Mode, activityStatus == ActivityStatus.LocationDestinationInput ? (int)StockDetailActivity.Mode.Select : (int)StockDetailActivity.Mode.SelectIncludeQuantity);
                 MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
                 MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Article"] = resultDetail.Article;
                 StartActivityForResult(intent, (int) RequestCode.StockBrowse);
@@ -1027,7 +1024,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                         break;
 
                     case EL_INPUT_CHANGE:
-                        articleInputMode = CommonFunc.NextInputMode(articleInputMode, helper.SystemSettings.DisplayArticleCode);
+                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode);
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;
@@ -1832,7 +1829,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             ErrInfo err = new ErrInfo();
             // Messages that are error code names are replaced by their display text.
             ErrInfo.ErrCode errCode = ErrInfo.Code(errMessage);
-            if (errCode != ErrInfo.ErrCode.NONE)
+            if (errCode != ErrInfo.ErrCode.None)
             {
                 errMessage = err.Message(errCode);
             }
@@ -1859,7 +1856,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             // This token must match the one built in AddDetail, or the lines added there are not
             // the ones registered.
             string registToken = helper.LoginStatus.Subscription.ID + "&" + helper.LoginStatus.Account.ID.CodeValue + "&" + token;
-            CommonFunc.Transfer_ResultAdd_Mobile(helper.LoginStatus, registToken);
+            ZSAPIAccess.Transfer_ResultAdd_Mobile(helper.LoginStatus, registToken);
 
             // 結果
             resultDetail = new TransferSlipDetail();
@@ -1911,9 +1908,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
         /// </summary>
         private void DispLabel()
         {
-            ArticleTitleLabel.Text = ItemName.Instance[Items.ITM_Q_PRODUCT];
-            Lot1TitleLabel.Text = ItemName.Instance[Items.ITM_Q_LOT];
-            Lot2TitleLabel.Text = ItemName.Instance[Items.ITM_Q_LOT2];
+            ArticleTitleLabel.Text = ItemName.Instance[Items.Article];
+            Lot1TitleLabel.Text = ItemName.Instance[Items.Lot];
+            Lot2TitleLabel.Text = ItemName.Instance[Items.Lot2];
             if (!CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings))
             {
                 Lot1TitleLabel.Visibility =
@@ -2192,35 +2189,35 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
         /// </summary>
         protected override int getScannerTargetItem()
         {
-            int ret = (int)TargetItemCode.NONE;
+            int ret = (int)CommonInfo.ScannerTargetItem.NONE;
             switch (activityStatus)
             {
                 case ActivityStatus.ArticleInput:
                     if(articleInputMode == CommonInfo.InputMode.Keyword)
                     {
-                        ret = (int)TargetItemCode.KEYWORD;
+                        ret = (int)CommonInfo.ScannerTargetItem.ArticleCode;
                     }
                     else if(articleInputMode == CommonInfo.InputMode.Name)
                     {
-                        ret = (int)TargetItemCode.ARTICLE_NAME;
+                        ret = (int)CommonInfo.ScannerTargetItem.ArticleName;
                     }
                     else                     
                     {
-                        ret = (int)TargetItemCode.ARTICLE_CODE;
+                        ret = (int)CommonInfo.ScannerTargetItem.Keycode;
                     }
                     break;
                 case ActivityStatus.Lot1Input:                    
-                    ret = (int)TargetItemCode.LOT1;
+                    ret = (int)CommonInfo.ScannerTargetItem.Lot1;
                     break;
                 case ActivityStatus.Lot2Input:                    
-                    ret = (int)TargetItemCode.LOT2;
+                    ret = (int)CommonInfo.ScannerTargetItem.Lot2;
                     break;
                 case ActivityStatus.LocationSourceInput:                    
                 case ActivityStatus.LocationDestinationInput:    
-                    ret = (int)TargetItemCode.LOCATION;
+                    ret = (int)CommonInfo.ScannerTargetItem.Location;
                     break;
                 case ActivityStatus.QuantityInput:
-                    ret = (int)TargetItemCode.QUANTITY;
+                    ret = (int)CommonInfo.ScannerTargetItem.Quantity;
                     break;
                 
             }
@@ -2241,7 +2238,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             if(CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings)){
                 cond.Lot2Equal = resultDetail.Lot2;
             }
-            StockSearchResult r = CommonFunc.Stock_Search(helper.LoginStatus, cond);
+            StockSearchResult r = ZSAPIAccess.Stock_Search(helper.LoginStatus, cond);
             // 検索結果のユニークな StockStatus のみ残す
             stockStatusList = new List<StockStatus>();
             foreach (MelleLix.ZaikoSuite.DataModel.Stock.Stock stock in r.Results)

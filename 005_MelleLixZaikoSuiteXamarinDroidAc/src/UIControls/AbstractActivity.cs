@@ -9,11 +9,13 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
+using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
+using UIHelper = MelleLix.ZaikoSuite.Maui.Common.UIHelper;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using AndroidX.AppCompat.App;
 using MelleLix.ZaikoSuite.Framework;
 using Com.Ralraria.Bhtsdk.Barcode;
-using Com.Ralraria.Bhtsdk.Light;
 using static MelleLix.ZaikoSuite.Xamarin.Common.CommonInfo;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using System.Reflection;
@@ -22,8 +24,7 @@ using System.Threading.Tasks;
 using MelleLix.ZaikoSuite.DataModel.Common;
 using MelleLix.ZaikoSuite.DataModel.Setting;
 using MelleLix.ZaikoSuite.DataModel.Management;
-using MelleLix.ZaikoSuite.Framework.Attribute;
-using MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
+using static MelleLix.ZaikoSuite.Xamarin.Common.ErrInfo;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using AndroidX.Core.App;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
@@ -35,7 +36,6 @@ using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.DataModel.LabelPublication;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using AndroidX.Core.Content;
-using MelleLix.ZaikoSuite.Xamarin.Droid.Repositories;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
 {
@@ -143,6 +143,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         protected const string Intent_SlipNo = "Intent_SlipNo";
         protected const string Intent_OnlyDetailInput = "Intent_OnlyDetailInput";
         protected const string Intent_Mode = "Intent_Mode";
+        protected const string Intent_PartnerCode = "Intent_PartnerCode";
 
         #region 連打対策関連
         private static long EVENT_DELAY_ms = 500;
@@ -685,7 +686,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             {
                 BarcordType = GetBarcordTypeAndroid(barType, ref query);
             }
-            return CommonFunc.CheckGS1orQrCode(query, BarcordType, checkGS1, out errCode);
+            bool result = CommonFunc.CheckGS1orQrCode(query, BarcordType, checkGS1, out var code);
+            errCode = ErrInfo.Code(code.ToString());
+            return result;
         }
 
         public int GetBarcordTypeAndroid(string barType, ref string query)
@@ -758,23 +761,23 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 BarcordType = GetBarcordTypeAndroid(barType, ref data);
             }
 
-            CommonFunc.ArticleInputData articleInputData = CommonFunc.GetArticleInputData(data, inputMode, BarcordType, helper.SystemSettings);
+            CommonFunc.ArticleInputData articleInputData = CommonFunc.GetArticleInputData(data, (Maui.Common.InputMode)inputMode, BarcordType, helper.SystemSettings);
             ArticleBarType = articleInputData.BarcodeType;
 
             // A name search can be slow, so it runs with a progress dialog. Label codes that carry
             // a quantity go through the lot and quantity parsing instead.
-            if (articleInputData.ArticleInputMode == InputMode.ArticleName)
+            if ((InputMode)articleInputData.ArticleInputMode == InputMode.ArticleName)
             {
                 await ArticleNameSearchAsync(articleInputData.InputData.barcode);
                 afterInput(true);
             }
             else if (CommonFunc.IsLabelQuantityBarcodeType(ArticleBarType))
             {
-                setQrGs1Data(articleInputData.InputData, articleInputData.ArticleInputMode, articleInputData.UseLot, (result) => { afterInput(result); });
+                setQrGs1Data(articleInputData.InputData, (InputMode)articleInputData.ArticleInputMode, articleInputData.UseLot, (result) => { afterInput(result); });
             }
             else
             {
-                ArticleKeyCodeInputProcessSub(articleInputData.InputData.barcode, articleInputData.ArticleInputMode);
+                ArticleKeyCodeInputProcessSub(articleInputData.InputData.barcode, (InputMode)articleInputData.ArticleInputMode);
                 afterInput(true);
             }
         }
@@ -826,7 +829,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 throw new Exception(errCode.ToString());
             }
 
-            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode);
+            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
 
             // No match is an error. Several matches leave a blank Article, and the user chooses
             // one later in ArticleSelectActivity.
@@ -952,7 +955,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 throw new Exception(ErrCode.FormatErrorArticle.ToString());
             }
 
-            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode, helper.SystemSettings);
+            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
 
             if (list.Count == 0)
             {
@@ -1030,7 +1033,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
 
         protected void SetArticleSelectFix(string keyCode)
         {
-            resultDetail.Article = CommonFunc.Article_Select(helper.LoginStatus, new ArticleBarcode(keyCode), helper.SystemSettings);
+            resultDetail.Article = ZSAPIAccess.Article_Select(helper.LoginStatus, new ArticleBarcode(keyCode), helper.SystemSettings);
 
             if (helper.SystemSettings.DisplayITF)
             {
@@ -1147,11 +1150,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             if (articleInputMode == InputMode.ArticleKeyCode)
             {
-                inputModeTextView.Text = "(" + ItemName.Instance[Items.ARTICLE_CODE] + ")";
+                inputModeTextView.Text = "(" + ItemName.Instance[Items.BarCode] + ")";
             }
             else if (articleInputMode == InputMode.ArticleCode)
             {
-                inputModeTextView.Text = "(" + ItemName.Instance[Items.ITEM_CODE] + ")";
+                inputModeTextView.Text = "(" + ItemName.Instance[Items.ArticleCode] + ")";
             }
             else if (articleInputMode == InputMode.ArticleName)
             {
@@ -1184,8 +1187,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 {
                     Bitmap bmp = null;
 
-                    if (CommonFunc.WebProxyCredential != null
-                        && !string.IsNullOrEmpty(CommonFunc.WebProxyCredential.UserName)
+                    if (ZSAPIAccess.WebProxyCredential != null
+                        && !string.IsNullOrEmpty(ZSAPIAccess.WebProxyCredential.UserName)
                         && itemImageUrl.StartsWith("http://"))
                     {
                         // A proxy with credentials plus a plain-http URL resets the image loader
@@ -1241,8 +1244,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                     try
                     {
                         SetArticleName();
-                        if (CommonFunc.WebProxyCredential != null
-                            && !string.IsNullOrEmpty(CommonFunc.WebProxyCredential.UserName)
+                        if (ZSAPIAccess.WebProxyCredential != null
+                            && !string.IsNullOrEmpty(ZSAPIAccess.WebProxyCredential.UserName)
                             && itemImageUrl.StartsWith("http://"))
                         {
                             DeviceService.Instance.ClearImageInstance();
@@ -1274,8 +1277,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                     Bitmap bp = null;
                     try
                     {
-                        if (CommonFunc.WebProxyCredential != null
-                            && !string.IsNullOrEmpty(CommonFunc.WebProxyCredential.UserName)
+                        if (ZSAPIAccess.WebProxyCredential != null
+                            && !string.IsNullOrEmpty(ZSAPIAccess.WebProxyCredential.UserName)
                             && itemImageUrl.StartsWith("http://"))
                         {
                             DeviceService.Instance.ClearImageInstance();
@@ -1492,7 +1495,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             DatePurposeType purpose = lotID == LotID.Lot1 ? helper.SystemSettings.DatePurposeLot1 : helper.SystemSettings.DatePurposeLot2;
             // Lots whose date means a use-by date are parsed with AddDateType.Before. All other
             // purposes use None.
-            AddDateType addType = purpose == DatePurposeType.UseByDate ? AddDateType.Before : AddDateType.None;
+            AddDateType addType = purpose == DatePurposeType.ArrivalPlanDate ? AddDateType.Before : AddDateType.None;
             string chklot = CommonFunc.RemoveGS(inputData);
             // Blank lots and lots without a date format are passed on as they are, after GS
             // removal.
@@ -1628,7 +1631,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             if (checkMaster)
             {
                 // Without an explicit warehouse, the location is looked up in the login warehouse.
-                location = CommonFunc.Location_Select(helper.LoginStatus, warehouseCode ?? (helper.LoginStatus.Warehouse.Code as WarehouseCode), new LocationCode(inputDataWork));
+                location = ZSAPIAccess.Location_Select(helper.LoginStatus, warehouseCode ?? (helper.LoginStatus.Warehouse.Code as WarehouseCode), new LocationCode(inputDataWork));
                 if (location == null)
                 {
                     throw new Exception(ErrCode.AlreadyExistenceLocation.ToString());
@@ -1772,7 +1775,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             DeviceService.Instance.BeepComplete();
             Intent intent = new Intent(this, typeof(MessageNoticeActivity))
-                .PutExtra("NoticeType", (int)MessageNoticeActivity.MessageNoticeType.Complete2)
+                .PutExtra("NoticeType", (int)MessageNoticeActivity.MessageNoticeType.CompleteWithArrival)
                 .PutExtra("Title", title)
                 .PutExtra("Content", message)
                 .PutExtra("ToConfirm", false)
@@ -1785,7 +1788,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             DeviceService.Instance.BeepInspectionError();
             Intent intent = new Intent(this, typeof(MessageNoticeActivity))
-                .PutExtra("NoticeType", (int)MessageNoticeActivity.MessageNoticeType.InspectionError)
+                .PutExtra("NoticeType", (int)MessageNoticeActivity.MessageNoticeType.Error)
                 .PutExtra("Title", title)
                 .PutExtra("Content", message);
             StartActivityForResult(intent, (int)AbstractActivity.RequestCode.MessageNotice);
@@ -1951,7 +1954,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             {
                 isBHT = true;
             }
-            int verCheckResult = CommonFunc.CheckAppVersion(helper.LoginStatus, System.Reflection.Assembly.GetExecutingAssembly(), ref title, ref message, ref appVerThre, ref lastNoticedDate, isBHT);
+            int verCheckResult = ZSAPIAccess.CheckAppVersion(helper.LoginStatus, System.Reflection.Assembly.GetExecutingAssembly(), ref title, ref message, ref appVerThre, lastNoticedDate, isBHT);
             switch (verCheckResult)
             {
                 case 0:
@@ -1971,7 +1974,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             {
                 // A non-empty title means a notice is due. Today is stored as the last notice date
                 // before the dialog is shown.
-                message += "最新バージョン(" + CommonFunc.FormatVersion(CommonFunc.ParseVersion(appVerThre.最新バージョン)) + ")にアップデートしてください。";
+                message += "最新バージョン(" + ZSAPIAccess.FormatVersion(ZSAPIAccess.ParseVersion(appVerThre.最新バージョン)) + ")にアップデートしてください。";
                 var ed = prefs.Edit();
                 ed.PutString("lastNoticedDate", AzureEnv.Today.ToString());
                 ed.Commit();
@@ -1991,7 +1994,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                         }
                         else
                         {
-                            CommonFunc.Logout(helper.LoginStatus);
+                            ZSAPIAccess.Logout(helper.LoginStatus);
                             if (!(this is LoginActivity))
                             {
                                 Intent intent = new Intent(this, typeof(LogoutActivity));
@@ -2044,7 +2047,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             ServerSetting = 6,
             TotalQuantityInput = 7,
             SlipDetailBrowse = 8,
-            Login = 9
+            Login = 9,
+            GeneralChange = 10,
+            Select = 11,
+            ShowDetail = 12,
+            SupplierSelect = 13,
+            CustomerSelect = 14,
+            BLUETOOTH_PERMISSION = 15,
         }
 
         protected const int CAMERA_PERMISSION_REQUEST = 1;
@@ -2179,12 +2188,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 // the default 500 ms (5,000,000 ticks) and an API span of 2 s (20,000,000 ticks),
                 // the wait is max(20,000,000 + 2,500,000, 5,000,000) = 22,500,000 ticks, or 2.25
                 // s. A fast call never shortens the wait below the 500 ms base.
-                if (lastApiStartTime < CommonFunc.TimeOfInvokeAPIOnMainThread.StartTime)
+                if (lastApiStartTime < ZSAPIAccess.TimeOfInvokeAPIOnMainThread.StartTime)
                 {
                     // TimeOfInvokeAPIOnMainThread計測以降初のイベント（プローブ等のAPIコールを含む）
-                    lastApiStartTime = CommonFunc.TimeOfInvokeAPIOnMainThread.StartTime;
+                    lastApiStartTime = ZSAPIAccess.TimeOfInvokeAPIOnMainThread.StartTime;
                     // API同期に通信時間を要した場合ウェイト時間を利用時間に合わせて延長する
-                    waitTicks = Math.Max(CommonFunc.TimeOfInvokeAPIOnMainThread.Span.Ticks + waitTicks / 2, waitTicks);
+                    waitTicks = Math.Max(ZSAPIAccess.TimeOfInvokeAPIOnMainThread.Span.Ticks + waitTicks / 2, waitTicks);
                 }
 
                 if (t < waitTicks)
@@ -2197,7 +2206,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 // With noCheck the event always passes, but it still records the latest API start.
                 // A later checked event then does not extend its wait for a call that was already
                 // seen.
-                lastApiStartTime = CommonFunc.TimeOfInvokeAPIOnMainThread.StartTime;
+                lastApiStartTime = ZSAPIAccess.TimeOfInvokeAPIOnMainThread.StartTime;
             }
 
             // The timestamp is stored even when the event is rejected. Taps that keep coming

@@ -1,11 +1,13 @@
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MelleLix.ZaikoSuite.DataModel.Code;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Services;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using AndroidX.GridLayout.Widget;
@@ -38,6 +40,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             /// 完了-入荷実績作成確認
             /// </summary>
             CompleteWithArrival = 3,
+            /// <summary>
+            /// 警告の確認
+            /// </summary>
+            Warning = 4,
         }
 
 
@@ -242,7 +248,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 try
                 {
                     // 作成する実績情報
-                    ShipmentResultSlip resultSlip = CommonFunc.Shipment_ResultSelect(this.helper.LoginStatus, this.slipNo);
+                    ShipmentResultSlip resultSlip = ZSAPIAccess.Shipment_ResultSelect(this.helper.LoginStatus, this.slipNo);
                     // An empty or missing shipment result is treated as an error, so no arrival
                     // record is created from nothing. The E_061 code travels as the exception
                     // message to ExceptionHandling.
@@ -252,7 +258,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                     }
 
                     // 伝票日付を最新化
-                    resultSlip.SlipDate = CommonFunc.Helper_GetSystemDateTime(this.helper.LoginStatus).Date;
+                    resultSlip.SlipDate = ZSAPIAccess.Helper_GetSystemDateTime(this.helper.LoginStatus).Date;
                     // 入力方法を手動読み込みに
                     resultSlip.InputMethod = ResultInputMethod.Manual;
                     // ログインしているユーザーを作業者に
@@ -261,7 +267,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                     // The slip date, input method and worker are overwritten before this call, so
                     // the arrival record carries today's server date and the logged-in user, not
                     // the shipment's values.
-                    CommonFunc.Arrival_ResultAddFromShipment2(this.helper.LoginStatus, resultSlip);
+                    ZSAPIAccess.Arrival_ResultAddFromShipment2(this.helper.LoginStatus, resultSlip);
                     // サーバーのデータを更新(登録か上書きが発生した)
                     DeviceService.Instance.BeepRegist();
 

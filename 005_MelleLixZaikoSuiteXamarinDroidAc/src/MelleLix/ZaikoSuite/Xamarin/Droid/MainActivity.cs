@@ -7,6 +7,7 @@ using AndroidX.AppCompat.Widget;
 
 using Xamarin.Forms;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using static Android.Views.View;
 
 namespace MelleLix.ZaikoSuite.Xamarin.Droid
@@ -32,7 +33,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid
         protected override void OnCreate(Bundle bundle)
         {
             // 自己証明式の認証設定を有効化する
-            CommonFunc.EnableSelfCertificateValidator();
+            ZSAPIAccess.EnableSelfCertificateValidator();
 
             base.OnCreate(bundle);
             global::Xamarin.Forms.Forms.Init(this, bundle);

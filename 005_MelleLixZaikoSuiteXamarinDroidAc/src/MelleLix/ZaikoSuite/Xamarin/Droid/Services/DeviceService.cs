@@ -7,6 +7,7 @@ using Android.Media;
 using Android.OS;
 using Android.Views;
 using MelleLix.ZaikoSuite.Xamarin.Common;
+using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using Square.OkHttp3;
 using Square.Picasso;
 using ZaikoSuite.Xamarin.Services;
@@ -205,7 +206,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Services
         /// </summary>
         /// <param name="activity"></param>
         /// <returns></returns>
-        public Point GetRealDisplaySize(Activity activity)
+        public Point GetRealDisplaySize(Android.App.Activity activity)
         {
             Display display = activity.WindowManager.DefaultDisplay;
             Point p = new Point(0, 0);
@@ -239,12 +240,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Services
             if (picassoInstance == null)
             {
                 OkHttpClient client = null;
-                if (CommonFunc.WebProxyCredential != null)
+                if (ZSAPIAccess.WebProxyCredential != null)
                 {
                     client = new OkHttpClient.Builder()
                             .ProxyAuthenticator((route, response) =>
                             {
-                                string credential = Credentials.Basic(CommonFunc.WebProxyCredential.UserName, CommonFunc.WebProxyCredential.Password);
+                                string credential = Credentials.Basic(ZSAPIAccess.WebProxyCredential.UserName, ZSAPIAccess.WebProxyCredential.Password);
                                 // Retries the same request with Basic proxy credentials added;
                                 // since this always returns a request, rejected credentials keep
                                 // being resent.

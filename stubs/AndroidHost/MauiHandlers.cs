@@ -1,0 +1,161 @@
+// MAUI の Android 側ハンドラーの代役: 画面の部品ごとに Android（代役）のビューを作り（Handler.PlatformView）、
+// 部品の木と同じ形にビューの木を組んでアクティビティに載せる。文字・表示・有効・入切は MAUI の部品と行き来させ、
+// 入力欄の確定（EditorAction の Done）とボタンのクリックを MAUI の部品へ伝える。大きさと配置は扱わない。
+using Android.Content;
+using Android.Widget;
+using AndroidX.Core.Widget;
+using Google.Android.Material.ImageView;
+using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Platform;
+using AView = Android.Views.View;
+using AViewGroup = Android.Views.ViewGroup;
+using ViewStates = Android.Views.ViewStates;
+
+namespace ZaikoSuiteHost;
+
+/// <summary>
+/// 部品１つの Android 側。ビューは部品の種類で決める（入力欄は EditText、ラベルは TextView、レイアウトは LayoutViewGroup…）。
+/// </summary>
+sealed class HostViewHandler : ViewHandler<IView, AView>
+{
+    static readonly PropertyMapper<IView, HostViewHandler> mapper = new();
+
+    // Focus() / Unfocus() は Android のビューのフォーカスで答える
+    static readonly CommandMapper<IView, HostViewHandler> commands = new()
+    {
+        [nameof(IView.Focus)] = (handler, _, args) =>
+        {
+            bool focused = handler.PlatformView.RequestFocus();
+            if (args is RetrievePlatformValueRequest<bool> request) request.TrySetResult(focused);
+        },
+        [nameof(IView.Unfocus)] = (handler, _, _) => handler.PlatformView.ClearFocus(),
+    };
+
+    public HostViewHandler() : base(mapper, commands) { }
+
+    static Context Context => Android.App.AndroidHost.CurrentActivity ?? Android.App.Application.Context;
+
+    protected override AView CreatePlatformView() => VirtualView switch
+    {
+        InputView => new EditText(Context),
+        Label => new TextView(Context),
+        Microsoft.Maui.Controls.Switch => new Android.Widget.Switch(Context),
+        Microsoft.Maui.Controls.Button => new Android.Widget.Button(Context),
+        Microsoft.Maui.Controls.ImageButton => new ShapeableImageView(Context),
+        Microsoft.Maui.Controls.Image => new ImageView(Context),
+        Microsoft.Maui.Controls.ScrollView => new NestedScrollView(Context),
+        IVisualTreeElement => new LayoutViewGroup(Context),
+        _ => new AView(Context),
+    };
+
+    protected override void ConnectHandler(AView view)
+    {
+        base.ConnectHandler(view);
+        var element = (VisualElement)VirtualView;
+        element.PropertyChanged += (_, e) => Update(element, view, e.PropertyName);
+        Update(element, view, null);
+
+        switch (element)
+        {
+            case InputView input when view is EditText edit:
+                edit.TextChanged += (_, _) => { if (input.Text != edit.Text) input.Text = edit.Text; };
+                edit.EditorAction += (_, e) =>
+                {
+                    // MAUI の Entry は IME の確定で Completed を起こす
+                    if (e.ActionId == Android.Views.InputMethods.ImeAction.Done && input is Entry entry) entry.SendCompleted();
+                };
+                break;
+            case Microsoft.Maui.Controls.Switch sw when view is Android.Widget.Switch aswitch:
+                aswitch.CheckedChange += (_, e) => sw.IsToggled = e.IsChecked;
+                break;
+            case IButtonController button:
+                view.Click += (_, _) => button.SendClicked();
+                break;
+        }
+    }
+
+    /// <summary>部品の値をビューへ写す（name が null なら全部）。</summary>
+    static void Update(VisualElement element, AView view, string name)
+    {
+        if (name is null or nameof(VisualElement.IsVisible)) view.Visibility = element.IsVisible ? ViewStates.Visible : ViewStates.Gone;
+        if (name is null or nameof(VisualElement.IsEnabled)) view.Enabled = element.IsEnabled;
+        switch (element)
+        {
+            case InputView input when view is EditText edit:
+                if ((name is null or nameof(InputView.Text)) && edit.Text != (input.Text ?? "")) edit.Text = input.Text ?? "";
+                if (name is null or nameof(InputView.Placeholder)) edit.Hint = input.Placeholder;
+                break;
+            case Label label when view is TextView text:
+                if (name is null or nameof(Label.Text)) text.Text = label.Text ?? "";
+                break;
+            case Microsoft.Maui.Controls.Button button when view is TextView text:
+                if (name is null or nameof(Microsoft.Maui.Controls.Button.Text)) text.Text = button.Text ?? "";
+                break;
+            case Microsoft.Maui.Controls.Switch sw when view is Android.Widget.Switch aswitch:
+                if (name is null or nameof(Microsoft.Maui.Controls.Switch.IsToggled)) aswitch.Checked = sw.IsToggled;
+                break;
+        }
+    }
+}
+
+/// <summary>アプリ（Application）の Android 側。MauiContext（サービス）を持つだけ。</summary>
+sealed class HostApplicationHandler : ElementHandler<IApplication, Android.App.Application>
+{
+    public HostApplicationHandler() : base(new PropertyMapper<IApplication, HostApplicationHandler>()) { }
+
+    protected override Android.App.Application CreatePlatformElement() => (Android.App.Application)Android.App.Application.Context;
+}
+
+/// <summary>ウィンドウの Android 側（アクティビティ）。MauiContext（サービス）を持つ。</summary>
+sealed class HostWindowHandler : ElementHandler<IWindow, Android.App.Activity>
+{
+    public HostWindowHandler() : base(new PropertyMapper<IWindow, HostWindowHandler>()) { }
+
+    protected override Android.App.Activity CreatePlatformElement() => Android.App.AndroidHost.CurrentActivity;
+}
+
+/// <summary>
+/// 画面の部品にハンドラーを付け、部品の木どおりに Android のビューの木を組む。
+/// </summary>
+static class HostViews
+{
+    /// <summary>element とその子孫にハンドラーを付け、子のビューを親のビューに並べる。element のビューを返す。</summary>
+    public static AView Build(Element element, IMauiContext context)
+    {
+        if (element is not VisualElement visual) return null;
+
+        // 子から先に付ける（ハンドラーが付くと Loaded が起き、ページはそこで子のビューを使う）
+        var children = new List<AView>();
+        foreach (var child in ((IVisualTreeElement)element).GetVisualChildren())
+        {
+            if (child is Element e && Build(e, context) is AView childView) children.Add(childView);
+        }
+        if (visual.Handler == null)
+        {
+            var handler = new HostViewHandler();
+            handler.SetMauiContext(context);
+            visual.Handler = handler;
+        }
+        var view = (AView)visual.Handler.PlatformView;
+        if (view is AViewGroup group && !SameChildren(group, children))
+        {
+            group.RemoveAllViews();
+            foreach (var c in children)
+            {
+                (c.Parent as AViewGroup)?.RemoveView(c);
+                group.AddView(c);
+            }
+        }
+        return view;
+    }
+
+    static bool SameChildren(AViewGroup group, List<AView> children)
+    {
+        if (group.ChildCount != children.Count) return false;
+        for (int i = 0; i < children.Count; i++)
+        {
+            if (group.GetChildAt(i) != children[i]) return false;
+        }
+        return true;
+    }
+}
