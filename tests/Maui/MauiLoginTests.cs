@@ -1,0 +1,83 @@
+// MAUI アプリのログイン画面（LoginPage）を、ホストの代役（stubs/AndroidHost）で Android と同じ順に起動したアプリで、
+// 利用者と同じ操作（入力欄に打つ、ボタンを押す、選択肢を選ぶ）で確かめる。サーバーはプロセス内の代役。
+using ZaikoSuiteHost;
+using CommunityToolkit.Maui.Views;
+using MelleLix.ZaikoSuite.Maui.Views.Login;
+using MelleLix.ZaikoSuite.Maui.Views.UIControls;
+using MelleLix.ZaikoSuite.Server;
+using Xunit;
+
+namespace ZaikoSuite.Tests.Maui
+{
+    /// <summary>サーバーの代役とアプリを一度だけ起動する（MAUI のアプリはプロセスに一つ）。</summary>
+    public sealed class MauiAppFixture : IDisposable
+    {
+        public MauiAppFixture()
+        {
+            ZaikoSuiteServer.Start(0);
+            MauiHost.Start(Path.Combine(Path.GetTempPath(), "zaikosuite-maui-test-" + Guid.NewGuid().ToString("N") + ".json"), ZaikoSuiteServer.Address);
+        }
+
+        public void Dispose() => ZaikoSuiteServer.Stop();
+    }
+
+    [Collection("AndroidHost")]
+    public class MauiLoginTests : IClassFixture<MauiAppFixture>
+    {
+        /// <summary>ログイン画面に戻し、見えている欄（グループID・ユーザーID）に打って確定する。パスワード欄を返す。</summary>
+        private static Entry EnterGroupAndAccount(LoginPage login)
+        {
+            var groupEntry = MauiHost.Control<Entry>(login, "GroupIDEntry");
+            if (groupEntry.IsVisible) MauiHost.TypeAndSubmit(groupEntry, "ZS0001");
+            var accountEntry = MauiHost.Control<Entry>(login, "AccountIDEntry");
+            if (accountEntry.IsVisible) MauiHost.TypeAndSubmit(accountEntry, "user01");
+            var passwordEntry = MauiHost.Control<Entry>(login, "PasswordEntry");
+            Assert.True(passwordEntry.IsVisible);
+            return passwordEntry;
+        }
+
+        private static LoginPage BackToLogin()
+        {
+            foreach (var popup in PopupExtensions.OpenPopups.OfType<MessagePopup>()) MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));
+            if (MauiHost.CurrentPage is not LoginPage)
+            {
+                MauiHost.Window.Dispatcher.Dispatch(() => MauiHost.Window.Page.Navigation.PopToRootAsync(false));
+                Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is LoginPage));
+            }
+            return (LoginPage)MauiHost.CurrentPage;
+        }
+
+        [Fact]
+        public void Login_StopsAtLicenceCheckWithoutDeviceLicence()
+        {
+            var login = BackToLogin();
+            var passwordEntry = EnterGroupAndAccount(login);
+            Android.App.AndroidHost.Type((Android.Widget.EditText)passwordEntry.Handler.PlatformView, "pass01");
+            MauiHost.Tap(MauiHost.Control<Button>(login, "LoginButton"));
+
+            // 代役サーバーの契約には端末ライセンスがないので、ログインはライセンス確認で止まる
+            Assert.True(MauiHost.RunUntil(() => PopupExtensions.OpenPopups.OfType<MessagePopup>().Any()), ScreenText.Dump(MauiHost.CurrentPage));
+            var popup = PopupExtensions.OpenPopups.OfType<MessagePopup>().Single();
+            Assert.Contains("ライセンス", MauiHost.Control<Label>(popup, "MessageLabel").Text);
+            Assert.Same(login, MauiHost.CurrentPage);
+        }
+
+        [Fact]
+        public void WrongPassword_ShowsLoginError()
+        {
+            var login = BackToLogin();
+            var passwordEntry = EnterGroupAndAccount(login);
+            MauiHost.TypeAndSubmit(passwordEntry, "wrong");
+
+            Assert.True(MauiHost.RunUntil(() => PopupExtensions.OpenPopups.OfType<MessagePopup>().Any()), ScreenText.Dump(MauiHost.CurrentPage));
+            var popup = PopupExtensions.OpenPopups.OfType<MessagePopup>().Single();
+            Assert.Equal("ログインできません", MauiHost.Control<Label>(popup, "TitleLabel").Text);
+            Assert.Same(login, MauiHost.CurrentPage);
+
+            // 閉じれば、もう一度ログインボタンを押せる
+            MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));
+            Assert.Empty(PopupExtensions.OpenPopups.OfType<MessagePopup>());
+            Assert.True(MauiHost.Control<Button>(login, "LoginButton").IsEnabled);
+        }
+    }
+}
