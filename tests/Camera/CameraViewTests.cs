@@ -45,7 +45,8 @@ namespace ZaikoSuite.Tests.Camera
             try
             {
                 view.CameraEnabled = true;
-                Assert.True(detected.Task.Wait(TimeSpan.FromSeconds(10)), "バーコードが読み取られなかった");
+                // 結果はアプリの UI キューに載ることがあるので、キューを回しながら待つ
+                Assert.True(Android.App.AndroidHost.RunUntil(() => detected.Task.IsCompleted, 10000), "バーコードが読み取られなかった");
             }
             finally
             {
