@@ -79,5 +79,31 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Empty(PopupExtensions.OpenPopups.OfType<MessagePopup>());
             Assert.True(MauiHost.Control<Button>(login, "LoginButton").IsEnabled);
         }
+
+        [Fact]
+        public void ProductLabel_PrintsTagOnPairedPrinter()
+        {
+            // 現品票の発行: PlatformService が部品001を通して、ペアリングされたプリンターの代役に印刷する
+            Vendor.LabelPrinters.Clear();
+            var printer = Vendor.LabelPrinters.Pair("RJ-3150Ai", "00:11:22:33:44:55");
+            var tag = new MelleLix.ZaikoSuite.DataModel.LabelPublication.ProductTag { Article = new MelleLix.ZaikoSuite.DataModel.Master.Article() };
+            tag.Article.Barcode.CodeValue = "4901234567894";
+            tag.Article.ArticleCode.CodeValue = "A-001";
+            tag.Article.CombinedName = "ボルト";
+            var template = new MelleLix.ZaikoSuite.DataModel.Setting.ProductLabelTemplateSetting { KeyAssignment = 3, DisplayItemType = 0 };
+            try
+            {
+                new MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods.PlatformService().ProductLabel(tag, template, "00:11:22:33:44:55");
+
+                var job = Assert.Single(printer.Prints);
+                Assert.Equal(3, job.TemplateKey);
+                Assert.Equal("4901234567894", job["keycode"]);
+                Assert.Null(job["articleCode"]);
+            }
+            finally
+            {
+                Vendor.LabelPrinters.Clear();
+            }
+        }
     }
 }
