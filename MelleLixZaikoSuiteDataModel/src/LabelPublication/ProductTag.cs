@@ -18,7 +18,7 @@ namespace MelleLix.ZaikoSuite.DataModel.LabelPublication
         /// <summary>
         /// 品目を取得、または設定します。
         /// </summary>
-        public Article Article { get; set; }
+        public Article Article { get; set; } = new Article();
 
         /// <summary>
         /// ロット1を取得、または設定します。

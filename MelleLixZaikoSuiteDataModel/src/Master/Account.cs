@@ -33,7 +33,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 所属倉庫を取得、または設定します。
         /// </summary>
-        public Warehouse Warehouse { get; set; }
+        public Warehouse Warehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// 作業できる倉庫の一覧を取得、または設定します。

@@ -40,17 +40,17 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 品名（品番と品名を結合したもの）を取得、または設定します。
         /// </summary>
-        public string CombinedName { get; set; }
+        public string CombinedName { get; set; } = "";
 
         /// <summary>
         /// 略称（なければ品名）を取得、または設定します。
         /// </summary>
-        public string ShortNameOrCombinedName { get; set; }
+        public string ShortNameOrCombinedName { get; set; } = "";
 
         /// <summary>
         /// 単位を取得、または設定します。
         /// </summary>
-        public string Unit { get; set; }
+        public string Unit { get; set; } = "";
 
         /// <summary>
         /// 入数を取得、または設定します。
@@ -145,17 +145,17 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 共通の注意メッセージを取得、または設定します。
         /// </summary>
-        public string AttentionMessageCommon { get; set; }
+        public string AttentionMessageCommon { get; set; } = "";
 
         /// <summary>
         /// 入荷時の注意メッセージを取得、または設定します。
         /// </summary>
-        public string AttentionMessageArrival { get; set; }
+        public string AttentionMessageArrival { get; set; } = "";
 
         /// <summary>
         /// 出荷時の注意メッセージを取得、または設定します。
         /// </summary>
-        public string AttentionMessageShipment { get; set; }
+        public string AttentionMessageShipment { get; set; } = "";
 
         /// <summary>
         /// 追加の値（ロット1・ロット2の順）を取得、または設定します。
@@ -165,7 +165,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// サムネイル画像のURLを取得、または設定します。
         /// </summary>
-        public string ThumbnailImageUrl { get; set; }
+        public string ThumbnailImageUrl { get; set; } = "";
 
         /// <summary>
         /// サムネイル画像のURL（エンコード済み）を取得、または設定します。
@@ -175,7 +175,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 画像1のURLを取得、または設定します。
         /// </summary>
-        public string Image1Url { get; set; }
+        public string Image1Url { get; set; } = "";
 
         /// <summary>
         /// 画像1のURL（エンコード済み）を取得、または設定します。
@@ -185,7 +185,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 画像2のURLを取得、または設定します。
         /// </summary>
-        public string Image2Url { get; set; }
+        public string Image2Url { get; set; } = "";
 
         /// <summary>
         /// 画像2のURL（エンコード済み）を取得、または設定します。
@@ -195,7 +195,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 画像3のURLを取得、または設定します。
         /// </summary>
-        public string Image3Url { get; set; }
+        public string Image3Url { get; set; } = "";
 
         /// <summary>
         /// 画像3のURL（エンコード済み）を取得、または設定します。

@@ -28,12 +28,12 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 倉庫を取得、または設定します。
         /// </summary>
-        public Warehouse Warehouse { get; set; }
+        public Warehouse Warehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// ゾーンを取得、または設定します。
         /// </summary>
-        public Zone Zone { get; set; }
+        public Zone Zone { get; set; } = new Zone();
 
         /// <summary>
         /// 預り品ロケーションかどうかを取得、または設定します。

@@ -10,11 +10,11 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 名称1を取得、または設定します。
         /// </summary>
-        public string Name1 { get; set; }
+        public string Name1 { get; set; } = "";
 
         /// <summary>
         /// 略称（なければ名称）を取得、または設定します。
         /// </summary>
-        public string ShortNameOrCombinedName { get; set; }
+        public string ShortNameOrCombinedName { get; set; } = "";
     }
 }

@@ -10,6 +10,6 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         /// <summary>
         /// 届け先の得意先を取得、または設定します。
         /// </summary>
-        public Customer Customer { get; set; }
+        public Customer Customer { get; set; } = new Customer();
     }
 }

@@ -13,7 +13,7 @@ namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
         /// <summary>
         /// 倉庫を取得、または設定します。
         /// </summary>
-        public Warehouse Warehouse { get; set; }
+        public Warehouse Warehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// 最大取得件数を取得、または設定します。

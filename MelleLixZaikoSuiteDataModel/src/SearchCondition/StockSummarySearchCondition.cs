@@ -23,7 +23,7 @@ namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
         /// <summary>
         /// 倉庫を取得、または設定します。
         /// </summary>
-        public Warehouse Warehouse { get; set; }
+        public Warehouse Warehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// 品目バーコード（一致）を取得、または設定します。

@@ -468,7 +468,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Setting
         /// <summary>
         /// 在庫出庫伝票のラベルを取得、または設定します。
         /// </summary>
-        public string LabelOutStockSlip { get; set; }
+        public string LabelOutStockSlip { get; set; } = "";
 
         /// <summary>
         /// 日次自動採番の品目を検索から除くかどうかを取得、または設定します。

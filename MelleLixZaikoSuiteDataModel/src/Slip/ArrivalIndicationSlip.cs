@@ -17,7 +17,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 仕入先を取得、または設定します。
         /// </summary>
-        public Supplier Supplier { get; set; }
+        public Supplier Supplier { get; set; } = new Supplier();
 
         /// <summary>
         /// 作業状態を取得、または設定します。

@@ -18,17 +18,17 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 仕入先を取得、または設定します。
         /// </summary>
-        public Supplier Supplier { get; set; }
+        public Supplier Supplier { get; set; } = new Supplier();
 
         /// <summary>
         /// 入荷指示伝票番号を取得、または設定します。
         /// </summary>
-        public SlipNo IndicationSlipNo { get; set; }
+        public SlipNo IndicationSlipNo { get; set; } = new SlipNo();
 
         /// <summary>
         /// 検品を開始したアカウントを取得、または設定します。
         /// </summary>
-        public Account InspectionStartAccount { get; set; }
+        public Account InspectionStartAccount { get; set; } = new Account();
 
         /// <summary>
         /// 作業状態を取得、または設定します。

@@ -17,7 +17,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 届け先を取得、または設定します。
         /// </summary>
-        public Receiver Receiver { get; set; }
+        public Receiver Receiver { get; set; } = new Receiver();
 
         /// <summary>
         /// 相手倉庫を取得、または設定します。

@@ -17,12 +17,12 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 届け先を取得、または設定します。
         /// </summary>
-        public Receiver Receiver { get; set; }
+        public Receiver Receiver { get; set; } = new Receiver();
 
         /// <summary>
         /// 検品を開始したアカウントを取得、または設定します。
         /// </summary>
-        public Account Inspection1StartAccount { get; set; }
+        public Account Inspection1StartAccount { get; set; } = new Account();
 
         /// <summary>
         /// 作業状態を取得、または設定します。

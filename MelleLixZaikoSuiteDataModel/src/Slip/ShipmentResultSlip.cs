@@ -36,12 +36,12 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 届け先を取得、または設定します。
         /// </summary>
-        public Receiver Receiver { get; set; }
+        public Receiver Receiver { get; set; } = new Receiver();
 
         /// <summary>
         /// 出荷指示伝票番号を取得、または設定します。
         /// </summary>
-        public SlipNo IndicationSlipNo { get; set; }
+        public SlipNo IndicationSlipNo { get; set; } = new SlipNo();
 
         /// <summary>
         /// 登録したアカウントを取得、または設定します。
@@ -51,7 +51,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 検品を開始したアカウントを取得、または設定します。
         /// </summary>
-        public Account Inspection1StartAccount { get; set; }
+        public Account Inspection1StartAccount { get; set; } = new Account();
 
         /// <summary>
         /// 実績の入力方法を取得、または設定します。

@@ -21,22 +21,22 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 元伝票番号（外部の伝票番号）を取得、または設定します。
         /// </summary>
-        public string OriginalNo { get; set; }
+        public string OriginalNo { get; set; } = "";
 
         /// <summary>
         /// 摘要を取得、または設定します。
         /// </summary>
-        public string Outline { get; set; }
+        public string Outline { get; set; } = "";
 
         /// <summary>
         /// 作業番号を取得、または設定します。
         /// </summary>
-        public string WorkNo { get; set; }
+        public string WorkNo { get; set; } = "";
 
         /// <summary>
         /// 得意先を取得、または設定します。
         /// </summary>
-        public Customer Customer { get; set; }
+        public Customer Customer { get; set; } = new Customer();
 
         /// <summary>
         /// 作業者を取得、または設定します。

@@ -16,7 +16,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 伝票番号を取得、または設定します。
         /// </summary>
-        public SlipNo SlipNo { get; set; }
+        public SlipNo SlipNo { get; set; } = new SlipNo();
 
         /// <summary>
         /// 明細番号を取得、または設定します。

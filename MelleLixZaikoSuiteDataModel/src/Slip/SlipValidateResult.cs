@@ -20,6 +20,6 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 検証結果の内容を取得、または設定します。
         /// </summary>
-        public string Detail { get; set; }
+        public string Detail { get; set; } = "";
     }
 }

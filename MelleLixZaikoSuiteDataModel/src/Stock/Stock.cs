@@ -14,27 +14,27 @@ namespace MelleLix.ZaikoSuite.DataModel.Stock
         /// <summary>
         /// 品目を取得、または設定します。
         /// </summary>
-        public Article Article { get; set; }
+        public Article Article { get; set; } = new Article();
 
         /// <summary>
         /// ロケーションを取得、または設定します。
         /// </summary>
-        public Location Location { get; set; }
+        public Location Location { get; set; } = new Location();
 
         /// <summary>
         /// 在庫状態を取得、または設定します。
         /// </summary>
-        public StockStatus Status { get; set; }
+        public StockStatus Status { get; set; } = new StockStatus();
 
         /// <summary>
         /// ロット1を取得、または設定します。
         /// </summary>
-        public string Lot { get; set; }
+        public string Lot { get; set; } = "";
 
         /// <summary>
         /// ロット2を取得、または設定します。
         /// </summary>
-        public string Lot2 { get; set; }
+        public string Lot2 { get; set; } = "";
 
         /// <summary>
         /// 現在庫数を取得、または設定します。

@@ -13,12 +13,12 @@ namespace MelleLix.ZaikoSuite.DataModel.Stock
         /// <summary>
         /// 品目を取得、または設定します。
         /// </summary>
-        public Article Article { get; set; }
+        public Article Article { get; set; } = new Article();
 
         /// <summary>
         /// 倉庫を取得、または設定します。
         /// </summary>
-        public Warehouse Warehouse { get; set; }
+        public Warehouse Warehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// 現在庫数を取得、または設定します。

@@ -23,7 +23,7 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var c = r.Arg<StockSearchCondition>("condition") ?? new StockSearchCondition();
-                string warehouse = c.Warehouse?.Code?.CodeValue ?? login.Warehouse?.Code?.CodeValue;
+                string warehouse = HasValue(c.Warehouse?.Code) ? c.Warehouse.Code.CodeValue : login.Warehouse?.Code?.CodeValue;
                 var found = data.Stocks.Where(s => s.ExistingQuantity.Value != 0
                         && StockWarehouse(s) == warehouse
                         && (!HasValue(c.ArticleBarcodeEqual) || SameCode(s.Article.Barcode, c.ArticleBarcodeEqual))
@@ -39,7 +39,7 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var c = r.Arg<StockSummarySearchCondition>("condition") ?? new StockSummarySearchCondition();
-                var warehouse = FindWarehouse(c.Warehouse?.Code?.CodeValue ?? login.Warehouse?.Code?.CodeValue);
+                var warehouse = FindWarehouse(HasValue(c.Warehouse?.Code) ? c.Warehouse.Code.CodeValue : login.Warehouse?.Code?.CodeValue);
                 var found = data.Articles
                     .Where(a => (!HasValue(c.ArticleBarcodeEqual) || SameCode(a.Barcode, c.ArticleBarcodeEqual))
                         && (!HasValue(c.Barcode) || SameCode(a.Barcode, c.Barcode))
