@@ -38,6 +38,11 @@ namespace MelleLix.ZaikoSuite.DataModel.Master
         public ArticleCode ArticleCode { get; set; } = new ArticleCode();
 
         /// <summary>
+        /// 品目分類を取得、または設定します。
+        /// </summary>
+        public ArticleCategory ArticleCategory { get; set; } = new ArticleCategory();
+
+        /// <summary>
         /// 品名（品番と品名を結合したもの）を取得、または設定します。
         /// </summary>
         public string CombinedName { get; set; } = "";
