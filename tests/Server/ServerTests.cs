@@ -76,6 +76,38 @@ namespace ZaikoSuite.Tests.Server
         }
 
         [Fact]
+        public void TransferMobileRegistration_EmptyChangedLocationOrStatusKeepsIt()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            decimal Stock(string barcode, string location, string status, string lot) => ZSAPIAccess.Stock_Search(login,
+                    new StockSearchCondition { ArticleBarcodeEqual = new ArticleBarcode(barcode), LocationCodeEqual = new LocationCode(location), Lot1Equal = lot })
+                .Results.Where(s => s.Status.Code.CodeValue == status).Sum(s => s.ExistingQuantity.Value);
+            TransferSlipDetail Detail(string barcode, string location, string status, string lot, string changedLocation, string changedStatus, int quantity)
+            {
+                var detail = new TransferSlipDetail { Lot = lot, Quantity = quantity };
+                detail.Article.Barcode.CodeValue = barcode;
+                detail.Location.LocationCode.CodeValue = location;
+                detail.StockStatus.StockStatusCode.CodeValue = status;
+                detail.ChangedLocation.LocationCode.CodeValue = changedLocation;
+                detail.ChangedStockStatus.StockStatusCode.CodeValue = changedStatus;
+                return detail;
+            }
+            decimal badBefore = Stock("4901234567894", "B-01-01", "01", "L2501"), goodBefore = Stock("4901234567894", "B-01-01", "00", "L2501");
+            decimal fromBefore = Stock("4901234567917", "B-01-01", "00", ""), toBefore = Stock("4901234567917", "A-01-01", "00", "");
+
+            var slip = ZSAPIAccess.Transfer_GetInitialSlip(login, ResultInputMethod.Mobile);
+            // 在庫状態変更：振替先ロケーション空 → ロケーションはそのまま
+            ZSAPIAccess.Transfer_ResultAddDetail_Mobile2(login, slip, Detail("4901234567894", "B-01-01", "01", "L2501", "", "00", 2));
+            // ロケーション移動：振替先在庫状態空 → 在庫状態はそのまま
+            ZSAPIAccess.Transfer_ResultAddDetail_Mobile2(login, slip, Detail("4901234567917", "B-01-01", "00", "", "A-01-01", "", 3));
+            ZSAPIAccess.Transfer_ResultAdd_Mobile(login, slip.RegistToken);
+
+            Assert.Equal((badBefore - 2, goodBefore + 2), (Stock("4901234567894", "B-01-01", "01", "L2501"), Stock("4901234567894", "B-01-01", "00", "L2501")));
+            Assert.Equal((fromBefore - 3, toBefore + 3), (Stock("4901234567917", "B-01-01", "00", ""), Stock("4901234567917", "A-01-01", "00", "")));
+            Assert.DoesNotContain(ZSAPIAccess.Stock_Search(login, new StockSearchCondition()).Results, s => s.Location.Code.CodeValue == "");
+        }
+
+        [Fact]
         public void ServerError_ReachesClientAsMobileResultException()
         {
             var login = ZSAPIAccess.Login3(LoginRequest("pass01"));

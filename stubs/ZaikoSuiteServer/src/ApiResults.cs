@@ -260,6 +260,9 @@ namespace MelleLix.ZaikoSuite.Server
             detail.StockStatus = ResolveStockStatus(detail.StockStatus, data.SystemSettings.InitialStockStatusCode);
             if (detail is TransferSlipDetail transfer)
             {
+                // 振替先ロケーションが空なら元のロケーションのまま(在庫状態変更)。空の振替先在庫状態が元の状態のままなのと同じ
+                if (!HasValue(transfer.ChangedLocation?.Code))
+                    transfer.ChangedLocation = detail.Location;
                 string changedWarehouse = HasValue(transfer.ChangedLocation?.Warehouse?.Code)
                     ? transfer.ChangedLocation.Warehouse.Code.CodeValue : warehouse;
                 transfer.ChangedLocation = ResolveLocation(changedWarehouse, transfer.ChangedLocation);
