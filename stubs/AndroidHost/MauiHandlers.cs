@@ -1,6 +1,7 @@
 // MAUI の Android 側ハンドラーの代役: 画面の部品ごとに Android（代役）のビューを作り（Handler.PlatformView）、
 // 部品の木と同じ形にビューの木を組んでアクティビティに載せる。文字・表示・有効・入切は MAUI の部品と行き来させ、
-// 入力欄の確定（EditorAction の Done）とボタンのクリックを MAUI の部品へ伝える。大きさと配置は扱わない。
+// 入力欄の確定（EditorAction の Done）とボタンのクリック、タップ（TapGestureRecognizer）と一覧（CollectionView）の行の
+// タップを MAUI の部品へ伝える。大きさと配置は扱わない。
 using Android.Content;
 using Android.Widget;
 using AndroidX.Core.Widget;
@@ -72,7 +73,21 @@ sealed class HostViewHandler : ViewHandler<IView, AView>
                 view.Click += (_, _) => button.SendClicked();
                 break;
         }
+        if (element is View tapTarget)
+        {
+            // Android の MAUI と同じく、タップの認識（TapGestureRecognizer）がある部品はタッチを受けて Tapped を起こす
+            view.Touch += (_, e) =>
+            {
+                var taps = tapTarget.GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired == 1).ToList();
+                e.Handled = taps.Count > 0 && tapTarget.IsEnabled;
+                if (!e.Handled || e.Event.Action != Android.Views.MotionEventActions.Up) return;
+                foreach (var tap in taps) SendTapped.Invoke(tap, [tapTarget, null]);
+            };
+        }
     }
+
+    static readonly System.Reflection.MethodInfo SendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped",
+        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
     /// <summary>部品の値をビューへ写す（name が null なら全部）。</summary>
     static void Update(VisualElement element, AView view, string name)
@@ -123,6 +138,7 @@ static class HostViews
     public static AView Build(Element element, IMauiContext context)
     {
         if (element is not VisualElement visual) return null;
+        if (element is ItemsView items) HostItems.Realize(items, context);
 
         // 子から先に付ける（ハンドラーが付くと Loaded が起き、ページはそこで子のビューを使う）
         var children = new List<AView>();
@@ -157,5 +173,61 @@ static class HostViews
             if (group.GetChildAt(i) != children[i]) return false;
         }
         return true;
+    }
+}
+
+/// <summary>
+/// 一覧（CollectionView など）の行。Android の RecyclerView と同じく、ItemsSource の各項目に ItemTemplate の部品を作り、
+/// 行を押すと選択（SelectionMode に従う）する。
+/// </summary>
+static class HostItems
+{
+    sealed class Realized
+    {
+        public List<object> Items = new();
+        public List<View> Views = new();
+        public object Template;
+    }
+
+    static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ItemsView, Realized> table = new();
+
+    /// <summary>一覧の行の部品（項目の順）。</summary>
+    public static IReadOnlyList<View> Views(ItemsView items) => table.TryGetValue(items, out var r) ? r.Views : [];
+
+    /// <summary>項目が変わっていれば、行の部品を作り直して一覧の子にする。</summary>
+    public static void Realize(ItemsView items, IMauiContext context)
+    {
+        var realized = table.GetOrCreateValue(items);
+        var current = items.ItemsSource?.Cast<object>().ToList() ?? [];
+        if (current.SequenceEqual(realized.Items) && realized.Template == items.ItemTemplate) return;
+
+        foreach (var old in realized.Views) items.RemoveLogicalChild(old);
+        realized.Items = current;
+        realized.Template = items.ItemTemplate;
+        realized.Views = new();
+        foreach (var item in current)
+        {
+            var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
+            var row = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+            row.BindingContext = item;
+            items.AddLogicalChild(row);
+            realized.Views.Add(row);
+            HostViews.Build(row, context);
+            ((AView)row.Handler.PlatformView).Click += (_, _) => Select(items, item);
+        }
+    }
+
+    static void Select(ItemsView items, object item)
+    {
+        if (items is not SelectableItemsView selectable) return;
+        switch (selectable.SelectionMode)
+        {
+            case SelectionMode.Single:
+                selectable.SelectedItem = item;
+                break;
+            case SelectionMode.Multiple:
+                if (!selectable.SelectedItems.Remove(item)) selectable.SelectedItems.Add(item);
+                break;
+        }
     }
 }

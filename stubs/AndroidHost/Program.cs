@@ -159,6 +159,12 @@ public static class MauiHost
         RunFor(500);
     }
 
+    /// <summary>一覧（CollectionView など）の行の部品（項目の順）。</summary>
+    public static IReadOnlyList<View> Items(ItemsView items) => HostItems.Views(items);
+
+    /// <summary>一覧の index 番目の行を指で押す。</summary>
+    public static void TapItem(ItemsView items, int index) => Tap(Items(items)[index]);
+
     /// <summary>部品（の Android のビュー）を指で押す。ポップアップ（ウィンドウの外の部品）のボタンはクリックを送る。</summary>
     public static void Tap(View view)
     {

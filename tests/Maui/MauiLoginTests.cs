@@ -9,16 +9,20 @@ using Xunit;
 
 namespace ZaikoSuite.Tests.Maui
 {
-    /// <summary>サーバーの代役とアプリを一度だけ起動する（MAUI のアプリはプロセスに一つ）。</summary>
+    /// <summary>
+    /// サーバーの代役とアプリを一度だけ起動する（MAUI のアプリはプロセスに一つ）。サーバーはプロセスの終わりまで動かしておく。
+    /// ほかの試験が Android の代役を初めに戻していたら、アプリを起動し直す。
+    /// </summary>
     public sealed class MauiAppFixture : IDisposable
     {
         public MauiAppFixture()
         {
-            ZaikoSuiteServer.Start(0);
-            MauiHost.Start(Path.Combine(Path.GetTempPath(), "zaikosuite-maui-test-" + Guid.NewGuid().ToString("N") + ".json"), ZaikoSuiteServer.Address);
+            if (MauiHost.Window == null) ZaikoSuiteServer.Start(0);
+            if (Android.App.AndroidHost.CurrentActivity is not MelleLix.ZaikoSuite.Maui.Platforms.MainActivity)
+                MauiHost.Start(Path.Combine(Path.GetTempPath(), "zaikosuite-maui-test-" + Guid.NewGuid().ToString("N") + ".json"), ZaikoSuiteServer.Address);
         }
 
-        public void Dispose() => ZaikoSuiteServer.Stop();
+        public void Dispose() { }
     }
 
     [Collection("AndroidHost")]

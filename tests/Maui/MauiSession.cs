@@ -1,0 +1,89 @@
+// MAUI アプリの試験の入口: ライセンス確認の後ろから始める。アプリ自身の ZSAPIAccess.Login3 で代役の利用者としてサインインし、
+// ログイン画面（GetLogin / transferMenu）と荷主選択・倉庫選択の画面がその後にすることをして、アプリと同じくメニューを開く。
+using CommunityToolkit.Maui.Views;
+using MelleLix.ZaikoSuite.DataModel.Authorization;
+using MelleLix.ZaikoSuite.DataModel.Common;
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui;
+using MelleLix.ZaikoSuite.Maui.Common;
+using MelleLix.ZaikoSuite.Maui.UIControls;
+using MelleLix.ZaikoSuite.Maui.Views.Menu;
+using MelleLix.ZaikoSuite.Maui.Views.UIControls;
+using Xunit;
+using ZaikoSuiteHost;
+
+namespace ZaikoSuite.Tests.Maui
+{
+    public static class MauiSession
+    {
+        /// <summary>
+        /// ログイン画面へ戻し、サインインしてメニューを開く。edition は試験が決める版。warehouseCode を渡せば倉庫選択と同じくその倉庫にする。
+        /// </summary>
+        public static MenuPage Begin(ApplicationEditionType edition, string group = "ZS0001", string account = "user01", string password = "pass01", string warehouseCode = null)
+        {
+            var login = BackToLogin();
+            var vmodel = CommonViewModel.Instance;
+
+            // LoginPage.GetLogin: ログイン（端末ライセンスと版の確認の後ろから）
+            var request = LoginStatus.GetEmpty();
+            request.Subscription.ID = group;
+            request.Account.ID.CodeValue = account;
+            request.Account.Password = password;
+            request.ClientProgramVersion = "Android_Ver.1.00";
+            var status = ZSAPIAccess.Login3(request);
+            vmodel.LoginStatus = status;
+            ApplicationDefinition.Edition = new ApplicationEdition(edition);
+            vmodel.SystemSettings = ZSAPIAccess.Setting_GetSystemSettings(status, CommonFunc.SystemSettingKeys());
+            Quantity.SetDefaultFormat(vmodel.SystemSettings.DecimalEnabled ? vmodel.SystemSettings.DecimalDigits : 0);
+            CommonFunc.SetQueryStringFromItemName(status);
+            // NinushiSelectPage: 荷主（いまの契約）の名前、WarehouseSelectPage: 選んだ倉庫
+            if (status.Subscription.IsNinushiOptionValid) status.Subscription.NinushiName = vmodel.SystemSettings.SubscriptionName;
+            if (warehouseCode != null)
+                status.Warehouse = ZSAPIAccess.Warehouse_GetList(status, false, false).First(w => w.WarehouseCode.CodeValue == warehouseCode);
+            // transferMenu: 在庫状態の一覧
+            AutoLogoutManager.IsLoggedOut = false;
+            vmodel.StockStatusList = ZSAPIAccess.StockStatus_GetList(status, false);
+
+            // 選択画面がするように、ログイン画面の上にメニューを積む
+            MauiHost.Window.Dispatcher.Dispatch(() => login.Navigation.PushAsync(new MenuPage(), false));
+            Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is MenuPage menu && menu.IsLoaded), ScreenText.Dump(MauiHost.CurrentPage));
+            MauiHost.RunFor(300);
+            return (MenuPage)MauiHost.CurrentPage;
+        }
+
+        /// <summary>メニューの項目を押し、サブメニューがあればその業務を押す。開いた画面を返す。</summary>
+        public static Page Open(MenuPage menu, string menuText, string jobText = null)
+        {
+            Page page = TapText(menu, "MenuListView", menuText);
+            if (jobText != null) page = TapText(page, "SubMenuListView", jobText);
+            return page;
+        }
+
+        /// <summary>画面の一覧（name）の、text を表示している行を押し、次の画面が開くのを待つ。</summary>
+        public static Page TapText(Page page, string name, string text)
+        {
+            var list = MauiHost.Control<CollectionView>(page, name);
+            MauiHost.RunUntil(() => MauiHost.Items(list).Count > 0);
+            var texts = MauiHost.Items(list).Select(v => ((MenuItem)v.BindingContext).Text).ToList();
+            int index = texts.IndexOf(text);
+            Assert.True(index >= 0, text + " not in " + string.Join(",", texts));
+            MauiHost.TapItem(list, index);
+            Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage != page && MauiHost.CurrentPage.IsLoaded), ScreenText.Dump(page));
+            MauiHost.RunFor(300);
+            return MauiHost.CurrentPage;
+        }
+
+        /// <summary>開いたポップアップとアラートを閉じ、ログイン画面（ルート）まで戻す。</summary>
+        public static Page BackToLogin()
+        {
+            foreach (var popup in PopupExtensions.OpenPopups.OfType<MessagePopup>()) MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));
+            foreach (var dialog in MauiHostPlatform.Dialogs) dialog.Choose(dialog.Buttons[^1]);
+            if (MauiHost.Window.Page.Navigation.NavigationStack.Count > 1)
+            {
+                MauiHost.Window.Dispatcher.Dispatch(() => MauiHost.Window.Page.Navigation.PopToRootAsync(false));
+                Assert.True(MauiHost.RunUntil(() => MauiHost.Window.Page.Navigation.NavigationStack.Count == 1));
+            }
+            return MauiHost.CurrentPage;
+        }
+    }
+}
