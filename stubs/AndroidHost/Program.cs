@@ -120,7 +120,16 @@ public static class MauiHost
         if (page != shownPage)
         {
             shownPage = page;
-            Android.App.AndroidHost.CurrentActivity?.SetContentView(root);
+            // Shell のツールバー（TitleView）を画面の上に載せる
+            var content = root;
+            if (Shell.GetTitleView(page) is View title && Android.App.AndroidHost.CurrentActivity is Android.App.Activity activity)
+            {
+                var bar = HostViews.Build(title, context);
+                var frame = new Microsoft.Maui.Platform.LayoutViewGroup(activity);
+                foreach (var v in new[] { bar, root }) { (v.Parent as Android.Views.ViewGroup)?.RemoveView(v); frame.AddView(v); }
+                content = frame;
+            }
+            Android.App.AndroidHost.CurrentActivity?.SetContentView(content);
         }
         if (loadedPages.Add(page))
         {

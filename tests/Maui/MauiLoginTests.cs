@@ -2,7 +2,12 @@
 // 利用者と同じ操作（入力欄に打つ、ボタンを押す、選択肢を選ぶ）で確かめる。サーバーはプロセス内の代役。
 using ZaikoSuiteHost;
 using CommunityToolkit.Maui.Views;
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui;
 using MelleLix.ZaikoSuite.Maui.Views.Login;
+using MelleLix.ZaikoSuite.Maui.Views.Menu;
+using MelleLix.ZaikoSuite.Maui.Views.Setting;
+using Microsoft.Maui.Storage;
 using MelleLix.ZaikoSuite.Maui.Views.UIControls;
 using MelleLix.ZaikoSuite.Server;
 using Xunit;
@@ -82,6 +87,46 @@ namespace ZaikoSuite.Tests.Maui
             MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));
             Assert.Empty(PopupExtensions.OpenPopups.OfType<MessagePopup>());
             Assert.True(MauiHost.Control<Button>(login, "LoginButton").IsEnabled);
+        }
+
+        /// <summary>
+        /// ログインの道筋: 版ラベルを7回押すと出るサーバー設定画面でアドレスを保存し、（ライセンス確認の後ろで）荷主選択・倉庫選択からメニューへ、
+        /// メニューの倉庫ボタンで倉庫を替え、ログアウトでログイン画面へ戻る。
+        /// </summary>
+        [Fact]
+        public void LoginPath_ServerSetting_NinushiAndWarehouseSelect_Menu_Logout()
+        {
+            var login = MauiSession.BackToLogin();
+            for (int i = 0; i < 7; i++) MauiHost.Tap(MauiHost.Control<Label>(login, "VersionLabel"));
+            var setting = MauiSession.WaitFor<ServerSettingPage>();
+            string address = "localhost:" + ZaikoSuiteServer.Port;
+            Android.App.AndroidHost.Type((Android.Widget.EditText)MauiHost.Control<Entry>(setting, "ServerSettingEntry").Handler.PlatformView, address);
+            MauiSession.Press(setting, "OKButton");
+            MauiSession.Answer("はい");
+            Assert.Same(login, MauiSession.WaitFor<LoginPage>());
+            Assert.Equal(address, Preferences.Get("ServerAddress", ""));
+
+            // ログイン画面の transferMenu と同じく、荷主選択画面を積む（サインインは保存したアドレスのサーバーへ）
+            MauiSession.SignIn(ApplicationEditionType.INV, account: "multi", password: "multi01");
+            MauiHost.Window.Dispatcher.Dispatch(() => login.Navigation.PushAsync(new NinushiSelectPage(), false));
+            MauiSession.WaitFor<NinushiSelectPage>();
+            MauiSession.Answer("本社");
+            MauiSession.WaitFor<WarehouseSelectPage>();
+            MauiSession.Answer("第二倉庫");
+            var menu = MauiSession.WaitFor<MenuPage>();
+            Assert.DoesNotContain(MauiHost.Window.Page.Navigation.NavigationStack, p => p is WarehouseSelectPage);
+            Assert.Contains("第二倉庫", ScreenText.Dump(menu));
+
+            MauiSession.Press(menu, "WarehouseButton");
+            MauiSession.WaitFor<WarehouseSelectPage>();
+            MauiSession.Answer("本社倉庫");
+            Assert.Same(menu, MauiSession.WaitFor<MenuPage>());
+            Assert.Equal("WH01", CommonViewModel.Instance.LoginStatus.Warehouse.Code.CodeValue);
+            Assert.Contains("本社倉庫", ScreenText.Dump(menu));
+
+            MauiSession.Press(menu, "LogoutButton");
+            Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is LoginPage, 5));
+            Assert.True(AutoLogoutManager.IsLoggedOut);
         }
 
         [Fact]

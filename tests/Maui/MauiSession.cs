@@ -21,6 +21,15 @@ namespace ZaikoSuite.Tests.Maui
         /// </summary>
         public static MenuPage Begin(ApplicationEditionType edition, string group = "ZS0001", string account = "user01", string password = "pass01", string warehouseCode = null)
         {
+            var login = SignIn(edition, group, account, password, warehouseCode);
+            // 選択画面がするように、ログイン画面の上にメニューを積む
+            MauiHost.Window.Dispatcher.Dispatch(() => login.Navigation.PushAsync(new MenuPage(), false));
+            return WaitFor<MenuPage>();
+        }
+
+        /// <summary>ログイン画面へ戻し、サインインしてログイン画面がその後にすることをする（画面は積まない）。ログイン画面を返す。</summary>
+        public static Page SignIn(ApplicationEditionType edition, string group = "ZS0001", string account = "user01", string password = "pass01", string warehouseCode = null)
+        {
             var login = BackToLogin();
             var vmodel = CommonViewModel.Instance;
 
@@ -43,12 +52,56 @@ namespace ZaikoSuite.Tests.Maui
             // transferMenu: 在庫状態の一覧
             AutoLogoutManager.IsLoggedOut = false;
             vmodel.StockStatusList = ZSAPIAccess.StockStatus_GetList(status, false);
+            return login;
+        }
 
-            // 選択画面がするように、ログイン画面の上にメニューを積む
-            MauiHost.Window.Dispatcher.Dispatch(() => login.Navigation.PushAsync(new MenuPage(), false));
-            Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is MenuPage menu && menu.IsLoaded), ScreenText.Dump(MauiHost.CurrentPage));
+        /// <summary>画面 T が開いて読み込まれるのを待つ。</summary>
+        public static T WaitFor<T>() where T : Page
+        {
+            Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is T page && page.IsLoaded), typeof(T).Name + " not shown: " + ScreenText.Dump(MauiHost.CurrentPage));
             MauiHost.RunFor(300);
-            return (MenuPage)MauiHost.CurrentPage;
+            return (T)MauiHost.CurrentPage;
+        }
+
+        /// <summary>画面の入力欄（name）に打って確定する。</summary>
+        public static void Type(Page page, string name, string text)
+        {
+            MauiHost.TypeAndSubmit(MauiHost.Control<InputView>(page, name), text);
+            MauiHost.RunFor(300);
+        }
+
+        /// <summary>画面の部品（name）を押す（続けて押しても受けるよう、間を置く）。</summary>
+        public static void Press(Element page, string name)
+        {
+            MauiHost.Tap(MauiHost.Control<View>(page, name));
+            MauiHost.RunFor(400);
+        }
+
+        /// <summary>
+        /// 出ているポップアップ（MessagePopup）かアラート・アクションシートの、button の文字のボタンを押す。そのメッセージ（題）を返す。
+        /// </summary>
+        public static string Answer(string button)
+        {
+            string message = null;
+            Assert.True(MauiHost.RunUntil(() =>
+            {
+                foreach (var popup in PopupExtensions.OpenPopups.OfType<MessagePopup>())
+                {
+                    var b = new[] { "OkButton", "AcceptButton", "CancelButton" }.Select(n => MauiHost.Control<Button>(popup, n))
+                        .FirstOrDefault(b => b.IsVisible && b.Text == button);
+                    if (b == null) continue;
+                    message = MauiHost.Control<Label>(popup, "MessageLabel").Text;
+                    MauiHost.Tap(b);
+                    return true;
+                }
+                var dialog = MauiHostPlatform.Dialogs.FirstOrDefault(d => d.Buttons.Contains(button));
+                if (dialog == null) return false;
+                message = dialog.Message ?? dialog.Title;
+                dialog.Choose(button);
+                return true;
+            }), "no [" + button + "]: " + ScreenText.Dump(MauiHost.CurrentPage));
+            MauiHost.RunFor(400);
+            return message;
         }
 
         /// <summary>メニューの項目を押し、サブメニューがあればその業務を押す。開いた画面を返す。</summary>
