@@ -505,6 +505,12 @@ public partial class LoginPage : ContentPage, IBasePage
             ex =>
             {
                 this.TransitionButtonEnabled(true);
+                // プロキシが認証を求めた(407)ときは、プロキシのアドレスを渡してプロキシ認証画面へ（保存した資格情報は次のログインで使う）
+                if (ex is HttpRequestException && ex.Message.Contains("407"))
+                {
+                    _ = this.Navigation.PushAsync(new NetworkCredentialPage(Java.Lang.JavaSystem.GetProperty("http.proxyHost")), false);
+                    return;
+                }
                 var arg = this.pageStatus;
                 this.pageStatus = PageStatus.LoginConfirm;
                 this.ExceptionHandling(ex);

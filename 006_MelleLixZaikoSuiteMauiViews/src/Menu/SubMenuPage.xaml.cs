@@ -118,7 +118,7 @@ public partial class SubMenuPage : ContentPage
                 if (settings.ShowLocationMove && useLocation)
                     Add("移動", () => new LocationMovePage());
                 if (settings.ShowGeneralChange)
-                    Add(useLocation ? "移動＆在庫状態変更" : "在庫状態変更", () => new StockDetailSearchPage());
+                    Add(useLocation ? "移動＆在庫状態変更" : "在庫状態変更", () => new StockDetailSearchPage(StockDetailPage.Mode.SelectGeneralChange));
                 if (settings.ShowStockStatusChange)
                     Add("在庫状態変更", () => new StockStatusChangePage());
                 break;

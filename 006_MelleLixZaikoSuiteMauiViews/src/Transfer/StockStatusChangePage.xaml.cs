@@ -807,10 +807,15 @@ public partial class StockStatusChangePage : ContentPage, IBasePage
             {
                 StockStatusEntry.Text = selectedYear.ToString();
             }
-            // Blocks the UI thread briefly after the sheet closes before the status update starts
-            // on another thread.
+            // Blocks the UI thread briefly after the sheet closes; the choice is then stored (and checked
+            // against the current status) by the picker's completion on the UI thread, as LocationMovePage does.
             Thread.Sleep(400);
-            _ = Task.Run(() => { PageStatusUpdate(VCHelper.EL_INPUT_COMP); });
+            _ = Task.Run(async () =>
+            {
+                if (AutoLogoutManager.IsAutoLogOut) return;
+                await Task.Delay(50);
+                MainThread.BeginInvokeOnMainThread(() => StockStatusPicker_Completed(Array.IndexOf(arraylist, selectedYear), isDestination));
+            });
         }
     }
 
