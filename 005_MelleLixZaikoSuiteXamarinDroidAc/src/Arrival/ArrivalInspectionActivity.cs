@@ -756,7 +756,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 }
                 // [WEB-HT] 品目リスト取得 2023.7.25
                 // バーコード、ロットからの品目の特定を行うよう修正
-                var result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, null);
+                var result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), null);
                 // No article for the code leaves an empty article in resultDetail before reporting
                 // grs0012.
                 if (result.Count == 0)
@@ -957,7 +957,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             }
 
             // 品目情報を取得する
-            var result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            var result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode.ToMaui(), helper.SystemSettings);
             if (result.Count == 0)
             {
                 throw new Exception(ErrCode.grs0055.ToString()); // 誤品目
@@ -1534,7 +1534,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     // 切替 入力モードの切り替え
                     case EL_INPUT_CHANGE:
                         // 入力モードを切り替える
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, true).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;

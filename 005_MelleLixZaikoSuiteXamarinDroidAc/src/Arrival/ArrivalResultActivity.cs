@@ -1230,7 +1230,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         ArticleInputProcess(this.ArticleEdit.Text, "");
                         break;
                     case ArrivalResultActivity.EL_INPUT_CHANGE:
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, this.ArticleEdit);
                         ArticleInputActivation();
                         break;

@@ -1100,7 +1100,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         break;
                     case EL_INPUT_CHANGE:
                         // 切替
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
 
                         // 画面初期化

@@ -1071,7 +1071,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
 
                     case EL_INPUT_CHANGE:
                         // 入力に応じて次行品目入力表示切り替え
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;

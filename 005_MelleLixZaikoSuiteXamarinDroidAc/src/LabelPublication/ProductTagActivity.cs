@@ -593,7 +593,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                 throw new Exception(ErrInfo.ErrCode.SE0021.ToString());
             }
 
-            var articleList = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            var articleList = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), helper.SystemSettings);
             // No match leaves an empty Article rather than null so later code reading Barcode does
             // not fail before the error is shown.
             if (articleList.Count == 0)
@@ -1012,7 +1012,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                     case EL_INPUT_CHANGE:
                         // The role type -1 is passed through to NextInputMode; the same check
                         // hides the switch button in EnableControls.
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, ((int)helper.LoginStatus.Account.Role.RoleType == -1));
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, ((int)helper.LoginStatus.Account.Role.RoleType == -1)).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;

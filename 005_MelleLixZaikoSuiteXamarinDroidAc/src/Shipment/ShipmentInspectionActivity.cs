@@ -1084,7 +1084,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 }
 
                 //QRコードから品目有無検索
-                List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+                List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), helper.SystemSettings);
                 switch (result.Count)
                 {
                     // No article found: resultDetail gets an empty article before the error is
@@ -1292,7 +1292,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             // 品目検索
-            List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            List<Article> result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode.ToMaui(), helper.SystemSettings);
             if (result.Count == 0)
             {
                 throw new Exception(ErrCode.ERR_ARTICLE.ToString());
@@ -1865,7 +1865,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
 
                     case EL_INPUT_CHANGE:                   // 入力（切替）
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, true).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;

@@ -927,7 +927,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // from the current result instead of being looked up again.
                 if(this.isInspectionWorking)
                 {
-                    if(CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, resultDetail.Article))
+                    if(CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, inputMode.ToMaui(), resultDetail.Article))
                     {
                         if(inputMode == CommonInfo.InputMode.Barcode)
                         {
@@ -942,7 +942,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 }
                 else
                 {
-                    result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, null);
+                    result = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), null);
                 }
 
                 if(result.Count == 0)
@@ -1096,7 +1096,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             List<Article> result = new List<Article>();
             if(this.isInspectionWorking)
             {
-                if(CommonFunc.CheckArticleInspectionWorking(inputData, (Maui.Common.InputMode)inputMode, resultDetail.Article))
+                if(CommonFunc.CheckArticleInspectionWorking(inputData, inputMode.ToMaui(), resultDetail.Article))
                 {
                     if(inputMode == CommonInfo.InputMode.Barcode)
                     {
@@ -1111,7 +1111,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
             else
             {
-                result = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, null);
+                result = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode.ToMaui(), null);
             }
 
             if(result.Count == 0)
@@ -1607,8 +1607,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
 
                     case EL_INPUT_CHANGE:
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true
-                        );
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, true
+                        ).ToXamarin();
                         this.DisplayInputMode(articleInputMode, this.ArticleInputModeLabel, this.ArticleEdit);
                         ArticleInputActivation();
                         break;

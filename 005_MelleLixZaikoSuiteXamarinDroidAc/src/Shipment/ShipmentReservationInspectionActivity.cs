@@ -610,7 +610,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     throw new Exception(ErrInfo.ErrCode.ERR_18.ToString());
                 }
 
-                var articles = CommonFunc.GetArticle(this.helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+                var articles = CommonFunc.GetArticle(this.helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), helper.SystemSettings);
                 // No matching article clears the result article and raises ERR_55, which is shown
                 // as a wrong-shipment error.
                 if (articles.Count == 0)
@@ -840,7 +840,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 throw new Exception(ErrInfo.ErrCode.ERR_14.ToString());
             }
-            var articles = CommonFunc.GetArticle(this.helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            var articles = CommonFunc.GetArticle(this.helper.LoginStatus, inputData, inputMode.ToMaui(), helper.SystemSettings);
             // No match raises ERR_55. More than one match only records the count and leaves the
             // article unset.
             if (articles.Count == 0)
@@ -1273,7 +1273,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     case EL_INPUT_CHANGE: // 切替、次へボタン
                         // Switches to the next article input mode. The hint names the other code
                         // type whenever the mode differs from the default set by the setting.
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, true).ToXamarin();
                         if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == InputMode.Barcode)
                         {
                             // 品目検索ONでコード入力からJAN入力へ変更

@@ -572,7 +572,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 List<Article> selectedArticleMasterList = new List<Article>();
                 // Only the detail's own article is accepted. Any code that does not match it
                 // raises the not-found error, which is shown as a mis-shipment.
-                if (CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, targetReservationDetail.Article))
+                if (CommonFunc.CheckArticleInspectionWorking(qrGs1Data.barcode, inputMode.ToMaui(), targetReservationDetail.Article))
                     selectedArticleMasterList.Add((targetReservationDetail.Article.Clone() as Article));
                 else // 品目が見つからなかった
                     throw new Exception(ErrInfo.ErrCode.ERRCODE_targetCommodity_residual_E_NOTFOUND.ToString());
@@ -654,7 +654,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 Article blnkArticle = new Article();
                 selectedArticleMasterList.Add(blnkArticle);
             }
-            else if (CommonFunc.CheckArticleInspectionWorking(inputData, (Maui.Common.InputMode)inputMode, targetReservationDetail.Article))
+            else if (CommonFunc.CheckArticleInspectionWorking(inputData, inputMode.ToMaui(), targetReservationDetail.Article))
                 selectedArticleMasterList.Add(targetReservationDetail.Article.Clone() as Article);
             else // 品目が見つからなかった
                 throw new Exception(ErrInfo.ErrCode.ERRCODE_targetCommodity_residual_E_NOTFOUND.ToString());
@@ -1031,7 +1031,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         break;
                     case EL_INPUT_CHANGE:
                         // 入力モードの設定
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, true);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, true).ToXamarin();
 
                         if (helper.SystemSettings.ArticleCodeInputSearch && articleInputMode == CommonInfo.InputMode.Barcode)
                             InputEdit.Hint = "(" + ItemName.Instance[Items.BarCode] + ")";

@@ -1278,7 +1278,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     //品目入力変更
                     case EL_INPUT_CHANGE:
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode).ToXamarin();
                         DisplayInputMode(articleInputMode,
                             ArticleInputModeLabel,
                             ArticleEdit);

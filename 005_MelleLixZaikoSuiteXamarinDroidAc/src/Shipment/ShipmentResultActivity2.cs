@@ -1453,7 +1453,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 						ArticleInputProcess(ArticleEdit.Text, "");
 						break;
 					case EL_INPUT_CHANGE:
-						articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+						articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
 						DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
 
 						if(articleInputMode == CommonInfo.InputMode.Barcode)

@@ -925,7 +925,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     case EL_INPUT_CHANGE:
                         //入力方法を切り替え
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode, false);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         ArticleInputActivation();
                         break;

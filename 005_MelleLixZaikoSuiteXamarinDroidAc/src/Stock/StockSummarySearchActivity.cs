@@ -601,7 +601,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
         /// <param name="afterSetData"></param>
         protected override void setQrGs1Data(CommonFunc.QrGs1Data qrGs1Data, CommonInfo.InputMode inputMode, bool checkLot, Action<bool> afterSetData)
         {
-            List<Article> articles = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            List<Article> articles = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), helper.SystemSettings);
 
             // No matching article clears the current one and throws, so the caller's failure path
             // runs.
@@ -826,7 +826,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                         ArticleInputProcess(ArticleEdit.Text, "");
                         break;
                     case EL_INPUT_CHANGE:   // 入力切替ボタン押下時
-                        articleInputMode = (CommonInfo.InputMode)CommonFunc.NextInputMode((Maui.Common.InputMode)articleInputMode, helper.SystemSettings.DisplayArticleCode);
+                        articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode).ToXamarin();
                         DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit);
                         break;
                     case EL_SKIP:           // スキップ時

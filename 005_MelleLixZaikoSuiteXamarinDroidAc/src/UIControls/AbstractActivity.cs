@@ -761,23 +761,23 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 BarcordType = GetBarcordTypeAndroid(barType, ref data);
             }
 
-            CommonFunc.ArticleInputData articleInputData = CommonFunc.GetArticleInputData(data, (Maui.Common.InputMode)inputMode, BarcordType, helper.SystemSettings);
+            CommonFunc.ArticleInputData articleInputData = CommonFunc.GetArticleInputData(data, inputMode.ToMaui(), BarcordType, helper.SystemSettings);
             ArticleBarType = articleInputData.BarcodeType;
 
             // A name search can be slow, so it runs with a progress dialog. Label codes that carry
             // a quantity go through the lot and quantity parsing instead.
-            if ((InputMode)articleInputData.ArticleInputMode == InputMode.ArticleName)
+            if (articleInputData.ArticleInputMode.ToXamarin(inputMode) == InputMode.ArticleName)
             {
                 await ArticleNameSearchAsync(articleInputData.InputData.barcode);
                 afterInput(true);
             }
             else if (CommonFunc.IsLabelQuantityBarcodeType(ArticleBarType))
             {
-                setQrGs1Data(articleInputData.InputData, (InputMode)articleInputData.ArticleInputMode, articleInputData.UseLot, (result) => { afterInput(result); });
+                setQrGs1Data(articleInputData.InputData, articleInputData.ArticleInputMode.ToXamarin(inputMode), articleInputData.UseLot, (result) => { afterInput(result); });
             }
             else
             {
-                ArticleKeyCodeInputProcessSub(articleInputData.InputData.barcode, (InputMode)articleInputData.ArticleInputMode);
+                ArticleKeyCodeInputProcessSub(articleInputData.InputData.barcode, articleInputData.ArticleInputMode.ToXamarin(inputMode));
                 afterInput(true);
             }
         }
@@ -829,7 +829,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 throw new Exception(errCode.ToString());
             }
 
-            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, qrGs1Data.barcode, inputMode.ToMaui(), helper.SystemSettings);
 
             // No match is an error. Several matches leave a blank Article, and the user chooses
             // one later in ArticleSelectActivity.
@@ -955,7 +955,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 throw new Exception(ErrCode.FormatErrorArticle.ToString());
             }
 
-            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, inputData, (Maui.Common.InputMode)inputMode, helper.SystemSettings);
+            List<Article> list = CommonFunc.GetArticle(helper.LoginStatus, inputData, inputMode.ToMaui(), helper.SystemSettings);
 
             if (list.Count == 0)
             {

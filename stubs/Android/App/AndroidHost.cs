@@ -256,19 +256,28 @@ namespace Android.App
             return handled;
         }
 
-        /// <summary>いちばん上のダイアログのボタンを押す。ボタンが無ければ false。</summary>
+        /// <summary>いちばん上のダイアログ（Android.App か AndroidX の AlertDialog）のボタンを押す。ボタンが無ければ false。</summary>
         public static bool PressDialogButton(DialogButtonType which)
         {
-            if (!(CurrentDialog is AlertDialog alert)) return false;
-            var button = alert.GetButton(which);
+            var button = CurrentDialog switch
+            {
+                AlertDialog alert => alert.GetButton(which),
+                AndroidX.AppCompat.App.AlertDialog compat => compat.GetButton((int)which),
+                _ => null,
+            };
             return button != null && Tap(button);
         }
 
-        /// <summary>いちばん上のダイアログの項目を選ぶ。</summary>
+        /// <summary>いちばん上のダイアログ（Android.App か AndroidX の AlertDialog）の項目を選ぶ。</summary>
         public static bool ChooseDialogItem(int position)
         {
-            if (!(CurrentDialog is AlertDialog alert) || alert.ListView == null) return false;
-            return TapItem(alert.ListView, position);
+            var list = CurrentDialog switch
+            {
+                AlertDialog alert => alert.ListView,
+                AndroidX.AppCompat.App.AlertDialog compat => compat.ListView,
+                _ => null,
+            };
+            return list != null && TapItem(list, position);
         }
 
         private static void RequireShown(View view)

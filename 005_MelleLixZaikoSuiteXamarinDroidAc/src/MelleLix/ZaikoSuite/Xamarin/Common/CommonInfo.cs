@@ -8,8 +8,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Common
     {
         /// <summary>
         /// 品目の入力モード
-        /// 先頭の5つは MAUI 版 InputMode (KeyCode, ArticleCode, ArticleName, GS1, ITF) と同じ値を持ち、
-        /// MAUI 版 CommonFunc の品目検索・入力モード切替にはその値のまま渡す。
+        /// MAUI 版 CommonFunc の品目検索・入力モード切替には InputModeMapping で同じ意味の MAUI 版 InputMode にして渡す。
         /// </summary>
         public enum InputMode
         {
