@@ -120,7 +120,16 @@ public static class MauiHost
         if (page != shownPage)
         {
             shownPage = page;
-            Android.App.AndroidHost.CurrentActivity?.SetContentView(root);
+            // Shell のツールバー（TitleView）を画面の上に載せる
+            var content = root;
+            if (Shell.GetTitleView(page) is View title && Android.App.AndroidHost.CurrentActivity is Android.App.Activity activity)
+            {
+                var bar = HostViews.Build(title, context);
+                var frame = new Microsoft.Maui.Platform.LayoutViewGroup(activity);
+                foreach (var v in new[] { bar, root }) { (v.Parent as Android.Views.ViewGroup)?.RemoveView(v); frame.AddView(v); }
+                content = frame;
+            }
+            Android.App.AndroidHost.CurrentActivity?.SetContentView(content);
         }
         if (loadedPages.Add(page))
         {
@@ -158,6 +167,12 @@ public static class MauiHost
         Android.App.AndroidHost.TypeAndSubmit((EditText)input.Handler.PlatformView, text, Android.Views.InputMethods.ImeAction.Done);
         RunFor(500);
     }
+
+    /// <summary>一覧（CollectionView など）の行の部品（項目の順）。</summary>
+    public static IReadOnlyList<View> Items(ItemsView items) => HostItems.Views(items);
+
+    /// <summary>一覧の index 番目の行を指で押す。</summary>
+    public static void TapItem(ItemsView items, int index) => Tap(Items(items)[index]);
 
     /// <summary>部品（の Android のビュー）を指で押す。ポップアップ（ウィンドウの外の部品）のボタンはクリックを送る。</summary>
     public static void Tap(View view)
