@@ -108,6 +108,28 @@ namespace ZaikoSuite.Tests.Server
         }
 
         [Fact]
+        public void StockSearch_FiltersByArticleNameCategoryLotRangesAndStockStatus()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            var byName = ZSAPIAccess.Stock_Search(login, new StockSearchCondition { ArticleName = "ボールペン", ArticleNameWordType = InputWordType.PartialMatch }).Results;
+            Assert.NotEmpty(byName);
+            Assert.All(byName, s => Assert.Equal("PEN-001", s.Article.ArticleCode.CodeValue));
+
+            var byCategoryAndStatus = ZSAPIAccess.Stock_Search(login, new StockSearchCondition
+            {
+                ArticleCategory = new ArticleCategory { Code = new Code("02") },
+                StockStatus = new StockStatus { StockStatusCode = new StockStatusCode("01") },
+            }).Results;
+            Assert.Contains(byCategoryAndStatus, s => s.Location.Code.CodeValue == "B-01-01");
+            Assert.All(byCategoryAndStatus, s => Assert.Equal(("NOTE-A4", "01"), (s.Article.ArticleCode.CodeValue, s.Status.Code.CodeValue)));
+
+            var byLots = ZSAPIAccess.Stock_Search(login, new StockSearchCondition { Lot1Start = "L2501", Lot1End = "L2502", Lot2Start = "2027" }).Results;
+            Assert.Contains(byLots, s => s.Article.ArticleCode.CodeValue == "ERASER-01" && s.Lot == "L2502");
+            Assert.All(byLots, s => Assert.True(string.CompareOrdinal(s.Lot, "L2501") >= 0 && string.CompareOrdinal(s.Lot, "L2502") <= 0
+                && string.CompareOrdinal(s.Lot2, "2027") >= 0));
+        }
+
+        [Fact]
         public void ServerError_ReachesClientAsMobileResultException()
         {
             var login = ZSAPIAccess.Login3(LoginRequest("pass01"));

@@ -23,7 +23,7 @@ namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
         /// <summary>
         /// 品目バーコード（一致）を取得、または設定します。
         /// </summary>
-        public ArticleBarcode ArticleBarcodeEqual { get; set; }
+        public ArticleBarcode ArticleBarcodeEqual { get; set; } = new ArticleBarcode();
 
         /// <summary>
         /// 品目バーコード（開始）を取得、または設定します。
@@ -49,5 +49,45 @@ namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
         /// ロット2（一致）を取得、または設定します。
         /// </summary>
         public string Lot2Equal { get; set; }
+
+        /// <summary>
+        /// 品名を取得、または設定します。
+        /// </summary>
+        public string ArticleName { get; set; }
+
+        /// <summary>
+        /// 品名の一致方法を取得、または設定します。
+        /// </summary>
+        public InputWordType ArticleNameWordType { get; set; }
+
+        /// <summary>
+        /// 品目分類を取得、または設定します。
+        /// </summary>
+        public ArticleCategory ArticleCategory { get; set; } = new ArticleCategory();
+
+        /// <summary>
+        /// ロット1（開始）を取得、または設定します。
+        /// </summary>
+        public string Lot1Start { get; set; }
+
+        /// <summary>
+        /// ロット1（終了）を取得、または設定します。
+        /// </summary>
+        public string Lot1End { get; set; }
+
+        /// <summary>
+        /// ロット2（開始）を取得、または設定します。
+        /// </summary>
+        public string Lot2Start { get; set; }
+
+        /// <summary>
+        /// ロット2（終了）を取得、または設定します。
+        /// </summary>
+        public string Lot2End { get; set; }
+
+        /// <summary>
+        /// 在庫状態を取得、または設定します。
+        /// </summary>
+        public StockStatus StockStatus { get; set; } = new StockStatus();
     }
 }

@@ -28,12 +28,12 @@ namespace MelleLix.ZaikoSuite.DataModel.SearchCondition
         /// <summary>
         /// 品目バーコード（一致）を取得、または設定します。
         /// </summary>
-        public ArticleBarcode ArticleBarcodeEqual { get; set; }
+        public ArticleBarcode ArticleBarcodeEqual { get; set; } = new ArticleBarcode();
 
         /// <summary>
         /// バーコードを取得、または設定します。
         /// </summary>
-        public ArticleBarcode Barcode { get; set; }
+        public ArticleBarcode Barcode { get; set; } = new ArticleBarcode();
 
         /// <summary>
         /// 品目分類を取得、または設定します。

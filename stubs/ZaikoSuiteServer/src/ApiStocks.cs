@@ -30,7 +30,13 @@ namespace MelleLix.ZaikoSuite.Server
                         && InRange(s.Article.Barcode, c.ArticleBarcodeStart, c.ArticleBarcodeEnd)
                         && (!HasValue(c.LocationCodeEqual) || SameCode(s.Location?.Code, c.LocationCodeEqual))
                         && (c.Lot1Equal == null || (s.Lot ?? "") == c.Lot1Equal)
-                        && (c.Lot2Equal == null || (s.Lot2 ?? "") == c.Lot2Equal))
+                        && (c.Lot2Equal == null || (s.Lot2 ?? "") == c.Lot2Equal)
+                        && (MatchWord(s.Article.CombinedName, c.ArticleName, c.ArticleNameWordType)
+                            || MatchWord(s.Article.ShortNameOrCombinedName, c.ArticleName, c.ArticleNameWordType))
+                        && (!HasValue(c.ArticleCategory?.Code) || SameCode(s.Article.ArticleCategory?.Code, c.ArticleCategory.Code))
+                        && InRange(new Code(s.Lot ?? ""), new Code(c.Lot1Start), new Code(c.Lot1End))
+                        && InRange(new Code(s.Lot2 ?? ""), new Code(c.Lot2Start), new Code(c.Lot2End))
+                        && (!HasValue(c.StockStatus?.Code) || SameCode(s.Status?.Code, c.StockStatus.Code)))
                     .ToList();
                 return new StockSearchResult { ResultCount = found.Count, Results = Limit(found, c.MaxRecordCount) };
             });
@@ -44,7 +50,9 @@ namespace MelleLix.ZaikoSuite.Server
                     .Where(a => (!HasValue(c.ArticleBarcodeEqual) || SameCode(a.Barcode, c.ArticleBarcodeEqual))
                         && (!HasValue(c.Barcode) || SameCode(a.Barcode, c.Barcode))
                         && (string.IsNullOrEmpty(c.ArticleName) || MatchWord(a.CombinedName, c.ArticleName, c.ArticleNameWordType)
-                            || MatchWord(a.ShortNameOrCombinedName, c.ArticleName, c.ArticleNameWordType)))
+                            || MatchWord(a.ShortNameOrCombinedName, c.ArticleName, c.ArticleNameWordType))
+                        && (!HasValue(c.ArticleCategory?.Code) || SameCode(a.ArticleCategory?.Code, c.ArticleCategory.Code))
+                        && (!c.ArticleCategoryNotSpecified || !HasValue(a.ArticleCategory?.Code)))
                     .Select(a => Summarize(warehouse, a))
                     .Where(s => s.ExistingQuantity.Value != 0 || s.ArrivalScheduledQuantity.Value != 0 || s.ShipmentIndicatedQuantity.Value != 0)
                     .ToList();
