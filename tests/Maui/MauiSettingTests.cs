@@ -1,0 +1,142 @@
+// MAUI アプリの設定の仕事（サーバー設定・プロキシ認証・出荷先/仕入先初期値・デバイス情報・プリンター設定）を、
+// 利用者と同じ操作で確かめる。プロキシは、認証を求める小さなプロキシ（この試験の中）を端末のプロキシ設定に置く。
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using ZaikoSuiteHost;
+using CommunityToolkit.Maui.Views;
+using MelleLix.ZaikoSuite.Maui.Views.Login;
+using MelleLix.ZaikoSuite.Maui.Views.Setting;
+using MelleLix.ZaikoSuite.Maui.Views.UIControls;
+using Xunit;
+
+namespace ZaikoSuite.Tests.Maui
+{
+    [Collection("AndroidHost")]
+    public class MauiSettingTests : IClassFixture<MauiAppFixture>
+    {
+        /// <summary>
+        /// 認証つきのプロキシ: Basic 認証の資格情報が合えば CONNECT をつなぎ、合わなければ 407 を返す。
+        /// </summary>
+        private sealed class AuthenticatingProxy : IDisposable
+        {
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly string expected;
+            public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+            public int Refused;
+
+            public AuthenticatingProxy(string user, string password)
+            {
+                expected = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(user + ":" + password));
+                listener.Start();
+                _ = Task.Run(async () =>
+                {
+                    while (true)
+                    {
+                        TcpClient client;
+                        try { client = await listener.AcceptTcpClientAsync(); } catch { return; }
+                        _ = Task.Run(() => Serve(client));
+                    }
+                });
+            }
+
+            private async Task Serve(TcpClient client)
+            {
+                using (client)
+                {
+                    var stream = client.GetStream();
+                    while (true)
+                    {
+                        var head = new StringBuilder();
+                        var one = new byte[1];
+                        while (!head.ToString().EndsWith("\r\n\r\n"))
+                        {
+                            if (await stream.ReadAsync(one) == 0) return;
+                            head.Append((char)one[0]);
+                        }
+                        var lines = head.ToString().Split("\r\n");
+                        bool authorized = lines.Any(l => l.StartsWith("Proxy-Authorization:", StringComparison.OrdinalIgnoreCase)
+                            && l.Substring("Proxy-Authorization:".Length).Trim() == expected);
+                        if (!authorized || !lines[0].StartsWith("CONNECT "))
+                        {
+                            Interlocked.Increment(ref Refused);
+                            await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 407 Proxy Authentication Required\r\nProxy-Authenticate: Basic realm=\"proxy\"\r\nContent-Length: 0\r\n\r\n"));
+                            continue;
+                        }
+                        var target = lines[0].Split(' ')[1].Split(':');
+                        using var upstream = new TcpClient();
+                        await upstream.ConnectAsync(target[0], int.Parse(target[1]));
+                        await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
+                        var up = upstream.GetStream();
+                        await Task.WhenAny(stream.CopyToAsync(up), up.CopyToAsync(stream));
+                        return;
+                    }
+                }
+            }
+
+            public void Dispose() => listener.Stop();
+        }
+
+        private static LoginPage BackToLogin()
+        {
+            foreach (var popup in PopupExtensions.OpenPopups.OfType<MessagePopup>()) MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));
+            if (MauiHost.CurrentPage is not LoginPage)
+            {
+                MauiHost.Window.Dispatcher.Dispatch(() => MauiHost.Window.Page.Navigation.PopToRootAsync(false));
+                Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is LoginPage));
+            }
+            return (LoginPage)MauiHost.CurrentPage;
+        }
+
+        private static void Login(LoginPage login)
+        {
+            var groupEntry = MauiHost.Control<Entry>(login, "GroupIDEntry");
+            if (groupEntry.IsVisible) MauiHost.TypeAndSubmit(groupEntry, "ZS0001");
+            var accountEntry = MauiHost.Control<Entry>(login, "AccountIDEntry");
+            if (accountEntry.IsVisible) MauiHost.TypeAndSubmit(accountEntry, "user01");
+            MauiHost.TypeAndSubmit(MauiHost.Control<Entry>(login, "PasswordEntry"), "pass01");
+        }
+
+        /// <summary>
+        /// 端末のプロキシが認証を求める（407）と、ログインはプロキシのアドレスを示してプロキシ認証画面を開く。
+        /// そこで保存した資格情報（ドメイン付き）を次のログインが使い、プロキシを通ってサーバーに届く（ライセンス確認まで進む）。
+        /// </summary>
+        [Fact]
+        public void NetworkCredential_OnProxy407_SavedCredentialIsUsedAtNextLogin()
+        {
+            using var proxy = new AuthenticatingProxy(@"corp\proxyuser", "proxypass");
+            Java.Lang.JavaSystem.SetProperty("http.proxyHost", "127.0.0.1");
+            Java.Lang.JavaSystem.SetProperty("http.proxyPort", proxy.Port.ToString());
+            try
+            {
+                var login = BackToLogin();
+                Login(login);
+                Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is NetworkCredentialPage), ScreenText.Dump(MauiHost.CurrentPage));
+                Assert.True(proxy.Refused > 0);
+                var page = (NetworkCredentialPage)MauiHost.CurrentPage;
+                MauiHost.RunFor(500);
+                Assert.Equal("(サーバー:127.0.0.1)", MauiHost.Control<Label>(page, "Guidance2Label").Text);
+
+                MauiHost.TypeAndSubmit(MauiHost.Control<Entry>(page, "UserNameEntry"), "proxyuser@corp");
+                MauiHost.TypeAndSubmit(MauiHost.Control<Entry>(page, "PasswordEntry"), "proxypass");
+                MauiHost.Tap(MauiHost.Control<Button>(page, "OKButton"));
+                Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is LoginPage));
+                Assert.Equal("proxyuser", Preferences.Get("NetworkCredentialUserName", ""));
+                Assert.Equal("corp", Preferences.Get("NetworkCredentialDomainName", ""));
+                Assert.Equal("proxypass", Preferences.Get("NetworkCredentialPassword", ""));
+
+                // 次のログインはプロキシを通ってサーバーに届き、ライセンス確認で止まる
+                Login(login);
+                Assert.True(MauiHost.RunUntil(() => PopupExtensions.OpenPopups.OfType<MessagePopup>().Any()), ScreenText.Dump(MauiHost.CurrentPage));
+                Assert.Contains("ライセンス", MauiHost.Control<Label>(PopupExtensions.OpenPopups.OfType<MessagePopup>().Single(), "MessageLabel").Text);
+            }
+            finally
+            {
+                Java.Lang.JavaSystem.SetProperty("http.proxyHost", null);
+                Java.Lang.JavaSystem.SetProperty("http.proxyPort", null);
+                foreach (var key in new[] { "NetworkCredentialUserName", "NetworkCredentialDomainName", "NetworkCredentialPassword" }) Preferences.Remove(key);
+                BackToLogin();
+            }
+        }
+    }
+}
