@@ -66,7 +66,10 @@ namespace ZaikoSuite.Tests.Maui
         /// <summary>画面の入力欄（name）に打って確定する。</summary>
         public static void Type(Page page, string name, string text)
         {
-            MauiHost.TypeAndSubmit(MauiHost.Control<InputView>(page, name), text);
+            // 利用者と同じく、欄が出て押せるようになるのを待って打つ
+            var input = MauiHost.Control<InputView>(page, name);
+            MauiHost.RunUntil(() => input.Handler?.PlatformView is Android.Views.View v && v.IsShown && v.Enabled, 5);
+            MauiHost.TypeAndSubmit(input, text);
             MauiHost.RunFor(300);
         }
 

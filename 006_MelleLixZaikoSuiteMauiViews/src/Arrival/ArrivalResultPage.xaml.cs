@@ -160,7 +160,7 @@ public partial class ArrivalResultPage : ContentPage, IBasePage
                     {
                         try
                         {
-                            stockStatusAllObjectList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                            stockStatusAllObjectList = vcHelper.stockStatusList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
                         }
                         catch (Exception ex)
                         {
@@ -1165,12 +1165,12 @@ public partial class ArrivalResultPage : ContentPage, IBasePage
     #region 任意
 
     /// <summary>
-    /// At the quantity step, Skip registers the line instead of skipping it.
+    /// At the article step, Skip (shown as 登録) registers the slip.
     /// </summary>
     private void SkipButton_Clicked(object sender, EventArgs e)
     {
         var key = VCHelper.EL_SKIP;
-        if (pageStatus == PageStatus.QuantityInput)
+        if (pageStatus == PageStatus.ArticleInput)
         {
             key = VCHelper.EL_REGISTER;
         }

@@ -1,0 +1,105 @@
+// MAUI アプリの入荷の業務（入荷実績・入荷検品・入荷返品・倉庫間入荷）を、ライセンス確認の後ろから利用者と同じ操作で行い、
+// サーバーの代役に残ったものを確かめる。
+using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui.Views.Arrival;
+using MelleLix.ZaikoSuite.Server;
+using Xunit;
+using ZaikoSuiteHost;
+
+namespace ZaikoSuite.Tests.Maui
+{
+    [Collection("AndroidHost")]
+    public class MauiArrivalTests : IClassFixture<MauiAppFixture>
+    {
+        /// <summary>入荷実績などの明細画面で一行を入れる（品目、ロット、ロケーション、在庫状態、数量の順に出る欄へ）。</summary>
+        private void EnterLine(Page page, string article, string location, string quantity, string lot1 = null, string lot2 = null, string stockStatus = null)
+        {
+            MauiSession.Type(page, "ArticleEntry", article);
+            if (lot1 != null) MauiSession.Type(page, "Lot1Entry", lot1);
+            if (lot2 != null) MauiSession.Type(page, "Lot2Entry", lot2);
+            MauiSession.Type(page, "LocationEntry", location);
+            if (stockStatus != null)
+            {
+                MauiSession.Press(page, "StockStatusChangeButton");
+                MauiSession.Answer(stockStatus);
+            }
+            else MauiSession.Press(page, "SkipButton");
+            MauiSession.Type(page, "QuantityEntry", quantity);
+        }
+
+        /// <summary>
+        /// 入荷実績: 仕入先を入れて明細を2行、明細一覧で1行を削除し1行の数量とヘッダ（仕入先、作業番号）を修正して登録する。
+        /// 数量カウントアップの設定では ArrivalResultPage2 でロケーションの後に品目を読んだ数だけ数量が増え、伝票ごと登録される。
+        /// </summary>
+        [Fact]
+        public void ArrivalResult_HeaderThenLines_Registered()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.INV);
+            var header = MauiSession.Open(menu, "入荷", "入荷実績");
+            MauiSession.Type(header, "SupplierEntry", "S001");
+            MauiSession.Press(header, "FixButton");
+            var page = MauiSession.WaitFor<ArrivalResultPage>();
+            EnterLine(page, "4901234567894", "A-01-02", "5", "L1", "L2");
+            EnterLine(page, "4901234567900", "A-01-01", "3", "L3", "L4", "不良品");
+            MauiSession.Press(page, "InputListImage");
+            var list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+            var lines = MauiHost.Control<CollectionView>(list, "DetailCollectionView");
+            MauiHost.TapItem(lines, 1);
+            MauiSession.Press(list, "DeleteButton");
+            Assert.Equal("選択した明細を削除します。", MauiSession.Answer("はい"));
+            MauiHost.TapItem(lines, 0);
+            MauiSession.Press(list, "CopyButton");
+            Assert.Same(page, MauiSession.WaitFor<ArrivalResultPage>());
+            MauiSession.Press(page, "SkipButton");
+            MauiSession.Type(page, "QuantityEntry", "8");
+            list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+            MauiSession.Press(list, "HeaderInfoStackLayout");
+            MauiSession.Press(list, "CopyButton");
+            var headerEdit = MauiSession.WaitFor<ArrivalHeaderPage>();
+            MauiSession.Press(headerEdit, "SupplierDisplayLabel");
+            MauiSession.Type(headerEdit, "SupplierEntry", "S002");
+            MauiSession.Press(headerEdit, "AddButton1");
+            MauiSession.Type(headerEdit, "WorkNoEntry", "W-77");
+            MauiSession.Press(headerEdit, "FixButton");
+            list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+            MauiSession.Press(list, "BackButton");
+            Assert.Same(page, MauiSession.WaitFor<ArrivalResultPage>());
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            MauiSession.Press(page, "SkipButton");
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+            var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal("S002", slip.Supplier.Code.CodeValue);
+            Assert.Equal("W-77", slip.WorkNo);
+            var line = Assert.Single(slip.Details);
+            Assert.Equal(("4901234567894", "L1", "L2", "A-01-02", 8m), (line.Article.Barcode.CodeValue, line.Lot, line.Lot2, line.Location.Code.CodeValue, line.Quantity.Value));
+
+            // 数量カウントアップ（ロットを使わない設定）では ArrivalResultPage2: ロケーション、品目を読むたびに数量が増え、伝票ごと登録する
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.QuantityCountUpArrivalResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷実績");
+                MauiSession.Type(header, "SupplierEntry", "S001");
+                MauiSession.Press(header, "FixButton");
+                var page2 = MauiSession.WaitFor<ArrivalResultPage2>();
+                MauiSession.Type(page2, "LocationEntry", "B-01-01");
+                foreach (var code in new[] { "4901234567917", "4901234567917", "4901234567900" })
+                {
+                    MauiSession.Type(page2, "ArticleEntry", code);
+                }
+                before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+                MauiSession.Press(page2, "SkipButton");
+                Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+                slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
+                Assert.Equal(new[] { ("4901234567917", 2m), ("4901234567900", 1m) }, slip.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+                Assert.All(slip.Details, d => Assert.Equal("B-01-01", d.Location.Code.CodeValue));
+            }
+            finally
+            {
+                settings.QuantityCountUpArrivalResult = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
+    }
+}
