@@ -101,5 +101,34 @@ namespace ZaikoSuite.Tests.Maui
                 settings.HT_UseLot1 = settings.HT_UseLot2 = true;
             }
         }
+
+        /// <summary>
+        /// 入荷検品（INV 版）: 予定No.で入荷予定を出して検品を始め、1行目は予定数どおり、2行目は不足のまま検品済にする（不足登録）。
+        /// </summary>
+        [Fact]
+        public void ArrivalInspection_IndicationLinesInspected_ShortageRegistered()
+        {
+            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷検品");
+            MauiSession.Type(header, "TargetSlipNoEntry", "0000000101");
+            MauiSession.Press(header, "ConfirmButton");
+            var page = MauiSession.WaitFor<ArrivalInspectionPage>();
+            foreach (var (article, location, quantity) in new[] { ("4901234567894", "A-01-01", "24"), ("4901234567900", "A-01-02", "6") })
+            {
+                MauiSession.Type(page, "ArticleEntry", article);
+                MauiSession.Press(page, "SkipButton");     // ロット１
+                MauiSession.Press(page, "SkipButton");     // ロット２
+                MauiSession.Type(page, "LocationEntry", location);
+                MauiSession.Press(page, "SkipButton");     // 在庫状態（初期値）
+                MauiSession.Type(page, "QuantityEntry", quantity);
+            }
+            MauiSession.Press(page, "StdLocationButton");  // 検品済（不足）
+            Assert.Contains("残数:4", MauiSession.Answer("はい"));
+            Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+
+            var result = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults, r => r.IndicationSlipNo.CodeValue == "0000000101");
+            Assert.Equal(new[] { ("4901234567894", 24m), ("4901234567900", 6m) }, result.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+            var indication = ZaikoSuiteServer.Data.ArrivalIndications.Single(i => i.SlipNo.CodeValue == "0000000101");
+            Assert.Equal(new[] { (true, false), (false, true) }, indication.Details.Select(d => (d.IsDone, d.IsShortageDone)));
+        }
     }
 }

@@ -98,6 +98,17 @@ namespace ZaikoSuite.Tests.Maui
                     return true;
                 }
                 var dialog = MauiHostPlatform.Dialogs.FirstOrDefault(d => d.Buttons.Contains(button));
+                if (dialog == null && MauiHost.CurrentPage is MessageNoticePage or MessageNoticePage2)
+                {
+                    // 全画面のメッセージ（MessageNoticePage）: 文字のラベルと対のボタン（AnswerYesLabel → AnswerYesButton）を押す
+                    var page = MauiHost.CurrentPage;
+                    var label = page.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .FirstOrDefault(f => f.GetValue(page) is Label l && l.IsVisible && l.Text == button && f.Name.EndsWith("Label"));
+                    if (label == null) return false;
+                    message = MauiHost.Control<Label>(page, "ContentLabel")?.Text;
+                    MauiHost.Tap(MauiHost.Control<View>(page, label.Name[..^5] + "Button") ?? (View)label.GetValue(page));
+                    return true;
+                }
                 if (dialog == null) return false;
                 message = dialog.Message ?? dialog.Title;
                 dialog.Choose(button);

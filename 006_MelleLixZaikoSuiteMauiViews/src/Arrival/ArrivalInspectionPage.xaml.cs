@@ -119,6 +119,8 @@ public partial class ArrivalInspectionPage : ContentPage, IBasePage, IArticleInp
                 }
                 StartInspection(indicationSlip);
                 startTime = ZSAPIAccess.Helper_GetSystemDateTime(vmodel.LoginStatus);
+                // 在庫状態の一覧
+                vcHelper.stockStatusList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
 
                 try
                 {

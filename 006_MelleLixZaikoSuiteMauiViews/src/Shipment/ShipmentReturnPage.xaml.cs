@@ -163,7 +163,7 @@ public partial class ShipmentReturnPage : ContentPage, IBasePage
                     {
                         try
                         {
-                            stockStatusAllObjectList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                            stockStatusAllObjectList = vcHelper.stockStatusList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
                         }
                         catch (Exception ex)
                         {
