@@ -84,5 +84,48 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(pen - 4, StockOf("4901234567894", "A-01-01"));
             Assert.Equal(eraser - 2, StockOf("4901234567917", "B-01-01"));
         }
+        /// <summary>
+        /// 在庫状態変更: 2行（品目・ロット・ロケーション → 一覧から選んだ変更後の状態・数量）を登録する。変更前と同じ状態を選ぶと断られる。
+        /// サーバーには 良品 → 不良品 の2行の振替伝票ができ、在庫はロケーションにとどまったまま状態が変わる。
+        /// </summary>
+        [Fact]
+        public void StockStatusChange_LinesWithChosenStatus_Registered()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
+            int slips = ZaikoSuiteServer.Data.Transfers.Count;
+            decimal penBad = StockOf("4901234567894", "A-01-01", "01"), noteBad = StockOf("4901234567900", "A-01-02", "01");
+            var page = (StockStatusChangePage)MauiSession.Open(menu, "振替", "在庫状態変更");
+
+            void Line(string article, string location, string quantity, bool sameStatusFirst = false)
+            {
+                MauiSession.Type(page, "ArticleEntry", article);
+                MauiSession.Type(page, "Lot1Entry", "");
+                MauiSession.Type(page, "Lot2Entry", "");
+                MauiSession.Type(page, "LocationEntry", location);
+                if (sameStatusFirst)
+                {
+                    MauiSession.Press(page, "DestStockStatusChangeImageButton");
+                    MauiSession.Answer("良品");
+                    Assert.Equal("変更前と変更後の在庫状態が同じです。", MauiSession.Answer("OK"));
+                }
+                MauiSession.Press(page, "DestStockStatusChangeImageButton");
+                MauiSession.Answer("不良品");
+                Assert.True(MauiHost.RunUntil(() => MauiHost.Control<Entry>(page, "QuantityEntry").IsVisible));
+                MauiSession.Type(page, "QuantityEntry", quantity);
+            }
+            Line("4901234567894", "A-01-01", "5");
+            Line("4901234567900", "A-01-02", "3", sameStatusFirst: true);
+
+            // 品目入力で「登録」
+            MauiHost.RunFor(2000);
+            MauiSession.Press(page, "SkipButton");
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.Transfers.Count == slips + 1), ScreenText.Dump(MauiHost.CurrentPage));
+
+            var slip = ZaikoSuiteServer.Data.Transfers.Last();
+            Assert.Equal(new[] { ("4901234567894", "00", "01", 5m), ("4901234567900", "00", "01", 3m) },
+                slip.Details.Cast<TransferSlipDetail>().Select(d => (d.Article.Barcode.CodeValue, d.StockStatus.StockStatusCode.CodeValue, d.ChangedStockStatus.StockStatusCode.CodeValue, (decimal)d.Quantity)));
+            Assert.Equal(penBad + 5, StockOf("4901234567894", "A-01-01", "01"));
+            Assert.Equal(noteBad + 3, StockOf("4901234567900", "A-01-02", "01"));
+        }
     }
 }
