@@ -1178,8 +1178,18 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
             }
             condition.ArticleBarcodeEqual = new ArticleBarcode(articleKeycode_BAK);
             condition.LocationCodeEqual = new LocationCode(location_BAK);
-            if (Lot1StartEntry.Text != "") condition.Lot1Equal = Lot1StartEntry.Text;
-            if (Lot2StartEntry.Text != "") condition.Lot2Equal = Lot2StartEntry.Text;
+            // 品名（部分一致）・品目分類・ロットの範囲・在庫状態（空欄・指定なしは条件にしない）
+            if (ArticleNameEntry.Text.Trim() != "")
+            {
+                condition.ArticleName = ArticleNameEntry.Text.Trim();
+                condition.ArticleNameWordType = InputWordType.PartialMatch;
+            }
+            condition.ArticleCategory = selectedCategory;
+            if (Lot1StartEntry.Text != "") condition.Lot1Start = Lot1StartEntry.Text;
+            if (Lot1EndEntry.Text != "") condition.Lot1End = Lot1EndEntry.Text;
+            if (Lot2StartEntry.Text != "") condition.Lot2Start = Lot2StartEntry.Text;
+            if (Lot2EndEntry.Text != "") condition.Lot2End = Lot2EndEntry.Text;
+            if (selectedStockStatus != null) condition.StockStatus = selectedStockStatus;
             condition.MaxRecordCount = 301;
 
             StockSearchResult result = ZSAPIAccess.Stock_Search(vmodel.LoginStatus, condition, vmodel.SystemSettings);
