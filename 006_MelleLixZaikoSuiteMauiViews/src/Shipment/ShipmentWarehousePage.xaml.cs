@@ -344,8 +344,10 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
         }
         catch (Exception ex)
         {
+            // async void から投げ直すとアプリが落ちるので、ほかの画面と同じくここで知らせる
+            ArticleDispClear();
             ArticleInputActivation();
-            throw;
+            ExceptionHandling(ex);
         }
     }
     #endregion
