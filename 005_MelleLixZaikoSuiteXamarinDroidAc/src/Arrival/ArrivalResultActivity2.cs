@@ -308,18 +308,22 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             {
                 detail.Location.Code.CodeValue = locationCodeDefault;
             }
-            detail.StockStatus.Code.CodeValue = "00";
+            detail.StockStatus.Code.CodeValue = helper.SystemSettings.InitialStockStatusCode;    // 状態区分に初期値をセットする
 
-            // 初回は伝票を作成
+            // 初回は伝票を作成（仕入先はヘッダ画面で選んだもの、明細のみ入力では初期値の仕入先）
             if (arrivalResultSlip.Details.Count == 0)
             {
-                arrivalResultSlip = ZSAPIAccess.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
-                arrivalResultSlip.SlipType = ArrivalResultSlipType.Result;
-                string supplierCode = Intent.GetStringExtra(Intent_SupplierCode);
+                string supplierCode = onlyDetailInput
+                    ? GetSharedPreferences("pref", Android.Content.FileCreationMode.Private).GetString("InitialSupplierCode", "")
+                    : Intent.GetStringExtra(Intent_SupplierCode);
+                Supplier supplier = new Supplier();
                 if (!string.IsNullOrEmpty(supplierCode))
                 {
-                    arrivalResultSlip.Supplier.SupplierCode.CodeValue = supplierCode;
+                    supplier = ZSAPIAccess.Supplier_Select(helper.LoginStatus, new SupplierCode(supplierCode)) ?? throw new Exception("初期値の仕入先は登録されていません。");
                 }
+                arrivalResultSlip = ZSAPIAccess.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                arrivalResultSlip.SlipType = ArrivalResultSlipType.Result;
+                arrivalResultSlip.Supplier = supplier;
             }
 
             SlipDetail same = arrivalResultSlip.Details.FirstOrDefault(x =>

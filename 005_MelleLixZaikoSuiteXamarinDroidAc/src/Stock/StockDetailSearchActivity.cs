@@ -27,7 +27,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
 {
     /// <summary>
     /// 在庫参照（明細）の検索画面
-    /// 倉庫と品目(キーコード)で在庫を検索し、在庫参照（明細）画面に結果を渡す。
+    /// 倉庫・品目・品名・品目分類で在庫を検索し、在庫参照（明細）画面に結果を渡す。
     /// 在庫状態変更から開いたときは、明細画面で選んだ在庫が在庫状態変更画面へ進む。
     /// 画面は品目別在庫参照(StockSummarySearch)のレイアウトを使う。
     /// </summary>
@@ -42,6 +42,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
         private EditText ArticleEdit;
         private TextView ArticleDispLabel;
         private ImageButton ArticleScanButton;
+        private EditText ArticleNameEdit;
+        private TextView ArticleCategorySpinner;
         private Button SearchButton;
         private ImageView BackImageView;
         private TextView BackTextView;
@@ -54,6 +56,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
         /// <summary>選択できる倉庫(先頭は全倉庫)</summary>
         private List<Warehouse> warehouseList = new List<Warehouse>();
         private Warehouse selectedWarehouse = new Warehouse();
+
+        /// <summary>品目分類の一覧(先頭は指定なし)と選択中の分類</summary>
+        private List<ArticleCategory> articleCategoryList = new List<ArticleCategory>();
+        private ArticleCategory selectedCategory = new ArticleCategory();
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -71,13 +77,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             ArticleEdit = FindViewById<EditText>(Resource.Id.ArticleEdit);
             ArticleDispLabel = FindViewById<TextView>(Resource.Id.ArticleDispLabel);
             ArticleScanButton = FindViewById<ImageButton>(Resource.Id.ArticleScanButton);
+            ArticleNameEdit = FindViewById<EditText>(Resource.Id.ArticleNameEdit);
+            ArticleCategorySpinner = FindViewById<TextView>(Resource.Id.ArticleCategorySpinner);
             SearchButton = FindViewById<Button>(Resource.Id.SearchButton);
             BackImageView = FindViewById<ImageView>(Resource.Id.BackImageView);
             BackTextView = FindViewById<TextView>(Resource.Id.BackTextView);
 
-            // 品目名・品目分類の条件はこの画面では使わない
-            foreach (int id in new[] { Resource.Id.ArticleNameEdit, Resource.Id.ArticleNameDispLabel, Resource.Id.ArticleNameScanButton,
-                Resource.Id.ArticleCategoryTextView, Resource.Id.ArticleCategorySpinner, Resource.Id.ArticleCategoryDispLabel, Resource.Id.ArticleCategoryChangeButton,
+            // 入力切替・スキップはこの画面では使わない
+            foreach (int id in new[] { Resource.Id.ArticleNameDispLabel, Resource.Id.ArticleNameScanButton, Resource.Id.ArticleCategoryDispLabel,
                 Resource.Id.ArticleInputModeLabel, Resource.Id.ArticleCodeLabel, Resource.Id.SwitchImageView, Resource.Id.SwitchTextView,
                 Resource.Id.SkipImageView, Resource.Id.SkipTextView })
             {
@@ -93,6 +100,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
 
             WarehouseSpinner.Click += (s, e) => Warehouse_ShowList();
             WarehouseChangeButton.Click += (s, e) => Warehouse_ShowList();
+            ArticleCategorySpinner.Click += (s, e) => ArticleCategory_ShowList();
+            FindViewById<ImageButton>(Resource.Id.ArticleCategoryChangeButton).Click += (s, e) => ArticleCategory_ShowList();
             ArticleScanButton.Click += ScanButton_Clicked;
             SearchButton.Click += SearchButton_Click;
             BackImageView.Click += BackButton_Clicked;
@@ -118,6 +127,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             selectedWarehouse = warehouseList.FirstOrDefault(w => w.Code.CodeValue == helper.LoginStatus.Warehouse.Code.CodeValue) ?? warehouseList[0];
             DispWarehouse();
 
+            articleCategoryList = ZSAPIAccess.Article_GetCategoryList(helper.LoginStatus, true);
+            ArticleCategorySpinner.Text = ItemName.Instance[Items.NotSpecified];
+            articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ArticleKeyCode;
+            resultDetail = new DataModel.Slip.ResultSlipDetail();
+
             SetFocusAndHydeKeyboard(ArticleEdit);
         }
 
@@ -141,9 +155,20 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             {
                 SearchButton.Enabled = false;
 
+                // 品目は入力モードに従って品目を引き、そのキーコードで検索する
+                resultDetail = new DataModel.Slip.ResultSlipDetail();
+                if (ArticleEdit.Text.Trim() != "")
+                {
+                    await ArticleInputAsync(ArticleEdit.Text.Trim(), articleInputMode, "", result => { });
+                    if (resultDetail.Article == null || resultDetail.Article.Barcode.CodeValue == "")
+                    {
+                        return; // 候補が複数なら品目選択画面で選ぶ
+                    }
+                }
+
                 StockSearchCondition condition = new StockSearchCondition();
                 condition.Warehouse = selectedWarehouse.Clone() as Warehouse;
-                condition.ArticleBarcodeEqual = new ArticleBarcode(ArticleEdit.Text.Trim());
+                condition.ArticleBarcodeEqual = new ArticleBarcode(resultDetail.Article?.Barcode.CodeValue ?? "");
                 condition.MaxRecordCount = 301;
 
                 StockSearchResult result = await Task.Run(() => ZSAPIAccess.Stock_Search(helper.LoginStatus, condition, helper.SystemSettings));
@@ -190,6 +215,22 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             {
                 selectedWarehouse = warehouseList[a.Which];
                 DispWarehouse();
+            });
+            builder.SetNegativeButton("キャンセル", (s, a) => { });
+            builder.Create().Show();
+        }
+
+        /// <summary>
+        /// 品目分類を選択
+        /// </summary>
+        private void ArticleCategory_ShowList()
+        {
+            var builder = new AndroidX.AppCompat.App.AlertDialog.Builder(this, Resource.Style.AlertDialogCustom);
+            builder.SetTitle(ItemName.Instance[Items.ArticleCategory] + "を選択");
+            builder.SetItems(articleCategoryList.Select(c => c.ToString()).ToArray(), (s, a) =>
+            {
+                selectedCategory = articleCategoryList[a.Which];
+                ArticleCategorySpinner.Text = selectedCategory.ToString();
             });
             builder.SetNegativeButton("キャンセル", (s, a) => { });
             builder.Create().Show();

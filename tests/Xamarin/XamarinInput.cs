@@ -1,0 +1,49 @@
+// Xamarin 版アプリ(005)の試験の入力: 利用者と同じく、いま入力中の欄に打って確定し、キーを押す。
+// 画面は確定・スキップを前の操作から 500ms の間受けない(連打よけ)ので、利用者と同じく間をおいて操作する。
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
+using Xunit;
+
+namespace ZaikoSuite.Tests.Xamarin
+{
+    using AndroidHost = Android.App.AndroidHost;
+
+    public static class XamarinInput
+    {
+        /// <summary>利用者の操作の間(画面の連打よけより長く)</summary>
+        private const int PAUSE = 700;
+
+        /// <summary>いま入力中の欄</summary>
+        public static EditText Focused => AndroidHost.CurrentActivity.Window.CurrentFocus as EditText
+            ?? throw new InvalidOperationException("入力中の欄がありません:\n" + AndroidHost.ScreenText());
+
+        /// <summary>入力中の欄に打って確定する。</summary>
+        public static void Enter(string text)
+        {
+            AndroidHost.TypeAndSubmit(Focused, text, ImeAction.Done);
+            AndroidHost.RunFor(PAUSE);
+        }
+
+        /// <summary>欄 id に打って確定する(その欄が入力中であること)。</summary>
+        public static void Enter(int id, string text)
+        {
+            Assert.True(Focused.Id == id, "入力中の欄が違います:\n" + AndroidHost.ScreenText());
+            Enter(text);
+        }
+
+        /// <summary>ハードキーを押す。</summary>
+        public static void Key(Keycode key)
+        {
+            AndroidHost.PressKey(key);
+            AndroidHost.RunFor(PAUSE);
+        }
+
+        /// <summary>文字の項目を押す。</summary>
+        public static void Press(string label)
+        {
+            XamarinSession.Press(label);
+            AndroidHost.RunFor(PAUSE);
+        }
+    }
+}
