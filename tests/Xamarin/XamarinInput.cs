@@ -9,19 +9,21 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    using View = Android.Views.View;
+
     public static class XamarinInput
     {
         /// <summary>利用者の操作の間(画面の連打よけより長く)</summary>
         private const int PAUSE = 700;
 
         /// <summary>いま入力中の欄</summary>
-        public static EditText Focused => AndroidHost.CurrentActivity.Window.CurrentFocus as EditText
+        public static View Focused => AndroidHost.CurrentActivity.Window.CurrentFocus
             ?? throw new InvalidOperationException("入力中の欄がありません:\n" + AndroidHost.ScreenText());
 
         /// <summary>入力中の欄に打って確定する。</summary>
         public static void Enter(string text)
         {
-            AndroidHost.TypeAndSubmit(Focused, text, ImeAction.Done);
+            AndroidHost.TypeAndSubmit((EditText)Focused, text, ImeAction.Done);
             AndroidHost.RunFor(PAUSE);
         }
 
@@ -36,6 +38,23 @@ namespace ZaikoSuite.Tests.Xamarin
         public static void Key(Keycode key)
         {
             AndroidHost.PressKey(key);
+            AndroidHost.RunFor(PAUSE);
+        }
+
+        /// <summary>ビュー id を指で押す。</summary>
+        public static void Tap(int id)
+        {
+            AndroidHost.Tap(AndroidHost.Find<View>(id));
+            AndroidHost.RunFor(PAUSE);
+        }
+
+        /// <summary>入力中の欄(一覧を開く欄)を押し、出た一覧の項目を選ぶ。</summary>
+        public static void ChooseFromFocused(int position)
+        {
+            AndroidHost.Tap(Focused);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentDialog != null, 5000), "一覧が出ません:\n" + AndroidHost.ScreenText());
+            AndroidHost.RunFor(PAUSE);
+            Assert.True(AndroidHost.ChooseDialogItem(position), AndroidHost.ScreenText());
             AndroidHost.RunFor(PAUSE);
         }
 

@@ -51,7 +51,9 @@ namespace ZaikoSuite.Tests.Xamarin
             XamarinSession.Open<StockDetailActivity>("在庫");
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("A-01-02"), 10000), AndroidHost.ScreenText());
             Key(Keycode.F4);
-            Assert.IsType<LocationMoveActivity>(AndroidHost.CurrentActivity);
+            if (AndroidHost.CurrentDialog != null) AndroidHost.PressDialogButton(Android.Content.DialogButtonType.Positive);   // 数量には残数が転記されます
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is LocationMoveActivity, 5000), AndroidHost.ScreenText());
+            AndroidHost.RunFor(700);
             Enter(Resource.Id.DestLocationEdit, "B-01-01");
             Enter(Resource.Id.QuantityEdit, "3");
             Assert.Contains("002", AndroidHost.ScreenText());
@@ -63,6 +65,52 @@ namespace ZaikoSuite.Tests.Xamarin
                 details.Select(d => d.Article.ArticleCode.CodeValue + ">" + d.ChangedLocation.Code.CodeValue + ":" + d.Quantity.Value.ToString("0")));
             Assert.Equal(new[] { penFrom - 5, penTo + 5, noteFrom - 3, noteTo + 3 },
                 new[] { Quantity("PEN-001", "A-01-01"), Quantity("PEN-001", "A-01-02"), Quantity("NOTE-A4", "A-01-02"), Quantity("NOTE-A4", "B-01-01") });
+        }
+        [Fact]
+        public void MoveAndStatusChangeRegistersTwoStocksChosenFromStockDetail()
+        {
+            decimal penFrom = Quantity("PEN-001", "A-01-01"), penTo = Quantity("PEN-001", "B-01-01");
+            int slips = ZaikoSuiteServer.Data.Transfers.Count;
+
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("振替");
+            XamarinSession.Open<StockDetailSearchActivity>("移動＆在庫状態変更");
+            Enter(Resource.Id.ArticleEdit, "");   // 品目の指定なし: 倉庫の在庫すべて
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is StockDetailActivity && AndroidHost.ScreenText().Contains("ERASER-01"), 10000), AndroidHost.ScreenText());
+
+            // ボールペン: ロケーション・状態・数量を変えて登録
+            ChooseStock("PEN-001");
+            Tap(Resource.Id.tvLocationDisp);
+            Enter("B-01-01");
+            Tap(Resource.Id.tvStockStatusStartDisp);
+            ChooseFromFocused(1);                 // 不良品
+            Tap(Resource.Id.tvQuantityDisp);
+            Enter("30");
+            Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is StockDetailActivity, 10000), AndroidHost.ScreenText());
+
+            // 消しゴム: 状態だけ変えて登録(数量は在庫の残数のまま)
+            decimal eraser = Quantity("ERASER-01", "B-01-01");
+            ChooseStock("ERASER-01");
+            Tap(Resource.Id.tvStockStatusStartDisp);
+            ChooseFromFocused(1);
+            Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.Transfers.Count == slips + 2, 10000), AndroidHost.ScreenText());
+
+            var changes = ZaikoSuiteServer.Data.Transfers.Skip(slips).Select(t => string.Join(" > ", t.Details.OrderBy(d => d.DetailNo)
+                .Select(d => d.Article.ArticleCode.CodeValue + "@" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + ":" + d.Quantity.Value.ToString("0"))));
+            Assert.Equal(new[] { "PEN-001@A-01-01/00:30 > PEN-001@B-01-01/01:30", "ERASER-01@B-01-01/00:" + eraser.ToString("0") + " > ERASER-01@B-01-01/01:" + eraser.ToString("0") }, changes);
+            Assert.Equal(new[] { penFrom - 30, penTo + 30 }, new[] { Quantity("PEN-001", "A-01-01"), Quantity("PEN-001", "B-01-01") });
+        }
+
+        /// <summary>在庫参照（詳細）で品目の行を選んで決定し、移動＆在庫状態変更画面を開く。</summary>
+        private static void ChooseStock(string articleCode)
+        {
+            XamarinSession.Press(articleCode);
+            Key(Keycode.F4);
+            if (AndroidHost.CurrentDialog != null) AndroidHost.PressDialogButton(Android.Content.DialogButtonType.Positive);   // 数量には残数が転記されます
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is GeneralChangeActivity && AndroidHost.ScreenText().Contains(articleCode), 10000), AndroidHost.ScreenText());
+            AndroidHost.RunFor(700);
         }
     }
 }

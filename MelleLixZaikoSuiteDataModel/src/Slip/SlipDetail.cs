@@ -96,12 +96,13 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         }
 
         /// <summary>
-        /// 複製を作成します（品目などの参照は共有します）。
+        /// 複製を作成します（品目・ロケーション・在庫状態なども複製し、元の明細と共有しません）。
         /// </summary>
         /// <returns>複製した明細</returns>
         public virtual object Clone()
         {
-            return MemberwiseClone();
+            var settings = new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto };
+            return Newtonsoft.Json.JsonConvert.DeserializeObject(Newtonsoft.Json.JsonConvert.SerializeObject(this, settings), GetType(), settings);
         }
     }
 }

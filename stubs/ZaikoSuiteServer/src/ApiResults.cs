@@ -125,6 +125,13 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var slip = r.Arg<TransferSlip>("slip") ?? throw new MobileResultException(1, "伝票がありません。");
+                // 移動＆在庫状態変更の伝票は移動元の行と移動後の行の対: 移動後の行のロケーション・在庫状態へ移す(移動後の行は変更先が空なので在庫は動かない)
+                var lines = slip.Details.OfType<TransferSlipDetail>().OrderBy(d => d.DetailNo).ToList();
+                for (int i = 0; i + 1 < lines.Count; i += 2)
+                {
+                    lines[i].ChangedLocation = lines[i + 1].Location;
+                    lines[i].ChangedStockStatus = lines[i + 1].StockStatus;
+                }
                 RegisterSlip(slip, login);
                 return slip;
             });
