@@ -223,26 +223,35 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             {
                 case EL_INPUT_SCAN:
                 case EL_INPUT_COMP:
-                    string data = element == EL_INPUT_SCAN ? scanData : ArticleEdit.Text;
-                    if (string.IsNullOrEmpty(data))
+                    // async void の例外はアプリを終わらせるため、他の入力画面と同じくここでエラーを表示し品目入力に戻す
+                    try
                     {
-                        throw new Exception("品目を入力して下さい");
-                    }
-                    if (!scanned)
-                    {
-                        DeviceService.Instance.BeepOK();
-                    }
-                    await ArticleInputAsync(data, articleInputMode, element == EL_INPUT_SCAN ? barcordType : "", result =>
-                    {
-                        if (!result || resultDetail.Article == null || resultDetail.Article.Barcode.CodeValue == "")
+                        string data = element == EL_INPUT_SCAN ? scanData : ArticleEdit.Text;
+                        if (string.IsNullOrEmpty(data))
                         {
-                            ArticleInputActivation();
-                            return;
+                            throw new Exception("品目を入力して下さい");
                         }
-                        DispArticle();
-                        Quantity quantity = resultDetail.Quantity != 0 ? resultDetail.Quantity : (Quantity)1;
-                        AddDetail(quantity);
-                    });
+                        if (!scanned)
+                        {
+                            DeviceService.Instance.BeepOK();
+                        }
+                        await ArticleInputAsync(data, articleInputMode, element == EL_INPUT_SCAN ? barcordType : "", result =>
+                        {
+                            if (!result || resultDetail.Article == null || resultDetail.Article.Barcode.CodeValue == "")
+                            {
+                                ArticleInputActivation();
+                                return;
+                            }
+                            DispArticle();
+                            Quantity quantity = resultDetail.Quantity != 0 ? resultDetail.Quantity : (Quantity)1;
+                            AddDetail(quantity);
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        ArticleInputActivation();
+                        ExceptionHandling(ex);
+                    }
                     break;
                 case EL_INPUT_CHANGE:
                     articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
