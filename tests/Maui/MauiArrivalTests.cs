@@ -130,5 +130,63 @@ namespace ZaikoSuite.Tests.Maui
             var indication = ZaikoSuiteServer.Data.ArrivalIndications.Single(i => i.SlipNo.CodeValue == "0000000101");
             Assert.Equal(new[] { (true, false), (false, true) }, indication.Details.Select(d => (d.IsDone, d.IsShortageDone)));
         }
+
+        /// <summary>
+        /// 入荷返品: 登録されていない品目は「この品目は登録されていません。」で入れ直し、在庫を超える数量は在庫マイナスの警告の後に続行し、
+        /// 2行を登録すると返品の伝票が残り在庫が減る。
+        /// </summary>
+        [Fact]
+        public void ArrivalReturn_StockMinusWarning_Registered()
+        {
+            var page = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷返品");
+            MauiSession.Type(page, "ArticleEntry", "4909999999999");
+            Assert.Equal("この品目は登録されていません。", MauiSession.Answer("OK"));
+            decimal Stock(string article, string location) => ZaikoSuiteServer.Data.Stocks
+                .Where(s => s.Article.Barcode.CodeValue == article && s.Location.Code.CodeValue == location && s.Location.Warehouse.Code.CodeValue == "WH01" && s.Lot == "")
+                .Sum(s => s.ExistingQuantity.Value);
+            decimal pen = Stock("4901234567894", "A-01-01"), note = Stock("4901234567900", "A-01-02");
+
+            foreach (var (article, location, quantity) in new[] { ("4901234567894", "A-01-01", pen + 30), ("4901234567900", "A-01-02", 5m) })
+            {
+                MauiSession.Type(page, "ArticleEntry", article);
+                MauiSession.Press(page, "SkipButton");     // ロット１
+                MauiSession.Press(page, "SkipButton");     // ロット２
+                MauiSession.Type(page, "LocationEntry", location);
+                if (!MauiSession.IsShown(page, "QuantityEntry")) MauiSession.Press(page, "SkipButton");  // 在庫状態（在庫が一つなら選ばれている）
+                MauiSession.Type(page, "QuantityEntry", quantity.ToString());
+                if (quantity > pen)
+                {
+                    Assert.True(MauiHost.Control<Label>(page, "StockMinusLabel").IsVisible);
+                    MauiSession.Press(page, "SkipButton");  // 続行
+                }
+            }
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            MauiSession.Press(page, "SkipButton");         // 登録
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+            var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal(MelleLix.ZaikoSuite.DataModel.Slip.ArrivalResultSlipType.Return, slip.SlipType);
+            Assert.Equal(2, slip.Details.Count);
+            Assert.Equal((-30m, note - 5), (Stock("4901234567894", "A-01-01"), Stock("4901234567900", "A-01-02")));
+        }
+
+        /// <summary>
+        /// 倉庫間入荷: 第二倉庫からの倉庫間出荷の伝票番号を入れて内容を確かめ、登録すると、その明細がこの倉庫の入荷になる。
+        /// </summary>
+        [Fact]
+        public void ArrivalWarehouse_ReceivesInterWarehouseShipment()
+        {
+            var page = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "倉庫間入荷");
+            MauiSession.Type(page, "TargetSlipNoEntry", "0000000501");
+            Assert.Contains("第二倉庫", ScreenText.Dump(page));
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            MauiSession.Press(page, "FixButton");
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+
+            var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.SlipNo.CodeValue == "0000000501");
+            var arrival = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal(shipment.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)), arrival.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+            Assert.All(arrival.Details, d => Assert.Equal("WH01", d.Location.Warehouse.Code.CodeValue));
+            Assert.True(MauiSession.IsShown(page, "TargetSlipNoEntry"));
+        }
     }
 }

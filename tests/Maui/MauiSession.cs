@@ -73,9 +73,17 @@ namespace ZaikoSuite.Tests.Maui
             MauiHost.RunFor(300);
         }
 
+        /// <summary>画面の部品（name）がいま出ているか（入力の段階で欄が出る画面で、次に出る欄を見る）。</summary>
+        public static bool IsShown(Page page, string name)
+        {
+            MauiHost.RunFor(200);
+            return MauiHost.Control<View>(page, name)?.Handler?.PlatformView is Android.Views.View v && v.IsShown;
+        }
+
         /// <summary>画面の部品（name）を押す（続けて押しても受けるよう、間を置く）。</summary>
         public static void Press(Element page, string name)
         {
+            MauiHost.RunFor(300);
             MauiHost.Tap(MauiHost.Control<View>(page, name));
             MauiHost.RunFor(400);
         }
