@@ -127,5 +127,48 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(penBad + 5, StockOf("4901234567894", "A-01-01", "01"));
             Assert.Equal(noteBad + 3, StockOf("4901234567900", "A-01-02", "01"));
         }
+        /// <summary>
+        /// 移動＆在庫状態変更: 在庫検索（品目）→ 在庫参照（詳細）で在庫の行を選んで「決定」→ 移動先・変更後の状態・数量を入れて登録する。
+        /// サーバーには変更前と変更後の2行の振替伝票ができ、選んだ在庫の一部が移動先へ変更後の状態で移る。
+        /// </summary>
+        [Fact]
+        public void GeneralChange_ChosenStockRowMovedAndStatusChanged_Registered()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
+            int slips = ZaikoSuiteServer.Data.Transfers.Count;
+            decimal from = StockOf("4901234567894", "A-01-01"), to = StockOf("4901234567894", "B-01-01", "01");
+            var search = MauiSession.Open(menu, "振替", "移動＆在庫状態変更");
+            MauiSession.Type(search, "ArticleEntry", "4901234567894");
+            while (MauiHost.CurrentPage == search) MauiSession.Press(search, "SkipButton");
+
+            // 在庫の行を選んで「決定」（残数が転記される旨を確かめる）
+            var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
+            var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
+            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
+                .FindIndex(i => i.Location == "A-01-01" && i.StockStatus == "00");
+            Assert.True(row >= 0, ScreenText.Dump(stock));
+            MauiHost.TapItem(rows, row);
+            MauiSession.Press(stock, "CopyButton");
+            MauiSession.Answer("OK");
+
+            var page = MauiSession.WaitFor<GeneralChangePage>();
+            MauiSession.Press(page, "LocationDisplayLabel");
+            MauiSession.Type(page, "InputEntry", "B-01-01");
+            MauiSession.Press(page, "StockStatusStartDisplayLabel");
+            MauiSession.Press(page, "InputEntry2");
+            MauiSession.Answer("不良品");
+            Assert.True(MauiHost.RunUntil(() => MauiHost.Control<InputView>(page, "StockStatusEndDisplayLabel").Text == "不良品"));
+            MauiSession.Press(page, "QuantityDisplayLabel");
+            MauiSession.Type(page, "InputEntry", "7");
+            MauiHost.RunFor(2000);
+            MauiSession.Press(page, "SkipButton");
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.Transfers.Count == slips + 1), ScreenText.Dump(MauiHost.CurrentPage));
+
+            var slip = ZaikoSuiteServer.Data.Transfers.Last();
+            Assert.Equal(new[] { ("A-01-01", "00", 7m), ("B-01-01", "01", 7m) },
+                slip.Details.Select(d => (d.Location.LocationCode.CodeValue, d.StockStatus.StockStatusCode.CodeValue, (decimal)d.Quantity)));
+            Assert.Equal(from - 7, StockOf("4901234567894", "A-01-01"));
+            Assert.Equal(to + 7, StockOf("4901234567894", "B-01-01", "01"));
+        }
     }
 }

@@ -103,6 +103,8 @@ public partial class GeneralChangePage : ContentPage, IBasePage
                 if (vmodel.StockDict.TryGetValue("Q_Stock2", out var stock) && stock != null)
                 {
                     vcHelper.resultDetail.Article = detailBefore.Article = stock.Article.Clone() as Article;
+                    // 在庫の品目はキーコード（バーコード）で引く
+                    vcHelper.articleInputMode = InputMode.KeyCode;
                     ArticleInputProcess(stock.Article.Barcode.CodeValue, "");
                     DispArticle();
                     if (CommonFunc.UseLot1(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
@@ -1017,11 +1019,11 @@ public partial class GeneralChangePage : ContentPage, IBasePage
     private void SkipButton_Clicked(object? sender, EventArgs e)
     {
         string el = "EL_Skip";
-        // In quantity input the same button registers the change; in every other status it sends a
-        // skip.
-        if (pageStatus == PageStatus.QuantityInput)
+        // In the confirm status (footer 登録) the same button registers the change; in every other
+        // status it sends a skip.
+        if (pageStatus == PageStatus.Confirm)
         {
-            // 数量入力
+            // 確認（登録）
             el = "EL_Register";
         }
         PageStatusUpdate(el);

@@ -96,12 +96,19 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         }
 
         /// <summary>
-        /// 複製を作成します（品目などの参照は共有します）。
+        /// 複製を作成します（品目などの参照は共有します。ロケーションと在庫状態は複製するので、
+        /// 複製の移動先・変更後の状態を書き換えても元の明細は変わりません）。
         /// </summary>
         /// <returns>複製した明細</returns>
         public virtual object Clone()
         {
-            return MemberwiseClone();
+            var clone = (SlipDetail)MemberwiseClone();
+            clone.Location = Copy(Location);
+            clone.StockStatus = Copy(StockStatus);
+            return clone;
         }
+
+        private static T Copy<T>(T value) where T : class
+            => value == null ? null : (T)Newtonsoft.Json.JsonConvert.DeserializeObject(Newtonsoft.Json.JsonConvert.SerializeObject(value), value.GetType());
     }
 }

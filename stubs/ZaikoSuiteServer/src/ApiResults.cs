@@ -125,6 +125,17 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var slip = r.Arg<TransferSlip>("slip") ?? throw new MobileResultException(1, "伝票がありません。");
+                // 1対1の振替伝票は変更前と変更後の明細の組で届く: 変更前の明細の移動先・変更後の状態を、組の変更後の明細から取る
+                var details = slip.Details.OfType<TransferSlipDetail>().ToList();
+                if (slip.SlipType == TransferSlipType.ArticleToArticle && details.Count == slip.Details.Count && details.Count % 2 == 0
+                    && details.All(d => !HasValue(d.ChangedLocation?.Code) && !HasValue(d.ChangedStockStatus?.Code)))
+                {
+                    for (int i = 0; i < details.Count; i += 2)
+                    {
+                        details[i].ChangedLocation = details[i + 1].Location;
+                        details[i].ChangedStockStatus = details[i + 1].StockStatus;
+                    }
+                }
                 RegisterSlip(slip, login);
                 return slip;
             });
