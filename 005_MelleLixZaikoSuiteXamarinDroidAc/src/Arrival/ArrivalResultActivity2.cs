@@ -223,26 +223,35 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             {
                 case EL_INPUT_SCAN:
                 case EL_INPUT_COMP:
-                    string data = element == EL_INPUT_SCAN ? scanData : ArticleEdit.Text;
-                    if (string.IsNullOrEmpty(data))
+                    // async void の例外はアプリを終わらせるため、他の入力画面と同じくここでエラーを表示し品目入力に戻す
+                    try
                     {
-                        throw new Exception("品目を入力して下さい");
-                    }
-                    if (!scanned)
-                    {
-                        DeviceService.Instance.BeepOK();
-                    }
-                    await ArticleInputAsync(data, articleInputMode, element == EL_INPUT_SCAN ? barcordType : "", result =>
-                    {
-                        if (!result || resultDetail.Article == null || resultDetail.Article.Barcode.CodeValue == "")
+                        string data = element == EL_INPUT_SCAN ? scanData : ArticleEdit.Text;
+                        if (string.IsNullOrEmpty(data))
                         {
-                            ArticleInputActivation();
-                            return;
+                            throw new Exception("品目を入力して下さい");
                         }
-                        DispArticle();
-                        Quantity quantity = resultDetail.Quantity != 0 ? resultDetail.Quantity : (Quantity)1;
-                        AddDetail(quantity);
-                    });
+                        if (!scanned)
+                        {
+                            DeviceService.Instance.BeepOK();
+                        }
+                        await ArticleInputAsync(data, articleInputMode, element == EL_INPUT_SCAN ? barcordType : "", result =>
+                        {
+                            if (!result || resultDetail.Article == null || resultDetail.Article.Barcode.CodeValue == "")
+                            {
+                                ArticleInputActivation();
+                                return;
+                            }
+                            DispArticle();
+                            Quantity quantity = resultDetail.Quantity != 0 ? resultDetail.Quantity : (Quantity)1;
+                            AddDetail(quantity);
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        ArticleInputActivation();
+                        ExceptionHandling(ex);
+                    }
                     break;
                 case EL_INPUT_CHANGE:
                     articleInputMode = CommonFunc.NextInputMode(articleInputMode.ToMaui(), helper.SystemSettings.DisplayArticleCode, false).ToXamarin();
@@ -308,18 +317,22 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             {
                 detail.Location.Code.CodeValue = locationCodeDefault;
             }
-            detail.StockStatus.Code.CodeValue = "00";
+            detail.StockStatus.Code.CodeValue = helper.SystemSettings.InitialStockStatusCode;    // 状態区分に初期値をセットする
 
-            // 初回は伝票を作成
+            // 初回は伝票を作成（仕入先はヘッダ画面で選んだもの、明細のみ入力では初期値の仕入先）
             if (arrivalResultSlip.Details.Count == 0)
             {
-                arrivalResultSlip = ZSAPIAccess.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
-                arrivalResultSlip.SlipType = ArrivalResultSlipType.Result;
-                string supplierCode = Intent.GetStringExtra(Intent_SupplierCode);
+                string supplierCode = onlyDetailInput
+                    ? GetSharedPreferences("pref", Android.Content.FileCreationMode.Private).GetString("InitialSupplierCode", "")
+                    : Intent.GetStringExtra(Intent_SupplierCode);
+                Supplier supplier = new Supplier();
                 if (!string.IsNullOrEmpty(supplierCode))
                 {
-                    arrivalResultSlip.Supplier.SupplierCode.CodeValue = supplierCode;
+                    supplier = ZSAPIAccess.Supplier_Select(helper.LoginStatus, new SupplierCode(supplierCode)) ?? throw new Exception("初期値の仕入先は登録されていません。");
                 }
+                arrivalResultSlip = ZSAPIAccess.Arrival_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+                arrivalResultSlip.SlipType = ArrivalResultSlipType.Result;
+                arrivalResultSlip.Supplier = supplier;
             }
 
             SlipDetail same = arrivalResultSlip.Details.FirstOrDefault(x =>

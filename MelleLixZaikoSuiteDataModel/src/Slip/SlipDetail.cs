@@ -96,19 +96,13 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         }
 
         /// <summary>
-        /// 複製を作成します（品目などの参照は共有します。ロケーションと在庫状態は複製するので、
-        /// 複製の移動先・変更後の状態を書き換えても元の明細は変わりません）。
+        /// 複製を作成します（品目・ロケーション・在庫状態なども複製し、元の明細と共有しません）。
         /// </summary>
         /// <returns>複製した明細</returns>
         public virtual object Clone()
         {
-            var clone = (SlipDetail)MemberwiseClone();
-            clone.Location = Copy(Location);
-            clone.StockStatus = Copy(StockStatus);
-            return clone;
+            var settings = new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto };
+            return Newtonsoft.Json.JsonConvert.DeserializeObject(Newtonsoft.Json.JsonConvert.SerializeObject(this, settings), GetType(), settings);
         }
-
-        private static T Copy<T>(T value) where T : class
-            => value == null ? null : (T)Newtonsoft.Json.JsonConvert.DeserializeObject(Newtonsoft.Json.JsonConvert.SerializeObject(value), value.GetType());
     }
 }

@@ -125,16 +125,12 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var slip = r.Arg<TransferSlip>("slip") ?? throw new MobileResultException(1, "伝票がありません。");
-                // 1対1の振替伝票は変更前と変更後の明細の組で届く: 変更前の明細の移動先・変更後の状態を、組の変更後の明細から取る
-                var details = slip.Details.OfType<TransferSlipDetail>().ToList();
-                if (slip.SlipType == TransferSlipType.ArticleToArticle && details.Count == slip.Details.Count && details.Count % 2 == 0
-                    && details.All(d => !HasValue(d.ChangedLocation?.Code) && !HasValue(d.ChangedStockStatus?.Code)))
+                // 移動＆在庫状態変更の伝票は移動元の行と移動後の行の対: 移動後の行のロケーション・在庫状態へ移す(移動後の行は変更先が空なので在庫は動かない)
+                var lines = slip.Details.OfType<TransferSlipDetail>().OrderBy(d => d.DetailNo).ToList();
+                for (int i = 0; i + 1 < lines.Count; i += 2)
                 {
-                    for (int i = 0; i < details.Count; i += 2)
-                    {
-                        details[i].ChangedLocation = details[i + 1].Location;
-                        details[i].ChangedStockStatus = details[i + 1].StockStatus;
-                    }
+                    lines[i].ChangedLocation = lines[i + 1].Location;
+                    lines[i].ChangedStockStatus = lines[i + 1].StockStatus;
                 }
                 RegisterSlip(slip, login);
                 return slip;
