@@ -163,7 +163,8 @@ public partial class ShipmentReturnPage : ContentPage, IBasePage
                     {
                         try
                         {
-                            stockStatusAllObjectList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                            // 在庫状態の入力（既定・選択）は vcHelper の一覧を読む
+                            vcHelper.stockStatusList = stockStatusAllObjectList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
                         }
                         catch (Exception ex)
                         {
