@@ -163,8 +163,7 @@ public partial class ShipmentReturnPage : ContentPage, IBasePage
                     {
                         try
                         {
-                            // 在庫状態の入力（既定・選択）は vcHelper の一覧を読む
-                            vcHelper.stockStatusList = stockStatusAllObjectList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
+                            stockStatusAllObjectList = vcHelper.stockStatusList = vmodel.StockStatusList ?? ZSAPIAccess.StockStatus_GetList(vmodel.LoginStatus, false);
                         }
                         catch (Exception ex)
                         {
