@@ -150,9 +150,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
 
         private void Ninushi_Selected(object sender, DialogClickEventArgs e)
         {
+            LoginStatus currentLoginStatus = helper.LoginStatus;
+            Subscription currentSubscription = currentLoginStatus.Subscription;
             try
             {
-                Subscription currentSubscription = helper.LoginStatus.Subscription;
                 // e.Which is the tapped row, which maps to the same position in subscriptionList.
                 Subscription selectedSubscription = subscriptionList[e.Which];
 
@@ -166,8 +167,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     LoginStatus ls = helper.LoginStatus;
                     helper.LoginStatus.Subscription = selectedSubscription;
                     // The new session is created before the old one is ended. If Login3 throws,
-                    // the old session is not logged out, but helper.LoginStatus is left holding
-                    // the selected subscription.
+                    // the old session is not logged out, and the catch below puts the current
+                    // subscription back on helper.LoginStatus.
                     LoginStatus newLS = ZSAPIAccess.Login3(helper.LoginStatus);
                     // マルチデバイスライセンスの数が0の場合は、ログアウトさせる
                     if (newLS.Subscription.MultiDeviceLicenseCount == 0)
@@ -239,7 +240,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
             }
             catch (Exception ex)
             {
-                ExceptionHandling(ex, false);
+                // 切り替えられなかった時は、選んだ荷主を残さず、いまの荷主に戻す
+                if (helper.LoginStatus == currentLoginStatus) currentLoginStatus.Subscription = currentSubscription;
+                // エラーコード名の例外は、そのコードのメッセージを表示する
+                ErrInfo.ErrCode code = ErrInfo.Code(ex.Message);
+                ExceptionHandling(code == ErrInfo.ErrCode.None ? ex : new Exception(new ErrInfo().Message(code)), false);
             }
         }
         private void BackButton_Clicked(object sender, object e)
