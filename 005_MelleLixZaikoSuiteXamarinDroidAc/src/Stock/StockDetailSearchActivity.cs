@@ -169,6 +169,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
                 StockSearchCondition condition = new StockSearchCondition();
                 condition.Warehouse = selectedWarehouse.Clone() as Warehouse;
                 condition.ArticleBarcodeEqual = new ArticleBarcode(resultDetail.Article?.Barcode.CodeValue ?? "");
+                if (ArticleNameEdit.Text.Trim() != "")
+                {
+                    condition.ArticleName = ArticleNameEdit.Text.Trim();
+                    condition.ArticleNameWordType = InputWordType.PartialMatch;
+                }
+                // 「指定なし」を選んだときは品目分類で絞らない
+                if (!selectedCategory.ToString().Equals(ItemName.Instance[Items.NotSpecified]))
+                {
+                    condition.ArticleCategory = selectedCategory;
+                }
                 condition.MaxRecordCount = 301;
 
                 StockSearchResult result = await Task.Run(() => ZSAPIAccess.Stock_Search(helper.LoginStatus, condition, helper.SystemSettings));

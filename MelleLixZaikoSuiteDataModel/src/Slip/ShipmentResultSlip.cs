@@ -31,7 +31,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 相手倉庫（倉庫間移動の移動先）を取得、または設定します。
         /// </summary>
-        public Warehouse TargetWarehouse { get; set; }
+        public Warehouse TargetWarehouse { get; set; } = new Warehouse();
 
         /// <summary>
         /// 届け先を取得、または設定します。
