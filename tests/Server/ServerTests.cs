@@ -76,6 +76,60 @@ namespace ZaikoSuite.Tests.Server
         }
 
         [Fact]
+        public void TransferMobileRegistration_EmptyChangedLocationOrStatusKeepsIt()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            decimal Stock(string barcode, string location, string status, string lot) => ZSAPIAccess.Stock_Search(login,
+                    new StockSearchCondition { ArticleBarcodeEqual = new ArticleBarcode(barcode), LocationCodeEqual = new LocationCode(location), Lot1Equal = lot })
+                .Results.Where(s => s.Status.Code.CodeValue == status).Sum(s => s.ExistingQuantity.Value);
+            TransferSlipDetail Detail(string barcode, string location, string status, string lot, string changedLocation, string changedStatus, int quantity)
+            {
+                var detail = new TransferSlipDetail { Lot = lot, Quantity = quantity };
+                detail.Article.Barcode.CodeValue = barcode;
+                detail.Location.LocationCode.CodeValue = location;
+                detail.StockStatus.StockStatusCode.CodeValue = status;
+                detail.ChangedLocation.LocationCode.CodeValue = changedLocation;
+                detail.ChangedStockStatus.StockStatusCode.CodeValue = changedStatus;
+                return detail;
+            }
+            decimal badBefore = Stock("4901234567894", "B-01-01", "01", "L2501"), goodBefore = Stock("4901234567894", "B-01-01", "00", "L2501");
+            decimal fromBefore = Stock("4901234567917", "B-01-01", "00", ""), toBefore = Stock("4901234567917", "A-01-01", "00", "");
+
+            var slip = ZSAPIAccess.Transfer_GetInitialSlip(login, ResultInputMethod.Mobile);
+            // 在庫状態変更：振替先ロケーション空 → ロケーションはそのまま
+            ZSAPIAccess.Transfer_ResultAddDetail_Mobile2(login, slip, Detail("4901234567894", "B-01-01", "01", "L2501", "", "00", 2));
+            // ロケーション移動：振替先在庫状態空 → 在庫状態はそのまま
+            ZSAPIAccess.Transfer_ResultAddDetail_Mobile2(login, slip, Detail("4901234567917", "B-01-01", "00", "", "A-01-01", "", 3));
+            ZSAPIAccess.Transfer_ResultAdd_Mobile(login, slip.RegistToken);
+
+            Assert.Equal((badBefore - 2, goodBefore + 2), (Stock("4901234567894", "B-01-01", "01", "L2501"), Stock("4901234567894", "B-01-01", "00", "L2501")));
+            Assert.Equal((fromBefore - 3, toBefore + 3), (Stock("4901234567917", "B-01-01", "00", ""), Stock("4901234567917", "A-01-01", "00", "")));
+            Assert.DoesNotContain(ZSAPIAccess.Stock_Search(login, new StockSearchCondition()).Results, s => s.Location.Code.CodeValue == "");
+        }
+
+        [Fact]
+        public void StockSearch_FiltersByArticleNameCategoryLotRangesAndStockStatus()
+        {
+            var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
+            var byName = ZSAPIAccess.Stock_Search(login, new StockSearchCondition { ArticleName = "ボールペン", ArticleNameWordType = InputWordType.PartialMatch }).Results;
+            Assert.NotEmpty(byName);
+            Assert.All(byName, s => Assert.Equal("PEN-001", s.Article.ArticleCode.CodeValue));
+
+            var byCategoryAndStatus = ZSAPIAccess.Stock_Search(login, new StockSearchCondition
+            {
+                ArticleCategory = new ArticleCategory { Code = new Code("02") },
+                StockStatus = new StockStatus { StockStatusCode = new StockStatusCode("01") },
+            }).Results;
+            Assert.Contains(byCategoryAndStatus, s => s.Location.Code.CodeValue == "B-01-01");
+            Assert.All(byCategoryAndStatus, s => Assert.Equal(("NOTE-A4", "01"), (s.Article.ArticleCode.CodeValue, s.Status.Code.CodeValue)));
+
+            var byLots = ZSAPIAccess.Stock_Search(login, new StockSearchCondition { Lot1Start = "L2501", Lot1End = "L2502", Lot2Start = "2027" }).Results;
+            Assert.Contains(byLots, s => s.Article.ArticleCode.CodeValue == "ERASER-01" && s.Lot == "L2502");
+            Assert.All(byLots, s => Assert.True(string.CompareOrdinal(s.Lot, "L2501") >= 0 && string.CompareOrdinal(s.Lot, "L2502") <= 0
+                && string.CompareOrdinal(s.Lot2, "2027") >= 0));
+        }
+
+        [Fact]
         public void ServerError_ReachesClientAsMobileResultException()
         {
             var login = ZSAPIAccess.Login3(LoginRequest("pass01"));
