@@ -22,6 +22,8 @@ namespace ZaikoSuite.Tests.Maui
         [Fact]
         public void Inventory_CountedQuantitiesRegistered_MismatchConfirmed_ExcludedRefused()
         {
+            // 棚卸伝票は種データのとおり(他の試験の数えた実棚数を残さない)
+            ZaikoSuiteServer.Data.Inventories = ServerData.Load(Path.Combine(AppContext.BaseDirectory, ZaikoSuiteServer.DATA_FILE)).Inventories;
             var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
             var page = (InventoryPage)MauiSession.Open(menu, "棚卸");
 

@@ -84,7 +84,6 @@ namespace MelleLix.ZaikoSuite.Server
                 string warehouse = c.Warehouse?.Code?.CodeValue ?? login.Warehouse?.Code?.CodeValue;
                 var found = data.Inventories
                     .Where(s => s.Details.Count == 0 || s.Details.Any(d => d.Warehouse?.Code?.CodeValue == warehouse))
-                    .Where(s => c.State != InventoryState.Wip || !InventoryDone(s))
                     .ToList();
                 return new InventorySlipSearchResult { ResultCount = found.Count, Results = found };
             });
@@ -146,12 +145,6 @@ namespace MelleLix.ZaikoSuite.Server
                 stock.UnreservedQuantity = stock.UnreservedQuantity.Value + difference;
             });
         }
-
-        /// <summary>
-        /// 棚卸伝票の全明細が棚卸済み(または対象外)かどうか
-        /// </summary>
-        private static bool InventoryDone(InventorySlip slip) =>
-            slip.Details.Count > 0 && slip.Details.All(d => d.IsDone || (d as InventorySlipDetail)?.IsExclude == true);
 
         private static SKU WithWarehouse(SKU sku, string warehouseCode)
         {
