@@ -116,5 +116,47 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(eraser + 2, Stock("WH01", "ERASER-01", "B-01-01"));
             Assert.Equal(pen + 5, Stock("WH01", "PEN-001", "B-01-01", "01"));
         }
+    
+        /// <summary>
+        /// 引当（出荷検品・引当モード）: 引当No.で伝票を開き、未検品一覧から二行目（NOTE-A4）へ飛んで、ロケーション・品目・在庫状態・数量で
+        /// ピッキングし、次の明細（PEN-001）のロケーションで［戻る］を押してピッキングを止める。二行目だけが済みで、その数の出荷実績が登録され、
+        /// 在庫が減り、伝票はほかの人がピッキングできるよう放される。
+        /// </summary>
+        [Fact]
+        public void ShipmentReservation_JumpFromUndoneListPickOneDetailThenStop()
+        {
+            var reservation = ZaikoSuiteServer.Data.ShipmentReservations.Single(s => s.SlipNo.CodeValue == "0000000301");
+            decimal note = Stock("WH01", "NOTE-A4", "A-01-02");
+            int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
+            var header = MauiSession.Open(menu, "出荷", "出荷検品");
+            Assert.IsType<ShipmentInspectionHeaderPage>(header);
+            Enter(header, "TargetSlipNoEntry", "0000000301");
+            Push(header, "ConfirmButton");
+            var page = MauiSession.WaitFor<ShipmentReservationInspectionPage>();
+            Assert.Equal("000/002", MauiHost.Control<Label>(page, "CounterLabel").Text);
+
+            MauiHost.RunFor(600);
+            MauiHost.Tap(MauiHost.Control<Image>(page, "InputListImage"));
+            var list = MauiSession.WaitFor<ShipmentInspectionUndoneListPage>();
+            MauiHost.TapItem(MauiHost.Control<CollectionView>(list, "DetailCollectionView"), 1);
+            Push(list, "FixButton");
+            MauiSession.WaitFor<ShipmentReservationInspectionPage>();
+            Assert.Equal("NOTE-A4", MauiHost.Control<Label>(page, "ArticleCodeLabel").Text);
+
+            Enter(page, "InputEntry", "A-01-02");
+            Enter(page, "InputEntry", "4901234567900");
+            Push(page, "SkipButton"); // 在庫状態はそのまま
+            Enter(page, "InputEntry", "4");
+            Assert.Equal("PEN-001", MauiHost.Control<Label>(page, "ArticleCodeLabel").Text);
+            Push(page, "BackButton"); // ピッキングをやめる
+            MauiSession.WaitFor<ShipmentInspectionHeaderPage>();
+
+            Assert.Equal(new[] { false, true }, reservation.Details.OrderBy(d => d.DetailNo).Select(d => d.IsDone));
+            Assert.Null(reservation.Inspection1StartAccount);
+            var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
+            Assert.Equal(new[] { ("NOTE-A4", 4m) }, result.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
+            Assert.Equal(note - 4, Stock("WH01", "NOTE-A4", "A-01-02"));
+        }
     }
 }
