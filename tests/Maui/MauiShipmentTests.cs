@@ -158,5 +158,49 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(new[] { ("NOTE-A4", 4m) }, result.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
             Assert.Equal(note - 4, Stock("WH01", "NOTE-A4", "A-01-02"));
         }
+    
+        /// <summary>
+        /// 出荷検品（引当なし）: 出荷指示No.で伝票を開き、一行目（NOTE-A4 ×5）を品目・ロット・ロケーション・在庫状態・数量で全数検品し、
+        /// 二行目（ERASER-01 ×3）を2だけ検品して［完了］で欠品として検品済にする。指示は二行とも済み（二行目は欠品）、
+        /// 出荷実績はその数で二行、在庫はその数だけ減る。
+        /// </summary>
+        [Fact]
+        public void ShipmentInspection_IndicationLinesInspected_ShortageRegistered()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.ShipmentReservationEnabled = false; // 引当を使わない契約では、指示伝票で検品する
+            try
+            {
+                var indication = ZaikoSuiteServer.Data.ShipmentIndications.Single(s => s.SlipNo.CodeValue == "0000000201");
+                decimal note = Stock("WH01", "NOTE-A4", "A-01-02"), eraser = Stock("WH01", "ERASER-01", "B-01-01");
+                var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
+                var header = MauiSession.Open(menu, "出荷", "出荷検品");
+                Assert.IsType<ShipmentInspectionHeaderPage>(header);
+                Enter(header, "TargetSlipNoEntry", "0000000201");
+                Push(header, "ConfirmButton");
+                var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+
+                foreach (var (barcode, location, quantity) in new[] { ("4901234567900", "A-01-02", "5"), ("4901234567917", "B-01-01", "2") })
+                {
+                    Enter(page, "ArticleEntry", barcode);
+                    Enter(page, "Lot1Entry", "");
+                    Enter(page, "Lot2Entry", "");
+                    Enter(page, "LocationEntry", location);
+                    Push(page, "SkipButton"); // 在庫状態はそのまま
+                    Enter(page, "QuantityEntry", quantity);
+                }
+                Assert.Equal("001/002", MauiHost.Control<Label>(page, "CounterLabel").Text);
+                Push(page, "StdLocationButton"); // ［完了］: 残り1を欠品にする
+                Assert.Contains("残数:1", MauiSession.Answer("はい"));
+
+                var details = indication.Details.OfType<ShipmentIndicationSlipDetail>().OrderBy(d => d.DetailNo).ToList();
+                Assert.Equal(new[] { (true, false), (false, true) }, details.Select(d => (d.IsDone, d.IsShortageDone)));
+                var result = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.IndicationSlipNo?.CodeValue == "0000000201");
+                Assert.Equal(new[] { ("NOTE-A4", 5m), ("ERASER-01", 2m) }, result.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
+                Assert.Equal(note - 5, Stock("WH01", "NOTE-A4", "A-01-02"));
+                Assert.Equal(eraser - 2, Stock("WH01", "ERASER-01", "B-01-01"));
+            }
+            finally { settings.ShipmentReservationEnabled = true; }
+        }
     }
 }

@@ -111,15 +111,9 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;
                 try
                 {
                     vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
-                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
-                    {
-                        LocationInputActivation();
-                    }
-                    else
-                    {
-                        ArticleInputActivation();
-                    }
                     vcHelper.resultDetail = new ResultSlipDetail();
+                    // 検品は品目から始める（ロケーションは品目・ロットで明細を絞った後に入力する）
+                    ArticleInputActivation();
                 }
                 catch (Exception ex)
                 {
