@@ -68,6 +68,7 @@ namespace ZaikoSuite.Tests.Maui
             MauiSession.Press(page, "SkipButton");
             Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
             var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal(MelleLix.ZaikoSuite.DataModel.Slip.ArrivalResultSlipType.Result, slip.SlipType);
             Assert.Equal("S002", slip.Supplier.Code.CodeValue);
             Assert.Equal("W-77", slip.WorkNo);
             var line = Assert.Single(slip.Details);
