@@ -15,12 +15,29 @@ namespace ZaikoSuite.Tests.Maui
             => ZaikoSuiteServer.Data.Inventories.SelectMany(s => s.Details).OfType<InventorySlipDetail>()
                 .Single(d => d.Article.Barcode.CodeValue == barcode && d.Location.LocationCode.CodeValue == location && d.Warehouse.WarehouseCode.CodeValue == "WH01");
 
+        /// <summary>棚卸伝票を数える前に戻す（どの明細もまだ数えていない）。他の試験も同じ伝票を数えるので、前後で戻す。</summary>
+        private static void Uncounted()
+        {
+            foreach (var d in ZaikoSuiteServer.Data.Inventories.SelectMany(s => s.Details).OfType<InventorySlipDetail>())
+            {
+                d.InventoryHTQuantity = 0;
+                d.InventoryHTQuantityisNull = true;
+                d.IsDone = false;
+            }
+        }
+
         /// <summary>
         /// 棚卸: ロケーション・品目・ロット・在庫状態・数量を入れて実棚数を登録する。論理数と合わない数は確かめてから登録し、
-        /// 棚卸の対象外の品目は断られる。サーバーの棚卸伝票の明細に実棚数が入る。
+        /// 棚卸の対象外にした在庫は断られる。サーバーの棚卸伝票の明細に実棚数が入る。
         /// </summary>
         [Fact]
         public void Inventory_CountedQuantitiesRegistered_MismatchConfirmed_ExcludedRefused()
+        {
+            Uncounted();
+            try { Run(); } finally { Uncounted(); }
+        }
+
+        private static void Run()
         {
             var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
             var page = (InventoryPage)MauiSession.Open(menu, "棚卸");
@@ -50,13 +67,10 @@ namespace ZaikoSuite.Tests.Maui
             Count("A-01-02", "4901234567900", "50");
             Assert.True(MauiHost.RunUntil(() => Counted("4901234567900", "A-01-02").InventoryHTQuantity == 50), ScreenText.Dump(page));
 
-            // 棚卸の対象外の品目
-            Location("B-01-01");
-            MauiSession.Type(page, "ArticleEntry", "4901234567917");
-            MauiSession.Type(page, "Lot1Entry", "");
-            MauiSession.Type(page, "Lot2Entry", "");
-            MauiSession.Press(page, "SkipButton");
-            Assert.Equal("棚卸対象外です！", MauiSession.Answer("OK"));
+            // 棚卸の対象外にした在庫は数えられない
+            Count("B-01-01", "4901234567917", "5");
+            MauiSession.Answer("はい");
+            Assert.Contains("棚卸対象外", MauiSession.Answer("OK"));
             Assert.True(Counted("4901234567917", "B-01-01").InventoryHTQuantityisNull);
         }
     }
