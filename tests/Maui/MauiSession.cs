@@ -66,7 +66,10 @@ namespace ZaikoSuite.Tests.Maui
         /// <summary>画面の入力欄（name）に打って確定する。</summary>
         public static void Type(Page page, string name, string text)
         {
-            MauiHost.TypeAndSubmit(MauiHost.Control<InputView>(page, name), text);
+            // 利用者と同じく、欄が出て押せるようになるのを待って打つ
+            var input = MauiHost.Control<InputView>(page, name);
+            MauiHost.RunUntil(() => input.Handler?.PlatformView is Android.Views.View v && v.IsShown && v.Enabled, 5);
+            MauiHost.TypeAndSubmit(input, text);
             MauiHost.RunFor(300);
         }
 
@@ -95,6 +98,17 @@ namespace ZaikoSuite.Tests.Maui
                     return true;
                 }
                 var dialog = MauiHostPlatform.Dialogs.FirstOrDefault(d => d.Buttons.Contains(button));
+                if (dialog == null && MauiHost.CurrentPage is MessageNoticePage or MessageNoticePage2)
+                {
+                    // 全画面のメッセージ（MessageNoticePage）: 文字のラベルと対のボタン（AnswerYesLabel → AnswerYesButton）を押す
+                    var page = MauiHost.CurrentPage;
+                    var label = page.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .FirstOrDefault(f => f.GetValue(page) is Label l && l.IsVisible && l.Text == button && f.Name.EndsWith("Label"));
+                    if (label == null) return false;
+                    message = MauiHost.Control<Label>(page, "ContentLabel")?.Text;
+                    MauiHost.Tap(MauiHost.Control<View>(page, label.Name[..^5] + "Button") ?? (View)label.GetValue(page));
+                    return true;
+                }
                 if (dialog == null) return false;
                 message = dialog.Message ?? dialog.Title;
                 dialog.Choose(button);
