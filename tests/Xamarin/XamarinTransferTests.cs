@@ -38,7 +38,7 @@ namespace ZaikoSuite.Tests.Xamarin
             XamarinSession.Open<LocationMoveActivity>("移動");
 
             // 1行目: 品目、ロットはスキップ、移動元・移動先・数量を打つ
-            Enter(Resource.Id.ArticleEdit, "PEN-001");
+            Enter(Resource.Id.ArticleEdit, "4901234567894");
             Key(Keycode.F4);
             Key(Keycode.F4);
             Enter(Resource.Id.LocationEdit, "A-01-01");
@@ -47,7 +47,7 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Contains("001", AndroidHost.ScreenText());
 
             // 2行目: 移動元は在庫参照（詳細）から選んで転記する
-            Enter(Resource.Id.ArticleEdit, "NOTE-A4");
+            Enter(Resource.Id.ArticleEdit, "4901234567900");
             XamarinSession.Open<StockDetailActivity>("在庫");
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("A-01-02"), 10000), AndroidHost.ScreenText());
             Key(Keycode.F4);

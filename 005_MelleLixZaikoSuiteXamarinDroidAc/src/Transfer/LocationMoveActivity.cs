@@ -180,7 +180,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                             // 入力モードが品目キーワードの場合は、品目コードまたは品目名の入力モードに切り替え
                             if (articleInputMode == CommonInfo.InputMode.Keyword)
                             {
-                                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.Name : CommonInfo.InputMode.Code;
+                                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ArticleKeyCode;
                             }
                         }
                         break;
@@ -316,7 +316,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
             try
             {
-                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.Name : CommonInfo.InputMode.Code;
+                articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ArticleKeyCode;
                 ArticleInputActivation();
 
                 // The full status list loads on a worker thread. SearchStock falls back to it when
@@ -1870,7 +1870,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
 
             // 品目情報クリア
             ArticleDispClear();
-            articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.Name : CommonInfo.InputMode.Code;
+            articleInputMode = helper.SystemSettings.ArticleCodeInputSearch ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ArticleKeyCode;
         }
 
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
