@@ -804,8 +804,8 @@ namespace MelleLix.ZaikoSuite.Maui.Common
                 };
                 value = invokeAPI<Article>("Article_Select", getArgsContent(args));
             }
-            if (value != null && !setting.DisplayArticleInputLot)
-            {//設定により利用しない場合は必須なしとする
+            if (value != null && setting != null && !setting.DisplayArticleInputLot)
+            {//設定により利用しない場合は必須なしとする(設定を渡さない呼び出しはそのまま)
                 value.Lot1Required = RequiredFlag.NotRequired;
                 value.Lot2Required = RequiredFlag.NotRequired;
             }
