@@ -22,20 +22,14 @@ namespace ZaikoSuite.Tests.Xamarin
             ZaikoSuiteServer.Data.Inventories.SelectMany(s => s.Details).OfType<InventorySlipDetail>()
                 .Single(d => d.Article.ArticleCode.CodeValue == articleCode && d.Location.Code.CodeValue == location && d.Warehouse.Code.CodeValue == "WH01");
 
-        /// <summary>ロケーション・品目を読み、ロット・在庫状態はそのまま数量へ進む。</summary>
-        private static void Pick(string location, string barcode)
+        /// <summary>ロケーション・品目を読み、ロット・在庫状態はそのまま、数量を打つ。</summary>
+        private static void Count(string location, string barcode, string quantity)
         {
             Enter(Resource.Id.LocationEdit, location);
             Enter(Resource.Id.ArticleEdit, barcode);
             Key(Keycode.F4);
             Key(Keycode.F4);
             Key(Keycode.F4);
-        }
-
-        /// <summary>在庫を選んで数量を打つ。</summary>
-        private static void Count(string location, string barcode, string quantity)
-        {
-            Pick(location, barcode);
             Enter(Resource.Id.QuantityEdit, quantity);
         }
 
@@ -56,9 +50,9 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Contains("002", AndroidHost.ScreenText());
             Assert.Equal(new[] { 97m, 48m }, new[] { Line("PEN-001", "A-01-01"), Line("NOTE-A4", "A-01-02") }.Select(d => d.InventoryHTQuantity.Value));
 
-            // 棚卸の対象外にした在庫は数えられない(対象を限った棚卸なので、数量へ進むときに確かめる)
+            // 棚卸の対象外にした在庫は数えられない
             Key(Keycode.F1);
-            Pick("B-01-01", "4901234567917");
+            Count("B-01-01", "4901234567917", "5");
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("棚卸対象外"), 5000), AndroidHost.ScreenText());
             Assert.True(Line("ERASER-01", "B-01-01").InventoryHTQuantityisNull);
         }
