@@ -8,6 +8,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiArrivalTests : IClassFixture<MauiAppFixture>
     {

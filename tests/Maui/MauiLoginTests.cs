@@ -30,6 +30,7 @@ namespace ZaikoSuite.Tests.Maui
         public void Dispose() { }
     }
 
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiLoginTests : IClassFixture<MauiAppFixture>
     {

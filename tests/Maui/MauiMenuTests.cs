@@ -9,6 +9,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiMenuTests : IClassFixture<MauiAppFixture>
     {

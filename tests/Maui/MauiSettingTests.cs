@@ -12,6 +12,7 @@ using Xunit;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiSettingTests : IClassFixture<MauiAppFixture>
     {

@@ -11,6 +11,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiShipmentTests : IClassFixture<MauiAppFixture>
     {

@@ -7,6 +7,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiStockTests : IClassFixture<MauiAppFixture>
     {

@@ -10,6 +10,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiTransferTests : IClassFixture<MauiAppFixture>
     {

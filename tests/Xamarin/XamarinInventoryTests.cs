@@ -13,6 +13,7 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    [FromSeed]
     [Collection("Server")]
     public class XamarinInventoryTests : IDisposable
     {
@@ -36,8 +37,6 @@ namespace ZaikoSuite.Tests.Xamarin
         [Fact]
         public void InventoryCountsTwoStocksAndRefusesAnExcludedOne()
         {
-            // 棚卸伝票は種データのとおり(他の試験の数えた実棚数を残さない)
-            ZaikoSuiteServer.Data.Inventories = ServerData.Load(Path.Combine(AppContext.BaseDirectory, ZaikoSuiteServer.DATA_FILE)).Inventories;
             var eraser = Line("ERASER-01", "B-01-01");
             Assert.True(eraser.IsExclude);
 

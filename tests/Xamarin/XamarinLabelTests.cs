@@ -17,6 +17,7 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    [FromSeed]
     [Collection("Server")]
     public class XamarinLabelTests : IDisposable
     {

@@ -10,6 +10,7 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    [FromSeed]
     [Collection("Server")]
     public class XamarinMenuTests : IDisposable
     {

@@ -16,6 +16,7 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    [FromSeed]
     [Collection("Server")]
     public class XamarinTransferTests : IDisposable
     {
