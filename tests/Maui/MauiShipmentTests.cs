@@ -202,5 +202,45 @@ namespace ZaikoSuite.Tests.Maui
             }
             finally { settings.ShipmentReservationEnabled = true; }
         }
+    
+        /// <summary>
+        /// 出荷実績: ヘッダで得意先 C001・出荷先 R003 を打って決定し、二行を打つ。二行目は在庫（L2501 の 24）を超える 30 で、
+        /// 在庫マイナスの確認が出て［続行］で入れる。品目入力で［登録］すると、その得意先・出荷先あての出荷実績が二行で登録され、
+        /// 在庫がその数だけ減る（二行目はマイナスになる）。
+        /// </summary>
+        [Fact]
+        public void ShipmentResult_HeaderThenTwoLinesPastStockCheck_Registered()
+        {
+            decimal pen = Stock("WH01", "PEN-001", "A-01-01"), lot = Stock("WH01", "PEN-001", "A-01-02", lot: "L2501");
+            int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
+            var header = MauiSession.Open(menu, "出荷", "出荷実績");
+            Assert.IsType<ShipmentHeaderPage>(header);
+            Enter(header, "CustomerEntry", "C001");
+            Enter(header, "ReceiverEntry", "R003");
+            Push(header, "FixButton");
+            var page = MauiSession.WaitFor<ShipmentResultPage>();
+
+            foreach (var (lot1, location, quantity) in new[] { ("", "A-01-01", "8"), ("L2501", "A-01-02", "30") })
+            {
+                Enter(page, "ArticleEntry", "4901234567894");
+                Enter(page, "Lot1Entry", lot1);
+                Enter(page, "Lot2Entry", "");
+                Enter(page, "LocationEntry", location);
+                Enter(page, "QuantityEntry", quantity);
+            }
+            Assert.Equal("在庫マイナス！", MauiHost.Control<Label>(page, "StockMinusLabel").Text);
+            Push(page, "SkipButton"); // ［続行］
+            Assert.Equal("2行", MauiHost.Control<Label>(page, "CounterLabel").Text);
+            Push(page, "SkipButton"); // 品目入力で［登録］
+            MauiSession.WaitFor<ShipmentHeaderPage>();
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
+            Assert.Equal(ShipmentResultSlipType.Pick, slip.SlipType);
+            Assert.Equal(("C001", "R003"), (slip.Customer.Code.CodeValue, slip.Receiver.Code.CodeValue));
+            Assert.Equal(new[] { ("", 8m), ("L2501", 30m) }, slip.Details.Select(d => (d.Lot, d.Quantity.Value)));
+            Assert.Equal(pen - 8, Stock("WH01", "PEN-001", "A-01-01"));
+            Assert.Equal(lot - 30, Stock("WH01", "PEN-001", "A-01-02", lot: "L2501"));
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 出荷実績伝票種別を取得、または設定します。
         /// </summary>
-        public ShipmentResultSlipType SlipType { get; set; }
+        public ShipmentResultSlipType SlipType { get; set; } = ShipmentResultSlipType.Pick;
 
         /// <summary>
         /// 伝票日付を取得、または設定します。

@@ -3,18 +3,18 @@ using System;
 namespace MelleLix.ZaikoSuite.DataModel.Slip
 {
     /// <summary>
-    /// 出荷実績伝票種別
+    /// 出荷実績伝票種別（出荷実績ヘッダは伝票種別を番号で渡す: 1 出荷、2 出荷返品）
     /// </summary>
     public enum ShipmentResultSlipType
     {
         /// <summary>
         /// 出荷
         /// </summary>
-        Pick = 0,
+        Pick = 1,
         /// <summary>
         /// 倉庫間移動出荷
         /// </summary>
-        WarehouseTransfer = 1,
+        WarehouseTransfer = 3,
         /// <summary>
         /// 出荷返品
         /// </summary>
@@ -22,6 +22,6 @@ namespace MelleLix.ZaikoSuite.DataModel.Slip
         /// <summary>
         /// 出荷指示の検品による出荷
         /// </summary>
-        ShippingInstruction = 3
+        ShippingInstruction = 4
     }
 }
