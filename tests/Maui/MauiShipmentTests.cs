@@ -241,6 +241,33 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(new[] { ("", 8m), ("L2501", 30m) }, slip.Details.Select(d => (d.Lot, d.Quantity.Value)));
             Assert.Equal(pen - 8, Stock("WH01", "PEN-001", "A-01-01"));
             Assert.Equal(lot - 30, Stock("WH01", "PEN-001", "A-01-02", lot: "L2501"));
+
+            // 数量カウントアップ（ロットを使わない設定）では ShipmentResultPage2: ロケーション、品目を読むたびに数量が増え、確かめて伝票ごと登録する
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.QuantityCountUpShipmentResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷実績");
+                Enter(header, "CustomerEntry", "C002");
+                Enter(header, "ReceiverEntry", "R002");
+                Push(header, "FixButton");
+                var page2 = MauiSession.WaitFor<ShipmentResultPage2>();
+                Enter(page2, "LocationEntry", "B-01-01");
+                foreach (var code in new[] { "4901234567917", "4901234567917", "4901234567917" })
+                    Enter(page2, "ArticleEntry", code);
+                before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+                Push(page2, "SkipButton"); // ［登録］
+                Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+                slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
+                Assert.Equal(("C002", "R002", ShipmentResultSlipType.Pick), (slip.Customer.Code.CodeValue, slip.Receiver.Code.CodeValue, slip.SlipType));
+                Assert.Equal(new[] { ("ERASER-01", "B-01-01", 3m) }, slip.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.Quantity.Value)));
+            }
+            finally
+            {
+                settings.QuantityCountUpShipmentResult = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
         }
     }
 }
