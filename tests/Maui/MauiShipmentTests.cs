@@ -203,65 +203,66 @@ namespace ZaikoSuite.Tests.Maui
             }
             finally { settings.ShipmentReservationEnabled = true; }
         }
-
-        /// <summary>出荷などの明細画面で一行を入れる（品目、出ればロット、ロケーション、出れば在庫状態、数量）。</summary>
-        private static void EnterLine(Page page, string article, string location, string quantity, string lot1 = null)
-        {
-            MauiSession.Type(page, "ArticleEntry", article);
-            if (lot1 != null) MauiSession.Type(page, "Lot1Entry", lot1);
-            else if (MauiSession.IsShown(page, "Lot1Entry")) MauiSession.Press(page, "SkipButton");
-            if (MauiSession.IsShown(page, "Lot2Entry")) MauiSession.Press(page, "SkipButton");
-            MauiSession.Type(page, "LocationEntry", location);
-            if (!MauiSession.IsShown(page, "QuantityEntry")) MauiSession.Press(page, "SkipButton");
-            MauiSession.Type(page, "QuantityEntry", quantity);
-        }
-
+    
         /// <summary>
-        /// 出荷実績: 出荷先と納品先を入れて明細を2行、在庫を超える数量は在庫マイナスの確認で戻って直し、登録する。
-        /// 数量カウントアップの設定では ShipmentResultPage2 でロケーションごとに品目を読み、検証の後に伝票ごと登録される。
+        /// 出荷実績: ヘッダで得意先 C001・出荷先 R003 を打って決定し、二行を打つ。二行目は在庫（L2501 の 24）を超える 30 で、
+        /// 在庫マイナスの確認が出て［続行］で入れる。品目入力で［登録］すると、その得意先・出荷先あての出荷実績が二行で登録され、
+        /// 在庫がその数だけ減る（二行目はマイナスになる）。
         /// </summary>
         [Fact]
-        public void ShipmentResult_HeaderStockCheckLines_Registered()
+        public void ShipmentResult_HeaderThenTwoLinesPastStockCheck_Registered()
         {
-            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷実績");
-            MauiSession.Type(header, "CustomerEntry", "C001");
-            MauiSession.Type(header, "ReceiverEntry", "R003");
-            MauiSession.Press(header, "FixButton");
-            var page = MauiSession.WaitFor<ShipmentResultPage>();
-            EnterLine(page, "4901234567894", "A-01-02", "30", "L2501");
-            Assert.True(MauiHost.Control<Label>(page, "StockMinusLabel").IsVisible);   // 在庫 24
-            MauiSession.Press(page, "BackButton");
-            MauiSession.Type(page, "QuantityEntry", "20");
-            EnterLine(page, "4901234567900", "A-01-02", "10");
+            decimal pen = Stock("WH01", "PEN-001", "A-01-01"), lot = Stock("WH01", "PEN-001", "A-01-02", lot: "L2501");
             int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
-            MauiSession.Press(page, "SkipButton");       // 登録
-            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
-            var slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
-            Assert.Equal((MelleLix.ZaikoSuite.DataModel.Slip.ShipmentResultSlipType.Pick, "C001", "R003"), (slip.SlipType, slip.Customer.Code.CodeValue, slip.Receiver.Code.CodeValue));
-            Assert.Equal(new[] { ("4901234567894", "L2501", 20m), ("4901234567900", "", 10m) }, slip.Details.Select(d => (d.Article.Barcode.CodeValue, d.Lot, d.Quantity.Value)));
+            var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
+            var header = MauiSession.Open(menu, "出荷", "出荷実績");
+            Assert.IsType<ShipmentHeaderPage>(header);
+            Enter(header, "CustomerEntry", "C001");
+            Enter(header, "ReceiverEntry", "R003");
+            Push(header, "FixButton");
+            var page = MauiSession.WaitFor<ShipmentResultPage>();
 
+            foreach (var (lot1, location, quantity) in new[] { ("", "A-01-01", "8"), ("L2501", "A-01-02", "30") })
+            {
+                Enter(page, "ArticleEntry", "4901234567894");
+                Enter(page, "Lot1Entry", lot1);
+                Enter(page, "Lot2Entry", "");
+                Enter(page, "LocationEntry", location);
+                Enter(page, "QuantityEntry", quantity);
+            }
+            Assert.Equal("在庫マイナス！", MauiHost.Control<Label>(page, "StockMinusLabel").Text);
+            Push(page, "SkipButton"); // ［続行］
+            Assert.Equal("2行", MauiHost.Control<Label>(page, "CounterLabel").Text);
+            Push(page, "SkipButton"); // 品目入力で［登録］
+            MauiSession.WaitFor<ShipmentHeaderPage>();
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
+            Assert.Equal(ShipmentResultSlipType.Pick, slip.SlipType);
+            Assert.Equal(("C001", "R003"), (slip.Customer.Code.CodeValue, slip.Receiver.Code.CodeValue));
+            Assert.Equal(new[] { ("", 8m), ("L2501", 30m) }, slip.Details.Select(d => (d.Lot, d.Quantity.Value)));
+            Assert.Equal(pen - 8, Stock("WH01", "PEN-001", "A-01-01"));
+            Assert.Equal(lot - 30, Stock("WH01", "PEN-001", "A-01-02", lot: "L2501"));
+
+            // 数量カウントアップ（ロットを使わない設定）では ShipmentResultPage2: ロケーション、品目を読むたびに数量が増え、確かめて伝票ごと登録する
             var settings = ZaikoSuiteServer.Data.SystemSettings;
             settings.QuantityCountUpShipmentResult = true;
             settings.HT_UseLot1 = settings.HT_UseLot2 = false;
             try
             {
-                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷実績");
-                MauiSession.Type(header, "CustomerEntry", "C002");
-                MauiSession.Type(header, "ReceiverEntry", "R002");
-                MauiSession.Press(header, "FixButton");
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷実績");
+                Enter(header, "CustomerEntry", "C002");
+                Enter(header, "ReceiverEntry", "R002");
+                Push(header, "FixButton");
                 var page2 = MauiSession.WaitFor<ShipmentResultPage2>();
-                MauiSession.Type(page2, "LocationEntry", "A-01-02");
-                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
-                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
-                MauiSession.Press(page2, "BackButton");   // ロケーションを替える
-                MauiSession.Type(page2, "LocationEntry", "A-01-01");
-                MauiSession.Type(page2, "ArticleEntry", "4901234567894");
+                Enter(page2, "LocationEntry", "B-01-01");
+                foreach (var code in new[] { "4901234567917", "4901234567917", "4901234567917" })
+                    Enter(page2, "ArticleEntry", code);
                 before = ZaikoSuiteServer.Data.ShipmentResults.Count;
-                MauiSession.Press(page2, "SkipButton");   // 検証して登録
+                Push(page2, "SkipButton"); // ［登録］
                 Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
                 slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
-                Assert.Equal("C002", slip.Customer.Code.CodeValue);
-                Assert.Equal(new[] { ("4901234567900", "A-01-02", 2m), ("4901234567894", "A-01-01", 1m) }, slip.Details.Select(d => (d.Article.Barcode.CodeValue, d.Location.Code.CodeValue, d.Quantity.Value)));
+                Assert.Equal(("C002", "R002", ShipmentResultSlipType.Pick), (slip.Customer.Code.CodeValue, slip.Receiver.Code.CodeValue, slip.SlipType));
+                Assert.Equal(new[] { ("ERASER-01", "B-01-01", 3m) }, slip.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.Quantity.Value)));
             }
             finally
             {

@@ -3,7 +3,7 @@ using System;
 namespace MelleLix.ZaikoSuite.DataModel.Slip
 {
     /// <summary>
-    /// 出荷実績伝票種別（ヘッダ画面は画面の種別 1: 出荷、2: 返品 をそのまま伝票種別にする）
+    /// 出荷実績伝票種別（出荷実績ヘッダは伝票種別を番号で渡す: 1 出荷、2 出荷返品）
     /// </summary>
     public enum ShipmentResultSlipType
     {
