@@ -48,5 +48,29 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Contains(pen.Count + "件", AndroidHost.ScreenText());
             foreach (var stock in pen) Assert.Contains(stock.Location.Code.CodeValue, AndroidHost.ScreenText());
         }
+
+        [Fact]
+        public void StockDetailSearchAppliesArticleNameAndRefusesAnUnknownArticle()
+        {
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("在庫参照");
+            XamarinSession.Open<StockDetailSearchActivity>("詳細");
+            AndroidHost.RunFor(700);
+
+            // 登録の無い品目は断られ、検索画面に留まる
+            AndroidHost.Type(AndroidHost.Find<EditText>(Resource.Id.ArticleEdit), "4909999999999");
+            AndroidHost.Tap(AndroidHost.Find<Android.Widget.Button>(Resource.Id.SearchButton));
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("この品目は登録されていません。"), 5000), AndroidHost.ScreenText());
+            AndroidHost.PressDialogButton(Android.Content.DialogButtonType.Positive);
+            Assert.IsType<StockDetailSearchActivity>(AndroidHost.CurrentActivity);
+
+            // 品名の一部で検索: その品名の在庫の行だけ
+            AndroidHost.Type(AndroidHost.Find<EditText>(Resource.Id.ArticleEdit), "");
+            AndroidHost.Type(AndroidHost.Find<EditText>(Resource.Id.ArticleNameEdit), "ノート");
+            AndroidHost.Tap(AndroidHost.Find<Android.Widget.Button>(Resource.Id.SearchButton));
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is StockDetailActivity && AndroidHost.ScreenText().Contains("件"), 10000), AndroidHost.ScreenText());
+            Assert.Contains(StocksOf("WH01", "4901234567900").Count + "件", AndroidHost.ScreenText());
+            Assert.DoesNotContain("PEN-001", AndroidHost.ScreenText());
+        }
     }
 }

@@ -9,6 +9,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer;
+using EditText = Android.Widget.EditText;
 using Xunit;
 using static ZaikoSuite.Tests.Xamarin.XamarinInput;
 
@@ -101,6 +102,35 @@ namespace ZaikoSuite.Tests.Xamarin
                 .Select(d => d.Article.ArticleCode.CodeValue + "@" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + ":" + d.Quantity.Value.ToString("0"))));
             Assert.Equal(new[] { "PEN-001@A-01-01/00:30 > PEN-001@B-01-01/01:30", "ERASER-01@B-01-01/00:" + eraser.ToString("0") + " > ERASER-01@B-01-01/01:" + eraser.ToString("0") }, changes);
             Assert.Equal(new[] { penFrom - 30, penTo + 30 }, new[] { Quantity("PEN-001", "A-01-01"), Quantity("PEN-001", "B-01-01") });
+        }
+
+        [Fact]
+        public void QuantityInputHelperTotalsCasesAndLooseForTheLocationMoveLine()
+        {
+            int slips = ZaikoSuiteServer.Data.Transfers.Count;
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("振替");
+            XamarinSession.Open<LocationMoveActivity>("移動");
+            Enter(Resource.Id.ArticleEdit, "4901234567894");
+            Key(Keycode.F4);
+            Key(Keycode.F4);
+            Enter(Resource.Id.LocationEdit, "A-01-01");
+            Enter(Resource.Id.DestLocationEdit, "A-01-02");
+
+            // 数量の補助: 入数 12 のケース 2 とバラ 3 で 27
+            XamarinSession.Open<MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp.QuantityInputActivity>("補助");
+            AndroidHost.RunFor(700);
+            Assert.Equal("12", AndroidHost.Find<EditText>(Resource.Id.packagedQuantityEdit).Text);
+            Enter(Resource.Id.boxQuantityEdit, "2");
+            Enter(Resource.Id.unBoundQuantityEdit, "3");
+            Key(Keycode.F4);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is LocationMoveActivity, 5000), AndroidHost.ScreenText());
+            AndroidHost.RunFor(700);
+            Assert.Equal("27", AndroidHost.Find<EditText>(Resource.Id.QuantityEdit).Text);
+            Enter(Resource.Id.QuantityEdit, AndroidHost.Find<EditText>(Resource.Id.QuantityEdit).Text);
+            Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.Transfers.Count == slips + 1, 10000), AndroidHost.ScreenText());
+            Assert.Equal(27m, ZaikoSuiteServer.Data.Transfers.Last().Details.Single().Quantity.Value);
         }
 
         /// <summary>在庫参照（詳細）で品目の行を選んで決定し、移動＆在庫状態変更画面を開く。</summary>
