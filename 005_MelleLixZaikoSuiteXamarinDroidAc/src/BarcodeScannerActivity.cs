@@ -563,12 +563,19 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity
                     .SetCaptureMode(ImageCapture.CaptureModeMinimizeLatency)
                     .Build();
 
-                var imageAnalysis = new ImageAnalysis.Builder()
-                    .SetTargetResolution(new Size(displaySize.X, displaySize.Y))
-                    .Build();
+                var analysisBuilder = new ImageAnalysis.Builder()
+                    .SetTargetResolution(new Size(displaySize.X, displaySize.Y));
+                // 解析器はピントの合ったフレームだけを読むので、カメラがピントの合ったと知らせたフレームの時刻を同じ集合へ記録する
+                var focusedImagesTimestampPool = new System.Collections.Generic.HashSet<long>();
+                new AndroidX.Camera.Camera2.InterOp.Camera2Interop.Extender(analysisBuilder).SetSessionCaptureCallback(new FocusedFrameRecorder(focusedImagesTimestampPool));
+                var imageAnalysis = analysisBuilder.Build();
                 // Bar codes are decoded on the single background thread, so results reach
                 // HandleScanResult off the UI thread.
-                imageAnalysis.SetAnalyzer(cameraExecutor, new BarcodeScanning.BarcodeAnalyzer((barcode, image) => { if (barcode != null) HandleScanResult(barcode, image.Height, image.Width); }, new System.Collections.Generic.HashSet<long>()));
+                imageAnalysis.SetAnalyzer(cameraExecutor, new BarcodeScanning.BarcodeAnalyzer((barcode, image) => { if (barcode != null) HandleScanResult(barcode, image.Height, image.Width); }, focusedImagesTimestampPool)
+                {
+                    // すべての体系を読む
+                    ScannerOptions = new global::Xamarin.Google.MLKit.Vision.BarCode.BarcodeScannerOptions.Builder().SetBarcodeFormats(global::Xamarin.Google.MLKit.Vision.BarCode.Barcode.FormatAllFormats).Build(),
+                });
 
                 CameraSelector cameraSelector = null;
                 // The back camera is preferred and the front camera is used as a fallback. The
@@ -783,5 +790,27 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity
             edit.Commit();
         }
 
+        /// <summary>
+        /// ピントの合ったフレーム(オートフォーカスの状態が合焦)の時刻を、解析器が読む集合へ記録する
+        /// </summary>
+        private sealed class FocusedFrameRecorder : Android.Hardware.Camera2.CameraCaptureSession.CaptureCallback
+        {
+            private readonly System.Collections.Generic.ISet<long> pool;
+
+            public FocusedFrameRecorder(System.Collections.Generic.ISet<long> pool)
+            {
+                this.pool = pool;
+            }
+
+            public override void OnCaptureCompleted(Android.Hardware.Camera2.CameraCaptureSession session, Android.Hardware.Camera2.CaptureRequest request, Android.Hardware.Camera2.TotalCaptureResult result)
+            {
+                var afState = (Android.Hardware.Camera2.ControlAFState)result.Get(Android.Hardware.Camera2.CaptureResult.ControlAfState);
+                if (afState == Android.Hardware.Camera2.ControlAFState.PassiveFocused || afState == Android.Hardware.Camera2.ControlAFState.FocusedLocked)
+                {
+                    lock (pool)
+                        pool.Add(result.Get(Android.Hardware.Camera2.CaptureResult.SensorTimestamp));
+                }
+            }
+        }
     }
 }
