@@ -5,6 +5,8 @@ using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Server;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
@@ -144,5 +146,77 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(note - 5, Stock("NOTE-A4", "A-01-02"));
             Assert.Equal(pen - 3, Stock("PEN-001", "A-01-01"));
         }
+
+        [Fact]
+        public void ShipmentResultWithCustomerThenCountUpScreenWithSlipList()
+        {
+            decimal pen = Stock("PEN-001", "A-01-01");
+            int results = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentHeaderActivity>("出荷実績");
+            XamarinSession.Enter(Resource.Id.cust_edit, "C001");
+            Assert.Contains("サンプル商店", AndroidHost.ScreenText());
+            XamarinSession.Open<ShipmentResultActivity>("決定");
+
+            // 1 行目 PEN-001 ×5 @A-01-01。2 行目 NOTE-A4 @B-01-01(不良品 4 冊)に 9 冊は在庫マイナスの確認を経て続ける
+            foreach (var (barcode, location, quantity) in new[] { ("4901234567894", "A-01-01", "5"), ("4901234567900", "B-01-01", "9") })
+            {
+                XamarinSession.Enter(Resource.Id.ShipmentResult_ArticleEdit, barcode);
+                XamarinSession.Enter(Resource.Id.ShipmentResult_Lot1Edit, "");
+                XamarinSession.Enter(Resource.Id.ShipmentResult_Lot2Edit, "");
+                XamarinSession.Enter(Resource.Id.ShipmentResult_LocationEdit, location);
+                XamarinSession.Enter(Resource.Id.ShipmentResult_QuantityEdit, quantity);
+            }
+            Assert.Contains("在庫マイナス！", AndroidHost.ScreenText());
+            XamarinSession.Press("続行");
+            Assert.Contains("002", AndroidHost.ScreenText());
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentHeaderActivity), AndroidHost.ScreenText());
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(results));
+            Assert.Equal("C001", slip.Customer.Code.CodeValue);
+            Assert.Equal(new[] { "PEN-001/A-01-01/00/5", "NOTE-A4/B-01-01/01/9" },
+                slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(pen - 5, Stock("PEN-001", "A-01-01"));
+
+            // 数量カウントアップの設定では、得意先の後の画面は品目の読み取りごとに 1 ずつ数え、伝票を端末の中で組み立てる
+            var settings = new UIHelper().SystemSettings;
+            settings.QuantityCountUpShipmentResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            pen = Stock("PEN-001", "A-01-01");
+            XamarinSession.Enter(Resource.Id.cust_edit, "C002");
+            XamarinSession.Open<ShipmentResultActivity2>("決定");
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
+            foreach (var barcode in new[] { "4901234567894", "4901234567894", "4901234567917", "4901234567900" })
+                XamarinSession.Enter(Resource.Id.ArticleEdit, barcode);
+            Assert.Contains("合計　4点", AndroidHost.ScreenText());
+
+            // 入力中の明細の一覧で、消しゴムの行を選んで消す
+            XamarinSession.Tap(Resource.Id.CounterImage);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is InputSlipListActivity && AndroidHost.ScreenText().Contains("3行 / 4点")), AndroidHost.ScreenText());
+            XamarinSession.Press("ERASER-01");
+            XamarinSession.Press("削除");
+            XamarinSession.Answer("削除します");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("2行 / 3点")), AndroidHost.ScreenText());
+            AndroidHost.PressKey(Android.Views.Keycode.F1);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentResultActivity2), AndroidHost.ScreenText());
+
+            // A-01-01 にノートの在庫はないので、登録は在庫マイナスのお知らせを経る
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity2), AndroidHost.ScreenText());
+            Assert.Contains("在庫がマイナスになります。", AndroidHost.ScreenText());
+            Assert.Contains("ノート A4", AndroidHost.ScreenText());
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentHeaderActivity), AndroidHost.ScreenText());
+
+            slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
+            Assert.Equal(results + 2, ZaikoSuiteServer.Data.ShipmentResults.Count);
+            Assert.Equal("C002", slip.Customer.Code.CodeValue);
+            Assert.Equal(new[] { "PEN-001/A-01-01/2", "NOTE-A4/A-01-01/1" },
+                slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(pen - 2, Stock("PEN-001", "A-01-01"));
+        }
+
     }
 }

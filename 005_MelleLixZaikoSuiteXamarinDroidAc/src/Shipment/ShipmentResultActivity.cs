@@ -282,7 +282,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             // back to the configured default mode.
                             if (articleInputMode == CommonInfo.InputMode.OtherCode)
                             {
-                                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ItbBarcode;
+                                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleKeyCode : CommonInfo.InputMode.ItbBarcode;
                             }
                         }
                         break;
@@ -440,8 +440,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             try
             {
-                // 品目入力方法
-                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ItbBarcode;
+                // 品目入力方法(キーコード、品目コード検索の設定では品目コード: ItbBarcode)
+                articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleKeyCode : CommonInfo.InputMode.ItbBarcode;
 
                 // 初期画面
                 ArticleInputActivation();
@@ -1317,7 +1317,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleDispClear();
 
                             // 画面遷移
-                            articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleCode : CommonInfo.InputMode.ItbBarcode;
+                            articleInputMode = (helper.SystemSettings.ArticleCodeInputSearch == false) ? CommonInfo.InputMode.ArticleKeyCode : CommonInfo.InputMode.ItbBarcode;
                             ArticleInputActivation();
                         }
                         // 出庫メニュー

@@ -373,7 +373,7 @@ namespace MelleLix.ZaikoSuite.Server
         }
 
         /// <summary>
-        /// 出荷実績伝票の明細を検査します(商品が無い・在庫がマイナスになる明細はエラー)。
+        /// 出荷実績伝票の明細を検査します(商品が無い明細はエラー、在庫がマイナスになる明細は警告)。
         /// </summary>
         private List<SlipValidateResult> ValidateShipment(ShipmentResultSlip slip, LoginStatus login)
         {
@@ -393,12 +393,13 @@ namespace MelleLix.ZaikoSuite.Server
                 sku.LocationCode = new LocationCode(detail.Location?.Code?.CodeValue ?? "");
                 sku.StockStatusCode = new StockStatusCode(detail.StockStatus?.Code?.CodeValue ?? data.SystemSettings.InitialStockStatusCode);
                 decimal existing = StocksOf(sku).Sum(s => s.ExistingQuantity.Value);
+                // 在庫のマイナスは警告: アプリは確認の後に登録を続ける(出荷入力の在庫マイナスのお知らせ)
                 if (existing - detail.Quantity.Value < 0)
                     results.Add(new SlipValidateResult
                     {
-                        Status = SlipValidateResultStatus.Error,
+                        Status = SlipValidateResultStatus.Warning,
                         DetaiNo = detail.DetailNo,
-                        Detail = "在庫が不足しています。在庫数：" + existing.ToString("0.####"),
+                        Detail = "在庫がマイナスになります。在庫数：" + existing.ToString("0.####"),
                     });
             }
             return results;
