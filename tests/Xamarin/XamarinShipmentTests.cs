@@ -19,20 +19,32 @@ namespace ZaikoSuite.Tests.Xamarin
     [Collection("Server")]
     public class XamarinShipmentTests : IDisposable
     {
-        public void Dispose() => AndroidHost.Reset();
+        /// <summary>この試験が代役サーバーに置いた伝票を片付ける手順</summary>
+        private readonly System.Collections.Generic.List<System.Action> cleanup = new System.Collections.Generic.List<System.Action>();
+
+        public void Dispose()
+        {
+            AndroidHost.Reset();
+            cleanup.ForEach(remove => remove());
+        }
 
         /// <summary>WH01 の品目・ロケーション(良品・ロットなし)の在庫数</summary>
         private static decimal Stock(string articleCode, string location) =>
             ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == articleCode && s.Location.Warehouse.Code.CodeValue == "WH01"
                 && s.Location.Code.CodeValue == location && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value);
 
-        /// <summary>見本の伝票を写し、新しい伝票No で代役サーバーに置く(他の試験が見本の伝票を使っても、この試験の伝票は手つかず)</summary>
-        private static T CopyOf<T>(System.Collections.Generic.List<T> slips, string slipNo) where T : Slip
+        /// <summary>
+        /// 見本の伝票を写し、新しい伝票No・元伝票No で代役サーバーに置く(他の試験が見本の伝票を使っても、この試験の伝票は手つかず)。
+        /// 試験の終わりに取り除く。
+        /// </summary>
+        private T CopyOf<T>(System.Collections.Generic.List<T> slips, string slipNo) where T : Slip
         {
             var copy = (T)slips.First(s => s.SlipNo.CodeValue == slipNo).Clone();
             copy.SlipNo = ZaikoSuiteServer.Data.NewSlipNo();
+            copy.OriginalNo = "T" + copy.SlipNo.CodeValue;
             copy.Details.ForEach(d => d.SlipNo = copy.SlipNo);
             slips.Add(copy);
+            cleanup.Add(() => slips.Remove(copy));
             return copy;
         }
 
@@ -218,5 +230,41 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(pen - 2, Stock("PEN-001", "A-01-01"));
         }
 
+        [Fact]
+        public void InspectionHeaderRefusesUnknownOrUnreadySlipAndWarnsOfAnotherWorkersPicking()
+        {
+            var unready = CopyOf(ZaikoSuiteServer.Data.ShipmentIndications, "0000000201");
+            unready.WorkingStatus = ResultWorkingStatus.Incomplete;
+            var taken = CopyOf(ZaikoSuiteServer.Data.ShipmentReservations, "0000000301");
+            taken.Inspection1StartAccount = ZaikoSuiteServer.Data.Accounts["ZS0001"].First(a => a.ID.CodeValue == "admin");
+            taken.WorkingStatus = ResultWorkingStatus.Inspecting;
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            var settings = new UIHelper().SystemSettings;
+
+            // 出荷指示: ない伝票No と、まだ指示のままの伝票は検品に進まない
+            settings.ShipmentReservationEnabled = false;
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, "0000009999");
+            XamarinSession.Answer("該当する出荷指示伝票がありません");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, unready.SlipNo.CodeValue);
+            XamarinSession.Press("決定");
+            XamarinSession.Answer("検品を開始できる状態ではありません");
+            Assert.IsType<ShipmentInspectionHeaderActivity>(AndroidHost.CurrentActivity);
+            Assert.DoesNotContain(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == unready.SlipNo.CodeValue);
+
+            // 出荷引当: 他のアカウントがピッキング中の伝票は作業開始済を知らせ、続けると引き継ぐ
+            XamarinSession.Open<MainMenuActivity>("メニュー");
+            settings.ShipmentReservationEnabled = true;
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, taken.SlipNo.CodeValue);
+            XamarinSession.Press("決定");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity), AndroidHost.ScreenText());
+            Assert.Contains("アカウント「admin」が作業を開始しています。", AndroidHost.ScreenText());
+            XamarinSession.Tap(Resource.Id.AnswerYesImageView);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReservationInspectionActivity), AndroidHost.ScreenText());
+            Assert.Equal("user01", taken.Inspection1StartAccount.ID.CodeValue);
+        }
     }
 }

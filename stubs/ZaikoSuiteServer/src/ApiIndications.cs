@@ -152,9 +152,10 @@ namespace MelleLix.ZaikoSuite.Server
                     ?? throw new InspectionException(1, "出荷引当伝票がありません。");
                 if (slip.WorkingStatus == ResultWorkingStatus.Completed)
                     throw new InspectionException(2, "この伝票は検品完了済みです。");
+                // 他のアカウントがピッキング中で強制でない時は、伝票をそのまま返す(アプリは作業開始済を知らせ、続ける時は強制で呼び直す)
                 var other = slip.Inspection1StartAccount;
                 if (HasValue(other?.ID) && !SameCode(other.ID, login.Account.ID) && !r.Arg<bool>("force"))
-                    throw new InspectionException(3, "他のアカウントがピッキング中です。：" + other.ID.CodeValue);
+                    return slip;
                 slip.Inspection1StartAccount = login.Account;
                 slip.WorkingStatus = ResultWorkingStatus.Inspecting;
                 return slip;
