@@ -5,6 +5,8 @@ using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Server;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
@@ -18,20 +20,32 @@ namespace ZaikoSuite.Tests.Xamarin
     [Collection("Server")]
     public class XamarinShipmentTests : IDisposable
     {
-        public void Dispose() => AndroidHost.Reset();
+        /// <summary>この試験が代役サーバーに置いた伝票を片付ける手順</summary>
+        private readonly System.Collections.Generic.List<System.Action> cleanup = new System.Collections.Generic.List<System.Action>();
+
+        public void Dispose()
+        {
+            AndroidHost.Reset();
+            cleanup.ForEach(remove => remove());
+        }
 
         /// <summary>WH01 の品目・ロケーション(良品・ロットなし)の在庫数</summary>
         private static decimal Stock(string articleCode, string location) =>
             ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == articleCode && s.Location.Warehouse.Code.CodeValue == "WH01"
                 && s.Location.Code.CodeValue == location && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value);
 
-        /// <summary>見本の伝票を写し、新しい伝票No で代役サーバーに置く(他の試験が見本の伝票を使っても、この試験の伝票は手つかず)</summary>
-        private static T CopyOf<T>(System.Collections.Generic.List<T> slips, string slipNo) where T : Slip
+        /// <summary>
+        /// 見本の伝票を写し、新しい伝票No・元伝票No で代役サーバーに置く(他の試験が見本の伝票を使っても、この試験の伝票は手つかず)。
+        /// 試験の終わりに取り除く。
+        /// </summary>
+        private T CopyOf<T>(System.Collections.Generic.List<T> slips, string slipNo) where T : Slip
         {
             var copy = (T)slips.First(s => s.SlipNo.CodeValue == slipNo).Clone();
             copy.SlipNo = ZaikoSuiteServer.Data.NewSlipNo();
+            copy.OriginalNo = "T" + copy.SlipNo.CodeValue;
             copy.Details.ForEach(d => d.SlipNo = copy.SlipNo);
             slips.Add(copy);
+            cleanup.Add(() => slips.Remove(copy));
             return copy;
         }
 
@@ -144,6 +158,114 @@ namespace ZaikoSuite.Tests.Xamarin
                 result.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
             Assert.Equal(note - 5, Stock("NOTE-A4", "A-01-02"));
             Assert.Equal(pen - 3, Stock("PEN-001", "A-01-01"));
+        }
+
+        [Fact]
+        public void ShipmentResultWithCustomerThenCountUpScreenWithSlipList()
+        {
+            decimal pen = Stock("PEN-001", "A-01-01");
+            int results = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentHeaderActivity>("出荷実績");
+            XamarinSession.Enter(Resource.Id.cust_edit, "C001");
+            Assert.Contains("サンプル商店", AndroidHost.ScreenText());
+            XamarinSession.Open<ShipmentResultActivity>("決定");
+
+            // 1 行目 PEN-001 ×5 @A-01-01。2 行目 NOTE-A4 @B-01-01(不良品 4 冊)に 9 冊は在庫マイナスの確認を経て続ける
+            foreach (var (barcode, location, quantity) in new[] { ("4901234567894", "A-01-01", "5"), ("4901234567900", "B-01-01", "9") })
+            {
+                XamarinSession.Enter(Resource.Id.ShipmentResult_ArticleEdit, barcode);
+                XamarinSession.Enter(Resource.Id.ShipmentResult_Lot1Edit, "");
+                XamarinSession.Enter(Resource.Id.ShipmentResult_Lot2Edit, "");
+                XamarinSession.Enter(Resource.Id.ShipmentResult_LocationEdit, location);
+                XamarinSession.Enter(Resource.Id.ShipmentResult_QuantityEdit, quantity);
+            }
+            Assert.Contains("在庫マイナス！", AndroidHost.ScreenText());
+            XamarinSession.Press("続行");
+            Assert.Contains("002", AndroidHost.ScreenText());
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentHeaderActivity), AndroidHost.ScreenText());
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(results));
+            Assert.Equal("C001", slip.Customer.Code.CodeValue);
+            Assert.Equal(new[] { "PEN-001/A-01-01/00/5", "NOTE-A4/B-01-01/01/9" },
+                slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(pen - 5, Stock("PEN-001", "A-01-01"));
+
+            // 数量カウントアップの設定では、得意先の後の画面は品目の読み取りごとに 1 ずつ数え、伝票を端末の中で組み立てる
+            var settings = new UIHelper().SystemSettings;
+            settings.QuantityCountUpShipmentResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            pen = Stock("PEN-001", "A-01-01");
+            XamarinSession.Enter(Resource.Id.cust_edit, "C002");
+            XamarinSession.Open<ShipmentResultActivity2>("決定");
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
+            foreach (var barcode in new[] { "4901234567894", "4901234567894", "4901234567917", "4901234567900" })
+                XamarinSession.Enter(Resource.Id.ArticleEdit, barcode);
+            Assert.Contains("合計　4点", AndroidHost.ScreenText());
+
+            // 入力中の明細の一覧で、消しゴムの行を選んで消す
+            XamarinSession.Tap(Resource.Id.CounterImage);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is InputSlipListActivity && AndroidHost.ScreenText().Contains("3行 / 4点")), AndroidHost.ScreenText());
+            XamarinSession.Press("ERASER-01");
+            XamarinSession.Press("削除");
+            XamarinSession.Answer("削除します");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("2行 / 3点")), AndroidHost.ScreenText());
+            AndroidHost.PressKey(Android.Views.Keycode.F1);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentResultActivity2), AndroidHost.ScreenText());
+
+            // A-01-01 にノートの在庫はないので、登録は在庫マイナスのお知らせを経る
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity2), AndroidHost.ScreenText());
+            Assert.Contains("在庫がマイナスになります。", AndroidHost.ScreenText());
+            Assert.Contains("ノート A4", AndroidHost.ScreenText());
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentHeaderActivity), AndroidHost.ScreenText());
+
+            slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
+            Assert.Equal(results + 2, ZaikoSuiteServer.Data.ShipmentResults.Count);
+            Assert.Equal("C002", slip.Customer.Code.CodeValue);
+            Assert.Equal(new[] { "PEN-001/A-01-01/2", "NOTE-A4/A-01-01/1" },
+                slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(pen - 2, Stock("PEN-001", "A-01-01"));
+        }
+
+        [Fact]
+        public void InspectionHeaderRefusesUnknownOrUnreadySlipAndWarnsOfAnotherWorkersPicking()
+        {
+            var unready = CopyOf(ZaikoSuiteServer.Data.ShipmentIndications, "0000000201");
+            unready.WorkingStatus = ResultWorkingStatus.Incomplete;
+            var taken = CopyOf(ZaikoSuiteServer.Data.ShipmentReservations, "0000000301");
+            taken.Inspection1StartAccount = ZaikoSuiteServer.Data.Accounts["ZS0001"].First(a => a.ID.CodeValue == "admin");
+            taken.WorkingStatus = ResultWorkingStatus.Inspecting;
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            var settings = new UIHelper().SystemSettings;
+
+            // 出荷指示: ない伝票No と、まだ指示のままの伝票は検品に進まない
+            settings.ShipmentReservationEnabled = false;
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, "0000009999");
+            XamarinSession.Answer("該当する出荷指示伝票がありません");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, unready.SlipNo.CodeValue);
+            XamarinSession.Press("決定");
+            XamarinSession.Answer("検品を開始できる状態ではありません");
+            Assert.IsType<ShipmentInspectionHeaderActivity>(AndroidHost.CurrentActivity);
+            Assert.DoesNotContain(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == unready.SlipNo.CodeValue);
+
+            // 出荷引当: 他のアカウントがピッキング中の伝票は作業開始済を知らせ、続けると引き継ぐ
+            XamarinSession.Open<MainMenuActivity>("メニュー");
+            settings.ShipmentReservationEnabled = true;
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, taken.SlipNo.CodeValue);
+            XamarinSession.Press("決定");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity), AndroidHost.ScreenText());
+            Assert.Contains("アカウント「admin」が作業を開始しています。", AndroidHost.ScreenText());
+            XamarinSession.Tap(Resource.Id.AnswerYesImageView);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReservationInspectionActivity), AndroidHost.ScreenText());
+            Assert.Equal("user01", taken.Inspection1StartAccount.ID.CodeValue);
         }
     }
 }
