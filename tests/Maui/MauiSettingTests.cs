@@ -138,5 +138,38 @@ namespace ZaikoSuite.Tests.Maui
                 BackToLogin();
             }
         }
+        /// <summary>
+        /// プリンター設定: 設定・確認 → プリンター で、ペアリングしたプリンターの一覧から選んで「設定」すると、
+        /// 現品票発行が使うプリンター（名前と MAC アドレス）が保存される。
+        /// </summary>
+        [Fact]
+        public void PrinterSetting_ChosenPairedPrinterSaved()
+        {
+            Vendor.LabelPrinters.Clear();
+            Vendor.LabelPrinters.Pair("RJ-3150Ai", "00:11:22:33:44:55");
+            Vendor.LabelPrinters.Pair("RJ-4250WB", "66:77:88:99:AA:BB");
+            try
+            {
+                var menu = MauiSession.Begin(MelleLix.ZaikoSuite.Framework.Definition.ApplicationEditionType.PRO);
+                MauiSession.Press(menu, "SettingsImage");
+                var settings = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingMenuPage>();
+                var page = MauiSession.TapText(settings, "SettigMenuListView", "プリンター");
+                Assert.Equal("なし", MauiHost.Control<InputView>(page, "SettingPrinterDisplayLabel").Text);
+
+                MauiSession.Press(page, "PrinterChangeImageButton");
+                MauiSession.Answer("RJ-4250WB\r\n66:77:88:99:AA:BB");
+                Assert.True(MauiHost.RunUntil(() => MauiHost.Control<View>(page, "ConfirmButton").IsVisible));
+                MauiSession.Press(page, "ConfirmButton");
+                MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.MenuPage>();
+                Assert.Equal("RJ-4250WB", Preferences.Get("PrinterName", ""));
+                Assert.Equal("66:77:88:99:AA:BB", Preferences.Get("PrinterMacAddress", ""));
+            }
+            finally
+            {
+                Vendor.LabelPrinters.Clear();
+                Preferences.Remove("PrinterName");
+                Preferences.Remove("PrinterMacAddress");
+            }
+        }
     }
 }
