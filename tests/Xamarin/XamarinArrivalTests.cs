@@ -2,6 +2,7 @@
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Server;
@@ -53,6 +54,35 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal("S001", slip.Supplier.SupplierCode.CodeValue);
             Assert.Equal(new[] { "PEN-001/LOTA/A-01-01/5", "NOTE-A4//A-01-02/3" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Lot + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+        }
+
+        [Fact]
+        public void ArrivalInspectionInspectsLinesAndRegistersShortage()
+        {
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            XamarinSession.Open<SubMenuActivity>("入荷");
+            XamarinSession.Open<ArrivalInspectionHeaderActivity>("入荷検品");
+            XamarinSession.Enter(Resource.Id.arrival_inspection_header_TargetSlipNoEdit, "0000000102");
+            Assert.Contains("東京紙工", AndroidHost.ScreenText());
+            XamarinSession.Tap(Resource.Id.footer_innerlayout_ConfirmImageView);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ArrivalInspectionActivity, 5000), AndroidHost.ScreenText());
+
+            // 1行目は予定数どおり、2行目は足りないまま検品済にする
+            foreach (var input in new[] { "4901234567917", "L2601", "2027-06", "A-01-02" }) XamarinSession.Enter(input);
+            XamarinSession.Press("SKIP");
+            XamarinSession.Enter("40");
+            foreach (var input in new[] { "4901234567894", "L2601", "", "B-01-01" }) XamarinSession.Enter(input);
+            XamarinSession.Press("SKIP");
+            XamarinSession.Enter("5");
+            XamarinSession.Press("済");
+            Assert.Contains("残数:7", AndroidHost.ScreenText());
+            XamarinSession.Tap(Resource.Id.AnswerYesImageView);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("全て検品済です"), 5000), AndroidHost.ScreenText());
+
+            var result = ZaikoSuiteServer.Data.ArrivalResults.Single(r => r.IndicationSlipNo.CodeValue == "0000000102");
+            Assert.Equal(new[] { "ERASER-01/L2601/A-01-02/40", "PEN-001/L2601/B-01-01/5" },
+                result.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Lot + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(ResultWorkingStatus.Completed, ZaikoSuiteServer.Data.ArrivalIndications.Single(i => i.SlipNo.CodeValue == "0000000102").WorkingStatus);
         }
     }
 }
