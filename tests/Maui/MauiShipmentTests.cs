@@ -137,5 +137,58 @@ namespace ZaikoSuite.Tests.Maui
                 settings.HT_UseLot1 = settings.HT_UseLot2 = true;
             }
         }
+
+        /// <summary>
+        /// 出荷検品（INV 版、引当を使わない設定では出荷指示で検品）: ShipmentInspectionPage で1行目を指示数どおり、2行目を不足のまま検品済にする。
+        /// 数量カウントアップの設定では ShipmentInspectionPage2 でロケーションごとに品目を読んで数え、不足は強制登録する。
+        /// </summary>
+        [Fact]
+        public void ShipmentInspection_IndicationLinesInspected_ShortageRegistered()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.ShipmentReservationEnabled = false;
+            try
+            {
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000201");
+                MauiSession.Press(header, "ConfirmButton");
+                var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+                EnterLine(page, "4901234567900", "A-01-02", "5");
+                EnterLine(page, "4901234567917", "B-01-01", "1");
+                MauiSession.Press(page, "StdLocationButton");   // 検品済（不足）
+                Assert.Contains("残数:2", MauiSession.Answer("はい"));
+                Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+                var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == "0000000201");
+                Assert.Equal(ShipmentResultSlipType.ShippingInstruction, result.SlipType);
+                Assert.Equal(new[] { ("4901234567900", 5m), ("4901234567917", 1m) }, result.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+                Assert.Equal(new[] { (true, false), (false, true) }, Indication("0000000201"));
+
+                settings.QuantityCountUpShipmentInspection = true;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000203");
+                MauiSession.Press(header, "ConfirmButton");
+                var page2 = MauiSession.WaitFor<ShipmentInspectionPage2>();
+                MauiSession.Type(page2, "LocationEntry", "A-01-02");
+                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
+                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
+                MauiSession.Press(page2, "SkipButton");          // 強制登録
+                Assert.Contains("合計数:2", MauiSession.Answer("はい"));
+                MauiSession.Press(page2, "SkipButton");          // 完了
+                MauiSession.Type(page2, "LocationEntry", "B-01-01");
+                for (int i = 0; i < 3; i++) MauiSession.Type(page2, "ArticleEntry", "4901234567917");
+                Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+                Assert.Equal(new[] { (false, true), (true, false) }, Indication("0000000203"));
+            }
+            finally
+            {
+                settings.ShipmentReservationEnabled = true;
+                settings.QuantityCountUpShipmentInspection = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
+
+        private static IEnumerable<(bool, bool)> Indication(string slipNo)
+            => ZaikoSuiteServer.Data.ShipmentIndications.Single(i => i.SlipNo.CodeValue == slipNo).Details.Select(d => (d.IsDone, d.IsShortageDone)).ToList();
     }
 }

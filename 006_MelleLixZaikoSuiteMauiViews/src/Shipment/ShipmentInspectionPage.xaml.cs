@@ -111,15 +111,9 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;
                 try
                 {
                     vcHelper.articleInputMode = vmodel.SystemSettings.ArticleCodeInputSearch ? InputMode.ArticleCode : InputMode.KeyCode;
-                    if (CommonFunc.UseLocation(vmodel.LoginStatus.Warehouse, vmodel.SystemSettings))
-                    {
-                        LocationInputActivation();
-                    }
-                    else
-                    {
-                        ArticleInputActivation();
-                    }
+                    // 検品は品目から（ロケーションは品目・ロットの後）
                     vcHelper.resultDetail = new ResultSlipDetail();
+                    ArticleInputActivation();
                 }
                 catch (Exception ex)
                 {

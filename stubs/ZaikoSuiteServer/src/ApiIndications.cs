@@ -308,6 +308,7 @@ namespace MelleLix.ZaikoSuite.Server
                 result = new ShipmentResultSlip
                 {
                     SlipNo = data.NewSlipNo(),
+                    SlipType = ShipmentResultSlipType.ShippingInstruction,
                     SlipDate = DateTime.Today,
                     Warehouse = login.Warehouse,
                     TargetWarehouse = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse,

@@ -75,6 +75,7 @@ namespace MelleLix.ZaikoSuite.Server
                 Authorize(login);
                 return new ShipmentResultSlip
                 {
+                    SlipType = ShipmentResultSlipType.Pick,
                     SlipDate = DateTime.Today,
                     Warehouse = login.Warehouse,
                     Customer = new Customer(),
