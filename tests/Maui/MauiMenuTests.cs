@@ -55,5 +55,23 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Same(header, MauiHost.CurrentPage);
             Assert.False(AutoLogoutManager.IsAutoLogOut);
         }
+
+        /// <summary>
+        /// メニューの決まり: 検品は INV 版だけ、PACKER 版は入荷・出荷・振替を出さない、荷主のアカウントはツールだけ。
+        /// </summary>
+        [Fact]
+        public void Menus_FollowEditionAndRole()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.LITE);
+            var sub = MauiSession.Open(menu, "入荷");
+            Assert.Equal(new[] { "入荷実績", "入荷返品", "倉庫間入荷" }, MenuTexts(sub, "SubMenuListView"));
+
+            menu = MauiSession.Begin(ApplicationEditionType.PACKER);
+            Assert.Equal(new[] { "棚卸", "在庫参照", "ツール" }, MenuTexts(menu, "MenuListView"));
+
+            menu = MauiSession.Begin(ApplicationEditionType.INV, account: "ninushi", password: "ninushi01");
+            Assert.Equal(new[] { "ツール" }, MenuTexts(menu, "MenuListView"));
+            Assert.False(MauiHost.Control<ImageButton>(menu, "WarehouseButton").IsVisible);
+        }
     }
 }

@@ -235,5 +235,29 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(eraser + 2, Stock("WH01", "ERASER-01", "B-01-01"));
             Assert.Equal(pen + 5, Stock("WH01", "PEN-001", "B-01-01", "01"));
         }
+
+        /// <summary>
+        /// 引当（出荷検品、引当を使う設定）: 引当No.で引当伝票を出してピッキングを始め、案内される明細ごとにロケーション・品目・数量を入れると、
+        /// 2明細とも済になり出荷の実績が残る。
+        /// </summary>
+        [Fact]
+        public void ReservationPicking_DetailByDetail_Completed()
+        {
+            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+            MauiSession.Type(header, "TargetSlipNoEntry", "0000000301");
+            MauiSession.Press(header, "ConfirmButton");
+            var page = MauiSession.WaitFor<ShipmentReservationInspectionPage>();
+            foreach (var (location, article, quantity) in new[] { ("A-01-01", "4901234567894", "6"), ("A-01-02", "4901234567900", "4") })
+            {
+                MauiSession.Type(page, "InputEntry", location);
+                MauiSession.Type(page, "InputEntry", article);
+                if (!MauiSession.IsShown(page, "InputEntry")) MauiSession.Press(page, "SkipButton");  // 在庫状態（引当のまま）
+                MauiSession.Type(page, "InputEntry", quantity);
+            }
+            Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+            var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == "0000000301");
+            Assert.Equal(new[] { ("4901234567894", 6m), ("4901234567900", 4m) }, result.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+            Assert.All(ZaikoSuiteServer.Data.ShipmentReservations.Single(r => r.SlipNo.CodeValue == "0000000301").Details, d => Assert.True(d.IsDone));
+        }
     }
 }
