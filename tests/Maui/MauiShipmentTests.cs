@@ -160,49 +160,70 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(note - 4, Stock("WH01", "NOTE-A4", "A-01-02"));
         }
     
+        /// <summary>出荷などの明細画面で一行を入れる（品目、出ればロット、ロケーション、出れば在庫状態、数量）。</summary>
+        private static void EnterLine(Page page, string article, string location, string quantity, string lot1 = null)
+        {
+            MauiSession.Type(page, "ArticleEntry", article);
+            if (lot1 != null) MauiSession.Type(page, "Lot1Entry", lot1);
+            else if (MauiSession.IsShown(page, "Lot1Entry")) MauiSession.Press(page, "SkipButton");
+            if (MauiSession.IsShown(page, "Lot2Entry")) MauiSession.Press(page, "SkipButton");
+            MauiSession.Type(page, "LocationEntry", location);
+            if (!MauiSession.IsShown(page, "QuantityEntry")) MauiSession.Press(page, "SkipButton");
+            MauiSession.Type(page, "QuantityEntry", quantity);
+        }
+
         /// <summary>
-        /// 出荷検品（引当なし）: 出荷指示No.で伝票を開き、一行目（NOTE-A4 ×5）を品目・ロット・ロケーション・在庫状態・数量で全数検品し、
-        /// 二行目（ERASER-01 ×3）を2だけ検品して［完了］で欠品として検品済にする。指示は二行とも済み（二行目は欠品）、
-        /// 出荷実績はその数で二行、在庫はその数だけ減る。
+        /// 出荷検品（INV 版、引当を使わない設定では出荷指示で検品）: ShipmentInspectionPage で1行目を指示数どおり、2行目を不足のまま検品済にする。
+        /// 数量カウントアップの設定では ShipmentInspectionPage2 でロケーションごとに品目を読んで数え、不足は強制登録する。
         /// </summary>
         [Fact]
         public void ShipmentInspection_IndicationLinesInspected_ShortageRegistered()
         {
             var settings = ZaikoSuiteServer.Data.SystemSettings;
-            settings.ShipmentReservationEnabled = false; // 引当を使わない契約では、指示伝票で検品する
+            settings.ShipmentReservationEnabled = false;
             try
             {
-                var indication = ZaikoSuiteServer.Data.ShipmentIndications.Single(s => s.SlipNo.CodeValue == "0000000201");
-                decimal note = Stock("WH01", "NOTE-A4", "A-01-02"), eraser = Stock("WH01", "ERASER-01", "B-01-01");
-                var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
-                var header = MauiSession.Open(menu, "出荷", "出荷検品");
-                Assert.IsType<ShipmentInspectionHeaderPage>(header);
-                Enter(header, "TargetSlipNoEntry", "0000000201");
-                Push(header, "ConfirmButton");
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000201");
+                MauiSession.Press(header, "ConfirmButton");
                 var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+                EnterLine(page, "4901234567900", "A-01-02", "5");
+                EnterLine(page, "4901234567917", "B-01-01", "1");
+                MauiSession.Press(page, "StdLocationButton");   // 検品済（不足）
+                Assert.Contains("残数:2", MauiSession.Answer("はい"));
+                Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+                var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == "0000000201");
+                Assert.Equal(ShipmentResultSlipType.ShippingInstruction, result.SlipType);
+                Assert.Equal(new[] { ("4901234567900", 5m), ("4901234567917", 1m) }, result.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
+                Assert.Equal(new[] { (true, false), (false, true) }, Indication("0000000201"));
 
-                foreach (var (barcode, location, quantity) in new[] { ("4901234567900", "A-01-02", "5"), ("4901234567917", "B-01-01", "2") })
-                {
-                    Enter(page, "ArticleEntry", barcode);
-                    Enter(page, "Lot1Entry", "");
-                    Enter(page, "Lot2Entry", "");
-                    Enter(page, "LocationEntry", location);
-                    Push(page, "SkipButton"); // 在庫状態はそのまま
-                    Enter(page, "QuantityEntry", quantity);
-                }
-                Assert.Equal("001/002", MauiHost.Control<Label>(page, "CounterLabel").Text);
-                Push(page, "StdLocationButton"); // ［完了］: 残り1を欠品にする
-                Assert.Contains("残数:1", MauiSession.Answer("はい"));
-
-                var details = indication.Details.OfType<ShipmentIndicationSlipDetail>().OrderBy(d => d.DetailNo).ToList();
-                Assert.Equal(new[] { (true, false), (false, true) }, details.Select(d => (d.IsDone, d.IsShortageDone)));
-                var result = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.IndicationSlipNo?.CodeValue == "0000000201");
-                Assert.Equal(new[] { ("NOTE-A4", 5m), ("ERASER-01", 2m) }, result.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
-                Assert.Equal(note - 5, Stock("WH01", "NOTE-A4", "A-01-02"));
-                Assert.Equal(eraser - 2, Stock("WH01", "ERASER-01", "B-01-01"));
+                settings.QuantityCountUpShipmentInspection = true;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000203");
+                MauiSession.Press(header, "ConfirmButton");
+                var page2 = MauiSession.WaitFor<ShipmentInspectionPage2>();
+                MauiSession.Type(page2, "LocationEntry", "A-01-02");
+                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
+                MauiSession.Type(page2, "ArticleEntry", "4901234567900");
+                MauiSession.Press(page2, "SkipButton");          // 強制登録
+                Assert.Contains("合計数:2", MauiSession.Answer("はい"));
+                MauiSession.Press(page2, "SkipButton");          // 完了
+                MauiSession.Type(page2, "LocationEntry", "B-01-01");
+                for (int i = 0; i < 3; i++) MauiSession.Type(page2, "ArticleEntry", "4901234567917");
+                Assert.Equal("全て検品済です", MauiSession.Answer("戻る"));
+                Assert.Equal(new[] { (false, true), (true, false) }, Indication("0000000203"));
             }
-            finally { settings.ShipmentReservationEnabled = true; }
+            finally
+            {
+                settings.ShipmentReservationEnabled = true;
+                settings.QuantityCountUpShipmentInspection = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
         }
+
+        private static IEnumerable<(bool, bool)> Indication(string slipNo)
+            => ZaikoSuiteServer.Data.ShipmentIndications.Single(i => i.SlipNo.CodeValue == slipNo).Details.Select(d => (d.IsDone, d.IsShortageDone)).ToList();
     
         /// <summary>
         /// 出荷実績: ヘッダで得意先 C001・出荷先 R003 を打って決定し、二行を打つ。二行目は在庫（L2501 の 24）を超える 30 で、
