@@ -171,5 +171,44 @@ namespace ZaikoSuite.Tests.Maui
                 Preferences.Remove("PrinterMacAddress");
             }
         }
+        /// <summary>
+        /// 実績ヘッダ初期値: 仕入先・出荷先の初期値をコードで引いて「設定」すると保存される（登録されていない仕入先は断られる）。
+        /// デバイス情報は端末の機種名を示す。
+        /// </summary>
+        [Fact]
+        public void DefaultSupplierAndCustomer_Saved_DeviceInfoShowsModel()
+        {
+            try
+            {
+                var menu = MauiSession.Begin(MelleLix.ZaikoSuite.Framework.Definition.ApplicationEditionType.PRO);
+                MauiSession.Press(menu, "SettingsImage");
+                var settings = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingMenuPage>();
+                var header = MauiSession.TapText(settings, "SettigMenuListView", "実績ヘッダ初期値");
+
+                var supplier = MauiSession.TapText(header, "SubMenuListView", "仕入先");
+                MauiSession.Type(supplier, "InitialPartnerEntry", "S999");
+                Assert.Equal("この仕入先は登録されていません。", MauiSession.Answer("OK"));
+                MauiSession.Type(supplier, "InitialPartnerEntry", "S002");
+                MauiSession.Press(supplier, "ConfirmButton");
+                Assert.Same(header, MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingSubMenuPage>());
+
+                var customer = MauiSession.TapText(header, "SubMenuListView", "出荷先");
+                MauiSession.Type(customer, "InitialPartnerEntry", "C002");
+                MauiSession.Press(customer, "ConfirmButton");
+                MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingSubMenuPage>();
+                Assert.Equal("S002", Preferences.Get("InitialSupplierCode", ""));
+                Assert.Equal("C002", Preferences.Get("InitialCustomerCode", ""));
+
+                MauiSession.Press(header, "BackButton");
+                MauiSession.Press(MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.MenuPage>(), "SettingsImage");
+                var device = MauiSession.TapText(MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingMenuPage>(), "SettigMenuListView", "デバイス情報");
+                Assert.Equal(Microsoft.Maui.Devices.DeviceInfo.Current.Model, MauiHost.Control<InputView>(device, "ModelNameDisplayLabel").Text);
+            }
+            finally
+            {
+                Preferences.Remove("InitialSupplierCode");
+                Preferences.Remove("InitialCustomerCode");
+            }
+        }
     }
 }

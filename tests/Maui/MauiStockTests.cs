@@ -38,5 +38,53 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal("NOTE-A4", MauiHost.Control<Label>(info, "ArticleCodeLabel").Text);
             Assert.Equal(Existing("4901234567900"), decimal.Parse(MauiHost.Control<Label>(info, "ExistingQuantityLabel").Text));
         }
+        /// <summary>
+        /// 在庫参照（詳細）: 品名の一部と在庫状態（一覧から選ぶ）で検索すると、その条件に合う在庫の行だけが StockDetailPage に並ぶ。
+        /// </summary>
+        [Fact]
+        public void StockDetail_SearchByNameAndStatus_ListsMatchingRows()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
+            var search = (StockDetailSearchPage)MauiSession.Open(menu, "在庫参照", "詳細");
+            MauiSession.Type(search, "ArticleEntry", "");
+            MauiSession.Type(search, "ArticleNameEntry", "ボールペン");
+            while (!MauiHost.Control<Entry>(search, "StockStatusSpinner").IsVisible) MauiSession.Press(search, "SkipButton");
+            MauiSession.Press(search, "StockStatusChangeButton");
+            MauiSession.Answer("01");
+            MauiSession.Press(search, "SkipButton");
+
+            var list = MauiSession.WaitFor<StockDetailPage>();
+            var rows = MauiHost.Items(MauiHost.Control<CollectionView>(list, "DetailCollectionView")).Select(v => (StockDetailItem)v.BindingContext).ToList();
+            var expected = ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.CombinedName.Contains("ボールペン") && s.Status.StockStatusCode.CodeValue == "01"
+                && s.Location.Warehouse.WarehouseCode.CodeValue == "WH01").Select(s => s.Location.LocationCode.CodeValue).ToList();
+            Assert.NotEmpty(expected);
+            Assert.Equal(expected, rows.Select(r => r.Location));
+        }
+
+        /// <summary>
+        /// 移動の「在庫」: ロット入力から在庫参照（詳細）を開いて在庫の行を選ぶと、その行のロット・在庫状態・移動元ロケーションが移動の画面に入り、移動先の入力へ進む。
+        /// </summary>
+        [Fact]
+        public void StockDetail_AsPicker_FillsLocationMoveLine()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
+            var page = (MelleLix.ZaikoSuite.Maui.Views.Transfer.LocationMovePage)MauiSession.Open(menu, "振替", "移動");
+            MauiSession.Type(page, "ArticleEntry", "4901234567894");
+            MauiSession.Press(page, "SwitchButton");
+
+            var list = MauiSession.WaitFor<StockDetailPage>();
+            var rowsView = MauiHost.Control<CollectionView>(list, "DetailCollectionView");
+            var rows = MauiHost.Items(rowsView).Select(v => (StockDetailItem)v.BindingContext).ToList();
+            int row = rows.FindIndex(r => r.Location == "A-01-02");
+            Assert.True(row >= 0, ScreenText.Dump(list));
+            MauiHost.TapItem(rowsView, row);
+            MauiSession.Press(list, "CopyButton");
+            if (MauiHostPlatform.Dialogs.Any() || CommunityToolkit.Maui.Views.PopupExtensions.OpenPopups.Any()) MauiSession.Answer("OK");
+
+            Assert.Same(page, MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Transfer.LocationMovePage>());
+            Assert.True(MauiHost.RunUntil(() => MauiHost.Control<Entry>(page, "DestLocationEntry").IsVisible), ScreenText.Dump(page));
+            Assert.Equal("A-01-02", MauiHost.Control<Entry>(page, "LocationEntry").Text);
+            Assert.Equal(rows[row].Lot1, MauiHost.Control<Entry>(page, "Lot1Entry").Text);
+        }
     }
 }

@@ -11,8 +11,12 @@ using ZaikoSuiteHost;
 namespace ZaikoSuite.Tests.Maui
 {
     [Collection("AndroidHost")]
-    public class MauiTransferTests : IClassFixture<MauiAppFixture>
+    public class MauiTransferTests : IClassFixture<MauiAppFixture>, IDisposable
     {
+        /// <summary>試験の後は在庫を種データのとおりに戻す（他の試験も同じ在庫を動かす）。</summary>
+        public void Dispose()
+            => ZaikoSuiteServer.Data.Stocks = ServerData.Load(Path.Combine(AppContext.BaseDirectory, ZaikoSuiteServer.DATA_FILE)).Stocks;
+
         /// <summary>代役サーバーの倉庫 WH01 の、品目・ロケーション・在庫状態の在庫数。</summary>
         internal static decimal StockOf(string barcode, string location, string status = "00")
             => ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.Barcode.CodeValue == barcode && s.Location.LocationCode.CodeValue == location
