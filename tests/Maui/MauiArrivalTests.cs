@@ -168,6 +168,15 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(MelleLix.ZaikoSuite.DataModel.Slip.ArrivalResultSlipType.Return, slip.SlipType);
             Assert.Equal(2, slip.Details.Count);
             Assert.Equal((-30m, note - 5), (Stock("4901234567894", "A-01-01"), Stock("4901234567900", "A-01-02")));
+
+            // 次の試験のために、返品した在庫を戻しておく
+            foreach (var d in slip.Details)
+            {
+                var stock = ZaikoSuiteServer.Data.Stocks.First(s => s.Article.Barcode.CodeValue == d.Article.Barcode.CodeValue && s.Location.Code.CodeValue == d.Location.Code.CodeValue
+                    && s.Location.Warehouse.Code.CodeValue == "WH01" && s.Lot == "" && s.Status.Code.CodeValue == "00");
+                stock.ExistingQuantity = stock.ExistingQuantity.Value + d.Quantity.Value;
+                stock.UnreservedQuantity = stock.UnreservedQuantity.Value + d.Quantity.Value;
+            }
         }
 
         /// <summary>

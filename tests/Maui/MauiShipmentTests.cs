@@ -259,5 +259,30 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(new[] { ("4901234567894", 6m), ("4901234567900", 4m) }, result.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
             Assert.All(ZaikoSuiteServer.Data.ShipmentReservations.Single(r => r.SlipNo.CodeValue == "0000000301").Details, d => Assert.True(d.IsDone));
         }
+
+        /// <summary>
+        /// 出荷検品の始めの決まり: 無い指示No.は知らせて入れ直し、ロットを使わない設定ではロットのある指示を検品させない。
+        /// </summary>
+        [Fact]
+        public void ShipmentInspectionHeader_RefusesUnknownSlipAndLotSlipWithoutLots()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.ShipmentReservationEnabled = settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000009999");
+                Assert.Equal("該当する出荷指示伝票がありません。", MauiSession.Answer("OK"));
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000202");
+                MauiSession.Press(header, "ConfirmButton");
+                Assert.Equal("ロットを使用しない設定です。", MauiSession.Answer("OK"));
+                Assert.Same(header, MauiHost.CurrentPage);
+                Assert.Equal(new[] { (false, false), (false, false) }, Indication("0000000202"));
+            }
+            finally
+            {
+                settings.ShipmentReservationEnabled = settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
     }
 }
