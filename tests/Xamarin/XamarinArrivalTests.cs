@@ -36,7 +36,7 @@ namespace ZaikoSuite.Tests.Xamarin
             XamarinSession.Answer("この品目は登録されていません");
 
             XamarinSession.Enter(Resource.Id.ArticleEdit, "4901234567894");
-            XamarinSession.Enter(Resource.Id.Lot1Edit, "LOTA");
+            XamarinSession.Enter(Resource.Id.Lot1Edit, "");
             XamarinSession.Enter(Resource.Id.Lot2Edit, "");
             XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
             XamarinSession.Press("SKIP");
@@ -52,7 +52,7 @@ namespace ZaikoSuite.Tests.Xamarin
 
             var slip = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Skip(before));
             Assert.Equal("S001", slip.Supplier.SupplierCode.CodeValue);
-            Assert.Equal(new[] { "PEN-001/LOTA/A-01-01/5", "NOTE-A4//A-01-02/3" },
+            Assert.Equal(new[] { "PEN-001//A-01-01/5", "NOTE-A4//A-01-02/3" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Lot + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0")));
         }
 

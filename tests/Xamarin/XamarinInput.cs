@@ -13,9 +13,6 @@ namespace ZaikoSuite.Tests.Xamarin
 
     public static class XamarinInput
     {
-        /// <summary>利用者の操作の間(画面の連打よけより長く)</summary>
-        private const int PAUSE = 700;
-
         /// <summary>いま入力中の欄</summary>
         public static View Focused => AndroidHost.CurrentActivity.Window.CurrentFocus
             ?? throw new InvalidOperationException("入力中の欄がありません:\n" + AndroidHost.ScreenText());
@@ -24,7 +21,7 @@ namespace ZaikoSuite.Tests.Xamarin
         public static void Enter(string text)
         {
             AndroidHost.TypeAndSubmit((EditText)Focused, text, ImeAction.Done);
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
         }
 
         /// <summary>欄 id に打って確定する(その欄が入力中であること)。</summary>
@@ -38,14 +35,14 @@ namespace ZaikoSuite.Tests.Xamarin
         public static void Key(Keycode key)
         {
             AndroidHost.PressKey(key);
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
         }
 
         /// <summary>ビュー id を指で押す。</summary>
         public static void Tap(int id)
         {
             AndroidHost.Tap(AndroidHost.Find<View>(id));
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
         }
 
         /// <summary>入力中の欄(一覧を開く欄)を押し、出た一覧の項目を選ぶ。</summary>
@@ -53,16 +50,16 @@ namespace ZaikoSuite.Tests.Xamarin
         {
             AndroidHost.Tap(Focused);
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentDialog != null, 5000), "一覧が出ません:\n" + AndroidHost.ScreenText());
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
             Assert.True(AndroidHost.ChooseDialogItem(position), AndroidHost.ScreenText());
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
         }
 
         /// <summary>文字の項目を押す。</summary>
         public static void Press(string label)
         {
             XamarinSession.Press(label);
-            AndroidHost.RunFor(PAUSE);
+            XamarinSession.Pause();
         }
     }
 }
