@@ -6,6 +6,7 @@ using ZaikoSuiteHost;
 
 namespace ZaikoSuite.Tests.Maui
 {
+    [FromSeed]
     [Collection("AndroidHost")]
     public class MauiLabelTests : IClassFixture<MauiAppFixture>
     {

@@ -15,6 +15,7 @@ namespace ZaikoSuite.Tests.Xamarin
 {
     using AndroidHost = Android.App.AndroidHost;
 
+    [FromSeed]
     [Collection("Server")]
     public class XamarinSettingTests : IDisposable
     {
