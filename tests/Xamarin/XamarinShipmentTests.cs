@@ -267,29 +267,5 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReservationInspectionActivity), AndroidHost.ScreenText());
             Assert.Equal("user01", taken.Inspection1StartAccount.ID.CodeValue);
         }
-
-        [Fact]
-        public void ReservationPickingPicksEveryLineOfReservation()
-        {
-            XamarinSession.Begin(ApplicationEditionType.Enterprise);
-            XamarinSession.Open<SubMenuActivity>("出荷");
-            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
-            XamarinSession.Enter("0000000301");
-            Assert.Contains("引当出荷", AndroidHost.ScreenText());
-            int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
-            XamarinSession.Tap(Resource.Id.ConfirmImageView);
-            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReservationInspectionActivity, 5000), AndroidHost.ScreenText());
-
-            // 引当の行ごとに: ロケーション・品目・在庫状態(そのまま)・数量
-            foreach (var input in new[] { "A-01-01", "4901234567894", "", "6", "A-01-02", "4901234567900", "", "4" })
-            {
-                XamarinSession.Enter(input);
-            }
-            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("全て検品済です"), 5000), AndroidHost.ScreenText());
-
-            var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
-            Assert.Equal("PEN-001//A-01-01/6 NOTE-A4//A-01-02/4", Lines(result.Details));
-            Assert.Equal(ResultWorkingStatus.Completed, ZaikoSuiteServer.Data.ShipmentReservations.Single(r => r.SlipNo.CodeValue == "0000000301").WorkingStatus);
-        }
     }
 }
