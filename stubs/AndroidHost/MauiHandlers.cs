@@ -1,7 +1,7 @@
 // MAUI の Android 側ハンドラーの代役: 画面の部品ごとに Android（代役）のビューを作り（Handler.PlatformView）、
 // 部品の木と同じ形にビューの木を組んでアクティビティに載せる。文字・表示・有効・入切は MAUI の部品と行き来させ、
 // 入力欄の確定（EditorAction の Done）とボタンのクリック、タップ（TapGestureRecognizer）と一覧（CollectionView）の行の
-// タップを MAUI の部品へ伝える。大きさと配置は扱わない。
+// タップを MAUI の部品へ伝える。大きさと配置は MAUI のレイアウト（MauiHost が画面ごとに Measure / Arrange）に任せる。
 using Android.Content;
 using Android.Widget;
 using AndroidX.Core.Widget;
@@ -30,11 +30,33 @@ sealed class HostViewHandler : ViewHandler<IView, AView>
             if (args is RetrievePlatformValueRequest<bool> request) request.TrySetResult(focused);
         },
         [nameof(IView.Unfocus)] = (handler, _, _) => handler.PlatformView.ClearFocus(),
+        // 大きさ・配置が変わった部品は画面を並べ直させる（Android の RequestLayout）
+        [nameof(IView.InvalidateMeasure)] = (_, _, _) => MauiHost.RequestLayout(),
     };
 
     public HostViewHandler() : base(mapper, commands) { }
 
     static Context Context => Android.App.AndroidHost.CurrentActivity ?? Android.App.Application.Context;
+
+    /// <summary>
+    /// 大きさを測る（Android の onMeasure）。指定の幅・高さはそのまま、レイアウト・ページ・枠は MAUI のレイアウトで中身を測る。
+    /// 文字や画像の大きさは描かないので測らない（0）。
+    /// </summary>
+    public override Size GetDesiredSize(double widthConstraint, double heightConstraint)
+    {
+        var view = VirtualView;
+        bool fixedWidth = Microsoft.Maui.Primitives.Dimension.IsExplicitSet(view.Width), fixedHeight = Microsoft.Maui.Primitives.Dimension.IsExplicitSet(view.Height);
+        double width = fixedWidth ? view.Width : widthConstraint, height = fixedHeight ? view.Height : heightConstraint;
+        var measured = view is ICrossPlatformLayout layout ? layout.CrossPlatformMeasure(width, height) : Size.Zero;
+        return new Size(fixedWidth ? width : Math.Min(measured.Width, widthConstraint), fixedHeight ? height : Math.Min(measured.Height, heightConstraint));
+    }
+
+    /// <summary>配置する（Android の onLayout）。レイアウト・ページ・枠は MAUI のレイアウトで子を並べる。</summary>
+    public override void PlatformArrange(Rect frame)
+    {
+        base.PlatformArrange(frame);
+        if (VirtualView is ICrossPlatformLayout layout) layout.CrossPlatformArrange(new Rect(0, 0, frame.Width, frame.Height));
+    }
 
     protected override AView CreatePlatformView() => VirtualView switch
     {

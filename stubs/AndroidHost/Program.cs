@@ -48,8 +48,12 @@ public static class MauiHost
     static IMauiContext context;
     static Page shownPage;
     static readonly HashSet<Page> loadedPages = new();
+    static bool layoutRequested;
 
     public static Window Window { get; private set; }
+
+    /// <summary>端末（ハンディ）の画面の大きさ（論理単位）。ウィンドウはこの大きさで開く。</summary>
+    public static Size ScreenSize { get; } = new(400, 800);
 
     /// <summary>
     /// アプリを起動してウィンドウを開き、最初の画面（ログイン画面）が読み込まれるまで UI キューを回す。
@@ -80,6 +84,8 @@ public static class MauiHost
         application.Handler = appHandler;
 
         Window = (Window)((IApplication)application).CreateWindow(new Microsoft.Maui.ActivationState(context));
+        // Android のウィンドウと同じく、画面いっぱいの大きさを知らせる
+        ((IWindow)Window).FrameChanged(new Rect(Point.Zero, ScreenSize));
         var windowHandler = new HostWindowHandler();
         windowHandler.SetMauiContext(context);
         Window.Handler = windowHandler;
@@ -130,6 +136,14 @@ public static class MauiHost
                 content = frame;
             }
             Android.App.AndroidHost.CurrentActivity?.SetContentView(content);
+            layoutRequested = true;
+        }
+        if (layoutRequested)
+        {
+            // Android の描画前のレイアウトと同じく、MAUI の Measure / Arrange で画面をウィンドウの大きさに並べる
+            layoutRequested = false;
+            ((IView)page).Measure(Window.Width, Window.Height);
+            ((IView)page).Arrange(new Rect(0, 0, Window.Width, Window.Height));
         }
         if (loadedPages.Add(page))
         {
@@ -137,6 +151,9 @@ public static class MauiHost
             else SendAppearing(page);
         }
     }
+
+    /// <summary>部品の大きさ・配置が変わったので、次に UI キューを回すときに画面を並べ直す（Android の RequestLayout）。</summary>
+    internal static void RequestLayout() => layoutRequested = true;
 
     /// <summary>
     /// 画面が表示されたことを知らせる（Android では画面部品の読み込み完了で起きる Loaded / Appearing）。
