@@ -7,7 +7,7 @@ using MelleLix.ZaikoSuite.Server;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory;
 using Xunit;
-using static ZaikoSuite.Tests.Xamarin.XamarinInput;
+using static ZaikoSuite.Tests.Xamarin.XamarinSession;
 
 namespace ZaikoSuite.Tests.Xamarin
 {

@@ -11,7 +11,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting;
 using Xunit;
-using static ZaikoSuite.Tests.Xamarin.XamarinInput;
+using static ZaikoSuite.Tests.Xamarin.XamarinSession;
 
 namespace ZaikoSuite.Tests.Xamarin
 {

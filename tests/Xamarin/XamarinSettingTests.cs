@@ -9,7 +9,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting;
 using Xunit;
-using static ZaikoSuite.Tests.Xamarin.XamarinInput;
+using static ZaikoSuite.Tests.Xamarin.XamarinSession;
 
 namespace ZaikoSuite.Tests.Xamarin
 {

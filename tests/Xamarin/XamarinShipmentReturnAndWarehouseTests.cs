@@ -9,7 +9,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment;
 using Xunit;
-using static ZaikoSuite.Tests.Xamarin.XamarinInput;
+using static ZaikoSuite.Tests.Xamarin.XamarinSession;
 
 namespace ZaikoSuite.Tests.Xamarin
 {
@@ -20,10 +20,6 @@ namespace ZaikoSuite.Tests.Xamarin
     public class XamarinShipmentReturnAndWarehouseTests : IDisposable
     {
         public void Dispose() => AndroidHost.Reset();
-
-        private static decimal Quantity(string articleCode, string location, string status = "00") =>
-            ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == articleCode && s.Location.Warehouse.Code.CodeValue == "WH01"
-                && s.Location.Code.CodeValue == location && s.Status.Code.CodeValue == status && (s.Lot ?? "") == "").Sum(s => s.ExistingQuantity.Value);
 
         private static string Lines(ShipmentResultSlip slip) => string.Join(", ", slip.Details.OrderBy(d => d.DetailNo)
             .Select(d => d.Article.ArticleCode.CodeValue + "@" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + ":" + d.Quantity.Value.ToString("0")));
@@ -40,7 +36,7 @@ namespace ZaikoSuite.Tests.Xamarin
         [Fact]
         public void ShipmentReturnRegistersTwoLinesAndRefusesAnUnknownArticle()
         {
-            decimal pen = Quantity("PEN-001", "A-01-01"), note = Quantity("NOTE-A4", "A-01-02", "01");
+            decimal pen = Stock("PEN-001", "A-01-01"), note = Stock("NOTE-A4", "A-01-02", "01");
             int slips = ZaikoSuiteServer.Data.ShipmentResults.Count;
 
             XamarinSession.Begin(ApplicationEditionType.INV);
@@ -67,13 +63,13 @@ namespace ZaikoSuite.Tests.Xamarin
             var slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
             Assert.Equal(ShipmentResultSlipType.Return, slip.SlipType);
             Assert.Equal("PEN-001@A-01-01/00:3, NOTE-A4@A-01-02/01:2", Lines(slip));
-            Assert.Equal(new[] { pen + 3, note + 2 }, new[] { Quantity("PEN-001", "A-01-01"), Quantity("NOTE-A4", "A-01-02", "01") });
+            Assert.Equal(new[] { pen + 3, note + 2 }, new[] { Stock("PEN-001", "A-01-01"), Stock("NOTE-A4", "A-01-02", "01") });
         }
 
         [Fact]
         public void WarehouseShipmentToTheOtherWarehouseStopsOnMinusStockThenRegistersTwoLines()
         {
-            decimal pen = Quantity("PEN-001", "A-01-01"), note = Quantity("NOTE-A4", "A-01-02");
+            decimal pen = Stock("PEN-001", "A-01-01"), note = Stock("NOTE-A4", "A-01-02");
             int slips = ZaikoSuiteServer.Data.ShipmentResults.Count;
 
             XamarinSession.Begin(ApplicationEditionType.INV);
@@ -104,7 +100,7 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(ShipmentResultSlipType.WarehouseTransfer, slip.SlipType);
             Assert.Equal("WH02", slip.TargetWarehouse.Code.CodeValue);
             Assert.Equal("PEN-001@A-01-01/00:4, NOTE-A4@A-01-02/00:6", Lines(slip));
-            Assert.Equal(new[] { pen - 4, note - 6 }, new[] { Quantity("PEN-001", "A-01-01"), Quantity("NOTE-A4", "A-01-02") });
+            Assert.Equal(new[] { pen - 4, note - 6 }, new[] { Stock("PEN-001", "A-01-01"), Stock("NOTE-A4", "A-01-02") });
         }
     }
 }

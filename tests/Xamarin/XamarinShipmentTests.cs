@@ -29,11 +29,6 @@ namespace ZaikoSuite.Tests.Xamarin
             cleanup.ForEach(remove => remove());
         }
 
-        /// <summary>WH01 の品目・ロケーション(良品・ロットなし)の在庫数</summary>
-        private static decimal Stock(string articleCode, string location) =>
-            ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == articleCode && s.Location.Warehouse.Code.CodeValue == "WH01"
-                && s.Location.Code.CodeValue == location && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value);
-
         /// <summary>
         /// 見本の伝票を写し、新しい伝票No・元伝票No で代役サーバーに置く(他の試験が見本の伝票を使っても、この試験の伝票は手つかず)。
         /// 試験の終わりに取り除く。
@@ -66,7 +61,7 @@ namespace ZaikoSuite.Tests.Xamarin
         public void ReservationPickingPicksStopsAndCompletesInCountUpScreen()
         {
             var slip = CopyOf(ZaikoSuiteServer.Data.ShipmentReservations, "0000000301");
-            decimal pen = Stock("PEN-001", "A-01-01"), note = Stock("NOTE-A4", "A-01-02");
+            decimal pen = XamarinSession.Stock("PEN-001", "A-01-01"), note = XamarinSession.Stock("NOTE-A4", "A-01-02");
             XamarinSession.Begin(ApplicationEditionType.Enterprise);
 
             // 1 行目(PEN-001 ×6 @A-01-01)をロケーション・品目・在庫状態・数量の順にピッキングする
@@ -108,8 +103,8 @@ namespace ZaikoSuite.Tests.Xamarin
             var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == slip.SlipNo.CodeValue);
             Assert.Equal(new[] { "PEN-001/A-01-01/6", "NOTE-A4/A-01-02/4" },
                 result.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
-            Assert.Equal(pen - 6, Stock("PEN-001", "A-01-01"));
-            Assert.Equal(note - 4, Stock("NOTE-A4", "A-01-02"));
+            Assert.Equal(pen - 6, XamarinSession.Stock("PEN-001", "A-01-01"));
+            Assert.Equal(note - 4, XamarinSession.Stock("NOTE-A4", "A-01-02"));
         }
 
         [Fact]
@@ -119,7 +114,7 @@ namespace ZaikoSuite.Tests.Xamarin
             var slip = CopyOf(ZaikoSuiteServer.Data.ShipmentIndications, "0000000201");
             var penLine = ZaikoSuiteServer.Data.ShipmentReservations.First(s => s.SlipNo.CodeValue == "0000000301").Details[0];
             (slip.Details[1].Article, slip.Details[1].Location) = (penLine.Article, penLine.Location);
-            decimal note = Stock("NOTE-A4", "A-01-02"), pen = Stock("PEN-001", "A-01-01");
+            decimal note = XamarinSession.Stock("NOTE-A4", "A-01-02"), pen = XamarinSession.Stock("PEN-001", "A-01-01");
             XamarinSession.Begin(ApplicationEditionType.Enterprise);
             // 引当を使わない設定では、出荷検品は出荷指示を検品する
             new UIHelper().SystemSettings.ShipmentReservationEnabled = false;
@@ -156,14 +151,14 @@ namespace ZaikoSuite.Tests.Xamarin
             var result = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == slip.SlipNo.CodeValue);
             Assert.Equal(new[] { "NOTE-A4/A-01-02/5", "PEN-001/A-01-01/2", "PEN-001/A-01-01/1" },
                 result.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
-            Assert.Equal(note - 5, Stock("NOTE-A4", "A-01-02"));
-            Assert.Equal(pen - 3, Stock("PEN-001", "A-01-01"));
+            Assert.Equal(note - 5, XamarinSession.Stock("NOTE-A4", "A-01-02"));
+            Assert.Equal(pen - 3, XamarinSession.Stock("PEN-001", "A-01-01"));
         }
 
         [Fact]
         public void ShipmentResultWithCustomerThenCountUpScreenWithSlipList()
         {
-            decimal pen = Stock("PEN-001", "A-01-01");
+            decimal pen = XamarinSession.Stock("PEN-001", "A-01-01");
             int results = ZaikoSuiteServer.Data.ShipmentResults.Count;
             XamarinSession.Begin(ApplicationEditionType.Enterprise);
             XamarinSession.Open<SubMenuActivity>("出荷");
@@ -191,13 +186,13 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal("C001", slip.Customer.Code.CodeValue);
             Assert.Equal(new[] { "PEN-001/A-01-01/00/5", "NOTE-A4/B-01-01/01/9" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
-            Assert.Equal(pen - 5, Stock("PEN-001", "A-01-01"));
+            Assert.Equal(pen - 5, XamarinSession.Stock("PEN-001", "A-01-01"));
 
             // 数量カウントアップの設定では、得意先の後の画面は品目の読み取りごとに 1 ずつ数え、伝票を端末の中で組み立てる
             var settings = new UIHelper().SystemSettings;
             settings.QuantityCountUpShipmentResult = true;
             settings.HT_UseLot1 = settings.HT_UseLot2 = false;
-            pen = Stock("PEN-001", "A-01-01");
+            pen = XamarinSession.Stock("PEN-001", "A-01-01");
             XamarinSession.Enter(Resource.Id.cust_edit, "C002");
             XamarinSession.Open<ShipmentResultActivity2>("決定");
             XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
@@ -228,7 +223,7 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal("C002", slip.Customer.Code.CodeValue);
             Assert.Equal(new[] { "PEN-001/A-01-01/2", "NOTE-A4/A-01-01/1" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
-            Assert.Equal(pen - 2, Stock("PEN-001", "A-01-01"));
+            Assert.Equal(pen - 2, XamarinSession.Stock("PEN-001", "A-01-01"));
         }
 
         [Fact]

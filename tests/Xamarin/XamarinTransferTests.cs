@@ -11,7 +11,7 @@ using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer;
 using EditText = Android.Widget.EditText;
 using Xunit;
-using static ZaikoSuite.Tests.Xamarin.XamarinInput;
+using static ZaikoSuite.Tests.Xamarin.XamarinSession;
 
 namespace ZaikoSuite.Tests.Xamarin
 {
