@@ -1,10 +1,12 @@
-// MAUI アプリの入力補助の画面（品目選択・取引先選択・数量入力）を、それを開く業務の画面から利用者と同じ操作で開き、
+// MAUI アプリの入力補助の画面（品目選択・取引先選択・数量入力・在庫マイナスのお知らせ）を、それを開く業務の画面から利用者と同じ操作で開き、
 // 選んだ値・入れた値が呼び出し元の画面に入ることを確かめる。
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui.Views.Arrival;
 using MelleLix.ZaikoSuite.Maui.Views.InputHelp;
 using MelleLix.ZaikoSuite.Maui.Views.Shipment;
 using MelleLix.ZaikoSuite.Maui.Views.Transfer;
+using MelleLix.ZaikoSuite.Maui.Views.UIControls;
 using MelleLix.ZaikoSuite.Server;
 using Xunit;
 using ZaikoSuiteHost;
@@ -71,17 +73,26 @@ namespace ZaikoSuite.Tests.Maui
                 .Select(p => (p.PartnerCode, p.PartnerName)).ToList();
 
         /// <summary>
-        /// 出荷実績のヘッダ: 得意先を名称で検索（「会社」で2社）すると取引先選択が開き、選んだ得意先がヘッダに入る。
-        /// 出荷先も名称で検索（「本店」）して選ぶと、その出荷先がヘッダに入る。
+        /// 実績のヘッダで取引先を名称で検索すると取引先選択が開き、選んだ取引先がヘッダに入る: 入荷実績の仕入先（「株式会社」で2社）、
+        /// 出荷実績の得意先（「会社」で2社）と出荷先（「本店」で2店）。
         /// </summary>
         [Fact]
-        public void ShipmentHeader_CustomerAndReceiverChosenFromNameSearch()
+        public void Headers_PartnersChosenFromNameSearch()
         {
+            var arrival = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "入荷", "入荷実績");
+            MauiSession.Press(arrival, "InputSwitchButton");
+            MauiSession.Type(arrival, "SupplierEntry", "株式会社");
+            var select = MauiSession.WaitFor<PartnerSelectPage>();
+            Assert.Equal(new[] { ("S001", "文具商事"), ("S002", "東京紙工") }, PartnerRows(select));
+            MauiHost.TapItem(MauiHost.Control<CollectionView>(select, "PartnerCollectionView"), 1);
+            Assert.Same(arrival, MauiSession.WaitFor<ArrivalHeaderPage>());
+            Assert.Equal(("S002", "東京紙工"), (MauiHost.Control<Entry>(arrival, "SupplierEntry").Text, MauiHost.Control<InputView>(arrival, "SupplierDisplayLabel").Text));
+
             var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷実績");
             MauiSession.Press(header, "InputSwitchButton");
             Assert.Equal("(名称検索)", MauiHost.Control<Label>(header, "CustomerInputModeLabel").Text);
             MauiSession.Type(header, "CustomerEntry", "会社");
-            var select = MauiSession.WaitFor<PartnerSelectPage>();
+            select = MauiSession.WaitFor<PartnerSelectPage>();
             Assert.Equal(new[] { ("C001", "サンプル商店"), ("C002", "オフィス堂") }, PartnerRows(select));
             MauiHost.TapItem(MauiHost.Control<CollectionView>(select, "PartnerCollectionView"), 1);
             Assert.Same(header, MauiSession.WaitFor<ShipmentHeaderPage>());
@@ -94,6 +105,50 @@ namespace ZaikoSuite.Tests.Maui
             MauiHost.TapItem(MauiHost.Control<CollectionView>(select, "PartnerCollectionView"), 1);
             Assert.Same(header, MauiSession.WaitFor<ShipmentHeaderPage>());
             Assert.Equal(("R002", "オフィス堂本店"), (MauiHost.Control<Entry>(header, "ReceiverEntry").Text, MauiHost.Control<Label>(header, "ReceiverNameLabel").Text));
+        }
+
+        /// <summary>
+        /// 出荷実績（数量カウントアップ）: 在庫の無いロケーションから品目を2つ読んで登録すると在庫マイナスのお知らせ（MessageNoticePage2）が出る。
+        /// ［戻る］で答えると登録せず品目入力に戻り、もう一度の［登録］に［登録］で答えると出荷実績が登録される。
+        /// </summary>
+        [Fact]
+        public void ShipmentResultCountUp_StockMinusNotice_BackThenRegister()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.QuantityCountUpShipmentResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷実績");
+                MauiSession.Type(header, "CustomerEntry", "C001");
+                MauiSession.Type(header, "ReceiverEntry", "R001");
+                MauiSession.Press(header, "FixButton");
+                var page = MauiSession.WaitFor<ShipmentResultPage2>();
+                MauiSession.Type(page, "LocationEntry", "A-01-01");
+                MauiSession.Type(page, "ArticleEntry", "4901234567917");
+                MauiHost.RunFor(600);
+                MauiSession.Type(page, "ArticleEntry", "4901234567917");
+                int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+
+                MauiSession.Press(page, "SkipButton"); // ［登録］
+                Assert.Equal("在庫マイナス", MauiHost.Control<Label>(MauiSession.WaitFor<MessageNoticePage2>(), "TitleLabel").Text);
+                MauiSession.Answer("戻る");
+                Assert.Same(page, MauiSession.WaitFor<ShipmentResultPage2>());
+                Assert.Equal(before, ZaikoSuiteServer.Data.ShipmentResults.Count);
+
+                MauiHost.RunFor(2000);
+                MauiSession.Press(page, "SkipButton");
+                MauiSession.WaitFor<MessageNoticePage2>();
+                MauiSession.Answer("登録");
+                Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+                var slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
+                Assert.Equal(new[] { ("ERASER-01", "A-01-01", 2m) }, slip.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.Quantity.Value)));
+            }
+            finally
+            {
+                settings.QuantityCountUpShipmentResult = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
         }
     }
 }
