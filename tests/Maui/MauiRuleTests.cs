@@ -151,5 +151,38 @@ namespace ZaikoSuite.Tests.Maui
             var line = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Last().Details);
             Assert.Equal(("ERASER-01", 2.5m), (line.Article.ArticleCode.CodeValue, line.Quantity.Value));
         }
+
+        /// <summary>
+        /// 入荷の明細の決まり: ロット必須の品目（消しゴムをロット１・２とも必須にした）ではロットを空で確定すると断られ、
+        /// 登録のないロケーションも断られる。入れ直したロットとロケーションで明細が登録される。
+        /// </summary>
+        [Fact]
+        public void ArrivalLine_RefusesEmptyRequiredLotsAndUnknownLocation()
+        {
+            var eraser = ZaikoSuiteServer.Data.Articles.Single(a => a.ArticleCode.CodeValue == "ERASER-01");
+            eraser.Lot1Required = eraser.Lot2Required = MelleLix.ZaikoSuite.DataModel.Common.RequiredFlag.Required;
+            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷実績");
+            MauiSession.Type(header, "SupplierEntry", "S001");
+            MauiSession.Press(header, "FixButton");
+            var page = MauiSession.WaitFor<ArrivalResultPage>();
+
+            Enter(page, "ArticleEntry", "4901234567917");
+            Enter(page, "Lot1Entry", "");
+            Assert.Equal("ロット１に対する入力がありません。", MauiSession.Answer("OK"));
+            Enter(page, "Lot1Entry", "L9");
+            Enter(page, "Lot2Entry", "");
+            Assert.Equal("ロット２に対する入力がありません。", MauiSession.Answer("OK"));
+            Enter(page, "Lot2Entry", "M2");
+            Enter(page, "LocationEntry", "Z-99-99");
+            Assert.Equal("このロケーションは登録されていません。", MauiSession.Answer("OK"));
+            Enter(page, "LocationEntry", "B-01-01");
+            Push(page, "SkipButton");                  // 在庫状態はそのまま
+            Enter(page, "QuantityEntry", "2");
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            Push(page, "SkipButton");                  // 品目入力で［登録］
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+            var line = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Last().Details);
+            Assert.Equal(("ERASER-01", "L9", "M2", "B-01-01", 2m), (line.Article.ArticleCode.CodeValue, line.Lot, line.Lot2, line.Location.Code.CodeValue, line.Quantity.Value));
+        }
     }
 }

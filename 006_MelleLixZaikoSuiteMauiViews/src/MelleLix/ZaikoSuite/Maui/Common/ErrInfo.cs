@@ -78,6 +78,8 @@ public class ErrInfo
         SPECIFY_LOT2,
         NOT_SPECIFY_LOT1,
         NOT_SPECIFY_LOT2,
+        NOT_INPUT_LOT1,
+        NOT_INPUT_LOT2,
         NOT_USE_LOC_DATA,
         NOT_USE_LOT_DATA,
 
@@ -170,6 +172,8 @@ public class ErrInfo
         { ErrCode.SPECIFY_LOT2, "ロット２を指定してください。" },
         { ErrCode.NOT_SPECIFY_LOT1, "読込データに使用出来ないデータが含まれています。\nロット１の設定がありません。" },
         { ErrCode.NOT_SPECIFY_LOT2, "読込データに使用出来ないデータが含まれています。\nロット２の設定がありません。" },
+        { ErrCode.NOT_INPUT_LOT1, "ロット１に対する入力がありません。" },
+        { ErrCode.NOT_INPUT_LOT2, "ロット２に対する入力がありません。" },
         { ErrCode.NOT_USE_LOC_DATA, "ロケーションを使用しない設定です。" },
         { ErrCode.NOT_USE_LOT_DATA, "ロットを使用しない設定です。" },
 
