@@ -830,10 +830,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         = inQty.ToString();
                 resultDetail.Quantity = inQty;
 
-                // With -1m, CheckStockMinus decides whether this quantity would take stock below
+                // CheckStockMinus decides whether returning this quantity would take stock below
                 // zero. If it would, the screen stops at StockQuantityCheck to warn before the
                 // line is added.
-                if (CommonFunc.CheckStockMinus(helper.LoginStatus, resultDetail, helper.SystemSettings, -1m))
+                if (CommonFunc.CheckStockMinus(helper.LoginStatus, resultDetail, helper.SystemSettings, (decimal)resultDetail.Quantity))
                 {
                     // 在庫数ビープ音
                     if (!scanned) DeviceService.Instance.BeepOK();
