@@ -8,6 +8,7 @@ using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Server;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
 using Xunit;
 
@@ -55,6 +56,58 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal("S001", slip.Supplier.SupplierCode.CodeValue);
             Assert.Equal(new[] { "PEN-001//A-01-01/5", "NOTE-A4//A-01-02/3" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Lot + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+        }
+
+        [Fact]
+        public void ArrivalCountUpListsDeletesAndModifiesLinesThenRegisters()
+        {
+            // システム設定: 入荷実績は数量カウントアップ(ロットを使わないので同じ品目・ロケーションを数える)
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            var settings = new UIHelper().SystemSettings;
+            settings.QuantityCountUpArrivalResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            decimal pen = ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == "PEN-001" && s.Location.Warehouse.Code.CodeValue == "WH01"
+                && s.Location.Code.CodeValue == "A-01-01" && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value);
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            XamarinSession.Open<SubMenuActivity>("入荷");
+            XamarinSession.Open<ArrivalHeaderActivity>("入荷実績");
+            XamarinSession.Enter(Resource.Id.supplierEdit, "S002");
+            XamarinSession.Open<ArrivalResultActivity2>("決定");
+
+            // 読むたびに 1 ずつ数え、登録されていない品目は断られる
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "4900000000000");
+            XamarinSession.Answer("この品目は登録されていません");
+            foreach (var barcode in new[] { "4901234567894", "4901234567894", "4901234567917", "4901234567900" })
+                XamarinSession.Enter(Resource.Id.ArticleEdit, barcode);
+            Assert.Contains("合計　4点", AndroidHost.ScreenText());
+
+            // 入力中の明細の一覧: 消しゴムの行を消し、ペンの行を修正して 5 足す(修正の後は一覧に戻る)
+            XamarinSession.Tap(Resource.Id.CounterImage);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is InputSlipListActivity && AndroidHost.ScreenText().Contains("3行 / 4点")), AndroidHost.ScreenText());
+            XamarinSession.Press("ERASER-01");
+            XamarinSession.Press("削除");
+            XamarinSession.Answer("削除します");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("2行 / 3点")), AndroidHost.ScreenText());
+            XamarinSession.Press("PEN-001");
+            XamarinSession.Press("修正");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ArrivalResultActivity2), AndroidHost.ScreenText());
+            XamarinSession.Enter(Resource.Id.QuantityEdit, "5");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is InputSlipListActivity && AndroidHost.ScreenText().Contains("2行 / 8点")), AndroidHost.ScreenText());
+            AndroidHost.PressKey(Android.Views.Keycode.F1);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ArrivalResultActivity2), AndroidHost.ScreenText());
+
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-02");
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "4901234567917");
+            Assert.Contains("合計　9点", AndroidHost.ScreenText());
+            XamarinSession.Open<ArrivalHeaderActivity>("登録");
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Skip(before));
+            Assert.Equal("S002", slip.Supplier.SupplierCode.CodeValue);
+            Assert.Equal(new[] { "PEN-001/A-01-01/00/7", "NOTE-A4/A-01-01/00/1", "ERASER-01/A-01-02/00/1" },
+                slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.LocationCode.CodeValue + "/" + d.StockStatus.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
+            Assert.Equal(pen + 7, ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == "PEN-001" && s.Location.Warehouse.Code.CodeValue == "WH01"
+                && s.Location.Code.CodeValue == "A-01-01" && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value));
         }
 
         [Fact]
