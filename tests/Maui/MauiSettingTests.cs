@@ -1,8 +1,5 @@
 // MAUI アプリの設定の仕事（サーバー設定・プロキシ認証・出荷先/仕入先初期値・デバイス情報・プリンター設定）を、
-// 利用者と同じ操作で確かめる。プロキシは、認証を求める小さなプロキシ（この試験の中）を端末のプロキシ設定に置く。
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
+// 利用者と同じ操作で確かめる。プロキシは、認証を求める小さなプロキシ（試験の手助け AuthenticatingProxy）を端末のプロキシ設定に置く。
 using ZaikoSuiteHost;
 using CommunityToolkit.Maui.Views;
 using MelleLix.ZaikoSuite.Maui.Views.Login;
@@ -16,68 +13,6 @@ namespace ZaikoSuite.Tests.Maui
     [Collection("AndroidHost")]
     public class MauiSettingTests : IClassFixture<MauiAppFixture>
     {
-        /// <summary>
-        /// 認証つきのプロキシ: Basic 認証の資格情報が合えば CONNECT をつなぎ、合わなければ 407 を返す。
-        /// </summary>
-        private sealed class AuthenticatingProxy : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly string expected;
-            public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
-            public int Refused;
-
-            public AuthenticatingProxy(string user, string password)
-            {
-                expected = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(user + ":" + password));
-                listener.Start();
-                _ = Task.Run(async () =>
-                {
-                    while (true)
-                    {
-                        TcpClient client;
-                        try { client = await listener.AcceptTcpClientAsync(); } catch { return; }
-                        _ = Task.Run(() => Serve(client));
-                    }
-                });
-            }
-
-            private async Task Serve(TcpClient client)
-            {
-                using (client)
-                {
-                    var stream = client.GetStream();
-                    while (true)
-                    {
-                        var head = new StringBuilder();
-                        var one = new byte[1];
-                        while (!head.ToString().EndsWith("\r\n\r\n"))
-                        {
-                            if (await stream.ReadAsync(one) == 0) return;
-                            head.Append((char)one[0]);
-                        }
-                        var lines = head.ToString().Split("\r\n");
-                        bool authorized = lines.Any(l => l.StartsWith("Proxy-Authorization:", StringComparison.OrdinalIgnoreCase)
-                            && l.Substring("Proxy-Authorization:".Length).Trim() == expected);
-                        if (!authorized || !lines[0].StartsWith("CONNECT "))
-                        {
-                            Interlocked.Increment(ref Refused);
-                            await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 407 Proxy Authentication Required\r\nProxy-Authenticate: Basic realm=\"proxy\"\r\nContent-Length: 0\r\n\r\n"));
-                            continue;
-                        }
-                        var target = lines[0].Split(' ')[1].Split(':');
-                        using var upstream = new TcpClient();
-                        await upstream.ConnectAsync(target[0], int.Parse(target[1]));
-                        await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
-                        var up = upstream.GetStream();
-                        await Task.WhenAny(stream.CopyToAsync(up), up.CopyToAsync(stream));
-                        return;
-                    }
-                }
-            }
-
-            public void Dispose() => listener.Stop();
-        }
-
         private static LoginPage BackToLogin()
         {
             foreach (var popup in PopupExtensions.OpenPopups.OfType<MessagePopup>()) MauiHost.Tap(MauiHost.Control<Button>(popup, "OkButton"));

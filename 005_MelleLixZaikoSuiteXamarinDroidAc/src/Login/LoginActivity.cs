@@ -451,7 +451,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     // credentials on the next attempt.
                     if (ex.Message.Contains("407"))
                     {
-                        var host = (ex as System.Net.WebException)?.Response.ResponseUri.Host;
+                        // HttpClient's HttpRequestException carries no response; its proxy is the one the
+                        // http.proxyHost system property names.
+                        var host = (ex as System.Net.WebException)?.Response.ResponseUri.Host
+                            ?? Java.Lang.JavaSystem.GetProperty("http.proxyHost");
                         Intent intent = new Intent(this, typeof(NetworkCredentialActivity));
                         StartActivity(intent.PutExtra("Uri", host));                        
                     } 
