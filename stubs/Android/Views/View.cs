@@ -1,5 +1,5 @@
 // Android の android.view.View の代役。プロパティを持ち、クリック・長押し・キー・タッチ・フォーカスのイベントを起こす。
-// 描画と計測はしない（大きさは LayoutParameters に数値が書かれた時だけ持つ）。
+// 描画と計測はしない（大きさは LayoutParameters に数値が書かれた時と、LinearLayout が重みで分ける時だけ持つ）。
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -134,14 +134,29 @@ namespace Android.Views
         }
 
         /// <summary>数値で書かれた幅（match_parent は親の幅）。計測はしないので他は 0。</summary>
-        public int Width => right.HasValue ? right.Value - Left : Measure(layoutParameters?.Width ?? 0, p => p.Width);
+        public int Width => right.HasValue ? right.Value - Left : Measure(layoutParameters?.Width ?? 0, p => p.Width, Android.Widget.Orientation.Horizontal);
 
-        public int Height => bottom.HasValue ? bottom.Value - Top : Measure(layoutParameters?.Height ?? 0, p => p.Height);
+        public int Height => bottom.HasValue ? bottom.Value - Top : Measure(layoutParameters?.Height ?? 0, p => p.Height, Android.Widget.Orientation.Vertical);
 
-        private int Measure(int spec, Func<View, int> parentSize)
+        private int Measure(int spec, Func<View, int> parentSize, Android.Widget.Orientation axis)
         {
             if (spec > 0) return spec;
             if (spec == ViewGroup.LayoutParams.MatchParent && Parent is View parent) return parentSize(parent);
+            // LinearLayout の並べる向きに大きさ 0・重みを持つ子は、親の大きさから他の子の分を除いた残りを重みで分ける（Android と同じ）
+            if (spec == 0 && layoutParameters is Android.Widget.LinearLayout.LayoutParams { Weight: > 0 } own
+                && Parent is Android.Widget.LinearLayout row && row.Orientation == axis)
+            {
+                int rest = parentSize(row) - (axis == Android.Widget.Orientation.Vertical ? row.PaddingTop + row.PaddingBottom : row.PaddingLeft + row.PaddingRight);
+                float weights = 0;
+                for (int i = 0; i < row.ChildCount; i++)
+                {
+                    var child = row.GetChildAt(i);
+                    if (child.Visibility == ViewStates.Gone) continue;
+                    if (child.layoutParameters is Android.Widget.LinearLayout.LayoutParams { Weight: > 0 } lp) weights += lp.Weight;
+                    else rest -= parentSize(child);
+                }
+                return Math.Max(0, (int)(rest * own.Weight / (row.WeightSum > 0 ? row.WeightSum : weights)));
+            }
             return 0;
         }
 
