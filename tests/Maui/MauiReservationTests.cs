@@ -93,6 +93,7 @@ namespace ZaikoSuite.Tests.Maui
             MauiSession.WaitFor<ShipmentInspectionHeaderPage>();
 
             var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(r => r.IndicationSlipNo?.CodeValue == "0000000302");
+            Assert.Equal(ShipmentResultSlipType.WarehouseTransfer, shipment.SlipType);
             var arrival = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Skip(arrivals));
             Assert.Equal(new[] { ("PEN-001", 3m), ("ERASER-01", 2m) }, arrival.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
             Assert.All(arrival.Details.Cast<ResultSlipDetail>(), d => Assert.Equal(("WH02", shipment.SlipNo.CodeValue), (d.Warehouse.Code.CodeValue, d.RelatedSlipNo.CodeValue)));

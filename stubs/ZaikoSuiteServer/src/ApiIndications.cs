@@ -309,7 +309,10 @@ namespace MelleLix.ZaikoSuite.Server
                 result = new ShipmentResultSlip
                 {
                     SlipNo = data.NewSlipNo(),
-                    SlipType = ShipmentResultSlipType.ShippingInstruction,
+                    // 倉庫間移動の指示・引当から出荷した実績は倉庫間移動出荷（両アプリの検品画面はこの種別で入荷の同時登録を出す）
+                    SlipType = (indication as ShipmentIndicationSlip)?.SlipType == ShipmentIndicationSlipType.Logi
+                        || (indication as ShipmentReservationSlip)?.SlipType == ShipmentReservationSlipType.Logi
+                        ? ShipmentResultSlipType.WarehouseTransfer : ShipmentResultSlipType.ShippingInstruction,
                     SlipDate = DateTime.Today,
                     Warehouse = login.Warehouse,
                     TargetWarehouse = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse,
