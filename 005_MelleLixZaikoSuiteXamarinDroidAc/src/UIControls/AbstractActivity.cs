@@ -1101,6 +1101,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 // confirms the match.
                 if (ArticleSearchCount > 1 || (ArticleSearchCount == 1 && articleInputMode == InputMode.ArticleName))
                 {
+                    // 選択画面は "Q_List" の品目を並べる。品目の検索(CommonFunc.GetArticle)は複数件を "Q_Article" に残す
+                    MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_List"] = MelleLix.ZaikoSuite.Maui.CommonViewModel.Instance.MasterListOfDict["Q_Article"].Cast<Article>().ToList();
                     Intent intent = new Intent(this, typeof(InputHelp.ArticleSelectActivity));
                     StartActivityForResult(intent, (int)AbstractActivity.RequestCode.ArticleSelect);
                     // The selection screen opens without an animation.
