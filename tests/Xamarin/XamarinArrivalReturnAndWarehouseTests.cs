@@ -4,10 +4,13 @@ using System.Linq;
 using Android.Views;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
+using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Server;
 using MelleLix.ZaikoSuite.Xamarin.Droid;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival;
 using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment;
+using MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls;
 using Xunit;
 
 namespace ZaikoSuite.Tests.Xamarin
@@ -19,11 +22,6 @@ namespace ZaikoSuite.Tests.Xamarin
     public class XamarinArrivalReturnAndWarehouseTests : IDisposable
     {
         public void Dispose() => AndroidHost.Reset();
-
-        /// <summary>倉庫・ロケーションの品目の在庫数(ロットなし)</summary>
-        private static decimal Stock(string warehouse, string articleCode, string location, string status = "00") =>
-            ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == articleCode && s.Location.Warehouse.Code.CodeValue == warehouse
-                && s.Location.Code.CodeValue == location && s.Status.Code.CodeValue == status && (s.Lot ?? "") == "").Sum(s => s.ExistingQuantity.Value);
 
         private static string Lines(Slip slip) => string.Join(", ", slip.Details.OrderBy(d => d.DetailNo)
             .Select(d => d.Article.ArticleCode.CodeValue + "@" + d.Location.Code.CodeValue + "/" + d.StockStatus.Code.CodeValue + ":" + d.Quantity.Value.ToString("0")));
@@ -40,7 +38,7 @@ namespace ZaikoSuite.Tests.Xamarin
         [Fact]
         public void ArrivalReturnWarnsOfMinusStockThenRegistersTwoLines()
         {
-            decimal pen = Stock("WH01", "PEN-001", "A-01-01"), note = Stock("WH01", "NOTE-A4", "A-01-02");
+            decimal pen = XamarinSession.Stock("PEN-001", "A-01-01"), note = XamarinSession.Stock("NOTE-A4", "A-01-02");
             int slips = ZaikoSuiteServer.Data.ArrivalResults.Count;
 
             XamarinSession.Begin(ApplicationEditionType.INV);
@@ -62,7 +60,7 @@ namespace ZaikoSuite.Tests.Xamarin
             var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
             Assert.Equal(ArrivalResultSlipType.Return, slip.SlipType);
             Assert.Equal("PEN-001@A-01-01/00:4, NOTE-A4@A-01-02/00:6", Lines(slip));
-            Assert.Equal(new[] { pen - 4, note - 6 }, new[] { Stock("WH01", "PEN-001", "A-01-01"), Stock("WH01", "NOTE-A4", "A-01-02") });
+            Assert.Equal(new[] { pen - 4, note - 6 }, new[] { XamarinSession.Stock("PEN-001", "A-01-01"), XamarinSession.Stock("NOTE-A4", "A-01-02") });
         }
 
         [Fact]
@@ -70,7 +68,7 @@ namespace ZaikoSuite.Tests.Xamarin
         {
             var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.SlipNo.CodeValue == "0000000501");
             int slips = ZaikoSuiteServer.Data.ArrivalResults.Count;
-            var before = shipment.Details.Select(d => Stock("WH01", d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)).ToArray();
+            var before = shipment.Details.Select(d => XamarinSession.Stock(d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)).ToArray();
 
             XamarinSession.Begin(ApplicationEditionType.INV);
             XamarinSession.Open<SubMenuActivity>("入荷");
@@ -89,7 +87,51 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.All(slip.Details, d => Assert.Equal("WH01", d.Location.Warehouse.Code.CodeValue));
             Assert.Equal(Lines(shipment), Lines(slip));
             Assert.Equal(before.Zip(shipment.Details, (q, d) => q + d.Quantity.Value),
-                shipment.Details.Select(d => Stock("WH01", d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)));
+                shipment.Details.Select(d => XamarinSession.Stock(d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)));
+        }
+        [Fact]
+        public void InspectingAShipmentToTheConcurrentWarehouseCompletesWithItsArrival()
+        {
+            // 本社倉庫は第二倉庫へ同時に入荷を計上する。見本の出荷指示を第二倉庫への倉庫間移動(入庫指示)にして置く
+            var warehouses = ZaikoSuiteServer.Data.Warehouses;
+            var target = warehouses.First(w => w.Code.CodeValue == "WH02");
+            warehouses.First(w => w.Code.CodeValue == "WH01").ConcurrentRegisterWarehouse = target;
+            var indication = (ShipmentIndicationSlip)ZaikoSuiteServer.Data.ShipmentIndications.First(s => s.SlipNo.CodeValue == "0000000201").Clone();
+            indication.SlipNo = ZaikoSuiteServer.Data.NewSlipNo();
+            indication.Details.ForEach(d => d.SlipNo = indication.SlipNo);
+            indication.SlipType = ShipmentIndicationSlipType.Logi;
+            indication.TargetWarehouse = target;
+            ZaikoSuiteServer.Data.ShipmentIndications.Add(indication);
+            int arrivals = ZaikoSuiteServer.Data.ArrivalResults.Count;
+
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            new UIHelper().SystemSettings.ShipmentReservationEnabled = false;
+            XamarinSession.Open<SubMenuActivity>("出荷");
+            XamarinSession.Open<ShipmentInspectionHeaderActivity>("出荷検品");
+            XamarinSession.Enter(Resource.Id.TargetSlipNoEdit, indication.SlipNo.CodeValue);
+            XamarinSession.Open<ShipmentInspectionActivity>("決定");
+            foreach (var (barcode, location, quantity) in new[] { ("4901234567900", "A-01-02", "5"), ("4901234567917", "B-01-01", "3") })
+            {
+                XamarinSession.Enter(Resource.Id.ArticleEdit, barcode);
+                XamarinSession.Enter(Resource.Id.Lot1Edit, "");
+                XamarinSession.Enter(Resource.Id.Lot2Edit, "");
+                XamarinSession.Enter(Resource.Id.LocationEdit, location);
+                XamarinSession.Enter(Resource.Id.StockStatusEdit, "");
+                XamarinSession.Enter(Resource.Id.QuantityEdit, quantity);
+            }
+
+            // 検品完了のお知らせは対応する倉庫間入荷も登録すると告げ、OK で第二倉庫の入荷実績を登録する
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity), AndroidHost.ScreenText());
+            Assert.Contains("対応する倉庫間入荷伝票も", AndroidHost.ScreenText());
+            Assert.Equal(arrivals, ZaikoSuiteServer.Data.ArrivalResults.Count);
+            XamarinSession.Tap(Resource.Id.AnswerYesImageView);
+            Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == arrivals + 1, 10000), AndroidHost.ScreenText());
+
+            var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(r => r.IndicationSlipNo.CodeValue == indication.SlipNo.CodeValue);
+            Assert.Equal(ShipmentResultSlipType.WarehouseTransfer, shipment.SlipType);
+            var arrival = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal(new[] { "NOTE-A4:5", "ERASER-01:3" }, arrival.Details.Select(d => d.Article.ArticleCode.CodeValue + ":" + d.Quantity.Value.ToString("0")));
+            Assert.All(arrival.Details, d => Assert.Equal("WH02", d.Warehouse.Code.CodeValue));
         }
     }
 }

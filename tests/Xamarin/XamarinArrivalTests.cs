@@ -66,8 +66,7 @@ namespace ZaikoSuite.Tests.Xamarin
             var settings = new UIHelper().SystemSettings;
             settings.QuantityCountUpArrivalResult = true;
             settings.HT_UseLot1 = settings.HT_UseLot2 = false;
-            decimal pen = ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == "PEN-001" && s.Location.Warehouse.Code.CodeValue == "WH01"
-                && s.Location.Code.CodeValue == "A-01-01" && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value);
+            decimal pen = XamarinSession.Stock("PEN-001", "A-01-01");
             int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
             XamarinSession.Open<SubMenuActivity>("入荷");
             XamarinSession.Open<ArrivalHeaderActivity>("入荷実績");
@@ -106,8 +105,7 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal("S002", slip.Supplier.SupplierCode.CodeValue);
             Assert.Equal(new[] { "PEN-001/A-01-01/00/7", "NOTE-A4/A-01-01/00/1", "ERASER-01/A-01-02/00/1" },
                 slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.LocationCode.CodeValue + "/" + d.StockStatus.Code.CodeValue + "/" + d.Quantity.Value.ToString("0")));
-            Assert.Equal(pen + 7, ZaikoSuiteServer.Data.Stocks.Where(s => s.Article.ArticleCode.CodeValue == "PEN-001" && s.Location.Warehouse.Code.CodeValue == "WH01"
-                && s.Location.Code.CodeValue == "A-01-01" && s.Lot == "" && s.Status.Code.CodeValue == "00").Sum(s => s.ExistingQuantity.Value));
+            Assert.Equal(pen + 7, XamarinSession.Stock("PEN-001", "A-01-01"));
         }
 
         [Fact]

@@ -306,13 +306,15 @@ namespace MelleLix.ZaikoSuite.Server
             var result = data.ShipmentResults.FirstOrDefault(s => SameCode(s.IndicationSlipNo, indication.SlipNo));
             if (result == null)
             {
+                // 他の倉庫へ出す指示(倉庫間移動)の検品は倉庫間出荷の実績になる
+                var target = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse;
                 result = new ShipmentResultSlip
                 {
                     SlipNo = data.NewSlipNo(),
-                    SlipType = ShipmentResultSlipType.ShippingInstruction,
+                    SlipType = string.IsNullOrEmpty(target?.Code?.CodeValue) ? ShipmentResultSlipType.ShippingInstruction : ShipmentResultSlipType.WarehouseTransfer,
                     SlipDate = DateTime.Today,
                     Warehouse = login.Warehouse,
-                    TargetWarehouse = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse,
+                    TargetWarehouse = target,
                     Receiver = (indication as ShipmentIndicationSlip)?.Receiver ?? (indication as ShipmentReservationSlip)?.Receiver,
                     Customer = indication.Customer,
                     OriginalNo = indication.OriginalNo,
