@@ -64,6 +64,36 @@ namespace ZaikoSuite.Tests.Xamarin
         }
 
         [Fact]
+        public void ArrivalReturnRulesTakeTheStockStatusFromStockOrTheChoiceAndMayContinuePastMinusStock()
+        {
+            decimal note = XamarinSession.Stock("NOTE-A4", "B-01-01", "01");
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("入荷");
+            XamarinSession.Open<ArrivalReturnActivity>("入荷返品");
+
+            // 在庫のある品目・ロケーションは、その在庫の状態(不良品)で数量の入力に進む
+            ArticleAt("4901234567900", "B-01-01");
+            Assert.Contains("不良品", AndroidHost.ScreenText());
+            XamarinSession.Enter(Resource.Id.quantity_edit, "2");
+
+            // 在庫の無いロケーションでは在庫状態を一覧から選び、在庫マイナスを告げられても続行できる
+            ArticleAt("4901234567917", "A-01-01");
+            XamarinSession.Tap(Resource.Id.stock_status_spinner);
+            Assert.True(AndroidHost.ChooseDialogItem(1), AndroidHost.ScreenText());
+            XamarinSession.Pause();
+            XamarinSession.Enter(Resource.Id.quantity_edit, "1");
+            Assert.Contains("在庫マイナス", AndroidHost.ScreenText());
+            XamarinSession.Press("続行");
+            Assert.Contains("002", AndroidHost.ScreenText());
+
+            int slips = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == slips + 1, 10000), AndroidHost.ScreenText());
+            Assert.Equal("NOTE-A4@B-01-01/01:2, ERASER-01@A-01-01/01:1", Lines(ZaikoSuiteServer.Data.ArrivalResults.Last()));
+            Assert.Equal(new[] { note - 2, -1m }, new[] { XamarinSession.Stock("NOTE-A4", "B-01-01", "01"), XamarinSession.Stock("ERASER-01", "A-01-01", "01") });
+        }
+
+        [Fact]
         public void WarehouseArrivalReceivesTheInterWarehouseShipmentSlip()
         {
             var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.SlipNo.CodeValue == "0000000501");

@@ -109,6 +109,42 @@ namespace ZaikoSuite.Tests.Xamarin
         }
 
         [Fact]
+        public void ArrivalCountUpRulesRefuseZeroAddOrOverwriteTheLineAndDetailOnlyInputStaysForTheNextSlip()
+        {
+            // 仕入先を入力しない設定では、メニューから明細だけを入力する数量カウントアップ画面が開く
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            var settings = new UIHelper().SystemSettings;
+            settings.HT_ArrivalResult_UseSupplier = false;
+            settings.QuantityCountUpArrivalResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            XamarinSession.Open<SubMenuActivity>("入荷");
+            XamarinSession.Open<ArrivalResultActivity2>("入荷実績");
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "4901234567894");
+
+            // 数量入力: 0 は断られ、打った数は行の数に足され、上書では行の数そのものになる
+            XamarinSession.Key(Android.Views.Keycode.F3);
+            XamarinSession.Enter(Resource.Id.QuantityEdit, "0");
+            XamarinSession.Answer("数量に0は指定できません");
+            XamarinSession.Enter(Resource.Id.QuantityEdit, "4");
+            Assert.Contains("合計　5点", AndroidHost.ScreenText());
+            XamarinSession.Key(Android.Views.Keycode.F3);
+            XamarinSession.Key(Android.Views.Keycode.F3);
+            XamarinSession.Enter(Resource.Id.TotalQuantityEdit, "10");
+            Assert.Contains("合計　10点", AndroidHost.ScreenText());
+
+            // 明細だけの入力では、登録の後も画面に留まり次の伝票をロケーションから始める
+            XamarinSession.Press("登録");
+            Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1, 10000), AndroidHost.ScreenText());
+            Assert.IsType<ArrivalResultActivity2>(AndroidHost.CurrentActivity);
+            Assert.Equal(Resource.Id.LocationEdit, XamarinSession.Focused.Id);
+            var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
+            Assert.Equal("", slip.Supplier.SupplierCode.CodeValue);
+            Assert.Equal("PEN-001/A-01-01/10", Assert.Single(slip.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0"))));
+        }
+
+        [Fact]
         public void ArrivalInspectionInspectsLinesAndRegistersShortage()
         {
             XamarinSession.Begin(ApplicationEditionType.Enterprise);
