@@ -306,6 +306,7 @@ namespace MelleLix.ZaikoSuite.Server
             var result = data.ShipmentResults.FirstOrDefault(s => SameCode(s.IndicationSlipNo, indication.SlipNo));
             if (result == null)
             {
+                var target = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse;
                 result = new ShipmentResultSlip
                 {
                     SlipNo = data.NewSlipNo(),
@@ -315,7 +316,7 @@ namespace MelleLix.ZaikoSuite.Server
                         ? ShipmentResultSlipType.WarehouseTransfer : ShipmentResultSlipType.ShippingInstruction,
                     SlipDate = DateTime.Today,
                     Warehouse = login.Warehouse,
-                    TargetWarehouse = (indication as ShipmentIndicationSlip)?.TargetWarehouse ?? (indication as ReservationSlip)?.TargetWarehouse,
+                    TargetWarehouse = target,
                     Receiver = (indication as ShipmentIndicationSlip)?.Receiver ?? (indication as ShipmentReservationSlip)?.Receiver,
                     Customer = indication.Customer,
                     OriginalNo = indication.OriginalNo,
