@@ -55,5 +55,23 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.ScreenText().Contains("棚卸対象外"), 5000), AndroidHost.ScreenText());
             Assert.True(Line("ERASER-01", "B-01-01").InventoryHTQuantityisNull);
         }
+
+        [Fact]
+        public void InventoryRefusesAnUnknownLocationAndClosesWithoutACountInProgress()
+        {
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<InventoryActivity>("棚卸");
+            Enter(Resource.Id.LocationEdit, "Z-99-99");
+            Answer("このロケーションは登録されていません。");
+            Assert.Equal(Resource.Id.LocationEdit, Focused.Id);
+            Key(Keycode.F1);
+            Assert.True(AndroidHost.RunUntil(() => !(AndroidHost.CurrentActivity is InventoryActivity), 5000), AndroidHost.ScreenText());
+
+            // 作業中の棚卸が無ければ、開いた棚卸の画面はそう知らせて閉じる
+            ZaikoSuiteServer.Data.Inventories.Clear();
+            XamarinSession.Open<InventoryActivity>("棚卸");
+            Answer("作業中の棚卸がありません。");
+            Assert.True(AndroidHost.RunUntil(() => !(AndroidHost.CurrentActivity is InventoryActivity), 5000), AndroidHost.ScreenText());
+        }
     }
 }

@@ -134,6 +134,35 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(27m, ZaikoSuiteServer.Data.Transfers.Last().Details.Single().Quantity.Value);
         }
 
+        [Fact]
+        public void LocationMoveRefusesTheSameLocationAndHoldsALineThatWouldMakeStockMinus()
+        {
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("振替");
+            XamarinSession.Open<LocationMoveActivity>("移動");
+            Enter(Resource.Id.ArticleEdit, "4901234567894");
+            Key(Keycode.F4);
+            Key(Keycode.F4);
+
+            // 移動先が移動元と同じなら断られ、移動元の入力へ戻る
+            Enter(Resource.Id.LocationEdit, "A-01-01");
+            Enter(Resource.Id.DestLocationEdit, "A-01-01");
+            Answer("移動元と移動先のロケーションが同じです。");
+            Assert.Equal(Resource.Id.LocationEdit, Focused.Id);
+
+            // 移動元の在庫より多い数量は「在庫マイナス！」で止まり、戻ると数量を打ち直す(明細は増えない)
+            Enter(Resource.Id.LocationEdit, "A-01-01");
+            Enter(Resource.Id.DestLocationEdit, "A-01-02");
+            Enter(Resource.Id.QuantityEdit, (Quantity("PEN-001", "A-01-01") + 1).ToString("0"));
+            Assert.Contains("在庫マイナス！", AndroidHost.ScreenText());
+            Assert.Contains("続行", AndroidHost.ScreenText());
+            Key(Keycode.F1);
+            Assert.Equal(Resource.Id.QuantityEdit, Focused.Id);
+            Assert.Equal("", AndroidHost.Find<EditText>(Resource.Id.QuantityEdit).Text);
+            Assert.DoesNotContain("在庫マイナス！", AndroidHost.ScreenText());
+            Assert.NotEqual("001", AndroidHost.Find<Android.Widget.TextView>(Resource.Id.CounterLabel).Text);
+        }
+
         /// <summary>在庫参照（詳細）で品目の行を選んで決定し、移動＆在庫状態変更画面を開く。</summary>
         private static void ChooseStock(string articleCode)
         {
