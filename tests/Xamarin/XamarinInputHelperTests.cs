@@ -36,13 +36,13 @@ namespace ZaikoSuite.Tests.Xamarin
             // 入力方法を品名に切り替え(キーコード → 品目コード → 品名)、名前の一語で引くと二品目の選択画面が開く
             XamarinSession.Tap(Resource.Id.SwitchImageView);
             XamarinSession.Tap(Resource.Id.SwitchImageView);
-            XamarinSession.Enter(Resource.Id.ArticleEdit, "ボールペン");
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "消しゴム");
             Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ArticleSelectActivity, 5000), AndroidHost.ScreenText());
             AndroidHost.RunFor(700);
             Assert.Contains("2件", AndroidHost.ScreenText());
-            Assert.Contains("ボールペン 黒", AndroidHost.ScreenText());
-            XamarinSession.Press("ボールペン 赤");
-            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReturnActivity && AndroidHost.ScreenText().Contains("PEN-002"), 5000), AndroidHost.ScreenText());
+            Assert.Contains("ERASER-01", AndroidHost.ScreenText());
+            XamarinSession.Press("消しゴム 白");
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ShipmentReturnActivity && AndroidHost.ScreenText().Contains("ERASER-02"), 5000), AndroidHost.ScreenText());
 
             // ロット1は日付入力で 2027年6月30日 を選ぶ
             XamarinSession.Press("日付入力");
@@ -59,7 +59,7 @@ namespace ZaikoSuite.Tests.Xamarin
             XamarinSession.Press("登録");
             Assert.True(AndroidHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == slips + 1, 10000), AndroidHost.ScreenText());
             var returned = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Last().Details);
-            Assert.Equal("PEN-002@A-01-01 2027/06/30:5", returned.Article.ArticleCode.CodeValue + "@" + returned.Location.Code.CodeValue + " " + returned.Lot + ":" + returned.Quantity.Value.ToString("0"));
+            Assert.Equal("ERASER-02@A-01-01 2027/06/30:5", returned.Article.ArticleCode.CodeValue + "@" + returned.Location.Code.CodeValue + " " + returned.Lot + ":" + returned.Quantity.Value.ToString("0"));
         }
 
         [Fact]
