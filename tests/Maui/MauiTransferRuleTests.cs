@@ -60,6 +60,39 @@ namespace ZaikoSuite.Tests.Maui
         }
 
         /// <summary>
+        /// 在庫状態変更の在庫マイナスの確認: 在庫を超える数量（B-01-01 の消しゴム 999）は在庫マイナスの確認に止まり、［戻る］で数量の入れ直しになる。
+        /// それまで何も登録されず、入れ直した数量の1行が 不良品 への変更として登録される。
+        /// </summary>
+        [Fact]
+        public void StockStatusChange_StockMinusBackReentersQuantity()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01");
+            int slips = ZaikoSuiteServer.Data.Transfers.Count, staged = StagedLines();
+            var page = (StockStatusChangePage)MauiSession.Open(menu, "振替", "在庫状態変更");
+
+            MauiSession.Type(page, "ArticleEntry", "4901234567917");
+            MauiSession.Type(page, "Lot1Entry", "");
+            MauiSession.Type(page, "Lot2Entry", "");
+            MauiSession.Type(page, "LocationEntry", "B-01-01");
+            MauiSession.Press(page, "DestStockStatusChangeImageButton");
+            MauiSession.Answer("不良品");
+            Assert.True(MauiHost.RunUntil(() => MauiHost.Control<Entry>(page, "QuantityEntry").IsVisible), ScreenText.Dump(page));
+            MauiSession.Type(page, "QuantityEntry", "999");
+            Assert.True(MauiHost.RunUntil(() => MauiHost.Control<Label>(page, "StockMinusLabel").IsVisible), ScreenText.Dump(page));
+            MauiSession.Press(page, "BackButton");     // 確認から数量へ戻る
+            Assert.True(MauiHost.RunUntil(() => MauiSession.IsShown(page, "QuantityEntry") && !MauiHost.Control<Label>(page, "StockMinusLabel").IsVisible), ScreenText.Dump(page));
+            Assert.Equal((slips, staged), (ZaikoSuiteServer.Data.Transfers.Count, StagedLines()));
+
+            MauiSession.Type(page, "QuantityEntry", "3");
+            Assert.True(MauiHost.RunUntil(() => StagedLines() == staged + 1), ScreenText.Dump(page));
+            MauiHost.RunFor(2000);
+            MauiSession.Press(page, "SkipButton");     // 品目入力で［登録］
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.Transfers.Count == slips + 1), ScreenText.Dump(MauiHost.CurrentPage));
+            var line = Assert.Single(ZaikoSuiteServer.Data.Transfers.Last().Details.Cast<TransferSlipDetail>());
+            Assert.Equal(("4901234567917", "B-01-01", "01", 3m), (line.Article.Barcode.CodeValue, line.Location.LocationCode.CodeValue, line.ChangedStockStatus.StockStatusCode.CodeValue, (decimal)line.Quantity));
+        }
+
+        /// <summary>
         /// 棚卸の入力の決まり: 作業中の棚卸のない倉庫（第二倉庫）では棚卸の画面が知らせて閉じ、メニューへ戻る。
         /// 作業中の棚卸のある倉庫では、品目を空で確定すると断られて数えた数は何も入らず、入れ直した品目の実棚数が入る。
         /// </summary>
