@@ -63,6 +63,38 @@ namespace ZaikoSuite.Tests.Maui
         }
 
         /// <summary>
+        /// 在庫参照（詳細）の行のロット: ロットを使うとき、ロットを持つ在庫（A-01-02 のボールペン）の行にそのロットが出る。
+        /// ロットを使わない設定では、その行にロットは出ない。
+        /// </summary>
+        [Fact]
+        public void StockDetail_RowShowsLotOnlyWhenLotsUsed()
+        {
+            // 品目で検索し、A-01-02 の行のロット１・ロット２の欄
+            Label[] LotsOfRow()
+            {
+                var search = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01"), "在庫参照", "詳細");
+                MauiSession.Type(search, "ArticleEntry", "4901234567894");
+                while (MauiHost.CurrentPage == search) MauiSession.Press(search, "SkipButton");
+                var list = MauiSession.WaitFor<StockDetailPage>();
+                var row = MauiHost.Items(MauiHost.Control<CollectionView>(list, "DetailCollectionView")).Single(v => ((StockDetailItem)v.BindingContext).Location == "A-01-02");
+                return new[] { MauiHost.Control<Label>(row, "Lot1LabelTemplete"), MauiHost.Control<Label>(row, "Lot2LabelTemplete") };
+            }
+            var lot1 = LotsOfRow()[0];
+            Assert.Equal((true, "L2501"), (lot1.IsVisible, lot1.Text));
+
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                Assert.All(LotsOfRow(), l => Assert.False(l.IsVisible));
+            }
+            finally
+            {
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
+
+        /// <summary>
         /// 移動の「在庫」: ロット入力から在庫参照（詳細）を開いて在庫の行を選ぶと、その行のロット・在庫状態・移動元ロケーションが移動の画面に入り、移動先の入力へ進む。
         /// </summary>
         [Fact]

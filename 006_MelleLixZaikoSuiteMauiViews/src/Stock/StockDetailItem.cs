@@ -17,9 +17,9 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Stock
         public string ArticleName { set; get; }
         public int ArticleNameMaxLines { set; get; }
         public string Lot1 { set; get; }
-        public bool Lot1Visible { set; get; }
+        public bool Lot1Visible { set; get; } = true;
         public string Lot2 { set; get; }
-        public bool Lot2Visible { set; get; }
+        public bool Lot2Visible { set; get; } = true;
         public string Location { set; get; }
         public Color LocationBackGround { set; get; }
         public string StockStatus { set; get; }
