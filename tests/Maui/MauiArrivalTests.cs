@@ -182,9 +182,10 @@ namespace ZaikoSuite.Tests.Maui
 
         /// <summary>
         /// 倉庫間入荷: 第二倉庫からの倉庫間出荷の伝票番号を入れて内容を確かめ、登録すると、その明細がこの倉庫の入荷になる。
+        /// 入荷済みになった伝票番号をもう一度入れると断られ、在庫は動かない。
         /// </summary>
         [Fact]
-        public void ArrivalWarehouse_ReceivesInterWarehouseShipment()
+        public void ArrivalWarehouse_ReceivesInterWarehouseShipmentOnce()
         {
             var page = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "倉庫間入荷");
             MauiSession.Type(page, "TargetSlipNoEntry", "0000000501");
@@ -198,6 +199,11 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(shipment.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)), arrival.Details.Select(d => (d.Article.Barcode.CodeValue, d.Quantity.Value)));
             Assert.All(arrival.Details, d => Assert.Equal("WH01", d.Location.Warehouse.Code.CodeValue));
             Assert.True(MauiSession.IsShown(page, "TargetSlipNoEntry"));
+
+            decimal stocked = ZaikoSuiteServer.Data.Stocks.Sum(s => s.ExistingQuantity.Value);
+            MauiSession.Type(page, "TargetSlipNoEntry", "0000000501");
+            Assert.Equal("該当する出荷伝票がありません。", MauiSession.Answer("OK"));
+            Assert.Equal((before + 1, stocked), (ZaikoSuiteServer.Data.ArrivalResults.Count, ZaikoSuiteServer.Data.Stocks.Sum(s => s.ExistingQuantity.Value)));
         }
     }
 }

@@ -94,11 +94,12 @@ namespace ZaikoSuite.Tests.Xamarin
         }
 
         [Fact]
-        public void WarehouseArrivalReceivesTheInterWarehouseShipmentSlip()
+        public void WarehouseArrivalReceivesTheInterWarehouseShipmentSlipOnce()
         {
             var shipment = ZaikoSuiteServer.Data.ShipmentResults.Single(s => s.SlipNo.CodeValue == "0000000501");
             int slips = ZaikoSuiteServer.Data.ArrivalResults.Count;
-            var before = shipment.Details.Select(d => XamarinSession.Stock(d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)).ToArray();
+            decimal[] Stocks() => shipment.Details.Select(d => XamarinSession.Stock(d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)).ToArray();
+            var before = Stocks();
 
             XamarinSession.Begin(ApplicationEditionType.INV);
             XamarinSession.Open<SubMenuActivity>("入荷");
@@ -116,8 +117,14 @@ namespace ZaikoSuite.Tests.Xamarin
             var slip = ZaikoSuiteServer.Data.ArrivalResults.Last();
             Assert.All(slip.Details, d => Assert.Equal("WH01", d.Location.Warehouse.Code.CodeValue));
             Assert.Equal(Lines(shipment), Lines(slip));
-            Assert.Equal(before.Zip(shipment.Details, (q, d) => q + d.Quantity.Value),
-                shipment.Details.Select(d => XamarinSession.Stock(d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue)));
+            var received = Stocks();
+            Assert.Equal(before.Zip(shipment.Details, (q, d) => q + d.Quantity.Value), received);
+
+            // 入荷済みの伝票No をもう一度入れると断られ、在庫は動かない
+            XamarinSession.Enter(Resource.Id.arrival_slipno_editText, "0000000501");
+            XamarinSession.Answer("この伝票は存在しません。");
+            Assert.Equal(slips + 1, ZaikoSuiteServer.Data.ArrivalResults.Count);
+            Assert.Equal(received, Stocks());
         }
         [Fact]
         public void InspectingAShipmentToTheConcurrentWarehouseCompletesWithItsArrival()

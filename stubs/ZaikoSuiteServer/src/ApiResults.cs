@@ -53,7 +53,16 @@ namespace MelleLix.ZaikoSuite.Server
                 var login = r.Login;
                 Authorize(login);
                 var shipment = FindSlip(data.ShipmentResults, r.Arg<SlipNo>("slipNo"));
-                return shipment == null ? null : ArrivalFromShipment(shipment, login);
+                if (shipment == null)
+                    return null;
+                // 入荷済み(その出荷伝票から登録した入荷実績の明細)の数量を引き、残りのある明細だけを返す
+                var arrival = ArrivalFromShipment(shipment, login);
+                var received = data.ArrivalResults.SelectMany(a => a.Details).OfType<ResultSlipDetail>()
+                    .Where(d => SameCode(d.RelatedSlipNo, shipment.SlipNo)).ToList();
+                foreach (var detail in arrival.Details)
+                    detail.Quantity = detail.Quantity.Value - received.Where(d => d.RelatedDetailNo == detail.DetailNo).Sum(d => d.Quantity.Value);
+                arrival.Details.RemoveAll(d => d.Quantity.Value <= 0);
+                return arrival;
             });
             RegisterMobile<ArrivalResultSlip, ResultSlipDetail>("Arrival", true);
 
