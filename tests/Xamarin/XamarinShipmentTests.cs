@@ -155,6 +155,55 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(pen - 3, XamarinSession.Stock("PEN-001", "A-01-01"));
         }
 
+        /// <summary>誤出荷のお知らせが出て message を示すのを確かめ、戻るで検品画面に帰る</summary>
+        private static void AssertMisShipment<TActivity>(string message) where TActivity : Android.App.Activity
+        {
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MessageNoticeActivity), AndroidHost.ScreenText());
+            Assert.Contains("誤 出 荷", AndroidHost.ScreenText());
+            Assert.Contains(message, AndroidHost.ScreenText());
+            XamarinSession.Tap(Resource.Id.BackImageView);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is TActivity), AndroidHost.ScreenText());
+        }
+
+        [Fact]
+        public void CountUpIndicationInspectionShowsMisShipmentForWrongArticleOrLocation()
+        {
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            var settings = new UIHelper().SystemSettings;
+            settings.ShipmentReservationEnabled = false;
+            settings.QuantityCountUpShipmentInspection = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+
+            // 指示(NOTE-A4 @A-01-02、ERASER-01 @B-01-01)にない品目(PEN-001)も、指示にないロケーションのノートも誤出荷として断られる
+            OpenInspection<ShipmentInspectionActivity2>("0000000203");
+            foreach (var (location, barcode) in new[] { ("A-01-02", "4901234567894"), ("A-01-01", "4901234567900") })
+            {
+                XamarinSession.Enter(Resource.Id.LocationEdit, location);
+                XamarinSession.Enter(Resource.Id.articleEdit, barcode);
+                AssertMisShipment<ShipmentInspectionActivity2>("指示にない明細です。");
+                XamarinSession.Press("戻る");
+            }
+            Assert.DoesNotContain(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == "0000000203");
+        }
+
+        [Fact]
+        public void CountUpReservationPickingShowsMisShipmentForWrongLocationOrArticle()
+        {
+            XamarinSession.Begin(ApplicationEditionType.Enterprise);
+            var settings = new UIHelper().SystemSettings;
+            settings.QuantityCountUpShipmentInspection = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+
+            // 1 行目(PEN-001 @A-01-01)に別のロケーションも、別の品目(NOTE-A4)も誤出荷として断られる
+            OpenInspection<ShipmentReservationInspectionActivity2>("0000000301");
+            XamarinSession.Enter(Resource.Id.inputEdit, "B-01-01");
+            AssertMisShipment<ShipmentReservationInspectionActivity2>("誤ロケーションです。");
+            XamarinSession.Enter(Resource.Id.inputEdit, "A-01-01");
+            XamarinSession.Enter(Resource.Id.inputEdit, "4901234567900");
+            AssertMisShipment<ShipmentReservationInspectionActivity2>("誤品です。");
+            Assert.DoesNotContain(ZaikoSuiteServer.Data.ShipmentResults, r => r.IndicationSlipNo.CodeValue == "0000000301");
+        }
+
         [Fact]
         public void ShipmentResultWithCustomerThenCountUpScreenWithSlipList()
         {

@@ -2177,6 +2177,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         /// <param name="closePage">画面を閉じるか</param>
         protected override void ExceptionHandling(Exception ex, bool closePage = false)
         {
+            ex = ex.ToXamarin();
             string title = "エラー";
             string errMessage = "";
             if(!GetErrorMessage(ex, ref title, ref errMessage))

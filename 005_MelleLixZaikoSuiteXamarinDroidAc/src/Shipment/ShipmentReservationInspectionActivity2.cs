@@ -1457,6 +1457,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         // 固有エラーハンドリング
         protected override void ExceptionHandling(Exception ex, bool closePage = false)
         {
+            ex = ex.ToXamarin();
             // エラーダイアログ表示
             string title = "エラー";
             string errMessage = "";
@@ -1490,6 +1491,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             if (ex.Message == ErrInfo.ErrCode.ERRCODE_alert_E_OVERCOME.ToString() || 
                 ex.Message == ErrInfo.ErrCode.ERRCODE_targetCommodity_residual_E_NOTFOUND.ToString() ||
                 ex.Message == ErrInfo.ErrCode.ERRCODE_alert_E_LOTCLASSOVER.ToString() ||
+                ex.Message == ErrInfo.ErrCode.ErrMismatchItem.ToString() || ex.Message == ErrInfo.ErrCode.ErrMismatchLocation.ToString() ||
                           ex.Message == ErrInfo.ErrCode.ERRCODE_schedule_count_E_OVER.ToString())
             {
                 IndicationVisible(false);

@@ -7,6 +7,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Common
     /// エラーコードと表示メッセージの対応
     /// 画面はエラーコード名を例外メッセージとして投げ、ExceptionHandling で Code() によりコードへ戻して
     /// Message() の文言を表示する。
+    /// MAUI 版 CommonFunc の照合が投げる MAUI 版のコード名は、ErrCodeMapping で同じ意味のコード名にしてから読む。
     /// </summary>
     public class ErrInfo
     {
