@@ -269,9 +269,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
                             // be left under "Q_List". A single match is taken as the customer and
                             // the screen moves straight to confirmation; any other count stays on
                             // the input screen.
-                            if (Application.Instance.DataStore["Q_List"] != null)
+                            if (Framework.Application.Instance.DataStore["Q_List"] != null)
                             {
-                                var list = Application.Instance.DataStore["Q_List"] as List<Customer>;
+                                var list = Framework.Application.Instance.DataStore["Q_List"] as List<Customer>;
 
                                 if (list.Count == 1)
                                 {
@@ -438,8 +438,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
                     // 入力切り替え
                     case EL_INPUT_CHANGE:
                         // Switching toggles between exactly two modes. Any other mode value
-                        // switches to InputCode.
-                        this.customerInputMode = (customerInputMode == PartnerInputMode.InputCode) ? PartnerInputMode.InputPartnerCode : PartnerInputMode.InputCode;
+                        // switches to Code.
+                        this.customerInputMode = (customerInputMode == PartnerInputMode.Code) ? PartnerInputMode.Name : PartnerInputMode.Code;
                         DisplayPartnerInputMode(this.customerInputMode, this.PartnerInputModeTextView, this.InitialPartnerEditText);
                         break;
                     // 削除
@@ -623,7 +623,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             {
                 // 得意先入力
                 case ActivityStatus.CustomerInput:
-                    if (this.customerInputMode == PartnerInputMode.InputCode)
+                    if (this.customerInputMode == PartnerInputMode.Code)
                     {
                         TargetNum = 11;
                     }

@@ -291,9 +291,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {
                             if (!TransitionSupplierInput(supplierInputMode)) {
 
                                 //単一取引先なら取引先確認
-                                if (Application.Instance.DataStore["Q_List"] != null) {
+                                if (Framework.Application.Instance.DataStore["Q_List"] != null) {
                                     //単一取引先なら取引先確認
-                                    List<Supplier> supplierlist = Application.Instance.DataStore["Q_List"] as List<Supplier>;
+                                    List<Supplier> supplierlist = Framework.Application.Instance.DataStore["Q_List"] as List<Supplier>;
                                     // Only a single match moves straight to the confirm state.
                                     // With zero or several matches, the screen stays in the input
                                     // state.
@@ -335,7 +335,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {
             // The NG beep is used to draw attention to the dialog, not to report an error.
             DeviceService.Instance.BeepNG();    //エラーBEEP
 
-            AndroidX.AppCompat.App.AlertDialog.Builder builder = new AndroidX.AppCompat.App.AlertDialog.Builder(this, LayoutIdDefinition.MessageBoxTheme);
+            AndroidX.AppCompat.App.AlertDialog.Builder builder = new AndroidX.AppCompat.App.AlertDialog.Builder(this, Resource.Style.MessageBoxTheme);
             builder.SetTitle("確認");
             builder.SetMessage("設定済" + ItemName.Instance[Item.Partner] + "をクリアしますか？");
             builder.SetPositiveButton("はい", (EventHandler<DialogClickEventArgs>)((s, a) => {
@@ -639,15 +639,16 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {
             int wkscan = 0;
             switch (activityStatus) {
                 case ActivityStatus.SupplierInput:   //取引先入力
-                    wkscan = ScanType.SupplierInput;
+                    wkscan = (int)ScannerTargetItem.Suppier;
                     // Name mode scans into the name search. Any other mode falls back to code
-                    // input.
+                    // input. The scanner keeps one reading frame for the supplier, so both modes
+                    // use it.
                     switch (supplierInputMode) {
                         case PartnerInputMode.Code:   //取引先入力
-                            wkscan = ScanType.SupplierInput;
+                            wkscan = (int)ScannerTargetItem.Suppier;
                             break;
                         case PartnerInputMode.Name:   //取引先名入力
-                            wkscan = ScanType.SupplierNameInput;
+                            wkscan = (int)ScannerTargetItem.Suppier;
                             break;
                     }
                     break;

@@ -11,6 +11,7 @@ using Android.Widget;
 using MelleLix.ZaikoSuite.Xamarin.Common;
 using ZSAPIAccess = MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess;
 using CommonFunc = MelleLix.ZaikoSuite.Maui.Common.CommonFunc;
+using MauiPartnerInputMode = MelleLix.ZaikoSuite.Maui.Common.PartnerInputMode;
 using UIHelper = MelleLix.ZaikoSuite.Maui.Common.UIHelper;
 using MelleLix.ZaikoSuite.DataModel.Master;
 using AndroidX.AppCompat.App;
@@ -133,6 +134,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         protected const string STATE_ConfirmButtonVisible = "STATE_ConfirmButtonVisible";
         protected const string STATE_PrintPackagedQuantity = "STATE_PrintPackagedQuantity";
         protected const string STATE_ServerAddrss = "STATE_ServerAddrss";
+        protected const string STATE_InitialSettingPartnerCode = "STATE_InitialSettingPartnerCode";
+        protected const string STATE_InitialSettingInputPartnerCode = "STATE_InitialSettingInputPartnerCode";
 
         protected const string Intent_SlipType = "Intent_SlipType";
         protected const string Intent_Keycode = "Intent_Keycode";
@@ -508,6 +511,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 errMessage = (ex.InnerException == null ? ex.Message : ex.InnerException.Message) + errMessage;
             }
 
+            // 共通の入力処理はエラーコード名を投げるので、そのコードの文言にする
+            ErrCode code = ErrInfo.Code(errMessage);
+            if (code != ErrCode.None)
+            {
+                errMessage = new ErrInfo().Message(code);
+            }
+
             ShowErrorMessage(errTitle, errMessage, () =>
             {
                 // These two server messages mean the session is no longer valid. The screen closes
@@ -768,7 +778,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             // a quantity go through the lot and quantity parsing instead.
             if (articleInputData.ArticleInputMode.ToXamarin(inputMode) == InputMode.ArticleName)
             {
-                await ArticleNameSearchAsync(articleInputData.InputData.barcode);
+                await NameSearchAsync(() => ArticleKeyCodeInputProcessSub(articleInputData.InputData.barcode, InputMode.ArticleName));
                 afterInput(true);
             }
             else if (CommonFunc.IsLabelQuantityBarcodeType(ArticleBarType))
@@ -782,7 +792,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             }
         }
 
-        private async Task ArticleNameSearchAsync(string inputData)
+        private async Task NameSearchAsync(Action search)
         {
             ProgressDialog _dlg = new ProgressDialog(this, Resource.Style.MyTheme_Dialog);
             try
@@ -799,7 +809,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 // finally block removes the dialog whether or not it succeeds.
                 await Task.Run(() =>
                 {
-                    ArticleKeyCodeInputProcessSub(inputData, InputMode.ArticleName);
+                    search();
                 });
             }
             catch (Exception ex)
@@ -1168,6 +1178,110 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             }
             else
             {
+                inputEditText.InputType = (Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress);
+            }
+        }
+
+        /// <summary>
+        /// 仕入先入力。コードはサーバーで引き、名称は一語で引く。引けた仕入先は "Q_List" に残す
+        /// (コード入力の一件は画面が確認へ進め、名称入力は TransitionSupplierInput が選択画面へ渡す)
+        /// </summary>
+        protected async Task SupplierInputAsync(string inputData, PartnerInputMode inputMode, string barType, Action<bool> afterInput)
+        {
+            await PartnerSearchAsync(inputMode, (mode) =>
+            {
+                //仕入先検索
+                List<Supplier> list = CommonFunc.GetSupplier(helper.LoginStatus, inputData, mode, helper.SystemSettings);
+                if (list.Count == 0)
+                {
+                    throw new Exception(ErrCode.E014.ToString());
+                }
+                MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_List"] = list;
+            });
+            afterInput(true);
+        }
+
+        /// <summary>
+        /// 出荷先入力。SupplierInputAsync と同じく、引けた出荷先は "Q_List" に残す
+        /// </summary>
+        protected async Task CustomerInputAsync(string inputData, PartnerInputMode inputMode, string barType, Action<bool> afterInput)
+        {
+            await PartnerSearchAsync(inputMode, (mode) =>
+            {
+                //出荷先検索
+                List<Customer> list = CommonFunc.GetCustomer(helper.LoginStatus, inputData, mode, helper.SystemSettings);
+                if (list.Count == 0)
+                {
+                    throw new Exception(ErrCode.ERR_CODE00009.ToString());
+                }
+                MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_List"] = list;
+            });
+            afterInput(true);
+        }
+
+        /// <summary>
+        /// 名称検索は検索中の表示を出して引き、コード検索はその場で引く
+        /// </summary>
+        private async Task PartnerSearchAsync(PartnerInputMode inputMode, Action<MauiPartnerInputMode> search)
+        {
+            if (inputMode == PartnerInputMode.Name)
+            {
+                await NameSearchAsync(() => search(MauiPartnerInputMode.Name));
+            }
+            else
+            {
+                search(MauiPartnerInputMode.Code);
+            }
+        }
+
+        protected Supplier SetSupplierSelectFix(string code)
+        {
+            return ZSAPIAccess.Supplier_Select(helper.LoginStatus, new SupplierCode(code));
+        }
+
+        protected Customer SetCustomerSelectFix(string code)
+        {
+            return ZSAPIAccess.Customer_Select(helper.LoginStatus, new CustomerCode(code));
+        }
+
+        /// <summary>名称で検索した場合は "Q_List" の仕入先を選択画面に並べる</summary>
+        /// <returns>true:選択画面へ遷移(選んだコードは OnActivityResult の SupplierSelect で返る)</returns>
+        protected bool TransitionSupplierInput(PartnerInputMode inputMode)
+        {
+            return TransitionPartnerInput(inputMode, InputHelp.PartnerSelectActivity.Mode.Supplier, RequestCode.SupplierSelect);
+        }
+
+        /// <summary>名称で検索した場合は "Q_List" の出荷先を選択画面に並べる</summary>
+        /// <returns>true:選択画面へ遷移(選んだコードは OnActivityResult の CustomerSelect で返る)</returns>
+        protected bool TransitionCustomerInput(PartnerInputMode inputMode)
+        {
+            return TransitionPartnerInput(inputMode, InputHelp.PartnerSelectActivity.Mode.Customer, RequestCode.CustomerSelect);
+        }
+
+        private bool TransitionPartnerInput(PartnerInputMode inputMode, InputHelp.PartnerSelectActivity.Mode selectMode, RequestCode requestCode)
+        {
+            // 名称検索は一件でも選択画面で確かめる(一件もなければ検索が例外にしている)
+            if (inputMode != PartnerInputMode.Name)
+            {
+                return false;
+            }
+            Intent intent = new Intent(this, typeof(InputHelp.PartnerSelectActivity));
+            intent.PutExtra(Intent_Mode, (int)selectMode);
+            StartActivityForResult(intent, (int)requestCode);
+            OverridePendingTransition(0, 0);
+            return true;
+        }
+
+        protected void DisplayPartnerInputMode(PartnerInputMode inputMode, TextView inputModeTextView, EditText inputEditText)
+        {
+            if (inputMode == PartnerInputMode.Name)
+            {
+                inputModeTextView.Text = "(名称検索)";
+                inputEditText.InputType = Android.Text.InputTypes.ClassText;
+            }
+            else
+            {
+                inputModeTextView.Text = "(コード検索)";
                 inputEditText.InputType = (Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress);
             }
         }

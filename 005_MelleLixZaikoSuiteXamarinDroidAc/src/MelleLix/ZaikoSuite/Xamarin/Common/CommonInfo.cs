@@ -87,8 +87,6 @@ namespace MelleLix.ZaikoSuite.Xamarin.Common
             Code,
             Name,
             Query,
-            InputCode,
-            InputPartnerCode,
             UnRegisteredCustomer,
         }
 
