@@ -51,9 +51,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
 		private String locationCodeDefault = "";
 		private String urlBefore = "";
-		private bool onlyDetailInput = false;
+		protected bool onlyDetailInput = false;
 
-		private ShipmentResultSlip shipmentResultSlip = new ShipmentResultSlip();
+		protected ResultSlip shipmentResultSlip;
 
 		private int count = 0;
 		private bool isArticleInputWorking = false;
@@ -103,6 +103,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		private MultilineTextView AttentionMessageCommonTextView;
 		private MultilineTextView AttentionMessageShipmentTextView;
 		#endregion
+
+		public ShipmentResultActivity2()
+		{
+			shipmentResultSlip = NewSlip();
+		}
 
 		#region OverrideMethod
 		protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
@@ -156,9 +161,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 								AttentionMessageCommonTextView.Text = resultDetail.Article.AttentionMessageCommon.Replace("[CRLF]", Environment.NewLine);
 								AttentionMessageCommonTextView.Visibility = ViewStates.Visible;
 							}
-							if(helper.SystemSettings.HT_AttentionMessageShipmentEnabled && resultDetail.Article.AttentionMessageShipment != "")
+							if(AttentionMessage(resultDetail.Article) != "")
 							{
-								AttentionMessageShipmentTextView.Text = resultDetail.Article.AttentionMessageShipment.Replace("[CRLF]", Environment.NewLine);
+								AttentionMessageShipmentTextView.Text = AttentionMessage(resultDetail.Article).Replace("[CRLF]", Environment.NewLine);
 								AttentionMessageShipmentTextView.Visibility = ViewStates.Visible;
 							}
 
@@ -283,9 +288,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 								AttentionMessageCommonTextView.Text = resultDetail.Article.AttentionMessageCommon.Replace("[CRLF]", Environment.NewLine);
 								AttentionMessageCommonTextView.Visibility = ViewStates.Visible;
 							}
-							if(helper.SystemSettings.HT_AttentionMessageShipmentEnabled && resultDetail.Article.AttentionMessageShipment != "")
+							if(AttentionMessage(resultDetail.Article) != "")
 							{
-								AttentionMessageShipmentTextView.Text = resultDetail.Article.AttentionMessageShipment.Replace("[CRLF]", Environment.NewLine);
+								AttentionMessageShipmentTextView.Text = AttentionMessage(resultDetail.Article).Replace("[CRLF]", Environment.NewLine);
 								AttentionMessageShipmentTextView.Visibility = ViewStates.Visible;
 							}
 
@@ -314,7 +319,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							urlBefore = imageUrl;
 
 							articleBefore = resultDetail.Article;
-							QuantityInputActivation();
+							ModifyInputActivation();
 						}
 						else
 						{
@@ -323,7 +328,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							// When nothing was chosen, the article panel is cleared only if the
 							// previously shown article and location pair is no longer on the slip,
 							// for example after the list screen deleted it.
-							if(!details.Any() || !details.Any(x => String.Compare(x.Article.Barcode.CodeValue, articleBefore.Barcode.CodeValue, true) == 0 && x.Location.Code.CodeValue == locationCodeDefault))
+							if(!details.Any() || articleBefore != null && !details.Any(x => String.Compare(x.Article.Barcode.CodeValue, articleBefore.Barcode.CodeValue, true) == 0 && x.Location.Code.CodeValue == locationCodeDefault))
 							{
 								ArticleDispClear();
 								QuantityClear();
@@ -746,9 +751,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							AttentionMessageCommonTextView.Text = resultDetail.Article.AttentionMessageCommon.Replace("[CRLF]", Environment.NewLine);
 							AttentionMessageCommonTextView.Visibility = ViewStates.Visible;
 						}
-						if(helper.SystemSettings.HT_AttentionMessageShipmentEnabled && resultDetail.Article.AttentionMessageShipment != "")
+						if(AttentionMessage(resultDetail.Article) != "")
 						{
-							AttentionMessageShipmentTextView.Text = resultDetail.Article.AttentionMessageShipment.Replace("[CRLF]", Environment.NewLine);
+							AttentionMessageShipmentTextView.Text = AttentionMessage(resultDetail.Article).Replace("[CRLF]", Environment.NewLine);
 							AttentionMessageShipmentTextView.Visibility = ViewStates.Visible;
 						}
 
@@ -999,7 +1004,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		{
 			try
 			{
-				resultDetail.StockStatus.Code.CodeValue = "00";
+				resultDetail.StockStatus.Code.CodeValue = InitialStockStatusCode;
 
 				SlipDetail detail = resultDetail as SlipDetail;
 
@@ -1031,14 +1036,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				// 初回
 				if(shipmentResultSlip.Details.Count == 0)
 				{
-					shipmentResultSlip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
-					shipmentResultSlip.SlipType = ShipmentResultSlipType.Pick;
-
-					String customerCode = Intent.GetStringExtra(Intent_CustomerCode);
-					if(!String.IsNullOrEmpty(customerCode))
-					{
-						shipmentResultSlip.Customer.CustomerCode.CodeValue = customerCode;
-					}
+					shipmentResultSlip = GetInitialSlip();
 
 					detail.DetailNo = 1;
 				}
@@ -1108,7 +1106,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				// Re-enables the input guard that the operation handlers closed with
 				// isEnabledNextEvent(false).
 				isEnabledNextEvent(true);
-				ArticleInputActivation();
+				NextInputActivation();
 			}
 			catch(Exception ex)
 			{
@@ -1117,15 +1115,31 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		}
 
 		/// <summary>
+		/// 初回の明細で作る伝票（出荷先は出荷ヘッダで選んだもの）
+		/// </summary>
+		protected virtual ResultSlip GetInitialSlip()
+		{
+			ShipmentResultSlip slip = ZSAPIAccess.Shipment_ResultGetInitialSlip(helper.LoginStatus, ResultInputMethod.Mobile);
+			slip.SlipType = ShipmentResultSlipType.Pick;
+
+			String customerCode = Intent.GetStringExtra(Intent_CustomerCode);
+			if(!String.IsNullOrEmpty(customerCode))
+			{
+				slip.Customer.CustomerCode.CodeValue = customerCode;
+			}
+			return slip;
+		}
+
+		/// <summary>
 		/// 出荷登録に対するValidateを行います
 		/// </summary>
-		private void RegistValidate()
+		protected virtual void RegistValidate()
 		{
 			try
 			{
 				// Errors stop registration. Any remaining results are treated as stock warnings
 				// for the user to confirm.
-				List<SlipValidateResult> slipValidateResults = ZSAPIAccess.Shipment_ResultValidate(helper.LoginStatus, shipmentResultSlip, false);
+				List<SlipValidateResult> slipValidateResults = ZSAPIAccess.Shipment_ResultValidate(helper.LoginStatus, (ShipmentResultSlip)shipmentResultSlip, false);
 
 				foreach(SlipValidateResult slipValidateResult in slipValidateResults)
 				{
@@ -1283,9 +1297,18 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			if(shipmentResultSlip.Details.Count > 0)
 			{
 				Services.DeviceService.Instance.BeepOK();
+				InputSlipListTransition();
+			}
+		}
 
+		/// <summary>
+		/// 入力一覧（伝票明細）に遷移する
+		/// </summary>
+		protected void InputSlipListTransition()
+		{
+			{
 				Intent intent = new Intent(this, typeof(InputSlipListActivity));
-				intent.PutExtra(Intent_Mode, (int)InputSlipListActivity.Mode.ShipmentResult);
+				intent.PutExtra(Intent_Mode, (int)SlipListMode);
 				// The list screen receives the live Details list, not a copy, so its edits act on
 				// this slip.
 				Framework.Application.Instance.DataStore["Q_SlipDetailList"] = shipmentResultSlip.Details;
@@ -1580,7 +1603,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							TotalQuantityDispLabel.Text = TotalQuantityEdit.Text = TotalQuantity.ToString();
 						}
 
-						ArticleInputActivation();
+						NextInputActivation();
 						break;
 				}
 			}
@@ -1645,7 +1668,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							TotalQuantityDispLabel.Text = TotalQuantityEdit.Text = TotalQuantity.ToString();
 						}
 
-						ArticleInputActivation();
+						NextInputActivation();
 						break;
 				}
 			}
@@ -1660,7 +1683,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		/// <summary>
 		/// ロケーション入力画面へ遷移
 		/// </summary>
-		private void LocationInputActivation()
+		protected virtual void LocationInputActivation()
 		{
 			// Entering location input also forgets the last location and image, so the next line
 			// does not inherit them.
@@ -1679,7 +1702,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		/// <summary>
 		/// 商品入力画面へ遷移
 		/// </summary>
-		private void ArticleInputActivation()
+		protected virtual void ArticleInputActivation()
 		{
 			ArticleEdit.Text = "";
 			activityStatus = ActivityStatus.ArticleInput;
@@ -1688,6 +1711,24 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			ArticleNameLabel.SetMinLines(2);
 			ArticleNameLabel.SetMaxLines(2);
 			DisplayInputMode(articleInputMode, ArticleInputModeLabel, ArticleEdit); 
+		}
+
+
+		/// <summary>
+		/// 明細を確定した後、または数量入力から戻った後の入力へ遷移（次の品目）
+		/// </summary>
+		protected virtual void NextInputActivation()
+		{
+			ArticleInputActivation();
+		}
+
+
+		/// <summary>
+		/// 伝票明細一覧で選んだ明細の数量入力へ遷移
+		/// </summary>
+		protected virtual void ModifyInputActivation()
+		{
+			QuantityInputActivation();
 		}
 
 
@@ -1792,7 +1833,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
 			if(Framework.Application.Instance.DataStore["Q_Slip"] != null)
 			{
-				shipmentResultSlip = Framework.Application.Instance.DataStore["Q_Slip"] as ShipmentResultSlip;
+				shipmentResultSlip = Framework.Application.Instance.DataStore["Q_Slip"] as ResultSlip;
 			}
 
 			count = shipmentResultSlip.Details.Count;
@@ -1837,9 +1878,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 						AttentionMessageCommonTextView.Text = resultDetail.Article.AttentionMessageCommon.Replace("[CRLF]", Environment.NewLine);
 						AttentionMessageCommonTextView.Visibility = ViewStates.Visible;
 					}
-					if(helper.SystemSettings.HT_AttentionMessageShipmentEnabled && resultDetail.Article.AttentionMessageShipment != "")
+					if(AttentionMessage(resultDetail.Article) != "")
 					{
-						AttentionMessageShipmentTextView.Text = resultDetail.Article.AttentionMessageShipment.Replace("[CRLF]", Environment.NewLine);
+						AttentionMessageShipmentTextView.Text = AttentionMessage(resultDetail.Article).Replace("[CRLF]", Environment.NewLine);
 						AttentionMessageShipmentTextView.Visibility = ViewStates.Visible;
 					}
 
@@ -1926,6 +1967,40 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		}
 
 		/// <summary>
+		/// 空の伝票（初回の明細で GetInitialSlip の伝票に替わる）
+		/// </summary>
+		protected virtual ResultSlip NewSlip()
+		{
+			return new ShipmentResultSlip();
+		}
+
+		/// <summary>
+		/// 伝票を実績に登録する
+		/// </summary>
+		protected virtual void ResultAdd()
+		{
+			ZSAPIAccess.Shipment_ResultAdd(helper.LoginStatus, (ShipmentResultSlip)shipmentResultSlip);
+		}
+
+		/// <summary>
+		/// 明細の初期の在庫状態
+		/// </summary>
+		protected virtual string InitialStockStatusCode => "00";
+
+		/// <summary>
+		/// 伝票明細一覧の表示モード
+		/// </summary>
+		protected virtual InputSlipListActivity.Mode SlipListMode => InputSlipListActivity.Mode.ShipmentResult;
+
+		/// <summary>
+		/// 品目の注意喚起メッセージ（出荷）。表示しない設定では空
+		/// </summary>
+		protected virtual string AttentionMessage(Article article)
+		{
+			return helper.SystemSettings.HT_AttentionMessageShipmentEnabled ? article.AttentionMessageShipment : "";
+		}
+
+		/// <summary>
 		/// 登録処理
 		/// </summary>
 		protected override void RegistHT()
@@ -1934,7 +2009,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			{
 				// The slip is registered first; if it throws, nothing on screen is cleared and the
 				// slip remains for a retry.
-				ZSAPIAccess.Shipment_ResultAdd(helper.LoginStatus, shipmentResultSlip);
+				ResultAdd();
 
 				ArticleDispClear();
 				QuantityClear();
@@ -1951,7 +2026,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 				// In detail-only mode the screen resets for a new slip instead of closing.
 				if(onlyDetailInput)
 				{
-					shipmentResultSlip = new ShipmentResultSlip();
+					shipmentResultSlip = NewSlip();
 					resultDetail = new ResultSlipDetail();
 					locationCodeDefault = "";
 					count = 0;
@@ -2066,7 +2141,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		/// <summary>
 		/// 品目情報のクリア
 		/// </summary>
-		private void ArticleDispClear()
+		protected void ArticleDispClear()
 		{
 			urlBefore = "";
 
@@ -2094,7 +2169,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 		/// <summary>
 		/// 数量情報のクリア
 		/// </summary>
-		private void QuantityClear()
+		protected void QuantityClear()
 		{
 			InputQuantity = 0;
 			TotalQuantity = 0;
