@@ -114,7 +114,7 @@ namespace Com.Rendatix.Sdk.Lmprinter.Setting
 	}
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.rendatix.sdk.lmprinter.setting']/interface[@name='TemplatePrintSettings']"
-	[Register ("com/rendatix/sdk/lmprinter/setting/ITemplatePrintSettings", "", "Com.Rendatix.Sdk.Lmprinter.Setting.ITemplatePrintSettingsInvoker")]
+	[Register ("com/rendatix/sdk/lmprinter/setting/TemplatePrintSettings", "", "Com.Rendatix.Sdk.Lmprinter.Setting.ITemplatePrintSettingsInvoker")]
 	public interface ITemplatePrintSettings : global::Android.Runtime.IJavaObject, IDisposable, IJavaPeerable
 	{
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.rendatix.sdk.lmprinter.setting']/interface[@name='TemplatePrintSettings']/method[@name='getNumCopies' and count(parameter)=0]"
