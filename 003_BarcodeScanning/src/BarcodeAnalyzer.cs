@@ -122,7 +122,15 @@ public class BarcodeAnalyzer : Java.Lang.Object, ImageAnalysis.IAnalyzer
         // A new scanner client is requested for every frame, using the current ScannerOptions.
         var barcodeScanner = Xamarin.Google.MLKit.Vision.BarCode.BarcodeScanning.GetClient(ScannerOptions);
         Barcode result = null;
-        var barcodes = await barcodeScanner.Process(inputImage).AsAsync<Android.Runtime.JavaList<Barcode>>();
+        Android.Runtime.JavaList<Barcode> barcodes;
+        try
+        {
+            barcodes = await barcodeScanner.Process(inputImage).AsAsync<Android.Runtime.JavaList<Barcode>>();
+        }
+        finally
+        {
+            barcodeScanner.Close();
+        }
 
         if (barcodes.Count == 1)
         {

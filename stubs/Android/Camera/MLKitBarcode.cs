@@ -155,6 +155,9 @@ namespace Xamarin.Google.MLKit.Vision.BarCode
     {
         /// <summary>画像のバーコードを検出する。結果（JavaList&lt;Barcode&gt;）は別スレッドで完了するタスクで返る。</summary>
         Android.Gms.Tasks.Task Process(InputImage image);
+
+        /// <summary>検出器を閉じ、その資源を放す。</summary>
+        void Close();
     }
 
     /// <summary>
@@ -184,6 +187,9 @@ namespace Xamarin.Google.MLKit.Vision.BarCode
 
         public Android.Gms.Tasks.Task Process(InputImage image)
             => new Android.Gms.Tasks.Task(System.Threading.Tasks.Task.Run<Java.Lang.Object>(() => Detect(image)));
+
+        // ZXing の読取器は検出ごとに作って捨てるので、閉じるときに放すものはない。
+        public void Close() { }
 
         private Android.Runtime.JavaList<Barcode> Detect(InputImage image)
         {
