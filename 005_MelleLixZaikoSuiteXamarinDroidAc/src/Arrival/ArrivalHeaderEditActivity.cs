@@ -204,7 +204,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             if (SupplierSearch()) { return; }
             // Each setter can throw on an invalid value. When it does, the field is cleared and
             // reactivated before rethrowing, so the user re-enters only that field.
-            if (this.slip.WorkNo != this.WorkNoEdit.Text)
+            if (AddGridLayout1.Visibility == ViewStates.Visible && this.slip.WorkNo != this.WorkNoEdit.Text)
             {
                 try
                 {
@@ -217,7 +217,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     throw ex;
                 }
             }
-            if (this.slip.OriginalNo != this.OriginalNoEdit.Text)
+            if (AddGridLayout2.Visibility == ViewStates.Visible && this.slip.OriginalNo != this.OriginalNoEdit.Text)
             {
                 try
                 {
@@ -230,7 +230,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                     throw ex;
                 }
             }
-            if (this.slip.Outline != this.OutlineEdit.Text)
+            if (AddGridLayout3.Visibility == ViewStates.Visible && this.slip.Outline != this.OutlineEdit.Text)
             {
                 try
                 {
