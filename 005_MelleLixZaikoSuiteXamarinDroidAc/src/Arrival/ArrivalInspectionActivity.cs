@@ -2038,7 +2038,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         else if (CommonFunc.IsQRorGS1Input(ArticleBarType))
                         {
                             // 品目情報の削除
-                            ArticleDispClear();
+                            if (!isInspectionWorking)
+                            {
+                                ArticleDispClear();
+                            }
                             // 入荷単位以下をクリアする
                             resultDetail.Lot = Lot1Edit.Text = "";
                             resultDetail.Lot2 = Lot2Edit.Text = "";
@@ -2059,7 +2062,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         else
                         {
                             // 品目情報の削除
-                            ArticleDispClear();
+                            if (!isInspectionWorking)
+                            {
+                                ArticleDispClear();
+                            }
                             // 品目入力
                             ArticleInputActivation();
                         }
