@@ -1094,9 +1094,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
 
                 var rc = (RequestCode)Enum.ToObject(typeof(RequestCode), requestCode);
 
-                // Only a SlipInput result resets the screen. Other results, including ShowDetail,
-                // leave it as it is.
-                if (rc == RequestCode.SlipInput)
+                // A SlipInput or ShowDetail result resets the screen. Other results leave it as it
+                // is.
+                if (rc == RequestCode.SlipInput || rc == RequestCode.ShowDetail)
                 {
                     TargetSlipNoEdit.Text = "";     // 対象伝票Noクリア
                     TargetSlipNoInputActivation(false);
