@@ -419,7 +419,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
 
             }
             // Row grid is 5 columns by 4 rows. Row 1 holds the item block across all 5 columns and
-            // row 2 the lot cell over columns 0 to 1. Row 3 holds location in column 0, quantity
+            // row 2 the lot cells over columns 0 to 1 and 2 to 4. Row 3 holds location in column 0, quantity
             // in columns 1 to 2, unit in column 3 and status in column 4.
             itemRoot.LayoutParameters = new AndroidX.GridLayout.Widget.GridLayout.LayoutParams { Height = ViewGroup.LayoutParams.WrapContent, Width = ViewGroup.LayoutParams.MatchParent };
             itemRoot.ColumnCount = 5;
@@ -531,6 +531,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
             lot2Text.SetTextColor(this.Lot2TextView.TextColors);
             lot2Text.Background = Lot2TextView.Background.GetConstantState().NewDrawable().Mutate();
             lot2Text.Gravity = Lot2TextView.Gravity;
+            itemlayoutparams = new AndroidX.GridLayout.Widget.GridLayout.LayoutParams(Lot2TextView.LayoutParameters);
+            itemlayoutparams.RowSpec = AndroidX.GridLayout.Widget.GridLayout.InvokeSpec(2, 1, AndroidX.GridLayout.Widget.GridLayout.FillAlignment, 1);
+            itemlayoutparams.ColumnSpec = AndroidX.GridLayout.Widget.GridLayout.InvokeSpec(2, 3, AndroidX.GridLayout.Widget.GridLayout.FillAlignment, Resources.GetInteger(Resource.Integer.weight_lot));
+            itemRoot.AddView(lot2Text, itemlayoutparams);
 
             RelativeLayout locationRoot = new RelativeLayout(this);
             locationRoot.Focusable = LocationRelativeLayout.Focusable;
