@@ -81,6 +81,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
         /// </summary>
         private async void SetArticleImageData()
         {
+            try
+            {
             var bitmapList = new List<Bitmap>();
             int count = 0;
 
@@ -115,6 +117,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.InputHelp
             ArticleImage1.setBitmapList(bitmapList);
             ArticleImage1.mPositionMax = count;
             ArticleImage1.Invalidate();
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling(ex, true);
+            }
         }
 
         protected override void SetControls()
