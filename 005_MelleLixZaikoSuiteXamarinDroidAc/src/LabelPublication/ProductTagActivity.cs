@@ -1684,9 +1684,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.LabelPublication
                 case ActivityStatus.DetailConfirm:
                     NumberInputActivation();
                     NumberEdit.Text = savedInstanceState.GetString(STATE_Quantity, NumberDispLabel.Text);
-                    // Quantity.Parse and Int32.Parse throw on empty text, so the confirm state is
-                    // only restored with both fields filled.
-                    PackagedQuantity = Quantity.Parse(PackagedQuantityEdit.Text);
+                    // An empty pack quantity means none (0); Int32.Parse throws on empty text, so
+                    // the copy count must be filled.
+                    PackagedQuantity = string.IsNullOrEmpty(PackagedQuantityEdit.Text) ? (Quantity)0 : Quantity.Parse(PackagedQuantityEdit.Text);
                     Number = Int32.Parse(NumberEdit.Text);
                     DetailConfirmActivation();
                     break;
