@@ -69,9 +69,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                 foreach (var mw in helper.LoginStatus.Account.MembershipWarehouse)
                 {
                     // MembershipWarehouse is rebuilt in the account's own order from the full
-                    // list. FirstOrDefault adds null when a code is missing, and that null would
-                    // fail later in w.ToString().
-                    newlist.Add(localList.FirstOrDefault(n => n.WarehouseCode.CodeValue == mw.WarehouseCode.CodeValue));
+                    // list. A code missing from the full list is skipped.
+                    var matched = localList.FirstOrDefault(n => n.WarehouseCode.CodeValue == mw.WarehouseCode.CodeValue);
+                    if (matched != null)
+                    {
+                        newlist.Add(matched);
+                    }
                 }
                 // This overwrites the account's membership list, so a second load works on the
                 // already replaced entries.
