@@ -50,6 +50,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Services
             catch (IOException e)
             {
                 e.PrintStackTrace();
+                throw;
             }
         }
 
@@ -99,6 +100,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Services
             catch (IOException ex)
             {
                 ex.PrintStackTrace();
+                throw;
             }
             catch (Exception Ex)
             {
