@@ -659,6 +659,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                     {
                         transferRow.PerformClick();
                     }
+                    if (inventoryRow.HasFocus)
+                    {
+                        inventoryRow.PerformClick();
+                    }
                     if (stockRow.HasFocus)
                     {
                         stockRow.PerformClick();
