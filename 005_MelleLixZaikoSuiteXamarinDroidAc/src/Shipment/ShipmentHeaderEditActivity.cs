@@ -245,7 +245,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             //⑤工事NO
-            if (slip.WorkNo != WorkNoEdit.Text)
+            if (AddGridLayout2.Visibility == ViewStates.Visible && slip.WorkNo != WorkNoEdit.Text)
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             //⑥原番
-            if (slip.OriginalNo != OriginalNoEdit.Text)
+            if (AddGridLayout3.Visibility == ViewStates.Visible && slip.OriginalNo != OriginalNoEdit.Text)
             {
                 try
                 {
@@ -277,7 +277,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             //⑥概略名
-            if (slip.Outline != OutlineEdit.Text)
+            if (AddGridLayout4.Visibility == ViewStates.Visible && slip.Outline != OutlineEdit.Text)
             {
                 try
                 {
