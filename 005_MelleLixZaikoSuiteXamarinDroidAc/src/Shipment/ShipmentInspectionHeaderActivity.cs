@@ -1540,9 +1540,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     () =>
                     {
                         rslip1 = ZSAPIAccess.Shipment_StartPickReservation(helper.LoginStatus, slip.SlipNo, force);
-                        // The slip from the forced start replaces the current one, so the
-                        // inspection screen gets the state the server returned.
-                        slip = rslip1;
+                        // When the forced start returns a slip, its location-sorted copy replaces
+                        // the current one, so the inspection screen gets the state the server returned.
+                        if (rslip1 != null)
+                            slip = CommonFunc.ShipmentReservation_LocationSort(rslip1);
                         TransitionDetailActivity();
                     },
                     () =>
