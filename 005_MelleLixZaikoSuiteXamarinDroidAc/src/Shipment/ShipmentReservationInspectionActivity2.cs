@@ -187,14 +187,23 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                                 // With the soft keyboard, the value from the assist screen is
                                 // checked after a 100 ms delay on the UI thread through the
                                 // handler, so the checks run after the activity has resumed.
-                                // Exceptions thrown inside the posted action are not caught by the
-                                // surrounding catch.
+                                // Failures in the posted check are handled in its own catch,
+                                // because the surrounding catch has already returned.
                                 Task.Run(async () =>
                                 {
                                     await Task.Delay(100);
                                     handler.Post(() =>
                                     {
-                                        CheckQuantity();
+                                        try
+                                        {
+                                            CheckQuantity();
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            InputQuantityDispLabel.Text = "";
+                                            QuantityInputActivation();
+                                            ExceptionHandling(ex);
+                                        }
                                     });
                                 });
                             }
@@ -1558,10 +1567,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 InspectionDoneActivation();
 
                 // The next step waits 1.5 seconds so the completed-inspection view stays visible.
-                // An exception thrown here runs in the posted callback, outside the try of this
-                // method, so the finally block does not cover it.
+                // The posted callback runs outside the try of this method, so it handles its own
+                // failures.
                 new Handler().PostDelayed(() =>
                 {
+                  try
+                  {
                     // 最終明細まで登録したら、実績エントリにする
                     if (result is ShipmentResultSlip)
                     {
@@ -1600,6 +1611,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         // 登録直後に取得できなかった場合
                         NextActivation(ActivityStatus.QuantityInput);
                     }
+                  }
+                  catch (Exception ex)
+                  {
+                      ExceptionHandling(ex, true);
+                  }
                 }, 1500);
 
             }
