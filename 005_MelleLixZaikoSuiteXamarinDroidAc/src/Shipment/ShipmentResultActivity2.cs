@@ -746,6 +746,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 							ArticleCodeLabel.Text = GetArticleCode();
 						}
 
+						AttentionMessageCommonTextView.Visibility = ViewStates.Gone;
+						AttentionMessageShipmentTextView.Visibility = ViewStates.Gone;
 						if(helper.SystemSettings.HT_AttentionMessageCommonEnabled && resultDetail.Article.AttentionMessageCommon != "")
 						{
 							AttentionMessageCommonTextView.Text = resultDetail.Article.AttentionMessageCommon.Replace("[CRLF]", Environment.NewLine);
@@ -922,7 +924,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			{
 				if(!flag)
 				{
-					QuantitySetFocus(QuantityEdit);
+					QuantitySetFocus(TotalQuantityEdit);
 				}
 				throw ex;
 			}
