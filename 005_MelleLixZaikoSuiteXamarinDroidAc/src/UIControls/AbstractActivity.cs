@@ -1950,9 +1950,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
                 logoutHours = helper.SystemSettings.AutoLogoutTime;
             }
 
-            // Settings below 24 are compared against the hour component of the idle span. Settings
+            // Settings below 24 are compared against the total idle hours. Settings
             // of 24 or more use whole days, truncated: 48 means 2 days, and 36 also means 1 day.
-            if ((logoutHours < 24 && span.Hours >= logoutHours)
+            if ((logoutHours < 24 && span.TotalHours >= logoutHours)
             || (logoutHours >= 24 && span.Days >= logoutHours / 24))
             {
                 // MaxValue is the marker that IsAutoLogOut tests. It stops later timer ticks, on
