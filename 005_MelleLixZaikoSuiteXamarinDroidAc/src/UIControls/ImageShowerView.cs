@@ -157,9 +157,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             if (isNext)
             {
-                // mPositionMax is the upper bound here but the counter shows it as the total, so
-                // callers must keep the two meanings consistent.
-                if (this.mBitmapPosition < mPositionMax)
+                // mPositionMax is the image count that the counter shows, so the last position is
+                // one less.
+                if (this.mBitmapPosition < mPositionMax - 1)
                     this.mBitmapPosition++;
             }
             else
