@@ -24,7 +24,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             base.OnLayout(changed, left, top, right, bottom);
             // Setting the text again after layout makes the filter rewrap it using the real width.
-            SetText(Text, BufferType.Normal);
+            if (changed)
+                SetText(Text, BufferType.Normal);
         }
 
         void Initialize()
