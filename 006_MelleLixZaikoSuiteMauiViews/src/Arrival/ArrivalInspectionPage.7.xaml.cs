@@ -73,7 +73,7 @@ public partial class ArrivalInspectionPage : ContentPage, IBasePage, IArticleInp
                     // The status is applied on the UI thread. BeginInvokeOnMainThread only queues
                     // the work, so this task finishes before StockStatusPicker_Completed has run.
                     MainThread.BeginInvokeOnMainThread(() => {
-                        int n1 = Array.IndexOf(arraylist, selected);
+                        int n1 = Array.IndexOf(arraylist, n);
                         StockStatusPicker_Completed(n1);
                     });
                     return Task.CompletedTask;
