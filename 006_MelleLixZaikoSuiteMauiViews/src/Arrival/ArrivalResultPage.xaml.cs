@@ -792,8 +792,8 @@ public partial class ArrivalResultPage : ContentPage, IBasePage
                 // The index is looked up by name; IndexOf with start 0 returns -1 if the name is
                 // not found, which makes the list indexer throw, and that exception is handled
                 // inside StockStatusPicker_Completed.
-                StockStatusPicker_Completed(this.vcHelper.stockStatusList.IndexOf(
-                    vcHelper.stockStatusList.FirstOrDefault(s => s.Name == selected),0));
+                MainThread.BeginInvokeOnMainThread(() => StockStatusPicker_Completed(this.vcHelper.stockStatusList.IndexOf(
+                    vcHelper.stockStatusList.FirstOrDefault(s => s.Name == selected),0)));
             });
         }
     }
