@@ -683,7 +683,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Arrival
                     {
                         // The index found here is the position in stockStatusList of the chosen
                         // text; with two statuses showing the same text, the first one is taken.
-                        StockStatusPicker_Completed(Array.IndexOf(arraylist, selected));
+                        MainThread.BeginInvokeOnMainThread(() => StockStatusPicker_Completed(Array.IndexOf(arraylist, selected)));
                     });
             }
         }
