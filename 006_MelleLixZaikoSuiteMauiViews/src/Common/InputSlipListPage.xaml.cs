@@ -268,6 +268,14 @@ public partial class InputSlipListPage : ContentPage, IBasePage
                         //ヘッダ情報
                         SetHeaderInfoValues(operatingMode, ResultSlip);
 
+                        //ヒューリミット判定処理
+                        var limitLine = SlipDetailList.Count - 300;
+                        if (limitLine > 0)
+                        {
+                            //詳細が300点超える場合、最大までを取得する
+                            SlipDetailList.RemoveRange(300, limitLine);
+                        }
+
                         //明細行クリア
                         SlipDetailItems.Clear();
 
@@ -300,7 +308,7 @@ public partial class InputSlipListPage : ContentPage, IBasePage
                             // jump back to the same row.
                             if (ordinaryIndex != null)
                             {
-                                topIndex = (int)vmodel.DetailNo;
+                                topIndex = Math.Min((int)vmodel.DetailNo, SlipDetailList.Count);
 
                                 //取得したら毎回判定消しておく
                                 vmodel.DetailNo = null;
@@ -521,14 +529,6 @@ public partial class InputSlipListPage : ContentPage, IBasePage
                                     }
                                 }
                             }
-                        }
-
-                        //ヒューリミット判定処理
-                        var limitLine = SlipDetailList.Count - 300;
-                        if (limitLine > 0)
-                        {
-                            //詳細が300点超える場合、最大までを取得する
-                            SlipDetailList.RemoveRange(300, limitLine);
                         }
 
                         // The sum is taken in decimal, so adding many quantities cannot overflow
