@@ -130,6 +130,21 @@ namespace ZaikoSuite.Tests.Maui
             Assert.True(AutoLogoutManager.IsLoggedOut);
         }
 
+        /// <summary>
+        /// 荷主の切り替え: 切り替え先の荷主でログインが通らない（端末ライセンスがない）ときは、知らせて荷主選択に留まり、いまの荷主のままにする。
+        /// </summary>
+        [Fact]
+        public void NinushiSwitch_Refused_KeepsCurrentNinushi()
+        {
+            var login = MauiSession.SignIn(ApplicationEditionType.INV);
+            MauiHost.Window.Dispatcher.Dispatch(() => login.Navigation.PushAsync(new NinushiSelectPage(), false));
+            var page = MauiSession.WaitFor<NinushiSelectPage>();
+            MauiSession.Answer("第二");
+            MauiSession.Answer("OK");
+            Assert.Same(page, MauiHost.CurrentPage);
+            Assert.Equal("ZS0001", CommonViewModel.Instance.LoginStatus.Subscription.ID);
+        }
+
         [Fact]
         public void ProductLabel_PrintsTagOnPairedPrinter()
         {

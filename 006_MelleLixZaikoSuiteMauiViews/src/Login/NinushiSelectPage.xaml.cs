@@ -275,6 +275,8 @@ public partial class NinushiSelectPage : ContentPage, IBasePage
             {
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {
+                    try
+                    {
                     // When the same shipper is picked again, the session, settings and formats are
                     // left as they are and only the navigation runs.
                     if (subscNew.ID != subscOld.ID)
@@ -350,6 +352,15 @@ public partial class NinushiSelectPage : ContentPage, IBasePage
                     // warehouseList is empty unless an earlier switch filled it, so an account
                     // without a warehouse goes to warehouse selection.
                     transferMenu();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (ReferenceEquals(vmodel.LoginStatus.Subscription, subscNew))
+                        {
+                            vmodel.LoginStatus.Subscription = subscOld;
+                        }
+                        ExceptionHandling(ex);
+                    }
                 });
             });
         }
