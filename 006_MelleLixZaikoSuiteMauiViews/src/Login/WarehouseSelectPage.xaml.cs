@@ -115,15 +115,17 @@ public partial class WarehouseSelectPage : ContentPage, IBasePage
     {
         var whlist = ZSAPIAccess.Warehouse_GetList(vmodel.LoginStatus, false, false);
         // When the account has assigned warehouses, each is replaced by the full record from the
-        // API list, in the account's order; a code missing from that list leaves a null entry.
+        // API list, in the account's order; a code missing from that list is skipped.
         if (vmodel.LoginStatus.Account.MembershipWarehouse.Count > 0)
         {
             List<Warehouse> membershipWarehouse = new List<Warehouse>();
             foreach (var mw in vmodel.LoginStatus.Account.MembershipWarehouse)
             {
-                membershipWarehouse.Add(
-                    whlist.FirstOrDefault(n => n.WarehouseCode.CodeValue == mw.WarehouseCode.CodeValue)
-                    );
+                var found = whlist.FirstOrDefault(n => n.WarehouseCode.CodeValue == mw.WarehouseCode.CodeValue);
+                if (found != null)
+                {
+                    membershipWarehouse.Add(found);
+                }
             }
             // The matched records are written back to the account, so later readers get the full
             // warehouse objects.
