@@ -774,7 +774,7 @@ public class CommonFunc
     public static ArticleInputData GetArticleInputData(string inputData, InputMode inputMode, int barcodeType, SystemSettings sysSettings)
     {
         if (barcodeType == BARCORD_TYPE_UNKNOWN)
-            barcodeType = GetBarcordType(inputData, sysSettings.AutoBarcodeTypeJudgement);
+            barcodeType = GetBarcordType(inputData ?? "", sysSettings.AutoBarcodeTypeJudgement);
         // Null input is treated as "" from this point on.
         inputData = string.IsNullOrEmpty(inputData) ? "" : inputData;
 
@@ -1535,7 +1535,7 @@ public class CommonFunc
         byte[] bytes = encoding.GetBytes(target);
         string result = string.Empty;
         // A length beyond the end falls back to the rest of the string from startIndex.
-        if (byteLength > bytes.Length)
+        if (startIndex + byteLength > bytes.Length)
             result = MidB(target, startIndex);
         else
             result = encoding.GetString(bytes, startIndex, byteLength);
