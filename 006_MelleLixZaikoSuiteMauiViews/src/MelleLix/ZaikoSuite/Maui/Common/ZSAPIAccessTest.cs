@@ -121,7 +121,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
 
                 // Works from the indication number returned by the inspection, not from
                 // slip.SlipNo.
-                var shortageResultSlip = ZSAPIAccess.Arrival_AddInspectionDetailShortage(this.login, arrivalResultSlip.IndicationSlipNo.CodeValue, 2);
+                var shortageResultSlip = ZSAPIAccess.Arrival_AddInspectionDetailShortage(this.login, arrivalResultSlip.IndicationSlipNo.CodeValue, 1);
                 DebugOutput("r8", shortageResultSlip);
 
                 // モバイル版のSPネットワーク処理_入荷実績登録は登録トークンを必要とするため、取得済みの検品伝票を再利用して登録トークンを取得する
@@ -496,7 +496,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
 
 
                     // 【8】不足分納品は、新規伝票なので、再度指示伝票を取得して作成する
-                    var shortageResultSlip = ZSAPIAccess.Shipment_AddInspectionDetailShortage(login, shipmentResultSlip.IndicationSlipNo.CodeValue, 2);
+                    var shortageResultSlip = ZSAPIAccess.Shipment_AddInspectionDetailShortage(login, shipmentResultSlip.IndicationSlipNo.CodeValue, 1);
                     DebugOutput("r8", shortageResultSlip);
 
                     // モバイル版のSPネットワーク処理_出荷実績登録は登録トークンを必要とするため、取得済みの検品伝票を再利用して登録トークンを取得する
@@ -1134,6 +1134,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
                 // than a string.
                 str = method?.Invoke(result, null) as string ?? result.ToString();
             }
+            System.Diagnostics.Debug.WriteLine(st + name + ": " + str);
         }
 
         /// <summary>
