@@ -75,9 +75,9 @@ namespace MelleLix.ZaikoSuite.Maui.Platforms
             {
                 readWriteModel.Write(mCommand); //ストリームから送る
             }
-            catch
+            catch (Exception ex)
             {
-
+                throw new Exception("プリンターとの通信ができません。", ex);
             }
             finally
             {
