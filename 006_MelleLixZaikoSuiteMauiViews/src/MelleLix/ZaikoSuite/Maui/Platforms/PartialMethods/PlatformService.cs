@@ -224,7 +224,7 @@ namespace MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods
             EditText ee = entry.Handler.PlatformView as EditText;
             // Setting InputType replaces the whole value, including the class bits assigned in
             // SetDefaultKeyboard.
-            ee.InputType = InputTypes.TextVariationVisiblePassword;
+            ee.InputType = InputTypes.ClassText | InputTypes.TextVariationVisiblePassword;
         }
 
         /// <summary>
@@ -446,8 +446,6 @@ namespace MelleLix.ZaikoSuite.Maui.Platforms.PartialMethods
 
                     if (status == PermissionStatus.Granted)
                         result = true;
-
-                    result = true;
                 }
                 catch (Exception)
                 { }
