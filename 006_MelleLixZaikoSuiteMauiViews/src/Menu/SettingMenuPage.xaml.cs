@@ -114,9 +114,9 @@ public partial class SettingMenuPage : ContentPage
                 {
                     var selectedItem = collectionView.SelectedItem as MenuItem;
 
-                    // The cases match only unnumbered text. On a scanner with hardware keys the
-                    // numbering prefix makes every entry fall through to default.
-                    switch (selectedItem.Text)
+                    // The cases match unnumbered text. On a scanner with hardware keys the
+                    // numbering prefix is skipped before matching.
+                    switch (selectedItem.Text.Substring(selectedItem.Text.IndexOf('.') + 1))
                     {
                         case "実績ヘッダ初期値":
                             {
@@ -215,7 +215,7 @@ public partial class SettingMenuPage : ContentPage
             {
                 // Adds the count to the full-width digit '１', so with three entries the prefixes
                 // are "１.", "２.", "３.". The same objects go into settingMenus below, and the
-                // selection switch matches on the exact text.
+                // selection switch skips the prefix before matching.
                 item.Text = ((char)('１' + count)) + "." + item.Text;
                 count++;
             }
