@@ -320,7 +320,7 @@ public partial class BarcodeScannerPage : ContentPage
             // pops the page.
             Dispatcher.Dispatch(async () => 
             {
-                if (!scanned)
+                if (!scanned && vmodel is not null)
                 {
                     scanned = true;
                     vmodel.BeepOK();
