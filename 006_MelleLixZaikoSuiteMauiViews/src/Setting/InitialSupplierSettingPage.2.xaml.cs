@@ -98,8 +98,8 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting
             if (entry is not null)
             {
                 // The footer keys follow the visibility of the on-screen buttons, so a hidden
-                // button always maps to Space and the first slot is always Menu.
-                ps.SetFooterManu(entry, FooterMenuType.Menu, SwitchButton.IsVisible ? FooterMenuType.InputChange : FooterMenuType.Space,
+                // button always maps to Space and the first slot follows the back/menu button.
+                ps.SetFooterManu(entry, entryFooterMenu, InputSwitchButton.IsVisible ? FooterMenuType.InputChange : FooterMenuType.Space,
                     ClearButton.IsVisible ? FooterMenuType.Clear : FooterMenuType.Space, ConfirmButton.IsVisible ? FooterMenuType.Fix : FooterMenuType.Space);
             }
         }
