@@ -99,6 +99,19 @@ namespace ZaikoSuite.Tests.Maui
                 MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.MenuPage>();
                 Assert.Equal("RJ-4250WB", Preferences.Get("PrinterName", ""));
                 Assert.Equal("66:77:88:99:AA:BB", Preferences.Get("PrinterMacAddress", ""));
+
+                // 同じ名前でアドレスの違うプリンターに替えても「設定」できる
+                Vendor.LabelPrinters.Pair("RJ-4250WB", "CC:DD:EE:FF:00:11");
+                menu = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.MenuPage>();
+                MauiSession.Press(menu, "SettingsImage");
+                settings = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.SettingMenuPage>();
+                page = MauiSession.TapText(settings, "SettigMenuListView", "プリンター");
+                MauiSession.Press(page, "PrinterChangeImageButton");
+                MauiSession.Answer("RJ-4250WB\r\nCC:DD:EE:FF:00:11");
+                Assert.True(MauiHost.RunUntil(() => MauiHost.Control<View>(page, "ConfirmButton").IsVisible));
+                MauiSession.Press(page, "ConfirmButton");
+                MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Menu.MenuPage>();
+                Assert.Equal("CC:DD:EE:FF:00:11", Preferences.Get("PrinterMacAddress", ""));
             }
             finally
             {

@@ -343,9 +343,9 @@ public partial class PrinterSettingPage : ContentPage, IBasePage
                 changedPrinterMacAddress = pairedPrinterList[index].MacAddress;
             }
             // The confirm button and label start hidden in XAML and appear only when the chosen
-            // name differs from the saved one. They are never hidden again, so picking a different
-            // printer and then switching back to the saved one leaves them visible.
-            if (printerName != changedPrinterName)
+            // name or address differs from the saved one. They are never hidden again, so picking
+            // a different printer and then switching back to the saved one leaves them visible.
+            if (printerName != changedPrinterName || printerMacAddress != changedPrinterMacAddress)
             {
                 ConfirmButton.IsVisible = true;
                 ConfirmLabel.IsVisible = true;
