@@ -732,13 +732,16 @@ public partial class ShipmentReturnPage : ContentPage, IBasePage
 
             StockStatusEntry.Text = selectedItem.ToString();
 
-            // The UI thread pauses briefly before the selection is applied on a worker task. The
+            // The UI thread pauses briefly before the selection is applied on the main thread. The
             // index is then found by matching the selected name in the status list.
             Thread.Sleep(400);
             var task = Task.Run(async () =>
             {
-                var selectedIndex = this.vcHelper.stockStatusList.FindIndex(stockStatus => stockStatus.Name.Equals(StockStatusEntry.Text));
-                StockStatusPicker_Completed(selectedIndex);
+                await Microsoft.Maui.ApplicationModel.MainThread.InvokeOnMainThreadAsync(() =>
+                {
+                    var selectedIndex = this.vcHelper.stockStatusList.FindIndex(stockStatus => stockStatus.Name.Equals(StockStatusEntry.Text));
+                    StockStatusPicker_Completed(selectedIndex);
+                });
                 await Task.Delay(500);
             });
         }
