@@ -104,7 +104,7 @@ public partial class ShipmentWarehouseHeaderPage : ContentPage, IBasePage
 
         // The scan ends with a RECEIVE_DATA marker. Data without the marker at the end is copied
         // into the field as it stands, replacing what the earlier branch set.
-        if (strData.Length > 0 && strData.Substring(strData.Length - 1, 1) != Convert.ToString(ConstantManager.Chars.RECEIVE_DATA))
+        if (strData.Length == 0 || strData.Substring(strData.Length - 1, 1) != Convert.ToString(ConstantManager.Chars.RECEIVE_DATA))
         {
             WarehouseEntry.Text = strData;
         }
