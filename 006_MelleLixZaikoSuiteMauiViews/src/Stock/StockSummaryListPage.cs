@@ -295,7 +295,7 @@ public partial class StockSummaryListPage : ContentPage
             return;
         }
         isAddRow = true;
-        Task task = Task.Run(() =>
+        Task task = MainThread.InvokeOnMainThreadAsync(() =>
         {
             try
             {
