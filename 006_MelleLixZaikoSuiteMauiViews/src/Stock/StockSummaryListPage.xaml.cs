@@ -76,9 +76,9 @@ public partial class StockSummaryListPage : ContentPage
 		DetailCollectionView.SelectionMode = SelectionMode.Single;
 		DetailCollectionView.HorizontalOptions = LayoutOptions.FillAndExpand;
 		DetailCollectionView.VerticalOptions = LayoutOptions.FillAndExpand;
-		// KeepItemsInView stops the list from jumping while appended rows arrive from the
+		// KeepScrollOffset stops the list from jumping while appended rows arrive from the
 		// load-more handler.
-		DetailCollectionView.ItemsUpdatingScrollMode = ItemsUpdatingScrollMode.KeepItemsInView;
+		DetailCollectionView.ItemsUpdatingScrollMode = ItemsUpdatingScrollMode.KeepScrollOffset;
 		DetailCollectionView.SelectionChanged += OnCollectionViewSelectionChanged;
 		// A threshold of 0 raises the load-more event only when the last row scrolls into view.
 		DetailCollectionView.RemainingItemsThreshold = 0;
@@ -223,16 +223,12 @@ public partial class StockSummaryListPage : ContentPage
 	{
 		try
 		{
-			IDeviceManager deviceManager = DependencyService.Get<IDeviceManager> ();
-
 			// 表示済みカウントを取得
-			int showCount = (int)deviceManager.UniqueId;
+			int showCount = (DetailCollectionView.ItemsSource as System.Collections.ICollection)?.Count ?? 0;
 
-			// GetDataRangeList advances showCount by reference; it is written back below so a
-			// later threshold event does not reload the same range.
+			// GetDataRangeList advances showCount by reference; it starts from the rows already
+			// shown so a later threshold event does not reload the same range.
 			ViewModel.GetDataRangeList (ref showCount, ShowListCount);
-
-			deviceManager.UniqueId = (long)showCount;
 		}
 		catch (Exception systemError)
 		{
