@@ -724,7 +724,7 @@ public partial class GeneralChangePage : ContentPage, IBasePage
             // The main thread is blocked here for 400 ms after the action sheet closes, before the
             // selection is applied.
             System.Threading.Thread.Sleep(400);
-            var viewModelTask = Task.Run(async () =>
+            var viewModelTask = MainThread.InvokeOnMainThreadAsync(() =>
             {
                 //選択された状態名ラベルのテキストを更新
                 StockStatusPicker_Completed(Array.IndexOf(arraylist, selected));
