@@ -701,6 +701,7 @@ public partial class StockStatusChangePage : ContentPage, IBasePage
                                         DestStockStatusEntry.Text = stock.Status.Name;
                                         ((TransferSlipDetail)vcHelper.resultDetail).ChangedStockStatus.Code.CodeValue = stock.Status.Code.CodeValue;
                                         QuantityInputActivation();
+                                        vmodel.StockDict["Q_Stock"] = null;
                                     }
                                     else
                                     {
