@@ -49,8 +49,8 @@ namespace MelleLix.ZaikoSuite.Framework
 				{
 					string n = Path.GetFileNameWithoutExtension(s);
 					AddOn ao = new AddOn(n, s);
-					// Keys are file names without extension, so the same DLL name appearing twice,
-					// even across both folders, makes Hashtable.Add throw.
+					// Keys are file names without extension; a name already taken here is skipped
+					// when the application folder is searched.
 					addons.Add(n, ao);
 				}
 			}
@@ -61,6 +61,10 @@ namespace MelleLix.ZaikoSuite.Framework
                 foreach (string s in Directory.GetFiles(Application.Instance.AllUserApplicationFolderName + @"\" + AddOnFolder, "*.dll"))
 				{
 					string n = Path.GetFileNameWithoutExtension(s);
+					if (addons.ContainsKey(n))
+					{
+						continue;
+					}
 					AddOn ao = new AddOn(n, s);
 					addons.Add(n, ao);
 				}
