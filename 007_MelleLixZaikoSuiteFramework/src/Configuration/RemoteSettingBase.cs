@@ -40,7 +40,7 @@ namespace MelleLix.ZaikoSuite.Framework.Configuration
             {
                 // The newly built target is assigned only to the parameter, so a null argument
                 // copies into an object the caller never receives.
-                target = GetType().GetConstructor(null).Invoke(null) as RemoteSettingBase;
+                target = GetType().GetConstructor(Type.EmptyTypes).Invoke(null) as RemoteSettingBase;
             }
 
             // Clearing first makes the copy a full replacement; keys present only on the target
