@@ -62,9 +62,9 @@ namespace MelleLix.ZaikoSuite.Framework.Exceptions
           .ToArray();
       }
 
-      // When set, InnerException replaces any list taken from an aggregate, so an aggregate's
-      // errors are kept only when it has no InnerException.
-      if (ex.InnerException != null)
+      // For an aggregate the full list of inner exceptions is kept; otherwise InnerException
+      // becomes the single inner error.
+      if (ex.InnerException != null && !(ex is AggregateException))
       {
         err.InnerErrors = new []{ createFromException(ex.InnerException)};
       }
