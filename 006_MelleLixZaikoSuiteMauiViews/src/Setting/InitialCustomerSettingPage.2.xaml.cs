@@ -93,11 +93,10 @@ public partial class InitialCustomerSettingPage : ContentPage, IBasePage
         var ce = GetCurrentEntry();
         if (ce != null)
         {
-            // The first footer slot is always Menu, even in the confirm state where the visible
-            // label reads "戻る"; the other slots are filled only when the matching on-page button
-            // is visible, so with SwitchButton hidden the input-change slot is always Space.
-            ps.SetFooterManu(ce, FooterMenuType.Menu,
-                this.SwitchButton.IsVisible ? inputChange : FooterMenuType.Space,
+            // The first footer slot follows the back/menu button; the other slots are filled only
+            // when the matching on-page button is visible.
+            ps.SetFooterManu(ce, menu,
+                this.InputSwitchButton.IsVisible ? inputChange : FooterMenuType.Space,
                 this.ClearButton.IsVisible ? back : FooterMenuType.Space,
                 this.ConfirmButton.IsVisible ? fix : FooterMenuType.Space);
         }
