@@ -146,7 +146,7 @@ public partial class InitialSupplierSettingPage : ContentPage, IBasePage
                             }
                             break;
                         case "F2":
-                            if ( SwitchButton.IsVisible )
+                            if ( InputSwitchButton.IsVisible )
                             {
                                 SwitchButton_Clicked(null, null);
                                 InitialPartnerEntry.HideSoftInputAsync(CancellationToken.None);
