@@ -100,7 +100,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Setting
                                 }
                                 break;
                             case "F2":
-                                if (SwitchButton.IsVisible)
+                                if (InputSwitchButton.IsVisible)
                                 {
                                     SwitchButton_Clicked(null, null);
                                     InitialPartnerEntry.HideSoftInputAsync(CancellationToken.None);
