@@ -679,7 +679,7 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
 
                 // The status is then applied from the helper's selected index, not from the chosen
                 // text.
-                var task = Task.Run(() => StockStatusPicker_Completed(Array.IndexOf(arraylist, selected)));
+                var task = MainThread.InvokeOnMainThreadAsync(() => StockStatusPicker_Completed(Array.IndexOf(arraylist, selected)));
         }
       }
 
