@@ -44,6 +44,7 @@ namespace MelleLix.ZaikoSuite.Maui.Platforms
             catch (IOException e)
             {
                 e.PrintStackTrace();
+                throw;
             }
         }
         //送信2
