@@ -1671,9 +1671,10 @@ public partial class ShipmentInspectionHeaderPage : ContentPage, IBasePage
 				    {
                         // 強制開始
                         rslip = ZSAPIAccess.Shipment_StartPickReservation(vmodel.LoginStatus, slip.SlipNo, force);
-                        // The slip returned by the forced start replaces the current slip, so the
-                        // detail step opens on the server's state.
-                        slip = rslip;
+                        // When the forced start returns a slip, its location-sorted copy replaces the
+                        // current slip, so the detail step opens on the server's state.
+                        if (rslip != null)
+                            slip = CommonFunc.ShipmentReservation_LocationSort(rslip);
 
                         // 検品詳細に遷移
                         TransitionDetailActivity();
