@@ -2215,8 +2215,11 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
             await Task.Delay(1500);
 
             // UI操作は必ずメインスレッドで
+            // The posted action runs outside any caller's try, so it handles its own failures.
             MainThread.BeginInvokeOnMainThread(() =>
             {
+              try
+              {
                 // A result slip means every line is inspected, so the page closes after the
                 // message and the return skips reloading the order.
                 if (slip is ShipmentResultSlip)
@@ -2252,6 +2255,11 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
                 vcHelper.IsEnabledNextEvent(true);
 
                 NextActivation(PageStatus.QuantityInput);
+              }
+              catch (Exception ex)
+              {
+                  ExceptionHandling(ex, true);
+              }
             });
         });
     }
