@@ -69,7 +69,7 @@ public static class AutoLogoutManager
 
         TimeSpan span = DateTime.Now - lastOperatedTime;
         // 24時間未満は時間、24時間以上は日で比べる
-        if ((logoutHours < 24 && span.Hours >= logoutHours)
+        if ((logoutHours < 24 && span.TotalHours >= logoutHours)
             || (logoutHours >= 24 && span.Days >= logoutHours / 24))
         {
             IsAutoLogOut = true;
