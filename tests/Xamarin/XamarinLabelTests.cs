@@ -70,6 +70,19 @@ namespace ZaikoSuite.Tests.Xamarin
             Assert.Equal(("ZQ520", "00:11:22:33:44:55", true),
                 (pref.GetString("printerName", ""), pref.GetString("PrinterMacAddress", ""), pref.GetBoolean("QRLabelPrintPackagedQuantity", false)));
 
+            // 同じ名前でアドレスの違うプリンターに替えても確定できる
+            AndroidHost.PairBluetoothDevice("ZQ520", "00:11:22:33:44:66", MajorDeviceClass.Imaging, () => new Received(sessions));
+            OpenSettings();
+            XamarinSession.Open<PrinterSettingActivity>("プリンター");
+            AndroidHost.RunFor(700);
+            Key(Keycode.F2);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentDialog != null, 5000), "no list: " + AndroidHost.ScreenText());
+            AndroidHost.ChooseDialogItem(2);
+            AndroidHost.RunFor(700);
+            Key(Keycode.F4);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is MainMenuActivity, 5000), AndroidHost.ScreenText());
+            Assert.Equal("00:11:22:33:44:66", pref.GetString("PrinterMacAddress", ""));
+
             // ツール → 現品票発行
             XamarinSession.Open<SubMenuActivity>("ツール");
             XamarinSession.Open<ProductTagActivity>("現品票発行");

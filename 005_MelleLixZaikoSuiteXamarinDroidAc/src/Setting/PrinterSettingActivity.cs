@@ -218,9 +218,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
                 changedPrinterName = pairedPrinterList[i].Name;
                 changedPrinterMacAddress = pairedPrinterList[i].Address;
             }
-            // Only the name is compared. Picking a different printer with the same name does not
-            // show Confirm. Once Confirm is shown, it never hides again.
-            if (printerName != changedPrinterName)
+            // Confirm appears when the name or address differs from the saved choice. Once Confirm
+            // is shown, it never hides again.
+            if (printerName != changedPrinterName || printerMacAddress != changedPrinterMacAddress)
             {
                 ConfirmImageView.Visibility = ViewStates.Visible;
                 ConfirmTextView.Visibility = ViewStates.Visible;
