@@ -2472,7 +2472,7 @@ public partial class ShipmentHeaderPage : ContentPage, IBasePage
 			}
 
 			//作業No
-			if (slip.WorkNo != WorkNoEntry.Text)
+			if (AddGrid2.IsVisible && slip.WorkNo != WorkNoEntry.Text)
 			{
 				try
 				{
@@ -2489,7 +2489,7 @@ public partial class ShipmentHeaderPage : ContentPage, IBasePage
 			}
 
 			//原票No
-			if (slip.OriginalNo != OriginalNoEntry.Text)
+			if (AddGrid3.IsVisible && slip.OriginalNo != OriginalNoEntry.Text)
 			{
 				try
 				{
@@ -2504,7 +2504,7 @@ public partial class ShipmentHeaderPage : ContentPage, IBasePage
 			}
 
 			//摘要欄
-			if (slip.Outline != OutlineEditor.Text)
+			if (AddGrid4.IsVisible && slip.Outline != OutlineEditor.Text)
 			{
 				try
 				{
