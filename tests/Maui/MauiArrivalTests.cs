@@ -63,6 +63,12 @@ namespace ZaikoSuite.Tests.Maui
             MauiSession.Type(headerEdit, "WorkNoEntry", "W-77");
             MauiSession.Press(headerEdit, "FixButton");
             list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+            // 作業番号の行を隠した表示でヘッダを確定しても、伝票の作業番号は消えない
+            Preferences.Set("SettingsDisplayItemArrivalResultWorkNo", false);
+            MauiSession.Press(list, "HeaderInfoStackLayout");
+            MauiSession.Press(list, "CopyButton");
+            MauiSession.Press(MauiSession.WaitFor<ArrivalHeaderPage>(), "FixButton");
+            list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
             MauiSession.Press(list, "BackButton");
             Assert.Same(page, MauiSession.WaitFor<ArrivalResultPage>());
             int before = ZaikoSuiteServer.Data.ArrivalResults.Count;

@@ -2137,7 +2137,7 @@ public partial class ArrivalHeaderPage : ContentPage , IBasePage
                 return;
             }
 
-            if (slip.WorkNo != WorkNoEntry.Text)
+            if (AddGrid1.IsVisible && slip.WorkNo != WorkNoEntry.Text)
             {
                 try
                 {
@@ -2153,7 +2153,7 @@ public partial class ArrivalHeaderPage : ContentPage , IBasePage
                 }
             }
 
-            if (slip.OriginalNo != OriginalNoEntry.Text)
+            if (AddGrid2.IsVisible && slip.OriginalNo != OriginalNoEntry.Text)
             {
                 try
                 {
@@ -2167,7 +2167,7 @@ public partial class ArrivalHeaderPage : ContentPage , IBasePage
                 }
             }
 
-            if (slip.Outline != OutlineEditor.Text)
+            if (AddGrid3.IsVisible && slip.Outline != OutlineEditor.Text)
             {
                 try
                 {
