@@ -133,7 +133,7 @@ namespace MelleLix.ZaikoSuite.Framework.Exceptions
 
       if (ex.InnerException != null)
       {
-        msg = JoinExceptionMessages(msg, (Exception)ex.InnerException, separator);
+        msg = JoinExceptionMessages(msg, ex.InnerException, separator);
       }
 
       return msg;
