@@ -658,7 +658,6 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                                     SetArticleImage(ArticleImage, url); // setArticleImage url
                                 }
                                 // LabelQty系の商品の場合、入数をラベル入力値に変更 DataModel.Common.QuantityのsetterでArticle取得してるので順序変更
-                                // DN532-08-2023-cs-006↑ 社内未解決4334 LabelQty 2023.08.02
                                 if (CommonFunc.IsLabelQuantityBarcodeType(ArticleBarType) && resultDetail.Quantity != 0)
                                 {
                                     // Label-quantity barcodes carry a per-label quantity. It is
@@ -1074,7 +1073,6 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                                 Lot2DispLabel.Text = Lot2Edit.Text = resultDetail.Lot2;
                             }
                             // LabelQty系の商品の場合、入数をラベル入力値に変更 DataModel.Common.QuantityのsetterでArticle取得してるので順序変更
-                            // DN532-08-2023-cs-006 2023.08.02
                             if (resultDetail.Quantity != 0)
                             {
                                 // A quantity read together with a GS1 lot is kept separately.
