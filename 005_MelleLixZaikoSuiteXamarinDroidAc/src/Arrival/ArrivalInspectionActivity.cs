@@ -1959,7 +1959,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             // 品目入力
                             ArticleInputActivation();
                         }
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             resultDetail.Lot2 = Lot2Edit.Text = "";
                             // ロット2入力
@@ -2046,7 +2046,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             // 品目入力
                             ArticleInputActivation();
                         }
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             resultDetail.Lot2 = Lot2Edit.Text = "";
                             Lot2InputActivation();
@@ -2151,7 +2151,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             resultDetail.Lot2 = Lot2Edit.Text = "";
                             ArticleInputActivation();
                         }
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             resultDetail.Lot2 = Lot2Edit.Text = "";
                             Lot2InputActivation(true);

@@ -1387,7 +1387,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             ArticleInputActivation();
                         }
                         // ロット2が有効で、ロット1が無効バーコードの場合はロット2入力に戻る
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();
@@ -1453,7 +1453,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                             ArticleInputActivation();
                         }
                         // ロット2が有効で、ロット1が無効バーコードの場合はロット2入力に戻る
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();

@@ -1346,7 +1346,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
                             Lot2Edit.Text = "";
                             ArticleInputActivation();
                         }
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();

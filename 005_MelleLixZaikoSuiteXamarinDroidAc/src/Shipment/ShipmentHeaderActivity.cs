@@ -224,7 +224,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
 
                     //QRなら、マスタのものに変換する
-                    if (CommonFunc.GetBarcordType(strData, false) == 4096)
+                    if (CommonFunc.GetBarcordType(strData, false) == CommonFunc.BARCORD_TYPE_QR)
                     {
                         // A QR label is reduced to the customer code it carries, checked with the
                         // CustomerCode validation. If nothing usable comes back, the raw input is

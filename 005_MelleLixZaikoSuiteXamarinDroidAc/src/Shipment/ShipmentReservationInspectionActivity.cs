@@ -1638,7 +1638,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 case ActivityStatus.Lot1Input:
                     // Lot 2 is skipped when Lot1BarType is 16385. BackActivation uses the same
                     // test, so going back mirrors going forward.
-                    if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
+                    if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
                     {
                         Lot2InputActivation();
                     }
@@ -1764,7 +1764,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // This mirrors the forward rule: return to lot 2 only when that step would
                         // have been shown, then lot 1, then the article.
-                        if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
+                        if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
                         {
                             Lot2InputActivation();
                         }

@@ -1679,7 +1679,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleInputActivation();
                         }
                         // ロット２戻り
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();
@@ -1760,7 +1760,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleInputActivation();
                         }
                         // ロット２
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();
@@ -1859,7 +1859,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleInputActivation();
                         }
                         // ロット２
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();

@@ -1507,7 +1507,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleInputActivation();
                         }
                         // ﾛｯﾄの2つ目の使用設定がされている場合
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();
@@ -1582,7 +1582,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             ArticleInputActivation();
                         }
                         // ﾛｯﾄの2つ目の使用設定がされている場合
-                        else if (Lot1BarType != 16385 && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
+                        else if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings))
                         {
                             Lot2Edit.Text = "";
                             Lot2InputActivation();
