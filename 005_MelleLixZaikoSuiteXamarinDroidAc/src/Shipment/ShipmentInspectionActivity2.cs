@@ -440,132 +440,98 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             SetContentView(Resource.Layout.shipment_article_inspection_activity2);
 
             // Header
-            int CounterLabelId = Resource.Id.CounterLabel;
             HeaderScrollView = FindViewById<ScrollView>(Resource.Id.HeaderScrollView);
-            CounterLabel = FindViewById<TextView>(CounterLabelId);
+            CounterLabel = FindViewById<TextView>(Resource.Id.CounterLabel);
 
             // Grid
-            int GridLayout1ID = Resource.Id.inspectionGridLayout;
-            int GridLayout2ID = Resource.Id.inspectionGridLayout2;
-            GridLayout1 = FindViewById<GridLayout>(GridLayout1ID);
-            GridLayout2 = FindViewById<GridLayout>(GridLayout2ID);
+            GridLayout1 = FindViewById<GridLayout>(Resource.Id.inspectionGridLayout);
+            GridLayout2 = FindViewById<GridLayout>(Resource.Id.inspectionGridLayout2);
 
             // Footer
-            int FooterGridLayoutID = Resource.Id.inspectionFooterGridLayout;
-            FooterGridLayout = FindViewById<GridLayout>(FooterGridLayoutID);
+            FooterGridLayout = FindViewById<GridLayout>(Resource.Id.inspectionFooterGridLayout);
 
             // 品目
-            int ArticleInfoRelativeLayoutID = Resource.Id.articleInfoRelativeLayout;
-            ArticleInfoRelativeLayout = FindViewById<RelativeLayout>(ArticleInfoRelativeLayoutID);
+            ArticleInfoRelativeLayout = FindViewById<RelativeLayout>(Resource.Id.articleInfoRelativeLayout);
 
-            int ArticleTitleLabelId = Resource.Id.articleTitleLabel;
-            ArticleTitleLabel = FindViewById<TextView>(ArticleTitleLabelId);
+            ArticleTitleLabel = FindViewById<TextView>(Resource.Id.articleTitleLabel);
 
             // 品目入力欄
-            int ArticleEditId = Resource.Id.articleEdit;
-            ArticleEdit = FindViewById<EditText>(ArticleEditId);
+            ArticleEdit = FindViewById<EditText>(Resource.Id.articleEdit);
 
             // 品目バーコード二段目・在庫照会品目プレビュー
-            int ArticleDispLabelId = Resource.Id.articleDispLabel;
-            this.ArticleDispLabel = FindViewById<MultilineTextView>(ArticleDispLabelId);
+            this.ArticleDispLabel = FindViewById<MultilineTextView>(Resource.Id.articleDispLabel);
 
             // 入力モード
-            int ArticleInputModeLabelId = Resource.Id.articleInputModeLabel;
-            ArticleInputModeLabel = FindViewById<TextView>(ArticleInputModeLabelId);
-            int ArticleInputModeDammyLabelId = Resource.Id.articleInputModeDammyLabel;
-            ArticleInputModeDammyLabel = FindViewById<TextView>(ArticleInputModeDammyLabelId);
+            ArticleInputModeLabel = FindViewById<TextView>(Resource.Id.articleInputModeLabel);
+            ArticleInputModeDammyLabel = FindViewById<TextView>(Resource.Id.articleInputModeDammyLabel);
 
             // 品目バーコード
-            int ArticleBarcodeLabelId = Resource.Id.articleBarcodeLabel;
-            this.ArticleBarcodeLabel = FindViewById<MultilineTextView>(ArticleBarcodeLabelId);
+            this.ArticleBarcodeLabel = FindViewById<MultilineTextView>(Resource.Id.articleBarcodeLabel);
 
             // 品目コード
-            int ArticleCodeLabelId = Resource.Id.articleCodeLabel;
-            this.ArticleCodeLabel = FindViewById<MultilineTextView>(ArticleCodeLabelId);
+            this.ArticleCodeLabel = FindViewById<MultilineTextView>(Resource.Id.articleCodeLabel);
 
             // 品目名
-            int ArticleNameLabelId = Resource.Id.articleNameLabel;
-            this.ArticleNameLabel = FindViewById<MultilineTextView>(ArticleNameLabelId);
+            this.ArticleNameLabel = FindViewById<MultilineTextView>(Resource.Id.articleNameLabel);
 
             // 品目単位
-            int ArticleUnitLabelId = Resource.Id.articleUnitLabel;
-            this.ArticleUnitLabel = FindViewById<TextView>(ArticleUnitLabelId);
+            this.ArticleUnitLabel = FindViewById<TextView>(Resource.Id.articleUnitLabel);
 
             // 品目画像
-            int ArticleImageId = Resource.Id.articleImage;
-            this.ArticleImage = FindViewById<ImageView>(ArticleImageId);
+            this.ArticleImage = FindViewById<ImageView>(Resource.Id.articleImage);
 
             // ロケーション
-            int LocationTitleLabelId = Resource.Id.LocationTitleLabel;
-            this.LocationTitleLabel = FindViewById<TextView>(LocationTitleLabelId);
-            int LocationEditId = Resource.Id.LocationEdit;
-            this.LocationEdit = FindViewById<EditText>(LocationEditId);
-            int LocationDispLabelId = Resource.Id.LocationDispLabel;
-            this.LocationDispLabel = FindViewById<TextView>(LocationDispLabelId);
-            int LocationTitleSpaceLabelId = Resource.Id.LocationTitleSpaceLabel;
-            this.LocationTitleSpaceLabel = FindViewById<TextView>(LocationTitleSpaceLabelId);
+            this.LocationTitleLabel = FindViewById<TextView>(Resource.Id.LocationTitleLabel);
+            this.LocationEdit = FindViewById<EditText>(Resource.Id.LocationEdit);
+            this.LocationDispLabel = FindViewById<TextView>(Resource.Id.LocationDispLabel);
+            this.LocationTitleSpaceLabel = FindViewById<TextView>(Resource.Id.LocationTitleSpaceLabel);
 
             // 数量ラベル
-            int QuantityTitleLabelId = Resource.Id.quantityTitleLabel;
-            this.QuantityTitleLabel = FindViewById<TextView>(QuantityTitleLabelId);
+            this.QuantityTitleLabel = FindViewById<TextView>(Resource.Id.quantityTitleLabel);
 
             // 数量入力欄
-            int QuantityEditId = Resource.Id.quantityEdit;
-            this.QuantityEdit = FindViewById<EditText>(QuantityEditId);
+            this.QuantityEdit = FindViewById<EditText>(Resource.Id.quantityEdit);
 
             // 数量表示
-            int QuantityDispLabelId = Resource.Id.quantityDispLabel;
-            this.QuantityDispLabel = FindViewById<TextView>(QuantityDispLabelId);
+            this.QuantityDispLabel = FindViewById<TextView>(Resource.Id.quantityDispLabel);
 
             // 指示明細残数ラベル上のスペース
-            int TotalQuantitySpaceTextLabelId = Resource.Id.totalQuantitySpaceTextLabel;
-            TotalQuantitySpaceTextLabel = FindViewById<TextView>(TotalQuantitySpaceTextLabelId);
+            TotalQuantitySpaceTextLabel = FindViewById<TextView>(Resource.Id.totalQuantitySpaceTextLabel);
 
             // 指示明細残数
-            int TotalQuantityTitleTextLabelId = Resource.Id.totalQuantityTitleTextLabel;
-            TotalQuantityTitleTextLabel = FindViewById<TextView>(TotalQuantityTitleTextLabelId);
+            TotalQuantityTitleTextLabel = FindViewById<TextView>(Resource.Id.totalQuantityTitleTextLabel);
 
             // 指示明細残数
-            int TotalQuantityDispLabelId = Resource.Id.totalQuantityDispLabel;
-            TotalQuantityDispLabel = FindViewById<TextView>(TotalQuantityDispLabelId);
+            TotalQuantityDispLabel = FindViewById<TextView>(Resource.Id.totalQuantityDispLabel);
 
             // 今回指示数
-            int IndicationQuantityDispLabelId = Resource.Id.indicationQuantityDispLabel;
-            IndicationQuantityDispLabel = FindViewById<TextView>(IndicationQuantityDispLabelId);
+            IndicationQuantityDispLabel = FindViewById<TextView>(Resource.Id.indicationQuantityDispLabel);
 
             // 合計数ラベル
-            int InputTotalQuantityTitleTextLabelId = Resource.Id.inputTotalQuantityTitleTextLabel;
-            InputTotalQuantityTitleTextLabel = FindViewById<TextView>(InputTotalQuantityTitleTextLabelId);
+            InputTotalQuantityTitleTextLabel = FindViewById<TextView>(Resource.Id.inputTotalQuantityTitleTextLabel);
 
             // 合計数表示
-            int InputTotalQuantityDispLabelId = Resource.Id.inputTotalQuantityDispLabel;
-            InputTotalQuantityDispLabel = FindViewById<TextView>(InputTotalQuantityDispLabelId);
+            InputTotalQuantityDispLabel = FindViewById<TextView>(Resource.Id.inputTotalQuantityDispLabel);
 
             // 在庫がマイナスになるが続行しますか？
-            int StockMinusLabelId = Resource.Id.stockMinuslabel;
-            StockMinusLabel = FindViewById<TextView>(StockMinusLabelId);
+            StockMinusLabel = FindViewById<TextView>(Resource.Id.stockMinuslabel);
 
             //　全て検品済です
-            int InspectionDoneLabelId = Resource.Id.InspectionDoneLabel;
-            InspectionDoneTextView = FindViewById<TextView>(InspectionDoneLabelId);
+            InspectionDoneTextView = FindViewById<TextView>(Resource.Id.InspectionDoneLabel);
 
             // ボタン
-            int articleScanId = Resource.Id.articleScanButton;
-            ArticleScanButton = FindViewById<ImageButton>(articleScanId);
-            int locationScanId = Resource.Id.LocationScanButton;
-            LocationScanButton = FindViewById<ImageButton>(locationScanId);
-            int quantityScanId = Resource.Id.quantityScanButton;
-            QuantityScanButton = FindViewById<ImageButton>(quantityScanId);
+            ArticleScanButton = FindViewById<ImageButton>(Resource.Id.articleScanButton);
+            LocationScanButton = FindViewById<ImageButton>(Resource.Id.LocationScanButton);
+            QuantityScanButton = FindViewById<ImageButton>(Resource.Id.quantityScanButton);
 
             // Footer
-            int skipImageId = Resource.Id.skipImageView;
             BackImageView = FindViewById<ImageView>(Resource.Id.backImageView);
             BackTextView = FindViewById<TextView>(Resource.Id.backTextView);
             SwitchImageView = FindViewById<ImageView>(Resource.Id.switchImageView);
             SwitchTextView = FindViewById<TextView>(Resource.Id.switchTextView);
             DoneImageView = FindViewById<ImageView>(Resource.Id.doneImageView);
             DoneTextView = FindViewById<TextView>(Resource.Id.doneTextView);
-            SkipImageView = FindViewById<ImageView>(skipImageId);
+            SkipImageView = FindViewById<ImageView>(Resource.Id.skipImageView);
             SkipTextView = FindViewById<TextView>(Resource.Id.skipTextView);
             SkipTextView2 = FindViewById<TextView>(Resource.Id.skipTextView2);
 
