@@ -446,16 +446,15 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
 
         public override bool OnKeyDown([GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
-            Keycode _k = keyCode;
-            switch (_k)
+            switch (keyCode)
             {
                 // The guard covers the ten digit codes from 1 to 9 only; 0 is not mapped to any
                 // row.
-                case Keycode c when (Keycode.Num1 <= _k && _k <= Keycode.Num9):
+                case Keycode c when (Keycode.Num1 <= keyCode && keyCode <= Keycode.Num9):
                     // Keycode.Num1 is 8, so subtracting 8 maps key 1 to row index 0 and key 9 to
                     // row 8. A key past the last row yields null from GetChildAt and falls through
                     // to the base handler.
-                    View row = this.menuListLayout.GetChildAt((int)_k - 8);
+                    View row = this.menuListLayout.GetChildAt((int)keyCode - 8);
                     if (row != null)
                     {
                         row.RequestFocus();
