@@ -451,10 +451,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                 // The guard covers the ten digit codes from 1 to 9 only; 0 is not mapped to any
                 // row.
                 case Keycode c when (Keycode.Num1 <= keyCode && keyCode <= Keycode.Num9):
-                    // Keycode.Num1 is 8, so subtracting 8 maps key 1 to row index 0 and key 9 to
+                    // Subtracting Keycode.Num1 maps key 1 to row index 0 and key 9 to
                     // row 8. A key past the last row yields null from GetChildAt and falls through
                     // to the base handler.
-                    View row = this.menuListLayout.GetChildAt((int)keyCode - 8);
+                    View row = this.menuListLayout.GetChildAt(keyCode - Keycode.Num1);
                     if (row != null)
                     {
                         row.RequestFocus();
