@@ -466,13 +466,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             }
 
             //テキスト型の入力方法を設定
-            TextView LotColorSerialEdit = Lot1Edit as EditText;
-            LotColorSerialEdit.InputType = Android.Text.InputTypes.ClassText;
-            TextView LotPcsCodeEdit = Lot2Edit as EditText;
-            LotPcsCodeEdit.InputType = Android.Text.InputTypes.ClassText;
+            Lot1Edit.InputType = Android.Text.InputTypes.ClassText;
+            Lot2Edit.InputType = Android.Text.InputTypes.ClassText;
 
-            TextView LocationCodeEdit = LocationEdit as EditText;
-            LocationCodeEdit.InputType = Android.Text.InputTypes.TextVariationEmailAddress | Android.Text.InputTypes.ClassText;
+            LocationEdit.InputType = Android.Text.InputTypes.TextVariationEmailAddress | Android.Text.InputTypes.ClassText;
 
             SetEventHandler();
 
