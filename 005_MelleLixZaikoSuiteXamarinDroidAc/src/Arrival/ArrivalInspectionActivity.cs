@@ -1421,8 +1421,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         /// <param name="e"></param>
         private void SkipButton_Clicked(object sender, EventArgs e)
         {
-            string EL_STATUS = EL_SKIP;
-            ActivityStatusUpdate(EL_STATUS);
+            ActivityStatusUpdate(EL_SKIP);
         }
         #endregion
 
