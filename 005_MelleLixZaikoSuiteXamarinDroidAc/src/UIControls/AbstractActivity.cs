@@ -2293,10 +2293,10 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
 
             // Both stamps are local DateTime ticks (100 ns each), so the difference compares
             // directly with waitTicks.
-            long stamp_ms = DateTime.Now.Ticks;
+            long stampTicks = DateTime.Now.Ticks;
             if (!noCheck)
             {
-                long t = stamp_ms - mOldEventTime;
+                long t = stampTicks - mOldEventTime;
                 long waitTicks = EVENT_DELAY_ms * TimeSpan.TicksPerMillisecond;
 
                 // This branch runs only for the first event after a new main-thread API call has
@@ -2328,7 +2328,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             // The timestamp is stored even when the event is rejected. Taps that keep coming
             // inside the window therefore keep pushing it forward, and the next event is accepted
             // only after a full quiet interval.
-            mOldEventTime = stamp_ms;
+            mOldEventTime = stampTicks;
 
             return result;
         }
