@@ -242,7 +242,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
                                 {
                                     for (int i = 0; i < displayCount; i++)
                                     {
-                                        SlipDetail resultData = (SlipDetail)SlipResultList[i];
+                                        SlipDetail resultData = SlipResultList[i];
                                         AndroidX.GridLayout.Widget.GridLayout item = createNewItem(resultData, handler);
                                         DetailLinearLayout.AddView(item, DetailGridLayoutTemplate.LayoutParameters);
                                         itemList.Add(item);
@@ -343,7 +343,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
                         {
                             for (int i = startIndex; i < displayCount; i++)
                             {
-                                SlipDetail resultData = (SlipDetail)SlipResultList[i];
+                                SlipDetail resultData = SlipResultList[i];
                                 AndroidX.GridLayout.Widget.GridLayout item = createNewItem(resultData, handler);
                                 items.Add(item);
                             }

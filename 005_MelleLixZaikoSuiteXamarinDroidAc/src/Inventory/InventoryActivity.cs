@@ -2247,7 +2247,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
         {
             InventorySlipDetail tmpDetail = null;
             var sku = new SKU();
-            sku.ArticleBarcode = resultDetail.Article.Barcode as ArticleBarcode;
+            sku.ArticleBarcode = resultDetail.Article.Barcode;
             if (CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.Lot = resultDetail.Lot; }
             if (CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.Lot2 = resultDetail.Lot2; }
             if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.LocationCode = resultDetail.Location.Code as LocationCode; }
@@ -2267,7 +2267,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Inventory
             if (!isInventoryTargetLimited) { return false; }
 
             var sku = new SKU();
-            sku.ArticleBarcode = resultDetail.Article.Barcode as ArticleBarcode;
+            sku.ArticleBarcode = resultDetail.Article.Barcode;
             if (CommonFunc.UseLot1(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.Lot = resultDetail.Lot; }
             if (CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.Lot2 = resultDetail.Lot2; }
             if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings)) { sku.LocationCode = resultDetail.Location.Code as LocationCode; }

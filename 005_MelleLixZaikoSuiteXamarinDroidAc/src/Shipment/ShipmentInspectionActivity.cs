@@ -1590,7 +1590,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
                     // Total inspected after this entry. Example: instruction 10, 4 still open,
                     // input 6 gives 6 + 10 - 4 = 12.
-                    Quantity totalNum = inQty + (Quantity)targetIndicationDetail.Quantity - targetIndicationDetail.UndoneRealQuantity;
+                    Quantity totalNum = inQty + targetIndicationDetail.Quantity - targetIndicationDetail.UndoneRealQuantity;
                    
                     var msg = "";
                     if (helper.SystemSettings.InspectionDisplayTotalQuantity)

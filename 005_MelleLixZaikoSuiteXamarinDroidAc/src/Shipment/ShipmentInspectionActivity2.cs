@@ -2748,7 +2748,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             if(targetIndicationDetailNo > 0)
             {
                 Quantity indicationQty = targetIndicationDetail.Quantity;
-                Quantity totalQty = (targetIndicationDetail as IndicationSlipDetail).UndoneRealQuantity;
+                Quantity totalQty = targetIndicationDetail.UndoneRealQuantity;
 
                 IndicationQuantityDispLabel.Text = indicationQty.ToString();
                 TotalQuantityTitleTextLabel.Text = "残";

@@ -2447,7 +2447,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // "Next" shows only while another unchecked line lies ahead. With 10 lines and 3
                 // checked, 7 lines remain at indexes 0 to 6, so it shows while DetailIndex is
                 // below 6.
-                this.SwitchImageView.Visibility = this.SwitchTextView.Visibility = getVisibility(DetailIndex < ((ShipmentReservationSlip)reservationSlip).Details.Count - InspectionDoneCount - 1);
+                this.SwitchImageView.Visibility = this.SwitchTextView.Visibility = getVisibility(DetailIndex < reservationSlip.Details.Count - InspectionDoneCount - 1);
             }
             else if (status == ActivityStatus.ArticleInput)
             {
@@ -2488,7 +2488,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // "Change instruction" shows only when more than one unchecked line remains. With
                 // 10 lines and 9 checked it is hidden, because there is no other line to switch
                 // to.
-                this.PrevTextView.Visibility = this.PrevImageView.Visibility = getVisibility(((ShipmentReservationSlip)reservationSlip).Details.Count - InspectionDoneCount > 1);
+                this.PrevTextView.Visibility = this.PrevImageView.Visibility = getVisibility(reservationSlip.Details.Count - InspectionDoneCount > 1);
             }
             else if (status == ActivityStatus.ArticleInput && (targetReservationDetail as SlipDetail).Location.Code.CodeValue == "") //品目入力画面
             {
@@ -2496,7 +2496,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 PrevImageView.SetImageResource(Resource.Drawable.footer13_instructionchange);
                 // This is the same rule as the location step. It applies only when the line has no
                 // location, so the article step is the first step of that line.
-                this.PrevTextView.Visibility = this.PrevImageView.Visibility = getVisibility(((ShipmentReservationSlip)reservationSlip).Details.Count - InspectionDoneCount > 1);
+                this.PrevTextView.Visibility = this.PrevImageView.Visibility = getVisibility(reservationSlip.Details.Count - InspectionDoneCount > 1);
             }
             else if (status == ActivityStatus.Lot1Input && helper.SystemSettings.UseDateInputHelperForLot1
                 || status == ActivityStatus.Lot2Input && helper.SystemSettings.UseDateInputHelperForLot2) //ロット入力１／２画面

@@ -389,7 +389,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             foreach (int id in new int[] { Resource.Id.inputEdit })
             {
-                EditText inputText = (EditText)FindViewById<EditText>(id);
+                EditText inputText = FindViewById<EditText>(id);
 
                 inputText.TextChanged += (object sender, Android.Text.TextChangedEventArgs e) =>
                 {

@@ -1409,7 +1409,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             // The restored index is used directly on articleCategoryList, so the list must already
             // be loaded by ActivityInit and hold at least that many entries, or this indexing
             // throws.
-            selectedCategory = (ArticleCategory)articleCategoryList[selectedCategoryIndex];
+            selectedCategory = articleCategoryList[selectedCategoryIndex];
             ArticleCategorySpinner.Text = selectedCategory.ToString();
 
             // While the article step was active, the edit text may not yet match a looked-up
