@@ -626,7 +626,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         {
                             // The result takes the reserved article. Only the packaged quantity
                             // may change below.
-                            this.resultDetail.Article = (targetReservationDetail as SlipDetail).Article;
+                            this.resultDetail.Article = targetReservationDetail.Article;
 
                             decimal qty;
                             // A quantity that cannot be parsed counts as 0. A zero quantity does
@@ -865,7 +865,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // The result gets a copy of the reserved article, so changing its packaged
                         // quantity does not alter the reservation.
-                        this.resultDetail.Article = (targetReservationDetail as SlipDetail).Article.Clone() as Article;
+                        this.resultDetail.Article = targetReservationDetail.Article.Clone() as Article;
                         // 入荷予定数に控えている、ITFバインダと、梱包数量を選択するロジック。
                         if (inputMode == InputMode.ITFJANbow)
                         {
@@ -1179,7 +1179,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         // Back from the detail view restores the line and index that were backed
                         // up when "change instruction" was pressed. The screen returns to the line
                         // being worked on.
-                        this.targetReservationDetail = (targetReservationDetail_bak as SlipDetail).Clone() as ReservationSlipDetail;
+                        this.targetReservationDetail = targetReservationDetail_bak.Clone() as ReservationSlipDetail;
                         this.DetailIndex = DetailIndex_bak;
                         targetReservationDetail_bak = new ReservationSlipDetail();
                         BackActivation(ActivityStatus.DetailSelect);
@@ -1223,7 +1223,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         DeviceService.Instance.BeepOK();
                         // The current line is backed up before browsing, so Back from the detail
                         // view can restore it.
-                        this.targetReservationDetail_bak = (this.targetReservationDetail as SlipDetail).Clone() as ReservationSlipDetail;
+                        this.targetReservationDetail_bak = this.targetReservationDetail.Clone() as ReservationSlipDetail;
                         this.DetailIndex_bak = this.DetailIndex;
                         DetailSelectActivation();
                         break;
@@ -1293,7 +1293,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         DeviceService.Instance.BeepOK();
                         // This is the same backup as the location step, for lines that start at
                         // the article step.
-                        this.targetReservationDetail_bak = (this.targetReservationDetail as SlipDetail).Clone() as ReservationSlipDetail;
+                        this.targetReservationDetail_bak = this.targetReservationDetail.Clone() as ReservationSlipDetail;
                         this.DetailIndex_bak = this.DetailIndex;
                         DetailSelectActivation();
                         break;
@@ -1485,7 +1485,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     case EL_INPUT_COMP:  // 決定
                     case EL_SKIP:  // SKIP
                         // 状態変更できないので、予定にある状態を設定
-                        resultDetail.StockStatus = (targetReservationDetail as SlipDetail).StockStatus;
+                        resultDetail.StockStatus = targetReservationDetail.StockStatus;
 
                         // OKなのでバイブ鳴動
                         DeviceService.Instance.BeepOK();
@@ -1578,7 +1578,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 case ActivityStatus.DetailSelect:
                     // The same entry rule applies when a line is picked from the detail view.
-                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Location.Code.CodeValue != "")
+                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Location.Code.CodeValue != "")
                     {
                         LocationInputActivation();
                     }
@@ -1613,11 +1613,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // A lot step is entered only if that lot is in use and the reserved line
                         // has a value for it. Lot 1 is tried before lot 2.
-                        if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot != "")
+                        if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Lot != "")
                         {
                             Lot1InputActivation();
                         }
-                        else if (CommonFunc.UseLot2(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
+                        else if (CommonFunc.UseLot2(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Lot2 != "")
                         {
                             Lot2InputActivation();
                         }
@@ -1638,7 +1638,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 case ActivityStatus.Lot1Input:
                     // Lot 2 is skipped when Lot1BarType is 16385. BackActivation uses the same
                     // test, so going back mirrors going forward.
-                    if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
+                    if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && targetReservationDetail.Lot2 != "")
                     {
                         Lot2InputActivation();
                     }
@@ -1678,7 +1678,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     // The location step is entered only when locations are used in this warehouse
                     // and the line carries a location. Otherwise the line starts at the article
                     // step.
-                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Location.Code.CodeValue != "")
+                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Location.Code.CodeValue != "")
                     {
                         LocationInputActivation();
                     }
@@ -1700,7 +1700,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             switch (status)
             {
                 case ActivityStatus.DetailSelect:
-                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Location.Code.CodeValue != "")
+                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Location.Code.CodeValue != "")
                     {
                         LocationInputActivation();
                     }
@@ -1720,7 +1720,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     break;
 
                 case ActivityStatus.ArticleInput:
-                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Location.Code.CodeValue != "")
+                    if (CommonFunc.UseLocation(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Location.Code.CodeValue != "")
                     {
                         LocationInputActivation();
                     }
@@ -1740,7 +1740,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     break;
 
                 case ActivityStatus.Lot2Input:
-                    if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot != "")
+                    if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Lot != "")
                     {
                         Lot1InputActivation();
                     }
@@ -1764,11 +1764,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     {
                         // This mirrors the forward rule: return to lot 2 only when that step would
                         // have been shown, then lot 1, then the article.
-                        if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot2 != "")
+                        if (Lot1BarType != CommonFunc.BARCORD_TYPE_EAN128_LOTNONE && CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings) && targetReservationDetail.Lot2 != "")
                         {
                             Lot2InputActivation();
                         }
-                        else if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && (targetReservationDetail as SlipDetail).Lot != "")
+                        else if (CommonFunc.UseLot1(this.helper.LoginStatus.Warehouse, this.helper.SystemSettings) && targetReservationDetail.Lot != "")
                         {
                             Lot1InputActivation();
                         }
@@ -2043,9 +2043,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
         protected override void SetArticleName()
         {
-            if (((SlipDetail)targetReservationDetail).Article != null)
+            if (targetReservationDetail.Article != null)
             {
-                ArticleNameLabel.Text = ((SlipDetail)targetReservationDetail).Article.ShortNameOrCombinedName;
+                ArticleNameLabel.Text = targetReservationDetail.Article.ShortNameOrCombinedName;
             }
         }
 
@@ -2142,7 +2142,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             ShowProgressIndicator = true;
             Slip result = ZSAPIAccess.Shipment_PickReservation(
                 this.helper.LoginStatus,
-                this.reservationSlip.SlipNo, (this.targetReservationDetail as SlipDetail).DetailNo, out _);
+                this.reservationSlip.SlipNo, this.targetReservationDetail.DetailNo, out _);
             ShowProgressIndicator = false;
 
             // A ShipmentResultSlip comes back only when the whole slip is done. The completed flag
@@ -2359,13 +2359,13 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             // The labels are filled only when the line has an article barcode.
             if (targetReservationDetail.Article.Barcode.CodeValue != "")
             {
-                LocationDispLabel.Text = (targetReservationDetail as SlipDetail).Location.Code.CodeValue;
-                Lot1DispLabel.Text = ((SlipDetail)targetReservationDetail).Lot;
-                Lot2DispLabel.Text = ((SlipDetail)targetReservationDetail).Lot2;
-                StockStatusDispLabel.Text = ((SlipDetail)targetReservationDetail).StockStatus.Name;
-                QuantityDispLabel.Text = ((SlipDetail)targetReservationDetail).Quantity.ToString();
+                LocationDispLabel.Text = targetReservationDetail.Location.Code.CodeValue;
+                Lot1DispLabel.Text = targetReservationDetail.Lot;
+                Lot2DispLabel.Text = targetReservationDetail.Lot2;
+                StockStatusDispLabel.Text = targetReservationDetail.StockStatus.Name;
+                QuantityDispLabel.Text = targetReservationDetail.Quantity.ToString();
 
-                var url = CommonFunc.GetArticleImageURL(((SlipDetail)targetReservationDetail).Article);
+                var url = CommonFunc.GetArticleImageURL(targetReservationDetail.Article);
                 if (helper.SystemSettings.SearchConditionShowPicture && url != "")
                 {
                     this.ArticleNameLabel.SetMinLines(4);
@@ -2490,7 +2490,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // to.
                 this.PrevTextView.Visibility = this.PrevImageView.Visibility = getVisibility(reservationSlip.Details.Count - InspectionDoneCount > 1);
             }
-            else if (status == ActivityStatus.ArticleInput && (targetReservationDetail as SlipDetail).Location.Code.CodeValue == "") //品目入力画面
+            else if (status == ActivityStatus.ArticleInput && targetReservationDetail.Location.Code.CodeValue == "") //品目入力画面
             {
                 PrevTextView.Text = "指示変更";
                 PrevImageView.SetImageResource(Resource.Drawable.footer13_instructionchange);
@@ -2564,11 +2564,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     this.IndicationTitleLabel.Text = InputTitleLabel.Text = ArticleTitleLabel.Text;
                     if (articleInputMode == InputMode.Barcode)
                     {
-                        this.IndicationDispLabel.Text = ((SlipDetail)targetReservationDetail).Article.Barcode.CodeValue;
+                        this.IndicationDispLabel.Text = targetReservationDetail.Article.Barcode.CodeValue;
                     }
                     else
                     {
-                        this.IndicationDispLabel.Text = ((SlipDetail)targetReservationDetail).Article.ArticleCode.CodeValue;
+                        this.IndicationDispLabel.Text = targetReservationDetail.Article.ArticleCode.CodeValue;
                     }
 
                     //全角半角切り替え対応
@@ -2687,7 +2687,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void SkipSlipDetail(bool isFw)
         {
             // アンロケ以降は、対象品目が変われば新たな検品になるので、重複分のスキップはしない。（位置を瞬時に特定しにくく、熟練者向きの商品のため）
-            var next = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, this.reservationSlip.SlipNo.ToString(), (targetReservationDetail as SlipDetail).DetailNo, isFw);
+            var next = ZSAPIAccess.ShipmentReservation_SelectNextDetail(helper.LoginStatus, this.reservationSlip.SlipNo.ToString(), targetReservationDetail.DetailNo, isFw);
 
             // 最後が検品済みだったときは、スルーして続行（入力はできなくなる）。
             if (next != null)
@@ -2711,7 +2711,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 // The location compares case-insensitively. A mismatch is accepted only when blank
                 // entry is enabled and nothing was entered.
-                if (string.Compare(location.Code.CodeValue, (targetReservationDetail as SlipDetail).Location.Code.CodeValue, true) != 0)
+                if (string.Compare(location.Code.CodeValue, targetReservationDetail.Location.Code.CodeValue, true) != 0)
                 {
                     if (!helper.SystemSettings.EnableBlankEnterLocation || location.Code.CodeValue != "")
                     {
@@ -2730,7 +2730,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             // The article barcode compares case-insensitively. A mismatch passes only for an empty
             // barcode with blank entry enabled. postProcess runs only after the check passes.
-            if (string.Compare(article.Barcode.CodeValue, (targetReservationDetail as SlipDetail).Article.Barcode.CodeValue, true) != 0)
+            if (string.Compare(article.Barcode.CodeValue, targetReservationDetail.Article.Barcode.CodeValue, true) != 0)
             {
                 if (!helper.SystemSettings.EnableBlankEnterArticle || article.Barcode.CodeValue != "")
                 {
@@ -2749,7 +2749,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                 // A blank lot is accepted only when blank entry is enabled and the article was not
                 // read from a QR or GS1 code. Otherwise it must match case-insensitively.
                 var allowBlankEnter = helper.SystemSettings.EnableBlankEnterLot1 && !CommonFunc.IsQRorGS1Input(ArticleBarType);
-                if (string.Compare(lot1, (targetReservationDetail as SlipDetail).Lot, true) != 0 && !(lot1 == "" && allowBlankEnter))
+                if (string.Compare(lot1, targetReservationDetail.Lot, true) != 0 && !(lot1 == "" && allowBlankEnter))
                 {
                     throw new Exception(ErrInfo.ErrCode.ERR_58.ToString());
                 }
@@ -2767,7 +2767,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             {
                 // The same rule as lot 1, using the lot 2 setting.
                 var allowBlankEnter = helper.SystemSettings.EnableBlankEnterLot2 && !CommonFunc.IsQRorGS1Input(ArticleBarType);
-                if (string.Compare(lot2, (targetReservationDetail as SlipDetail).Lot2, true) != 0 && !(lot2 == "" && allowBlankEnter))
+                if (string.Compare(lot2, targetReservationDetail.Lot2, true) != 0 && !(lot2 == "" && allowBlankEnter))
                 {
                     throw new Exception(ErrInfo.ErrCode.ERR_59.ToString());
                 }
@@ -2802,12 +2802,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                     // The checked quantity must equal the reserved quantity exactly. With 10
                     // reserved, 12 raises ERR_62 (over) and 8 raises ERR_61 (shortage).
-                    if (inQty > ((SlipDetail)targetReservationDetail).Quantity)
+                    if (inQty > targetReservationDetail.Quantity)
                     {
                         throw new Exception(ErrInfo.ErrCode.ERR_62.ToString());
                     }
 
-                    if (inQty < ((SlipDetail)targetReservationDetail).Quantity)
+                    if (inQty < targetReservationDetail.Quantity)
                     {
                         throw new Exception(ErrInfo.ErrCode.ERR_61.ToString());
                     }
