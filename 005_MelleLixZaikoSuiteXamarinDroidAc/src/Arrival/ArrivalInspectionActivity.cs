@@ -2903,9 +2903,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 bool isNotMatch;
                 //ロット1
                 if (lotID == 1)
-                    isNotMatch = (indicationSlip as Slip).Details.Any((idetail => idetail.Article.Equals(resultDetail.Article) && !(string.IsNullOrEmpty(idetail.Lot)) && idetail.Lot != resultDetail.Lot));
+                    isNotMatch = indicationSlip.Details.Any((idetail => idetail.Article.Equals(resultDetail.Article) && !(string.IsNullOrEmpty(idetail.Lot)) && idetail.Lot != resultDetail.Lot));
                 else
-                    isNotMatch = (indicationSlip as Slip).Details.Any((idetail => idetail.Article.Equals(resultDetail.Article) && !(string.IsNullOrEmpty(idetail.Lot2)) && idetail.Lot2 != resultDetail.Lot2));
+                    isNotMatch = indicationSlip.Details.Any((idetail => idetail.Article.Equals(resultDetail.Article) && !(string.IsNullOrEmpty(idetail.Lot2)) && idetail.Lot2 != resultDetail.Lot2));
 
                 if (isNotMatch)
                 {

@@ -186,14 +186,14 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting
             };
             foreach (int item in txtList)
             {
-                ((TextView)this.FindViewById<EditText>(item)).TextChanged += (sender, e) =>
+                this.FindViewById<EditText>(item).TextChanged += (sender, e) =>
                 {
                     // TextChanged also fires for programmatic text changes; the flag check keeps
                     // those from being treated as user edits.
                     if (this.isActivityStatusUpdate == false)
                         this.ActivityStatusUpdate(AbstractActivity.EL_TEXT_CHANGE);
                 };
-                ((TextView)this.FindViewById<EditText>(item)).EditorAction += (sender, e) =>
+                this.FindViewById<EditText>(item).EditorAction += (sender, e) =>
                 {
                     // Done, Next and the handheld Enter key all count as input completion. Any
                     // other editor action is left unhandled so the default behaviour still runs.

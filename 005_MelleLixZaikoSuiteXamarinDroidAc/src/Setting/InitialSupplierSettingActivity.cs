@@ -208,7 +208,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {
             };
 
             foreach (int id in editTextControls) {
-                ((TextView)FindViewById<EditText>(id)).TextChanged += (object sender, Android.Text.TextChangedEventArgs e) => {
+                FindViewById<EditText>(id).TextChanged += (object sender, Android.Text.TextChangedEventArgs e) => {
                     // Text set programmatically inside ActivityStatusUpdate is ignored here. Only
                     // user edits refresh the scan button visibility.
                     if(!isActivityStatusUpdate) {
@@ -216,7 +216,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Setting {
                     }
                 };
 
-                ((TextView)FindViewById<EditText>(id)).EditorAction += (object sender, TextView.EditorActionEventArgs e) => {
+                FindViewById<EditText>(id).EditorAction += (object sender, TextView.EditorActionEventArgs e) => {
                     // Done, Next and the handheld's ENT key all complete the input. Any other
                     // action is left unhandled so default behaviour still applies.
                     if (e.ActionId == ImeAction.Done || e.ActionId == ImeAction.Next || BhtKey.IsENTKeyEvent(e.Event)) {

@@ -599,19 +599,19 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                         if (inputMode == CommonInfo.InputMode.ITFCode)
                         {
-                            if ((Code)resultDetail.Article.ITFCode1 == qrGs1Data.barcode)
+                            if (resultDetail.Article.ITFCode1 == qrGs1Data.barcode)
                             {
                                 resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity1;
                                 if (resultDetail.Quantity == 0)
                                     resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity1;
                             }
-                            else if ((Code)resultDetail.Article.ITFCode2 == qrGs1Data.barcode)
+                            else if (resultDetail.Article.ITFCode2 == qrGs1Data.barcode)
                             {
                                 resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity2;
                                 if (resultDetail.Quantity == 0)
                                     resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity2;
                             }
-                            else if ((Code)resultDetail.Article.ITFCode3 == qrGs1Data.barcode)
+                            else if (resultDetail.Article.ITFCode3 == qrGs1Data.barcode)
                             {
                                 resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity3;
                                 if (resultDetail.Quantity == 0)
@@ -685,17 +685,17 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     resultDetail.Article = targetReservationDetail.Article.Clone() as Article; // 複製
                     if (inputMode == CommonInfo.InputMode.ITFcodeInput)
                     {
-                        if ((Code)resultDetail.Article.ITFCode1 == inputData)
+                        if (resultDetail.Article.ITFCode1 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity1;
                             resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity1;
                         }
-                        else if ((Code)resultDetail.Article.ITFCode2 == inputData)
+                        else if (resultDetail.Article.ITFCode2 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity2;
                             resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity2;
                         }
-                        else if ((Code)resultDetail.Article.ITFCode3 == inputData)
+                        else if (resultDetail.Article.ITFCode3 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.ITFPackagedQuantity3;
                             resultDetail.Quantity = resultDetail.Article.ITFPackagedQuantity3;
@@ -703,17 +703,17 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                     }
                     else if (inputMode == CommonInfo.InputMode.JANbowlCode || inputMode == CommonInfo.InputMode.JANbowlcodeInput)
                     {
-                        if ((Code)resultDetail.Article.JANbowlCode1 == inputData)
+                        if (resultDetail.Article.JANbowlCode1 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.JANbowlPackagedQuantity1;
                             resultDetail.Quantity = resultDetail.Article.JANbowlPackagedQuantity1;
                         }
-                        else if ((Code)resultDetail.Article.JANbowlCode2 == inputData)
+                        else if (resultDetail.Article.JANbowlCode2 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.JANbowlPackagedQuantity2;
                             resultDetail.Quantity = resultDetail.Article.JANbowlPackagedQuantity2;
                         }
-                        else if ((Code)resultDetail.Article.JANbowlCode3 == inputData)
+                        else if (resultDetail.Article.JANbowlCode3 == inputData)
                         {
                             resultDetail.Article.PackagedQuantity = resultDetail.Article.JANbowlPackagedQuantity3;
                             resultDetail.Quantity = resultDetail.Article.JANbowlPackagedQuantity3;

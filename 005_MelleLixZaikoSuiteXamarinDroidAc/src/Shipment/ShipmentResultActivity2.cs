@@ -1008,7 +1008,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 			{
 				resultDetail.StockStatus.Code.CodeValue = InitialStockStatusCode;
 
-				SlipDetail detail = resultDetail as SlipDetail;
+				SlipDetail detail = resultDetail;
 
 				// A line with no location falls back to the last confirmed location code. If that
 				// is also empty, the line is stored with an empty location.

@@ -200,9 +200,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                             if (CommonFunc.UseLot2(helper.LoginStatus.Warehouse, helper.SystemSettings)) Lot2Edit.Text = resultDetail.Lot2 = q_Stock.Lot2;
                             // The stock row fills only the fields this warehouse uses, writing
                             // each value to both the text box and the pending detail.
-                            if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings)) LocationEdit.Text = ((Master)resultDetail.Location).Code.CodeValue = ((Master)q_Stock.Location).Code.CodeValue;
+                            if (CommonFunc.UseLocation(helper.LoginStatus.Warehouse, helper.SystemSettings)) LocationEdit.Text = resultDetail.Location.Code.CodeValue = q_Stock.Location.Code.CodeValue;
                             StockStatusSpinner.Text = q_Stock.Status.Name;
-                            ((Master)resultDetail.StockStatus).Code.CodeValue = ((Master)q_Stock.Status).Code.CodeValue;
+                            resultDetail.StockStatus.Code.CodeValue = q_Stock.Status.Code.CodeValue;
 
                             // On devices without a hardware keyboard the quantity field is focused
                             // after a short delay on the UI thread, so the soft keyboard can
@@ -665,7 +665,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             try
             {
                 StockStatusSpinner.Text = stockStatusList[stockStatusIndex].Name;
-                ((Master)resultDetail.StockStatus).Code.CodeValue = ((Master)stockStatusList[stockStatusIndex]).Code.CodeValue; //対象値を結果ファイルへ出力するようにセット。
+                resultDetail.StockStatus.Code.CodeValue = stockStatusList[stockStatusIndex].Code.CodeValue; //対象値を結果ファイルへ出力するようにセット。
                 ActivityStatusUpdate(EL_INPUT_COMP);
             }
             catch (Exception ex) { ExceptionHandling(ex, false); }
@@ -758,7 +758,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 // The location is cloned before resultDetail is replaced, because the next line
                 // drops the detail that owns it.
-                var locationPrev = ((Master)resultDetail.Location).Clone() as Location;
+                var locationPrev = resultDetail.Location.Clone() as Location;
                 resultDetail = new ResultSlipDetail();
 
                 // Only the "Updated" setting carries the last location into the next line; any
@@ -1275,7 +1275,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
                         // and code are not treated as user input.
                         isLoad = false;
                         StockStatusSpinner.Text = "";
-                        ((Master)resultDetail.StockStatus).Code.CodeValue = "";
+                        resultDetail.StockStatus.Code.CodeValue = "";
                         isLoad = true;
                         // Back from stock status goes to location first when locations are used;
                         // the lot branches below are reached only when locations are not.
@@ -1451,7 +1451,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private void StockStatusInputActivation()
         {
             activityStatus = ActivityStatus.StockStatusInput;   //入力画面
-            ((Master)resultDetail.StockStatus).Code.CodeValue = "00"; //「良品」の在庫状態コードを初期値として表示しておく。
+            resultDetail.StockStatus.Code.CodeValue = "00"; //「良品」の在庫状態コードを初期値として表示しておく。
             // stockStatusList is filled on a background task in ActivityInit; until that finishes
             // this index would fail on an empty or unset list.
             StockStatusSpinner.Text = stockStatusList[0].Name;
@@ -1491,7 +1491,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
             savedInstanceState.PutString(STATE_Lot1DispLabel, Lot1DispLabel.Text);
             savedInstanceState.PutString(STATE_Lot2DispLabel, Lot2DispLabel.Text);
             savedInstanceState.PutString(STATE_StockStatusDispLabel, StockStatusDispLabel.Text);
-            savedInstanceState.PutString(STATE_StockStatusCode, ((Master)resultDetail.StockStatus).Code.CodeValue);
+            savedInstanceState.PutString(STATE_StockStatusCode, resultDetail.StockStatus.Code.CodeValue);
             savedInstanceState.PutString(STATE_LabelPackageQuantity, labelPackageQuantityString);
             savedInstanceState.PutString(STATE_LabelPackageQuantityLotInput, labelPackageQuantityStringLotInput);
             savedInstanceState.PutString(STATE_Quantity, QuantityDispLabel.Text);
