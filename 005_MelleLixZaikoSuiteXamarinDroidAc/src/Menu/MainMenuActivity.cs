@@ -624,21 +624,21 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
         //キーガイドが表示されているとき、キーガイド上のキーボード入力を有効にするための処理。（BHT共通）
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
-            switch ((int)keyCode)
+            switch (keyCode)
             {
                 //ナビゲーションメニュー
-                case (int)Keycode.F4:
+                case Keycode.F4:
                     // Logout is always visible, so F4 needs no visibility check.
                     logoutButtonImage.PerformClick();
                     return true;
-                case (int)Keycode.F2:
+                case Keycode.F2:
                     if (ninushiButtonImage.Visibility == ViewStates.Visible)
                     {
                         ninushiButtonImage.PerformClick();
                         return true;
                     }
                     break;
-                case (int)Keycode.F3:
+                case Keycode.F3:
                     if (warehouseButtonImage.Visibility == ViewStates.Visible)
                     {
                         warehouseButtonImage.PerformClick();
@@ -646,7 +646,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                     }
                     break;
                 // This key event is always consumed, even when no listed row has focus.
-                case (int)Keycode.DpadRight:        //BHT17,1800のSpaceキー
+                case Keycode.DpadRight:        //BHT17,1800のSpaceキー
                     if (arrivalRow.HasFocus)
                     {
                         arrivalRow.PerformClick();
@@ -674,12 +674,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                     return true;
 
                 //数字キー
-                case (int)Keycode.Num1:
-                case (int)Keycode.Num2:
-                case (int)Keycode.Num3:
-                case (int)Keycode.Num4:
-                case (int)Keycode.Num5:
-                case (int)Keycode.Num6:
+                case Keycode.Num1:
+                case Keycode.Num2:
+                case Keycode.Num3:
+                case Keycode.Num4:
+                case Keycode.Num5:
+                case Keycode.Num6:
                     // Keycode.Num1 through Num6 come one after another, so keyCode - Num1 gives an
                     // index from 0 to 5. Keys beyond the number of visible menus fall through to
                     // the base class.
