@@ -6,7 +6,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
 {
     public partial class MenuPage : ContentPage
     {
-        private sealed partial class uq
+        private sealed partial class MenuItemTemplate
         {
             /// <summary>
             /// テンプレートの親要素（リソースを探す順）

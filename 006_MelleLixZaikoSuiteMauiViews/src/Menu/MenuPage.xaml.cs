@@ -302,7 +302,7 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Menu
         /// </summary>
         private object LoadMenuItemTemplate()
         {
-            return new uq { parentValues = new object[] { this } }.LoadDataTemplate();
+            return new MenuItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
         }
 
         /// <summary>
