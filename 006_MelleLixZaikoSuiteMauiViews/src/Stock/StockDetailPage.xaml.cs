@@ -165,7 +165,7 @@ public partial class StockDetailPage : ContentPage, IBasePage
         // PropertyChanged, so the handler outlives this page until BackButton_Clicked unsubscribes
         // it; any other exit path leaves the subscription attached.
         this.InitializeComponent();
-        DetailCollectionView.ItemTemplate = new DataTemplate(() => new ja { parentValues = new object[] { this } }.LoadDataTemplate());
+        DetailCollectionView.ItemTemplate = new DataTemplate(() => new StockDetailItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
         this.vmodel = CommonViewModel.Instance;
 
         vmodel.PropertyChanged += Vmodel_PropertyChanged;
@@ -1349,7 +1349,7 @@ public partial class StockDetailPage : ContentPage, IBasePage
         AfterDisappearing?.Invoke();
     }
 
-    private sealed partial class ja
+    private sealed partial class StockDetailItemTemplate
     {
         /// <summary>
         /// テンプレートの親要素（リソースを探す順）
