@@ -31,7 +31,7 @@ public partial class StockSummaryListPage : ContentPage
     public StockSummaryListPage()
     {
         InitializeComponent();
-        DetailCollectionView.ItemTemplate = new DataTemplate(() => new kg { parentValues = new object[] { this } }.LoadDataTemplate());
+        DetailCollectionView.ItemTemplate = new DataTemplate(() => new StockSummaryItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
 
         vmodel = CommonViewModel.Instance;
         vmodel.PropertyChanged += Vmodel_PropertyChanged;
@@ -367,7 +367,7 @@ public partial class StockSummaryListPage : ContentPage
 
     }
 
-    private sealed partial class kg
+    private sealed partial class StockSummaryItemTemplate
     {
         /// <summary>
         /// テンプレートの親要素（リソースを探す順）
