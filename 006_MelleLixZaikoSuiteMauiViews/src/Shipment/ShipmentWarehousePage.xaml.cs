@@ -2680,7 +2680,7 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
     /// VCキーコードイベント
     /// </summary>
     /// <param name="result"></param>
-    private void ddc(bool result)
+    private void ArticleInput_Completed(bool result)
     {
         // A failed lookup resets the article field and returns focus there for a new read.
         if (result == false)
@@ -2785,7 +2785,7 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
             }
 
             // 品目入力用メソッド
-            vcHelper.ArticleInputAsync(inputData, vcHelper.articleInputMode, bartype, ddc);
+            vcHelper.ArticleInputAsync(inputData, vcHelper.articleInputMode, bartype, ArticleInput_Completed);
         }
         catch (Exception ex)
         {
