@@ -512,9 +512,6 @@ public partial class ProductTagPage : ContentPage, IBasePage
 
     private async void LabelLayout_ShowList()
     {
-        // The page is captured so the background task can call GetTemplateInfo and SetLayout on it
-        // after the sheet closes.
-        var die = this;
         var arraylist = labelLayoutList.ToArray();
         var selected = await DisplayActionSheet("レイアウトを選択", "キャンセル", null, arraylist);
         if (selected != null && selected != "キャンセル")
@@ -528,8 +525,8 @@ public partial class ProductTagPage : ContentPage, IBasePage
             Thread.Sleep(400);
             var createData = Task.Run(async () =>
             {
-                await die.GetTemplateInfo(layoutName);      //レイアウトに使われている情報を取得する
-                return die.SetLayout(layoutName);                   //取得した情報をもとにレイアウトを作成する
+                await GetTemplateInfo(layoutName);      //レイアウトに使われている情報を取得する
+                return SetLayout(layoutName);                   //取得した情報をもとにレイアウトを作成する
             });
         }
     }
