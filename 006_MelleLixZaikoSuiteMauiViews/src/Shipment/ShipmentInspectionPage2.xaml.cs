@@ -2047,7 +2047,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
       {
         List<Article> articleList = new List<Article>();
 
-        // #1623 GS1-128自動更新入力時の処理変更
+        // GS1-128自動更新入力時の処理変更
         if (isInspectionWorking)
         {
           //使い回す前に事前チェック
@@ -2164,7 +2164,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
       // and the article name limit for name search.
       if (inputMode == InputMode.ArticleCode) maxLength = 50;
       else if (inputMode == InputMode.ArticleName) maxLength = Article.MAX_LENGTH_NAME1;
-      //#1461 ITF対象寄り可
+      //ITF対象寄り可
       else if (inputMode == InputMode.JANbowl_KeyCode || inputMode == InputMode.JANbowl_ArticleCode) maxLength = 50;
 
 
@@ -2176,7 +2176,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
       {
         var articleList = new List<Article>();
 
-        // #1623 GS1-128自動更新入力時の処理変更
+        // GS1-128自動更新入力時の処理変更
         if (isInspectionWorking)
         {
           //使い回す前に事前チェック
@@ -2203,7 +2203,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
         {
           throw new Exception(ErrInfo.ErrCode.UNMATCH_ARTICLE.ToString());
         }
-        //#1461 ITF対象寄り可
+        //ITF対象寄り可
         if (inputMode == InputMode.ITF || inputMode == InputMode.JANbowl_KeyCode || inputMode == InputMode.JANbowl_ArticleCode)
         {
           vcHelper.ArticleInputITFJANbowlData = inputData;
@@ -2494,7 +2494,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
         // gives 4+6+10-10 = 10, so it registers.
         if (targetIndicationDetail.Quantity == TotalQuantity + InputQuantity + targetIndicationDetail.Quantity - targetIndicationDetail.UndoneRealQuantity || force)
         {
-          //差異ありの確認ダイアログを表示せずにそのまま登録を実行 #1521
+          //差異ありの確認ダイアログを表示せずにそのまま登録を実行
           RegistProcess(force);
         }
         else
@@ -2540,7 +2540,7 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
     {
       if (pageStatus == PageStatus.QuantityInput)
       {
-        //#1242　荷姿・個数モードに「補助ボタン」追加
+        //荷姿・個数モードに「補助ボタン」追加
         PageStatusUpdate("EL_Assist");
       }
     }

@@ -339,7 +339,6 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
 
                 try
                 {
-                    // ISSUE-331対応
                     // 属性メッセージ（入出荷品選択共通）
                     if (vmodel.SystemSettings.HT_AttentionMessageCommonEnabled
                         && vcHelper.resultDetail.Article.AttentionMessageCommon != "")
