@@ -173,7 +173,7 @@ public partial class LoginPage : ContentPage ,IBasePage
                 message = errInfo.Message(ErrInfo.ErrCode.LOGIN) + message;
 
                 //倉庫が登録されていない
-                if ((string)ex.Message == ErrInfo.ErrCode.WAREHOUSE_NOT_REGISTERED.ToString())
+                if (ex.Message == ErrInfo.ErrCode.WAREHOUSE_NOT_REGISTERED.ToString())
                 {
                     message = errInfo.Message(ErrInfo.ErrCode.WAREHOUSE_NOT_REGISTERED);
                 }
