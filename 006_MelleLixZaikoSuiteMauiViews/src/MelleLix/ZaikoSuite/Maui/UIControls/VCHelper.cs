@@ -301,7 +301,7 @@ public partial class VCHelper : IDisposable
         }
 
         //QR コードの場合
-        if (CommonFunc.GetBarcordType(inputData, false) == 4096)
+        if (CommonFunc.GetBarcordType(inputData, false) == CommonFunc.BARCORD_TYPE_QR)
         {
             // A QR code is resolved through GetQrDataMaster with "L" and validated as a
             // LocationCode. When nothing is returned, the raw text is used as the code.
@@ -384,28 +384,28 @@ public partial class VCHelper : IDisposable
         int bcType = 0;
         switch (barType)
         {
-            case "Code39": bcType = 2; break;
-            case "Ean8": bcType = 32; break;
-            case "Ean13": bcType = 16; break;
+            case "Code39": bcType = CommonFunc.BARCORD_TYPE_CODE39; break;
+            case "Ean8": bcType = CommonFunc.BARCORD_TYPE_JAN_EAN8; break;
+            case "Ean13": bcType = CommonFunc.BARCORD_TYPE_JAN_EAN13; break;
             case "Code128":
                 {
-                    bcType = 256;
+                    bcType = CommonFunc.BARCORD_TYPE_CODE128;
                     if (vmodel.SystemSettings.DisplayITF && query.StartsWith("]C1") && query.Length > 3)
                     {
                         string chk = query.Substring(3);
                         if (ProductTag.MatchesGS1_128(chk) || ProductTag.MatchesGS1_128_2(chk))
                         {
                             query = chk;
-                            bcType = 16384;
+                            bcType = CommonFunc.BARCORD_TYPE_EAN128;
                         }
                     }
                     break;
                 }
-            case "Itf": bcType = 64; break;
-            case "QRCode": bcType = 4096; break;
-            case "GS1-128 (EAN 128)": case "GS1 DataBar Expanded": case "GS1 DataBar Limited": case "GS1 DataBar Omnidirectional": bcType = 16384; break;
-            case "Upca": bcType = 4; break;
-            case "Upce": case "UPC-E1": bcType = 8; break;
+            case "Itf": bcType = CommonFunc.BARCORD_TYPE_ITF; break;
+            case "QRCode": bcType = CommonFunc.BARCORD_TYPE_QR; break;
+            case "GS1-128 (EAN 128)": case "GS1 DataBar Expanded": case "GS1 DataBar Limited": case "GS1 DataBar Omnidirectional": bcType = CommonFunc.BARCORD_TYPE_EAN128; break;
+            case "Upca": bcType = CommonFunc.BARCORD_TYPE_UPC_A; break;
+            case "Upce": case "UPC-E1": bcType = CommonFunc.BARCORD_TYPE_UPC_E; break;
         }
 
         return bcType;
@@ -420,30 +420,30 @@ public partial class VCHelper : IDisposable
         int bcType = 0;
         switch (barType)
         {
-            case "Code39": bcType = 2; break;
-            case "Code93": bcType = 512; break;
-            case "Ean8": bcType = 32; break;
-            case "Ean13": bcType = 16; break;
+            case "Code39": bcType = CommonFunc.BARCORD_TYPE_CODE39; break;
+            case "Code93": bcType = CommonFunc.BARCORD_TYPE_CODE93; break;
+            case "Ean8": bcType = CommonFunc.BARCORD_TYPE_JAN_EAN8; break;
+            case "Ean13": bcType = CommonFunc.BARCORD_TYPE_JAN_EAN13; break;
             case "Code128":
                 {
-                    bcType = 256;
+                    bcType = CommonFunc.BARCORD_TYPE_CODE128;
                     if (query.StartsWith("]C1") && query.Length > 3)
                     {
                         string chk = query.Substring(3);
                         if (ProductTag.MatchesGS1_128(chk) || ProductTag.MatchesGS1_128_2(chk))
                         {
                             query = chk;
-                            bcType = 16384;
+                            bcType = CommonFunc.BARCORD_TYPE_EAN128;
                         }
                     }
                     break;
                 }
-            case "Itf": bcType = 64; break;
-            case "QRCode": bcType = 4096; break;
-            case "GS1-128 (EAN 128)": case "GS1 DataBar Expanded": case "GS1 DataBar Limited": case "GS1 DataBar Omnidirectional": bcType = 16384; break;
-            case "Upca": bcType = 4; break;
-            case "Upce": case "UPC-E1": bcType = 8; break;
-            case "CodaBar": bcType = 1; break;
+            case "Itf": bcType = CommonFunc.BARCORD_TYPE_ITF; break;
+            case "QRCode": bcType = CommonFunc.BARCORD_TYPE_QR; break;
+            case "GS1-128 (EAN 128)": case "GS1 DataBar Expanded": case "GS1 DataBar Limited": case "GS1 DataBar Omnidirectional": bcType = CommonFunc.BARCORD_TYPE_EAN128; break;
+            case "Upca": bcType = CommonFunc.BARCORD_TYPE_UPC_A; break;
+            case "Upce": case "UPC-E1": bcType = CommonFunc.BARCORD_TYPE_UPC_E; break;
+            case "CodaBar": bcType = CommonFunc.BARCORD_TYPE_NW7; break;
         }
 
         return bcType;
@@ -819,7 +819,7 @@ public partial class VCHelper : IDisposable
 							// same pattern for the EAN/UPC types.
 							if (ArticleBarType == 64 || 
 								ArticleBarType == 16384 || 
-								ArticleBarType == 16385 || 
+								ArticleBarType == CommonFunc.BARCORD_TYPE_EAN128_LOTNONE || 
 								ArticleBarType == 8192)
 							{
 								if (resultDetail.Article.ITFCode1 == ArticleInputITFJANbowlData)
@@ -994,7 +994,7 @@ public partial class VCHelper : IDisposable
         // Otherwise the text is lot 1 only, and setData gets an empty lot 2 and false.
         if (qrGs1Data.lot1 != "")
         {
-            Lot1BarType = 16385;
+            Lot1BarType = CommonFunc.BARCORD_TYPE_EAN128_LOTNONE;
             LotInputSub(LotID.Lot1, qrGs1Data.lot1, "", resultDetail.Article.Lot1Required, lot1 =>
             {
                 try
@@ -1049,8 +1049,8 @@ public partial class VCHelper : IDisposable
         QrGs1Data qrGs1Data = new QrGs1Data();
 
         // Parses only when the text is non-blank, DisplayITF is on and the article was entered
-        // with type 16385. In every other case a new QrGs1Data comes back.
-        if (inputData.Trim() != "" && vmodel.SystemSettings.DisplayITF && ArticleBarType == 16385)
+        // with type BARCORD_TYPE_EAN128_LOTNONE. In every other case a new QrGs1Data comes back.
+        if (inputData.Trim() != "" && vmodel.SystemSettings.DisplayITF && ArticleBarType == CommonFunc.BARCORD_TYPE_EAN128_LOTNONE)
         {
             if (barcodeType == 16384 || barcodeType == 8192)
             {
@@ -1399,7 +1399,7 @@ public partial class VCHelper : IDisposable
             throw new Exception(errCode.ToString());
         }
 
-        if (CommonFunc.GetBarcordType(inputData, false) == 4096)
+        if (CommonFunc.GetBarcordType(inputData, false) == CommonFunc.BARCORD_TYPE_QR)
         {
             // QR input is resolved with "P" and validated as a SupplierCode. Customer and receiver
             // use "C" and "D" in the same way.
@@ -1447,7 +1447,7 @@ public partial class VCHelper : IDisposable
             throw new Exception(errCode.ToString());
         }
 
-        if (CommonFunc.GetBarcordType(inputData, false) == 4096)
+        if (CommonFunc.GetBarcordType(inputData, false) == CommonFunc.BARCORD_TYPE_QR)
         {
             string code = GetQrDataMaster(inputData, "C", (string code) =>
             {
@@ -1491,7 +1491,7 @@ public partial class VCHelper : IDisposable
             throw new Exception(errCode.ToString());
         }
 
-        if (CommonFunc.GetBarcordType(inputData, false) == 4096)
+        if (CommonFunc.GetBarcordType(inputData, false) == CommonFunc.BARCORD_TYPE_QR)
         {
             string code = GetQrDataMaster(inputData, "D", (string code) =>
             {
