@@ -495,7 +495,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
                     Intent intent = new Intent(this, typeof(ServerSettingActivity));
                     // The request code 6 must map to RequestCode.ServerSetting so that
                     // OnActivityResult reloads the address.
-                    StartActivityForResult(intent, 6);
+                    StartActivityForResult(intent, (int)RequestCode.ServerSetting);
                 }
                 catch (Exception ex)
                 {
@@ -553,9 +553,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Login
             }
 
             Intent intent = new Intent(this, targetType);
-            // The request code 9 must map to RequestCode.Login so that coming back here resets the
-            // screen.
-            StartActivityForResult(intent, 9);
+            // RequestCode.Login makes coming back here reset the screen.
+            StartActivityForResult(intent, (int)RequestCode.Login);
         }
 
         #endregion

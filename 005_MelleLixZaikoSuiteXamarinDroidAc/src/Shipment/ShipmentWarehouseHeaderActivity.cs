@@ -559,9 +559,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
             var intent = new Intent(this, typeof(ShipmentWarehouseActivity));
             intent.PutExtra(Intent_CustomerCode, cd);
-            // Request code 3 is expected to map to RequestCode.SlipInput, which OnActivityResult
-            // uses to reset this screen.
-            StartActivityForResult(intent, 3);
+            // OnActivityResult resets this screen on RequestCode.SlipInput.
+            StartActivityForResult(intent, (int)RequestCode.SlipInput);
             this.OverridePendingTransition(0, 0);
             // The next-event guard is released once the detail screen has been started.
             isEnabledNextEvent(true);

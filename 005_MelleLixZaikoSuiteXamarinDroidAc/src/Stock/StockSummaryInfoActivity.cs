@@ -176,7 +176,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             // result handler, so any returned result goes to whatever the base class does with it.
             IntentResult.PutExtra(Intent_Mode, 0);
 
-            this.StartActivityForResult(IntentResult, 2);
+            this.StartActivityForResult(IntentResult, (int)RequestCode.StockBrowse);
             // Passing zero for both animations turns off the transition, so the switch to the
             // detail screen is immediate.
             this.OverridePendingTransition(0, 0);

@@ -674,7 +674,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                 Intent intent = new Intent(this, typeof(StockDetailActivity)).PutExtra(Intent_Mode, 1);
                 Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
                 Framework.Application.Instance.DataStore["Q_Article"] = this.resultDetail.Article;
-                StartActivityForResult(intent, 2);
+                StartActivityForResult(intent, (int)RequestCode.StockBrowse);
                 this.OverridePendingTransition(0, 0);
             }
             else if (activityStatus == ActivityStatus.StockStatusInput)
@@ -897,7 +897,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
                     case EL_ASSIST:
                         Intent intent = new Intent(this, typeof(QuantityInputActivity));
                         intent.PutExtra(Intent_PackagedQuantity, resultDetail.Article.PackagedQuantity.ToString());
-                        StartActivityForResult(intent, 1);
+                        StartActivityForResult(intent, (int)RequestCode.QuantityInput);
                         this.OverridePendingTransition(0, 0);
                         break;
                     case EL_BACK:
