@@ -573,7 +573,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
             //倉庫切り替え画面へ移動
             var intent = new Intent(this, typeof(WarehouseSelectActivity))
                 //倉庫切り替えモードで起動
-                .PutExtra(Intent_Mode, 2);
+                .PutExtra(Intent_Mode, (int)WarehouseSelectActivity.Mode.Menu);
 
             StartActivity(intent);
         }
@@ -595,7 +595,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Menu
                     //荷主切り替え画面へ移動
                     var intent = new Intent(this, typeof(NinushiSelectActivity))
                         //荷主切り替えモードで起動
-                        .PutExtra(Intent_Mode, 1);
+                        .PutExtra(Intent_Mode, (int)NinushiSelectActivity.Mode.Menu);
 
                     StartActivity(intent);
                 },

@@ -172,9 +172,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Stock
             MelleLix.ZaikoSuite.Framework.Application.Instance.DataStore["Q_Article"] = stockSummary.Article;
 
             var IntentResult = new Intent(this, typeof(StockDetailActivity));
-            // Intent_Mode is 0 and request code 2 is used. This activity does not override a
-            // result handler, so any returned result goes to whatever the base class does with it.
-            IntentResult.PutExtra(Intent_Mode, 0);
+            // This activity does not override a result handler, so any returned result goes to
+            // whatever the base class does with it.
+            IntentResult.PutExtra(Intent_Mode, (int)StockDetailActivity.Mode.Browse);
 
             this.StartActivityForResult(IntentResult, (int)RequestCode.StockBrowse);
             // Passing zero for both animations turns off the transition, so the switch to the

@@ -671,7 +671,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Transfer
             {
                 // 在庫確認
                 DeviceService.Instance.BeepOK();
-                Intent intent = new Intent(this, typeof(StockDetailActivity)).PutExtra(Intent_Mode, 1);
+                Intent intent = new Intent(this, typeof(StockDetailActivity)).PutExtra(Intent_Mode, (int)StockDetailActivity.Mode.Select);
                 Framework.Application.Instance.DataStore["Q_Warehouse"] = helper.LoginStatus.Warehouse;
                 Framework.Application.Instance.DataStore["Q_Article"] = this.resultDetail.Article;
                 StartActivityForResult(intent, (int)RequestCode.StockBrowse);
