@@ -1,5 +1,6 @@
 // Android ホストの代役: 素の net10.0 では MAUI Essentials にプラットフォーム部がないため、その部分をここで与える。
-// ディスパッチャー（UI キュー）、Preferences（ファイル保存）、MainThread（Harmony パッチ）、Permissions、DeviceInfo、Clipboard、
+// ディスパッチャー（UI キュー）、Preferences（ファイル保存）、SecureStorage（端末の暗号化ストレージの代わりに別のファイルへ保存）、
+// MainThread（Harmony パッチ）、Permissions、DeviceInfo、Clipboard、
 // ソフトキーボード、アラート・アクションシート（Harmony パッチでホストが受け、答えを待つ）。
 using System.Reflection;
 using System.Text.Json;
@@ -104,6 +105,18 @@ sealed class FilePreferences(string path) : IPreferences
     }
 }
 
+/// <summary>
+/// SecureStorage: 端末の暗号化ストレージ（Android Keystore）の代わりに、Preferences とは別のファイル（JSON）に保存する。
+/// </summary>
+sealed class FileSecureStorage(string path) : ISecureStorage
+{
+    readonly FilePreferences store = new(path);
+    public Task<string> GetAsync(string key) => Task.FromResult(store.Get<string>(key, null));
+    public Task SetAsync(string key, string value) { ArgumentNullException.ThrowIfNull(value); store.Set(key, value); return Task.CompletedTask; }
+    public bool Remove(string key) { bool had = store.ContainsKey(key); store.Remove(key); return had; }
+    public void RemoveAll() => store.Clear();
+}
+
 /// <summary>端末情報（ホスト機）。</summary>
 sealed class HostDeviceInfo : IDeviceInfo
 {
@@ -140,6 +153,7 @@ public static class MauiHostPlatform
         installed = true;
         DispatcherProvider.SetCurrent(new HostDispatcherProvider());
         typeof(Preferences).GetMethod("SetDefault", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new FilePreferences(preferencesPath)]);
+        typeof(SecureStorage).GetMethod("SetDefault", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new FileSecureStorage(Path.ChangeExtension(preferencesPath, ".secure.json"))]);
         typeof(DeviceInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new HostDeviceInfo()]);
         typeof(Clipboard).GetMethod("SetDefault", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new HostClipboard()]);
 
