@@ -554,7 +554,7 @@ public partial class NetworkCredentialPage : ContentPage, IBasePage
         
         // 入力欄の初期値設定
         UserNameEntry.Text = username + (domain != "" ? "@" + domain : "");
-        PasswordEntry.Text = Microsoft.Maui.Storage.Preferences.Get("NetworkCredentialPassword", string.Empty);
+        PasswordEntry.Text = Microsoft.Maui.Storage.SecureStorage.GetAsync("NetworkCredentialPassword").Result ?? string.Empty;
     }
     
     /// <summary>
@@ -588,8 +588,9 @@ public partial class NetworkCredentialPage : ContentPage, IBasePage
         // ドメイン名
         Microsoft.Maui.Storage.Preferences.Set("NetworkCredentialDomainName", domain);
         
-        // パスワード
-        Microsoft.Maui.Storage.Preferences.Set("NetworkCredentialPassword", password);
+        // パスワード（暗号化ストレージに保存し、平文の Preferences に残ったものは消す）
+        Microsoft.Maui.Storage.SecureStorage.SetAsync("NetworkCredentialPassword", password).Wait();
+        Microsoft.Maui.Storage.Preferences.Remove("NetworkCredentialPassword");
     }
 
     /// <summary>
