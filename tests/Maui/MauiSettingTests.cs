@@ -36,6 +36,7 @@ namespace ZaikoSuite.Tests.Maui
         /// <summary>
         /// 端末のプロキシが認証を求める（407）と、ログインはプロキシのアドレスを示してプロキシ認証画面を開く。
         /// そこで保存した資格情報（ドメイン付き）を次のログインが使い、プロキシを通ってサーバーに届く（ライセンス確認まで進む）。
+        /// パスワードは平文の Preferences には残らず（前の版が残したものも消え）、SecureStorage に保存される。
         /// </summary>
         [Fact]
         public void NetworkCredential_OnProxy407_SavedCredentialIsUsedAtNextLogin()
@@ -43,6 +44,7 @@ namespace ZaikoSuite.Tests.Maui
             using var proxy = new AuthenticatingProxy(@"corp\proxyuser", "proxypass");
             Java.Lang.JavaSystem.SetProperty("http.proxyHost", "127.0.0.1");
             Java.Lang.JavaSystem.SetProperty("http.proxyPort", proxy.Port.ToString());
+            Preferences.Set("NetworkCredentialPassword", "oldpass");    // 前の版が平文で保存したパスワード
             try
             {
                 var login = BackToLogin();
@@ -59,7 +61,8 @@ namespace ZaikoSuite.Tests.Maui
                 Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage is LoginPage));
                 Assert.Equal("proxyuser", Preferences.Get("NetworkCredentialUserName", ""));
                 Assert.Equal("corp", Preferences.Get("NetworkCredentialDomainName", ""));
-                Assert.Equal("proxypass", Preferences.Get("NetworkCredentialPassword", ""));
+                Assert.False(Preferences.ContainsKey("NetworkCredentialPassword"));
+                Assert.Equal("proxypass", SecureStorage.GetAsync("NetworkCredentialPassword").Result);
 
                 // 次のログインはプロキシを通ってサーバーに届き、ライセンス確認で止まる
                 Login(login);
@@ -71,6 +74,7 @@ namespace ZaikoSuite.Tests.Maui
                 Java.Lang.JavaSystem.SetProperty("http.proxyHost", null);
                 Java.Lang.JavaSystem.SetProperty("http.proxyPort", null);
                 foreach (var key in new[] { "NetworkCredentialUserName", "NetworkCredentialDomainName", "NetworkCredentialPassword" }) Preferences.Remove(key);
+                SecureStorage.Remove("NetworkCredentialPassword");
                 BackToLogin();
             }
         }

@@ -113,7 +113,7 @@ public partial class LoginPage : ContentPage ,IBasePage
     {
         //プロキシの設定
         string userName = Preferences.Get("NetworkCredentialUserName", "");
-        string password = Preferences.Get("NetworkCredentialPassword", "");
+        string password = SecureStorage.GetAsync("NetworkCredentialPassword").Result ?? "";
         string domainName = Preferences.Get("NetworkCredentialDomainName", "");
         // All three values default to empty strings when never stored.
         ZSAPIAccess.SetWebProxyCredential(userName, password, domainName);
