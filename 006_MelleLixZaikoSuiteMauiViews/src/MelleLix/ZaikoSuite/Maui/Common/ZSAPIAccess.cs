@@ -389,7 +389,7 @@ namespace MelleLix.ZaikoSuite.Maui.Common
             var setting = new Newtonsoft.Json.JsonSerializerSettings()
             {
                 MissingMemberHandling = MissingMemberHandling.Ignore,
-                TypeNameHandling = TypeNameHandling.All
+                TypeNameHandling = TypeNameHandling.None
             };
             try
             {
