@@ -1,8 +1,10 @@
 // MAUI アプリの引当（出荷検品・引当モード）の数量カウントアップ画面と、倉庫間の引当を検品し終えたときの入荷同時登録の知らせを、
 // ライセンス確認の後ろから利用者と同じ操作で行い、サーバーの代役に残ったものを確かめる。
+using CommunityToolkit.Maui.Views;
 using MelleLix.ZaikoSuite.DataModel.Slip;
 using MelleLix.ZaikoSuite.Framework.Definition;
 using MelleLix.ZaikoSuite.Maui.Views.Shipment;
+using MelleLix.ZaikoSuite.Maui.Views.UIControls;
 using MelleLix.ZaikoSuite.Server;
 using Xunit;
 using ZaikoSuiteHost;
@@ -98,6 +100,34 @@ namespace ZaikoSuite.Tests.Maui
             Assert.Equal(new[] { ("PEN-001", 3m), ("ERASER-01", 2m) }, arrival.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Quantity.Value)));
             Assert.All(arrival.Details.Cast<ResultSlipDetail>(), d => Assert.Equal(("WH02", shipment.SlipNo.CodeValue), (d.Warehouse.Code.CodeValue, d.RelatedSlipNo.CodeValue)));
             Assert.Equal(pen + 3, Stock("WH02", "PEN-001", "A-01-01"));
+        }
+
+        /// <summary>
+        /// 引当（数量カウントアップ）: ピッキングの間にほかの端末がこの引当の明細をみな済ませていた（removeSlip: 知らせの間に伝票も消された）とき、
+        /// ShipmentReservationInspectionPage2 の登録は「ピッキング済み」を知らせ、［OK］で画面を閉じて出荷検品のヘッダに戻る。
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ReservationCountUp_PickedElsewhere_ClosesToHeader(bool removeSlip)
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.QuantityCountUpShipmentInspection = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            var reservation = ZaikoSuiteServer.Data.ShipmentReservations.Single(s => s.SlipNo.CodeValue == "0000000301");
+            var page = OpenReservation<ShipmentReservationInspectionPage2>("0000000301");
+            Enter(page, "A-01-01");
+            Enter(page, "4901234567894");
+            MauiSession.Press(page, "PrevButton");
+            foreach (var detail in reservation.Details) detail.IsDone = true;
+            Enter(page, "5");
+
+            Assert.True(MauiHost.RunUntil(() => PopupExtensions.OpenPopups.OfType<MessagePopup>().Any()), ScreenText.Dump(MauiHost.CurrentPage));
+            if (removeSlip) ZaikoSuiteServer.Data.ShipmentReservations.Remove(reservation);
+            Assert.Contains("ピッキング済み", MauiSession.Answer("OK"));
+            MauiSession.WaitFor<ShipmentInspectionHeaderPage>();
+            MauiHost.RunFor(1000);
+            Assert.IsType<ShipmentInspectionHeaderPage>(MauiHost.CurrentPage);
         }
     }
 }

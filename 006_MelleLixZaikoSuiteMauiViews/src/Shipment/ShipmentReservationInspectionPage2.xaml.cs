@@ -1550,6 +1550,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
                         if (tmp == null)
                         {
                             PopAsync();
+                            return;
                         }
 
                         StartInspection(tmp);
@@ -1561,6 +1562,7 @@ public partial class ShipmentReservationInspectionPage2 : ContentPage, IBasePage
                         if (targetReservationDetail == null)
                         {
                             PopAsync();
+                            return;
                         }
                         NextActivation(PageStatus.QuantityInput);
                     }
