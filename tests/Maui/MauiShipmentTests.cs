@@ -316,5 +316,32 @@ namespace ZaikoSuite.Tests.Maui
                 settings.ShipmentReservationEnabled = settings.HT_UseLot1 = settings.HT_UseLot2 = true;
             }
         }
+
+        /// <summary>
+        /// 出荷返品の在庫参照: 在庫状態のマスタから外された状態（不良品）の在庫の行を在庫参照（詳細）で選んでも、
+        /// その在庫状態を出したまま数量の入力へ進む。
+        /// </summary>
+        [Fact]
+        public void ShipmentReturn_StockRowWithStatusNotInList_GoesOnToQuantity()
+        {
+            ZaikoSuiteServer.Data.StockStatuses.RemoveAll(s => s.Code.CodeValue == "01");
+            var page = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷返品");
+            Enter(page, "ArticleEntry", "4901234567894");
+            Enter(page, "Lot1Entry", "");
+            Enter(page, "Lot2Entry", "");
+            Push(page, "SwitchButton");
+
+            var list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
+            var rows = MauiHost.Control<CollectionView>(list, "DetailCollectionView");
+            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
+                .FindIndex(i => i.Location == "B-01-01" && i.StockStatus == "01");
+            Assert.True(row >= 0, ScreenText.Dump(list));
+            MauiHost.TapItem(rows, row);
+            MauiSession.Press(list, "CopyButton");
+            if (MauiHostPlatform.Dialogs.Any() || CommunityToolkit.Maui.Views.PopupExtensions.OpenPopups.Any()) MauiSession.Answer("OK");
+            MauiSession.WaitFor<ShipmentReturnPage>();
+            Assert.True(MauiSession.IsShown(page, "QuantityEntry"), ScreenText.Dump(page));
+            Assert.Equal("不良品", MauiHost.Control<InputView>(page, "StockStatusEntry").Text);
+        }
     }
 }

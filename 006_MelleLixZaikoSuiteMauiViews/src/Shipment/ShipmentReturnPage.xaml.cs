@@ -2395,7 +2395,7 @@ public partial class ShipmentReturnPage : ContentPage, IBasePage
 		// same grey frame.
 		if (this.vcHelper.resultDetail != null && this.vcHelper.resultDetail.StockStatus.Code.CodeValue != "")
 		{
-			StockStatus target = this.vcHelper.stockStatusList.First(x => x.StockStatusCode.CodeValue == this.vcHelper.resultDetail.StockStatus.Code.CodeValue);
+			StockStatus target = this.vcHelper.stockStatusList.FirstOrDefault(x => x.StockStatusCode.CodeValue == this.vcHelper.resultDetail.StockStatus.Code.CodeValue);
 			if (target != null && target.Code.CodeValue != "00")
 			{
 				ps.SetBackColor(this.StockStatusDisplayLabel, new Microsoft.Maui.Graphics.Color(221, 221, 221), 2, new Microsoft.Maui.Graphics.Color(target.ColorR, target.ColorG, target.ColorB));
