@@ -172,5 +172,44 @@ namespace ZaikoSuite.Tests.Xamarin
                 result.Details.Select(d => d.Article.ArticleCode.CodeValue + "/" + d.Lot + "/" + d.Location.LocationCode.CodeValue + "/" + d.Quantity.Value.ToString("0")));
             Assert.Equal(ResultWorkingStatus.Completed, ZaikoSuiteServer.Data.ArrivalIndications.Single(i => i.SlipNo.CodeValue == "0000000102").WorkingStatus);
         }
+
+        [Fact]
+        public void ArrivalCountUpSlipListKeepsLinesBeyond300()
+        {
+            // 数量カウントアップの入荷で 300 行を読んだ伝票に、上限の知らせの後［数量入力］で 301 行目を足す
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            var settings = new UIHelper().SystemSettings;
+            settings.QuantityCountUpArrivalResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            XamarinSession.Open<SubMenuActivity>("入荷");
+            XamarinSession.Open<ArrivalHeaderActivity>("入荷実績");
+            XamarinSession.Enter(Resource.Id.supplierEdit, "S002");
+            var screen = XamarinSession.Open<ArrivalResultActivity2>("決定");
+            XamarinSession.Enter(Resource.Id.LocationEdit, "A-01-01");
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "4901234567894");
+            var details = ((ResultSlip)typeof(MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment.ShipmentResultActivity2)
+                .GetField("shipmentResultSlip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen)).Details;
+            for (int n = 2; n <= 300; n++)
+            {
+                var line = (SlipDetail)details[0].Clone();
+                line.DetailNo = n;
+                line.Location.Code.CodeValue = "Z-" + n;
+                details.Add(line);
+            }
+            XamarinSession.Enter(Resource.Id.ArticleEdit, "4901234567900");
+            XamarinSession.Answer("300行超えました");
+            XamarinSession.Press("数量入力");
+            XamarinSession.Enter("2");
+            Assert.Equal(301, details.Count);
+            string total = AndroidHost.Find<TextView>(Resource.Id.CounterLabel).Text;
+
+            // 入力中の明細の一覧を開いて戻っても、301 行とも伝票に残る
+            XamarinSession.Tap(Resource.Id.CounterImage);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is InputSlipListActivity && AndroidHost.ScreenText().Contains("300行")), AndroidHost.ScreenText());
+            AndroidHost.PressKey(Android.Views.Keycode.F1);
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is ArrivalResultActivity2), AndroidHost.ScreenText());
+            Assert.Equal(301, details.Count);
+            Assert.Equal(total, AndroidHost.Find<TextView>(Resource.Id.CounterLabel).Text);
+        }
     }
 }

@@ -262,10 +262,12 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
                                 }
                             }
                             // 表示を軽くするためにリストのサイズを削る
+                            // The cut is made on a copy, so the slip's own lines beyond 300 stay in
+                            // the shared list.
                             var diff = SlipResultList.Count - 300;
                             if (diff > 0)
                             {
-                                SlipResultList.RemoveRange(300, diff);
+                                SlipResultList = SlipResultList.GetRange(0, 300);
                             }
                             // Quantities are summed as decimal so a large total cannot overflow.
                             // The piece count is shown only when the total fits in an Int32;
@@ -1042,7 +1044,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Common
             }
 
             // After removal the remaining lines are renumbered from 1 in list order. For example,
-            // deleting the second of three lines leaves DetailNo 1 and 2.
+            // deleting the second of three lines leaves DetailNo 1 and 2. The line is removed from
+            // the shared list, not from the copy shown when the slip has more than 300 lines.
+            SlipResultList = Framework.Application.Instance.DataStore["Q_SlipDetailList"] as List<SlipDetail> ?? SlipResultList;
             SlipResultList.Remove(selectedSlipDetail);
             int i = 0;
             foreach (var vSlip in SlipResultList)
