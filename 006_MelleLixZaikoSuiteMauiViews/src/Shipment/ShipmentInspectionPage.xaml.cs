@@ -381,11 +381,11 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;
                                 return;
                             }
 
-                            // The chosen row is fetched again by barcode so the detail holds the
-                            // full item record, not the reduced list entry.
-                            vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, selectedItem.Barcode, vmodel.SystemSettings);
                             try
                             {
+                                // The chosen row is fetched again by barcode so the detail holds the
+                                // full item record, not the reduced list entry.
+                                vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, selectedItem.Barcode, vmodel.SystemSettings);
                                 CheckInputArticle(vcHelper.resultDetail.Article, () =>
                                 {
                                     // Lots read from a QR or GS1 code are checked again against
@@ -2175,8 +2175,8 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Shipment;
                     case "EL_Skip":
                         // The stock status is found by its display name among detailList, and the
                         // first match wins. The entry text therefore has to equal one of those
-                        // names exactly.
-                        vcHelper.resultDetail.StockStatus = detailList.Find(d => d.StockStatus.Name == StockStatusEntry.Text).StockStatus;
+                        // names exactly. The result takes a copy, so Back cannot blank the line's own.
+                        vcHelper.resultDetail.StockStatus = (detailList.Find(d => d.StockStatus.Name == StockStatusEntry.Text).Clone() as ShipmentIndicationSlipDetail).StockStatus;
                         vmodel.BeepOK();
                         QuantityInputActivation(false);
                         break;
