@@ -222,6 +222,67 @@ namespace ZaikoSuite.Tests.Maui
             }
         }
 
+        /// <summary>
+        /// 品目を名称で検索（Keyコード → 品目コード → 品目名）して品目選択を開き、サーバーに届かない間に一行目を選ぶ。知らせを［OK］で閉じ、その文を返す。
+        /// </summary>
+        private static string ChooseArticleWhileServerDown(Page page, string name)
+        {
+            MauiSession.Press(page, "InputSwitchButton");
+            MauiSession.Press(page, "InputSwitchButton");
+            MauiSession.Type(page, "ArticleEntry", name);
+            var select = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.InputHelp.ArticleSelectPage>();
+            MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess.SetWcfUrl("127.0.0.1:1");   // 接続先に届かない
+            try
+            {
+                MauiHost.TapItem(MauiHost.Control<CollectionView>(select, "ArticleCollectionView"), 0);
+                return MauiSession.Answer("OK");
+            }
+            finally
+            {
+                MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess.SetWcfUrl(ZaikoSuiteServer.Address);
+            }
+        }
+
+        /// <summary>
+        /// 出荷検品で品目選択から品目を選んだとき、選んだ品目の取り直しがサーバーに届かなければ、知らせて品目の入力に戻る
+        /// （ShipmentInspectionPage と、数量カウントアップの設定の ShipmentInspectionPage2）。
+        /// </summary>
+        [Fact]
+        public void ShipmentInspection_ArticleChosenWhileServerDown_ReportedBackToArticle()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.ShipmentReservationEnabled = false;
+            try
+            {
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000201");
+                MauiSession.Press(header, "ConfirmButton");
+                var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+                log?.WriteLine(ChooseArticleWhileServerDown(page, "ノート"));
+                Assert.Same(page, MauiHost.CurrentPage);
+                Assert.True(MauiSession.IsShown(page, "ArticleEntry"), ScreenText.Dump(page));
+                Assert.Equal("", MauiHost.Control<Entry>(page, "ArticleEntry").Text);
+
+                settings.QuantityCountUpShipmentInspection = true;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
+                MauiSession.Type(header, "TargetSlipNoEntry", "0000000203");
+                MauiSession.Press(header, "ConfirmButton");
+                var page2 = MauiSession.WaitFor<ShipmentInspectionPage2>();
+                MauiSession.Type(page2, "LocationEntry", "A-01-02");
+                log?.WriteLine(ChooseArticleWhileServerDown(page2, "ノート"));
+                Assert.Same(page2, MauiHost.CurrentPage);
+                Assert.True(MauiSession.IsShown(page2, "ArticleEntry"), ScreenText.Dump(page2));
+                Assert.Equal("", MauiHost.Control<Entry>(page2, "ArticleEntry").Text);
+            }
+            finally
+            {
+                settings.ShipmentReservationEnabled = true;
+                settings.QuantityCountUpShipmentInspection = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
+
         private static IEnumerable<(bool, bool)> Indication(string slipNo)
             => ZaikoSuiteServer.Data.ShipmentIndications.Single(i => i.SlipNo.CodeValue == slipNo).Details.Select(d => (d.IsDone, d.IsShortageDone)).ToList();
     

@@ -1906,8 +1906,8 @@ public partial class ShipmentInspectionPage2 : ContentPage, IBasePage, IArticleI
           if (AutoLogoutManager.IsAutoLogOut) return;
           var article = inputHelper.SelectedArticle;
           if (article != null) {
-            vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, article.Barcode, vmodel.SystemSettings);
             try {
+              vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, article.Barcode, vmodel.SystemSettings);
               CommonFunc.CheckInputArticle(vmodel.LoginStatus, vcHelper.resultDetail.Article, ((Slip)indicationSlip).SlipNo, targetIndicationDetailNo > 0 ? targetIndicationDetail : null, ref detailList, delegate {
                 // An ITF or JAN bowl scan sets the packaged quantity from whichever of the three
                 // article codes matches the scanned data. The first match wins.
