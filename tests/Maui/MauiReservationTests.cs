@@ -129,5 +129,36 @@ namespace ZaikoSuite.Tests.Maui
             MauiHost.RunFor(1000);
             Assert.IsType<ShipmentInspectionHeaderPage>(MauiHost.CurrentPage);
         }
+
+        /// <summary>
+        /// 引当（ShipmentReservationInspectionPage）: 品目コード PEN-001 の品目が二つ（バーコード違い）あるとき、品目コードで入れると品目選択が開く。
+        /// 選んだ品目の取り直しがサーバーに届かなければ、知らせて品目の入力に戻る。
+        /// </summary>
+        [Fact]
+        public void Reservation_ArticleChosenWhileServerDown_ReportedBackToArticle()
+        {
+            var pen = ZaikoSuiteServer.Data.Articles.Single(a => a.ArticleCode.CodeValue == "PEN-001");
+            var twin = (MelleLix.ZaikoSuite.DataModel.Master.Article)pen.Clone();
+            twin.Barcode = new MelleLix.ZaikoSuite.DataModel.Code.ArticleBarcode("4901234567993");
+            ZaikoSuiteServer.Data.Articles.Add(twin);
+            var page = OpenReservation<ShipmentReservationInspectionPage>("0000000301");
+            Enter(page, "A-01-01");
+            MauiSession.Press(page, "SwitchButton");   // Keyコード → 品目コード
+            Enter(page, "PEN-001");
+            var select = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.InputHelp.ArticleSelectPage>();
+            MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess.SetWcfUrl("127.0.0.1:1");   // 接続先に届かない
+            try
+            {
+                MauiHost.TapItem(MauiHost.Control<CollectionView>(select, "ArticleCollectionView"), 0);
+                Assert.NotNull(MauiSession.Answer("OK"));
+            }
+            finally
+            {
+                MelleLix.ZaikoSuite.Maui.Common.ZSAPIAccess.SetWcfUrl(ZaikoSuiteServer.Address);
+            }
+            Assert.Same(page, MauiHost.CurrentPage);
+            Assert.True(MauiSession.IsShown(page, "InputEntry"), ScreenText.Dump(page));
+            Assert.Equal("", MauiHost.Control<Entry>(page, "InputEntry").Text);
+        }
     }
 }

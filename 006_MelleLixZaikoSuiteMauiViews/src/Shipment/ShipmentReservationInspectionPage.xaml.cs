@@ -649,10 +649,10 @@ public partial class ShipmentReservationInspectionPage : ContentPage, IBasePage,
                             return;
                         }
 
-                        // 品目選択画面から戻ってきた時に、改めて品目取得APIで品目情報を取得する
-                        vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, article.Barcode, vmodel.SystemSettings);
                         try
                         {
+                            // 品目選択画面から戻ってきた時に、改めて品目取得APIで品目情報を取得する
+                            vcHelper.resultDetail.Article = ZSAPIAccess.Article_Select(vmodel.LoginStatus, article.Barcode, vmodel.SystemSettings);
                             CheckInputArticle(vcHelper.resultDetail.Article, () =>
                             {
                                 // QRコード入力の場合はロットも考慮
@@ -1803,8 +1803,8 @@ public partial class ShipmentReservationInspectionPage : ContentPage, IBasePage,
                     case "EL_InputCompleted": // 完了
                     case "EL_Skip": // Skip
                         // The stock status always comes from the reservation detail; both complete
-                        // and skip take that value, never user input.
-                        vcHelper.resultDetail.StockStatus = targetReservationDetail.StockStatus;
+                        // and skip take a copy of that value, never user input, so Back can clear it.
+                        vcHelper.resultDetail.StockStatus = (targetReservationDetail.Clone() as DataModel.Slip.ReservationSlipDetail).StockStatus;
 
                         // ビープ音再生
                         vmodel.BeepOK();
