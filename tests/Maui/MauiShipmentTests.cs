@@ -404,5 +404,40 @@ namespace ZaikoSuite.Tests.Maui
             Assert.True(MauiSession.IsShown(page, "QuantityEntry"), ScreenText.Dump(page));
             Assert.Equal("不良品", MauiHost.Control<InputView>(page, "StockStatusEntry").Text);
         }
+
+        /// <summary>
+        /// 倉庫間出荷: ヘッダで作業番号を入れて一行を入れ、作業番号の行を隠した表示で入力一覧からヘッダを直して確定しても、
+        /// 登録した伝票の作業番号は消えない。
+        /// </summary>
+        [Fact]
+        public void ShipmentWarehouse_HeaderEditWithWorkNoHidden_KeepsWorkNo()
+        {
+            int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "倉庫間出荷");
+            MauiSession.Answer("第二倉庫");
+            Push(header, "AddButton1");
+            Enter(header, "WorkNoEntry", "W-88");
+            Push(header, "FixButton");
+            var page = MauiSession.WaitFor<ShipmentWarehousePage>();
+            Enter(page, "ArticleEntry", "4901234567894");
+            Enter(page, "Lot1Entry", "");
+            Enter(page, "Lot2Entry", "");
+            Enter(page, "LocationEntry", "A-01-01");
+            Enter(page, "QuantityEntry", "2");
+
+            Preferences.Set("SettingsDisplayItemShipmentWarehouseWorkNo", false);
+            Push(page, "InputListImage");
+            var list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+            Push(list, "HeaderInfoStackLayout");
+            Push(list, "CopyButton");
+            Push(MauiSession.WaitFor<ShipmentWarehouseHeaderPage>(), "FixButton");
+            Push(MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>(), "BackButton");
+            Assert.Same(page, MauiSession.WaitFor<ShipmentWarehousePage>());
+            Push(page, "SkipButton"); // 品目入力で［登録］
+            MauiSession.WaitFor<ShipmentWarehouseHeaderPage>();
+
+            var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
+            Assert.Equal("W-88", slip.WorkNo);
+        }
     }
 }

@@ -1606,7 +1606,7 @@ public partial class ShipmentWarehouseHeaderPage : ContentPage, IBasePage
             }
             // Each setter may reject the value; on failure only that field is cleared and focused
             // before the error propagates.
-            if (slip.WorkNo != WorkNoEntry.Text)
+            if (AddGrid1.IsVisible && slip.WorkNo != WorkNoEntry.Text)
             {
                 try
                 {
@@ -1619,7 +1619,7 @@ public partial class ShipmentWarehouseHeaderPage : ContentPage, IBasePage
                     throw;
                 }
             }
-            if (slip.OriginalNo != OriginalNoEntry.Text)
+            if (AddGrid2.IsVisible && slip.OriginalNo != OriginalNoEntry.Text)
             {
                 try
                 {
@@ -1632,7 +1632,7 @@ public partial class ShipmentWarehouseHeaderPage : ContentPage, IBasePage
                     throw;
                 }
             }
-            if (slip.Outline != OutlineEditor.Text)
+            if (AddGrid3.IsVisible && slip.Outline != OutlineEditor.Text)
             {
                 try
                 {
