@@ -2558,10 +2558,9 @@ public partial class ShipmentResultPage : ContentPage, IBasePage
             // leaves the label white.
             if (vcHelper.resultDetail != null && vcHelper.resultDetail.StockStatus.Code.CodeValue != "" )
             {
-                // First throws when no status in stockStatusAllObjectList has this code, so the
-                // code held in the detail must be one of the loaded statuses. The null check below
-                // never catches a missing match.
-                StockStatus status1 = stockStatusAllObjectList.First(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue);
+                // A code missing from stockStatusAllObjectList gives null, which the check below
+                // draws as a white label.
+                StockStatus status1 = stockStatusAllObjectList.FirstOrDefault(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue);
                 // Status "00" keeps a white label; any other status is drawn in its own RGB
                 // colour.
                 if (status1 != null && status1.Code.CodeValue != "00" ) {
