@@ -439,5 +439,57 @@ namespace ZaikoSuite.Tests.Maui
             var slip = Assert.Single(ZaikoSuiteServer.Data.ShipmentResults.Skip(before));
             Assert.Equal("W-88", slip.WorkNo);
         }
+
+        /// <summary>
+        /// 倉庫間出荷と出荷実績: ログインで読んだ在庫状態の一覧に無い在庫状態（ログインの後でサーバーに加わった 01）の在庫を在庫照会から選んでも、
+        /// 画面は数量の入力へ進み、その在庫状態の行が登録される。
+        /// </summary>
+        [Fact]
+        public void ShipmentStockPickedWithStatusMissingFromList_Registered()
+        {
+            MenuPage Begin()
+            {
+                var statuses = ZaikoSuiteServer.Data.StockStatuses;
+                var added = statuses.Single(s => s.Code.CodeValue == "01");
+                statuses.Remove(added);
+                var menu = MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01");
+                statuses.Add(added);
+                return menu;
+            }
+            int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
+            void PickStatus01StockAndRegister(Page page)
+            {
+                Enter(page, "ArticleEntry", "4901234567894");
+                Enter(page, "Lot1Entry", "");
+                Enter(page, "Lot2Entry", "");
+                Push(page, "SwitchButton"); // 在庫照会
+                var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
+                var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
+                int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
+                    .FindIndex(i => i.Location == "B-01-01" && i.StockStatus == "01");
+                Assert.True(row >= 0, ScreenText.Dump(stock));
+                MauiHost.TapItem(rows, row);
+                Push(stock, "CopyButton");
+                Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage == page && MauiSession.IsShown(page, "QuantityEntry")), ScreenText.Dump(MauiHost.CurrentPage));
+                Enter(page, "QuantityEntry", "1");
+                Push(page, "SkipButton"); // 品目入力で［登録］
+                Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ShipmentResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+                var slip = ZaikoSuiteServer.Data.ShipmentResults.Last();
+                Assert.Equal(new[] { ("PEN-001", "B-01-01", "01", 1m) },
+                    slip.Details.Select(d => (d.Article.ArticleCode.CodeValue, d.Location.Code.CodeValue, d.StockStatus.Code.CodeValue, d.Quantity.Value)));
+                before++;
+            }
+
+            var header = MauiSession.Open(Begin(), "出荷", "倉庫間出荷");
+            MauiSession.Answer("第二倉庫");
+            Push(header, "FixButton");
+            PickStatus01StockAndRegister(MauiSession.WaitFor<ShipmentWarehousePage>());
+
+            header = MauiSession.Open(Begin(), "出荷", "出荷実績");
+            Enter(header, "CustomerEntry", "C001");
+            Enter(header, "ReceiverEntry", "R003");
+            Push(header, "FixButton");
+            PickStatus01StockAndRegister(MauiSession.WaitFor<ShipmentResultPage>());
+        }
     }
 }

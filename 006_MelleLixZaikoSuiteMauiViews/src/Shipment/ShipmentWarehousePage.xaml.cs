@@ -2317,7 +2317,7 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
 
 		if (this.vcHelper.resultDetail != null && this.vcHelper.resultDetail.StockStatus.Code.CodeValue != "")
 		{
-			StockStatus? stockstatus = stockStatusAllObjectList.First(x => x.StockStatusCode.CodeValue == this.vcHelper.resultDetail.StockStatus.Code.CodeValue);
+			StockStatus? stockstatus = stockStatusAllObjectList.FirstOrDefault(x => x.StockStatusCode.CodeValue == this.vcHelper.resultDetail.StockStatus.Code.CodeValue);
 
 			if (stockstatus != null && stockstatus.Code.CodeValue != "00")
 			{
