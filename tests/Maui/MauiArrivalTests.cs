@@ -140,6 +140,62 @@ namespace ZaikoSuite.Tests.Maui
         }
 
         /// <summary>
+        /// 入荷検品: 在庫状態の段で［在庫状態］の一覧から「不良品」を選んで数量を入れると、その行は不良品で登録される。
+        /// </summary>
+        [Fact]
+        public void ArrivalInspection_StockStatusChosenFromList_Registered()
+        {
+            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷検品");
+            MauiSession.Type(header, "TargetSlipNoEntry", "0000000101");
+            MauiSession.Press(header, "ConfirmButton");
+            var page = MauiSession.WaitFor<ArrivalInspectionPage>();
+            MauiSession.Type(page, "ArticleEntry", "4901234567894");
+            MauiSession.Press(page, "SkipButton");     // ロット１
+            MauiSession.Press(page, "SkipButton");     // ロット２
+            MauiSession.Type(page, "LocationEntry", "A-01-01");
+            MauiSession.Press(page, "StockStatusChangeButton");
+            MauiSession.Answer("不良品");
+            MauiSession.Type(page, "QuantityEntry", "24");
+
+            var result = ZaikoSuiteServer.Data.ArrivalResults.Single(r => r.IndicationSlipNo.CodeValue == "0000000101");
+            Assert.True(MauiHost.RunUntil(() => result.Details.Count == 1), ScreenText.Dump(MauiHost.CurrentPage));
+            Assert.Equal(("4901234567894", "01", 24m), (result.Details[0].Article.Barcode.CodeValue, result.Details[0].StockStatus.Code.CodeValue, result.Details[0].Quantity.Value));
+        }
+
+        /// <summary>
+        /// 入荷検品: 端末が在庫状態を読み込んだ後にサーバーで加わった在庫状態（保留品）の予定行で、在庫参照から在庫を選ぶと数量の段へ進み、
+        /// その在庫状態で登録される。
+        /// </summary>
+        [Fact]
+        public void ArrivalInspection_StockChosenForStatusAddedAfterLogin_Registered()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.INV);
+            var held = new MelleLix.ZaikoSuite.DataModel.Master.StockStatus { Code = new MelleLix.ZaikoSuite.DataModel.Code.StockStatusCode("02"), Name = "保留品", ColorR = 200, ColorG = 200 };
+            ZaikoSuiteServer.Data.StockStatuses.Add(held);
+            ZaikoSuiteServer.Data.ArrivalIndications.Single(i => i.SlipNo.CodeValue == "0000000101").Details[0].StockStatus = held;
+            var header = MauiSession.Open(menu, "入荷", "入荷検品");
+            MauiSession.Type(header, "TargetSlipNoEntry", "0000000101");
+            MauiSession.Press(header, "ConfirmButton");
+            var page = MauiSession.WaitFor<ArrivalInspectionPage>();
+            MauiSession.Type(page, "ArticleEntry", "4901234567894");
+            MauiSession.Press(page, "SwitchButton");   // 在庫参照
+            var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
+            var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
+            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
+                .FindIndex(i => i.Location == "A-01-01");
+            Assert.True(row >= 0, ScreenText.Dump(stock));
+            MauiHost.TapItem(rows, row);
+            MauiSession.Press(stock, "CopyButton");
+            Assert.Same(page, MauiSession.WaitFor<ArrivalInspectionPage>());
+            Assert.True(MauiHost.RunUntil(() => MauiSession.IsShown(page, "QuantityEntry")), ScreenText.Dump(MauiHost.CurrentPage));
+            MauiSession.Type(page, "QuantityEntry", "24");
+
+            var result = ZaikoSuiteServer.Data.ArrivalResults.Single(r => r.IndicationSlipNo.CodeValue == "0000000101");
+            Assert.True(MauiHost.RunUntil(() => result.Details.Count == 1), ScreenText.Dump(MauiHost.CurrentPage));
+            Assert.Equal(("4901234567894", "02"), (result.Details[0].Article.Barcode.CodeValue, result.Details[0].StockStatus.Code.CodeValue));
+        }
+
+        /// <summary>
         /// 入荷返品: 登録されていない品目は「この品目は登録されていません。」で入れ直し、在庫を超える数量は在庫マイナスの警告の後に続行し、
         /// 2行を登録すると返品の伝票が残り在庫が減る。
         /// </summary>

@@ -1181,10 +1181,11 @@ public partial class ArrivalInspectionPage : ContentPage, IBasePage, IArticleInp
         {
             if (selected != "キャンセル")
             {
-                // Only the entry text is set here; the detail's stock status code is not changed
-                // on this path.
+                // The entry text and the detail's stock status code are both set from the chosen
+                // entry, whose place in the list matches its place in stockStatusList.
                 var choicestatus = arraylist.FirstOrDefault(x => x == selected);
                 this.StockStatusEntry.Text = choicestatus.ToString();
+                vcHelper.resultDetail.StockStatus.Code.CodeValue = vcHelper.stockStatusList[Array.IndexOf(arraylist, selected)].Code.CodeValue;
 
                 // The UI thread pauses briefly before the status is advanced.
                 Thread.Sleep(400);
@@ -3266,9 +3267,9 @@ public partial class ArrivalInspectionPage : ContentPage, IBasePage, IArticleInp
             //菴髱帙き繝ｩ繝ｼ諡｡蠑ｵ
             if ((vcHelper.resultDetail != null) && vcHelper.resultDetail.StockStatus.Code.CodeValue != "")
             {
-                // First throws if no list entry has the detail's stock status code. The null check
-                // on the next line never catches that case.
-                StockStatus selectedStatus = vcHelper.stockStatusList.First(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue);
+                // FirstOrDefault gives null when no list entry has the detail's stock status code,
+                // and that status gets the white fill below.
+                StockStatus selectedStatus = vcHelper.stockStatusList.FirstOrDefault(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue);
                 // Status code "00" and a missing status both get a white fill. Any other status is
                 // filled with its own RGB color inside a gray border of width 2.
                 if ((selectedStatus != null) && selectedStatus.Code.CodeValue != "00")     //蜈･蜉粂eシ繝・ヵ繧ｩ繝ｫ繝医・讓呎ｺ門惠
