@@ -243,6 +243,31 @@ namespace ZaikoSuite.Tests.Maui
         }
 
         /// <summary>
+        /// 入荷返品: 端末が在庫状態を読み込んだ後にサーバーで在庫の状態が加わった状態（保留品）になっていても、ロケーションの後は
+        /// その在庫の状態が選ばれて数量の段へ進み、その状態で登録される。
+        /// </summary>
+        [Fact]
+        public void ArrivalReturn_StockOfStatusAddedAfterLogin_Registered()
+        {
+            var page = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷返品");
+            var held = new MelleLix.ZaikoSuite.DataModel.Master.StockStatus { Code = new MelleLix.ZaikoSuite.DataModel.Code.StockStatusCode("02"), Name = "保留品", ColorR = 200, ColorG = 200 };
+            ZaikoSuiteServer.Data.StockStatuses.Add(held);
+            ZaikoSuiteServer.Data.Stocks.Single(s => s.Article.Barcode.CodeValue == "4901234567900" && s.Location.Code.CodeValue == "A-01-02"
+                && s.Location.Warehouse.Code.CodeValue == "WH01" && s.Lot == "").Status = held;
+            MauiSession.Type(page, "ArticleEntry", "4901234567900");
+            MauiSession.Press(page, "SkipButton");     // ロット１
+            MauiSession.Press(page, "SkipButton");     // ロット２
+            MauiSession.Type(page, "LocationEntry", "A-01-02");
+            Assert.True(MauiSession.IsShown(page, "QuantityEntry"), ScreenText.Dump(MauiHost.CurrentPage));
+            MauiSession.Type(page, "QuantityEntry", "5");
+            int before = ZaikoSuiteServer.Data.ArrivalResults.Count;
+            MauiSession.Press(page, "SkipButton");         // 登録
+            Assert.True(MauiHost.RunUntil(() => ZaikoSuiteServer.Data.ArrivalResults.Count == before + 1), ScreenText.Dump(MauiHost.CurrentPage));
+            var line = Assert.Single(ZaikoSuiteServer.Data.ArrivalResults.Last().Details);
+            Assert.Equal(("4901234567900", "02", 5m), (line.Article.Barcode.CodeValue, line.StockStatus.Code.CodeValue, line.Quantity.Value));
+        }
+
+        /// <summary>
         /// 倉庫間入荷: 第二倉庫からの倉庫間出荷の伝票番号を入れて内容を確かめ、登録すると、その明細がこの倉庫の入荷になる。
         /// 入荷済みになった伝票番号をもう一度入れると断られ、在庫は動かない。
         /// </summary>

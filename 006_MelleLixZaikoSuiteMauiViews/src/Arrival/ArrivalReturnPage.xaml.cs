@@ -2586,10 +2586,10 @@ namespace MelleLix.ZaikoSuite.Maui.Views.Arrival
         // empty status keep a white background.
         if (vcHelper.resultDetail != null && vcHelper.resultDetail.StockStatus.Code.CodeValue != "")
         {
-            // First throws if the detail's status code is missing from stockStatusAllObjectList,
-            // so that list must contain every code a detail can hold.
+            // FirstOrDefault gives null when the detail's status code is missing from
+            // stockStatusAllObjectList, and that status keeps the white background.
             var stockStatus = stockStatusAllObjectList.Where(x => x.StockStatusCode.CodeValue == vcHelper.resultDetail.StockStatus.Code.CodeValue)
-                .First();
+                .FirstOrDefault();
             if (stockStatus != null && stockStatus.Code.CodeValue != "00")
             {
                 ps.SetBackColor(StockStatusDisplayLabel, new Microsoft.Maui.Graphics.Color(0xDD, 0xDD, 0xDD), 2, new Microsoft.Maui.Graphics.Color(stockStatus.ColorR, stockStatus.ColorG, stockStatus.ColorB));
