@@ -2168,9 +2168,12 @@ public partial class InputSlipListPage : ContentPage, IBasePage
             TransitionButtonEnabled(false);
 
             var resultSlip = GetViewModelResultSlip();
-            // A missing cached slip returns with the buttons still disabled.
+            // A missing cached slip returns with the buttons enabled again.
             if (resultSlip == null)
+            {
+                TransitionButtonEnabled(true);
                 return;
+            }
 
             int slipType = 0;
             switch (operatingMode)
