@@ -47,5 +47,39 @@ namespace ZaikoSuite.Tests.Maui
                 Preferences.Remove("PrinterMacAddress");
             }
         }
+
+        /// <summary>
+        /// 現品票発行: 確認の画面で「発行」を素早く2度押しても、現品票は1度だけ印刷される。
+        /// </summary>
+        [Fact]
+        public void ProductTag_PrintTappedTwiceQuickly_PrintedOnce()
+        {
+            Vendor.LabelPrinters.Clear();
+            var chosen = Vendor.LabelPrinters.Pair("RJ-4250WB", "66:77:88:99:AA:BB");
+            Preferences.Set("PrinterName", "RJ-4250WB");
+            Preferences.Set("PrinterMacAddress", "66:77:88:99:AA:BB");
+            try
+            {
+                var page = (ProductTagPage)MauiSession.Open(MauiSession.Begin(ApplicationEditionType.PRO, warehouseCode: "WH01"), "ツール", "現品票発行");
+                MauiSession.Type(page, "ArticleEntry", "4901234567894");
+                MauiSession.Type(page, "Lot1Entry", "");
+                MauiSession.Type(page, "Lot2Entry", "");
+                MauiSession.Type(page, "NumberEntry", "2");
+                MauiHost.RunFor(600);
+                var print = (Android.Views.View)MauiHost.Control<View>(page, "SkipButton").Handler.PlatformView;
+                Android.App.AndroidHost.Tap(print);
+                Android.App.AndroidHost.Tap(print);
+                Assert.True(MauiHost.RunUntil(() => MauiHost.Control<Entry>(page, "ArticleEntry").IsVisible), ScreenText.Dump(page));
+                MauiHost.RunFor(1000);
+
+                Assert.Equal(new[] { ("4901234567894", "PEN-001", 2) }, chosen.Prints.Select(j => (j["keycode"], j["articleCode"], j.Copies)));
+            }
+            finally
+            {
+                Vendor.LabelPrinters.Clear();
+                Preferences.Remove("PrinterName");
+                Preferences.Remove("PrinterMacAddress");
+            }
+        }
     }
 }

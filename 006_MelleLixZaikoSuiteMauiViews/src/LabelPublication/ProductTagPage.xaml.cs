@@ -1386,6 +1386,9 @@ public partial class ProductTagPage : ContentPage, IBasePage
     {
         try
         {
+            // The buttons stay disabled until the print ends, so a second tap cannot start a
+            // second print.
+            TransitionButtonEnabled(false);
             // The article is cloned so that overwriting PackagedQuantity on the tag leaves the
             // detail's master data unchanged.
             ProductTag productTag = new()
@@ -1420,6 +1423,7 @@ public partial class ProductTagPage : ContentPage, IBasePage
         }
         catch (Exception ex)
         {
+            TransitionButtonEnabled(true);
             vcHelper.ExceptionHandling(ex);
         }
         finally
