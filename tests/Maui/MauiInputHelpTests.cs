@@ -150,5 +150,22 @@ namespace ZaikoSuite.Tests.Maui
                 settings.HT_UseLot1 = settings.HT_UseLot2 = true;
             }
         }
+
+        /// <summary>
+        /// 確かめのお知らせ（MessageNoticePage）の［はい］で、答えを受けた画面が次の画面を開くと、閉じるのはお知らせで、開いた画面が残る。
+        /// </summary>
+        [Fact]
+        public void WarningNotice_YesOpensNextPage_NextPageStays()
+        {
+            var menu = MauiSession.Begin(ApplicationEditionType.INV);
+            var next = new ContentPage();
+            MauiHost.Window.Dispatcher.Dispatch(() => new MelleLix.ZaikoSuite.Maui.UIControls.VCHelper(menu).ShowWarningMessageNotice("確認", "次の画面を開きますか？",
+                () => menu.Navigation.PushAsync(next, false), () => { }));
+            MauiSession.WaitFor<MessageNoticePage>();
+            Assert.Equal("次の画面を開きますか？", MauiSession.Answer("はい"));
+            MauiHost.RunFor(1000);
+            Assert.Same(next, MauiHost.CurrentPage);
+            Assert.DoesNotContain(MauiHost.Window.Page.Navigation.NavigationStack, p => p is MessageNoticePage);
+        }
     }
 }

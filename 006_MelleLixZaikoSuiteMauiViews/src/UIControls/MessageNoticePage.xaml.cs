@@ -273,16 +273,16 @@ public partial class MessageNoticePage : ContentPage
             return;
         }
 
-        // The pop and the button re-enable are queued to the main thread from a background task,
-        // so OnNoticeOkHandler below runs before the page closes, unlike the Back and No paths,
-        // where the pop comes first.
+        //通知ページを閉じる
+        PopAsync();
+
+        // The button re-enable is queued to the main thread from a background task. As on the Back
+        // and No paths the pop comes first, so a page that OnNoticeOkHandler below opens is not
+        // the one popped.
         Task.Run(async () =>
         {
             await MainThread.InvokeOnMainThreadAsync(() =>
             {
-                //通知ページを閉じる
-                PopAsync();
-
                 //ボタンのイベントを有効化、シャットダウンボタンを表示
                 TransitionButtonEnabled();
             });
