@@ -111,6 +111,59 @@ namespace ZaikoSuite.Tests.Maui
         }
 
         /// <summary>
+        /// 入荷実績（数量カウントアップ）: 300 行の伝票に、上限の知らせの後［数量入力］で 301 行目を足し、明細一覧で1行を削除して戻っても、
+        /// 一覧に出ない 301 行目は伝票に残る。
+        /// </summary>
+        [Fact]
+        public void ArrivalResultCountUp_DeleteInListOf301Lines_KeepsLineBeyond300()
+        {
+            var settings = ZaikoSuiteServer.Data.SystemSettings;
+            settings.QuantityCountUpArrivalResult = true;
+            settings.HT_UseLot1 = settings.HT_UseLot2 = false;
+            try
+            {
+                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "入荷", "入荷実績");
+                MauiSession.Type(header, "SupplierEntry", "S001");
+                MauiSession.Press(header, "FixButton");
+                var page = MauiSession.WaitFor<ArrivalResultPage2>();
+                MauiSession.Type(page, "LocationEntry", "A-01-01");
+                MauiSession.Type(page, "ArticleEntry", "4901234567894");
+                var slipField = typeof(ArrivalResultPage2).GetField("arrivalResultSlip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                List<MelleLix.ZaikoSuite.DataModel.Slip.SlipDetail> Details() => ((MelleLix.ZaikoSuite.DataModel.Slip.Slip)slipField.GetValue(page)).Details;
+                // 2～300 行目は1行目の写しをロケーションを変えて足す（300 回読む代わり）
+                for (int n = 2; n <= 300; n++)
+                {
+                    var line = (MelleLix.ZaikoSuite.DataModel.Slip.SlipDetail)Details()[0].Clone();
+                    line.DetailNo = n;
+                    line.Location.Code.CodeValue = "Z-" + n;
+                    Details().Add(line);
+                }
+                MauiSession.Type(page, "ArticleEntry", "4901234567900");
+                Assert.Contains("300行超えました", MauiSession.Answer("OK"));
+                MauiSession.Press(page, "StdLocationButton");  // 数量入力
+                MauiSession.Type(page, "QuantityEntry", "2");
+                Assert.True(MauiHost.RunUntil(() => Details().Count == 301), ScreenText.Dump(MauiHost.CurrentPage));
+
+                // 明細一覧（300 行まで出る）で1行目を削除して戻る
+                MauiSession.Press(page, "InputListImage");
+                var list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+                MauiHost.TapItem(MauiHost.Control<CollectionView>(list, "DetailCollectionView"), 0);
+                MauiSession.Press(list, "DeleteButton");
+                Assert.Equal("選択した明細を削除します。", MauiSession.Answer("はい"));
+                list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Common.InputSlipListPage>();
+                MauiSession.Press(list, "BackButton");
+                Assert.Same(page, MauiSession.WaitFor<ArrivalResultPage2>());
+                Assert.Equal(300, Details().Count);
+                Assert.Equal("4901234567900", Details()[^1].Article.Barcode.CodeValue);
+            }
+            finally
+            {
+                settings.QuantityCountUpArrivalResult = false;
+                settings.HT_UseLot1 = settings.HT_UseLot2 = true;
+            }
+        }
+
+        /// <summary>
         /// 入荷検品（INV 版）: 予定No.で入荷予定を出して検品を始め、1行目は予定数どおり、2行目は不足のまま検品済にする（不足登録）。
         /// </summary>
         [Fact]

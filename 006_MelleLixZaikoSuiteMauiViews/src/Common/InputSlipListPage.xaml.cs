@@ -1455,7 +1455,9 @@ public partial class InputSlipListPage : ContentPage, IBasePage
         if (this.isQuantityCountUp == true)
         {
             // In count-up mode the slip exists only on the device, so the line is dropped from the
-            // local list and no server call is made.
+            // local list and no server call is made. The lines beyond 300 that the list does not
+            // show are taken back from the stored copy first, so they are kept.
+            SlipDetailList.AddRange(vmodel.SlipDetailListOfDict[GetViewModelString()].Skip(SlipDetailList.Count));
             SlipDetailList.Remove(this.selectedSlipDetail);
 
             // 明細Noを振りなおし
