@@ -1189,7 +1189,7 @@ public partial class ArrivalInspectionPage : ContentPage, IBasePage, IArticleInp
 
                 // The UI thread pauses briefly before the status is advanced.
                 Thread.Sleep(400);
-                Task.Run(async () => { await Task.Run(() => { this.PageStatusUpdate("EL_InputCompleted"); }); });
+                Task.Run(async () => { await MainThread.InvokeOnMainThreadAsync(() => { this.PageStatusUpdate("EL_InputCompleted"); }); });
             }
         }
     }
