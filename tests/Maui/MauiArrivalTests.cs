@@ -232,13 +232,7 @@ namespace ZaikoSuite.Tests.Maui
             var page = MauiSession.WaitFor<ArrivalInspectionPage>();
             MauiSession.Type(page, "ArticleEntry", "4901234567894");
             MauiSession.Press(page, "SwitchButton");   // 在庫参照
-            var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
-            var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
-            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
-                .FindIndex(i => i.Location == "A-01-01");
-            Assert.True(row >= 0, ScreenText.Dump(stock));
-            MauiHost.TapItem(rows, row);
-            MauiSession.Press(stock, "CopyButton");
+            MauiSession.ChooseStock(i => i.Location == "A-01-01");
             Assert.Same(page, MauiSession.WaitFor<ArrivalInspectionPage>());
             Assert.True(MauiHost.RunUntil(() => MauiSession.IsShown(page, "QuantityEntry")), ScreenText.Dump(MauiHost.CurrentPage));
             MauiSession.Type(page, "QuantityEntry", "24");

@@ -21,15 +21,6 @@ namespace ZaikoSuite.Tests.Maui
                 && s.Location?.Code?.CodeValue == location && s.Status?.Code?.CodeValue == "00" && (s.Lot ?? "") == "")
                 .Sum(s => s.ExistingQuantity.Value);
 
-        /// <summary>出荷検品のヘッダで引当No.を打って決定し、開いた検品画面を返す。</summary>
-        private static T OpenReservation<T>(string slipNo) where T : Page
-        {
-            var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV, warehouseCode: "WH01"), "出荷", "出荷検品");
-            MauiSession.Type(header, "TargetSlipNoEntry", slipNo);
-            MauiSession.Press(header, "ConfirmButton");
-            return MauiSession.WaitFor<T>();
-        }
-
         /// <summary>入力欄が出るのを待ち、続けての入力を受けるよう間を置いてから打って確定する。</summary>
         private static void Enter(Page page, string text)
         {
@@ -50,7 +41,7 @@ namespace ZaikoSuite.Tests.Maui
             settings.HT_UseLot1 = settings.HT_UseLot2 = false;
             decimal pen = Stock("WH01", "PEN-001", "A-01-01"), note = Stock("WH01", "NOTE-A4", "A-01-02");
             int before = ZaikoSuiteServer.Data.ShipmentResults.Count;
-            var page = OpenReservation<ShipmentReservationInspectionPage2>("0000000301");
+            var page = MauiSession.OpenShipmentInspection<ShipmentReservationInspectionPage2>("0000000301", "WH01");
             Assert.Equal("000/002", MauiHost.Control<Label>(page, "CounterLabel").Text);
 
             foreach (var (location, barcode, scans, rest) in new[] { ("A-01-01", "4901234567894", 2, "4"), ("A-01-02", "4901234567900", 1, "3") })
@@ -82,7 +73,7 @@ namespace ZaikoSuite.Tests.Maui
             wh01.ConcurrentRegisterWarehouse = ZaikoSuiteServer.Data.Warehouses.Single(w => w.Code.CodeValue == "WH02");
             decimal pen = Stock("WH02", "PEN-001", "A-01-01");
             int arrivals = ZaikoSuiteServer.Data.ArrivalResults.Count;
-            var page = OpenReservation<ShipmentReservationInspectionPage>("0000000302");
+            var page = MauiSession.OpenShipmentInspection<ShipmentReservationInspectionPage>("0000000302", "WH01");
 
             foreach (var (location, barcode, quantity) in new[] { ("A-01-01", "4901234567894", "3"), ("B-01-01", "4901234567917", "2") })
             {
@@ -115,7 +106,7 @@ namespace ZaikoSuite.Tests.Maui
             settings.QuantityCountUpShipmentInspection = true;
             settings.HT_UseLot1 = settings.HT_UseLot2 = false;
             var reservation = ZaikoSuiteServer.Data.ShipmentReservations.Single(s => s.SlipNo.CodeValue == "0000000301");
-            var page = OpenReservation<ShipmentReservationInspectionPage2>("0000000301");
+            var page = MauiSession.OpenShipmentInspection<ShipmentReservationInspectionPage2>("0000000301", "WH01");
             Enter(page, "A-01-01");
             Enter(page, "4901234567894");
             MauiSession.Press(page, "PrevButton");
@@ -141,7 +132,7 @@ namespace ZaikoSuite.Tests.Maui
             var twin = (MelleLix.ZaikoSuite.DataModel.Master.Article)pen.Clone();
             twin.Barcode = new MelleLix.ZaikoSuite.DataModel.Code.ArticleBarcode("4901234567993");
             ZaikoSuiteServer.Data.Articles.Add(twin);
-            var page = OpenReservation<ShipmentReservationInspectionPage>("0000000301");
+            var page = MauiSession.OpenShipmentInspection<ShipmentReservationInspectionPage>("0000000301", "WH01");
             Enter(page, "A-01-01");
             MauiSession.Press(page, "SwitchButton");   // Keyコード → 品目コード
             Enter(page, "PEN-001");

@@ -8,6 +8,7 @@ using MelleLix.ZaikoSuite.Maui;
 using MelleLix.ZaikoSuite.Maui.Common;
 using MelleLix.ZaikoSuite.Maui.UIControls;
 using MelleLix.ZaikoSuite.Maui.Views.Menu;
+using MelleLix.ZaikoSuite.Maui.Views.Stock;
 using MelleLix.ZaikoSuite.Maui.Views.UIControls;
 using Xunit;
 using ZaikoSuiteHost;
@@ -132,6 +133,26 @@ namespace ZaikoSuite.Tests.Maui
             Page page = TapText(menu, "MenuListView", menuText);
             if (jobText != null) page = TapText(page, "SubMenuListView", jobText);
             return page;
+        }
+
+        /// <summary>出荷検品のヘッダで指示No.か引当No.を打って決定し、開いた検品画面 T を返す。warehouseCode は Begin に渡す。</summary>
+        public static T OpenShipmentInspection<T>(string slipNo, string warehouseCode = null) where T : Page
+        {
+            var header = Open(Begin(ApplicationEditionType.INV, warehouseCode: warehouseCode), "出荷", "出荷検品");
+            Type(header, "TargetSlipNoEntry", slipNo);
+            Press(header, "ConfirmButton");
+            return WaitFor<T>();
+        }
+
+        /// <summary>在庫参照（詳細）の画面で match に合う在庫の行を選び、「決定」を押す。</summary>
+        public static void ChooseStock(Func<StockDetailItem, bool> match)
+        {
+            var stock = WaitFor<StockDetailPage>();
+            var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
+            int row = MauiHost.Items(rows).Select(v => (StockDetailItem)v.BindingContext).ToList().FindIndex(i => match(i));
+            Assert.True(row >= 0, ScreenText.Dump(stock));
+            MauiHost.TapItem(rows, row);
+            Press(stock, "CopyButton");
         }
 
         /// <summary>画面の一覧（name）の、text を表示している行を押し、次の画面が開くのを待つ。</summary>

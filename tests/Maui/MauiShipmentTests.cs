@@ -183,10 +183,7 @@ namespace ZaikoSuite.Tests.Maui
             settings.ShipmentReservationEnabled = false;
             try
             {
-                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
-                MauiSession.Type(header, "TargetSlipNoEntry", "0000000201");
-                MauiSession.Press(header, "ConfirmButton");
-                var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+                var page = MauiSession.OpenShipmentInspection<ShipmentInspectionPage>("0000000201");
                 EnterLine(page, "4901234567900", "A-01-02", "5");
                 EnterLine(page, "4901234567917", "B-01-01", "1");
                 MauiSession.Press(page, "StdLocationButton");   // 検品済（不足）
@@ -199,10 +196,7 @@ namespace ZaikoSuite.Tests.Maui
 
                 settings.QuantityCountUpShipmentInspection = true;
                 settings.HT_UseLot1 = settings.HT_UseLot2 = false;
-                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
-                MauiSession.Type(header, "TargetSlipNoEntry", "0000000203");
-                MauiSession.Press(header, "ConfirmButton");
-                var page2 = MauiSession.WaitFor<ShipmentInspectionPage2>();
+                var page2 = MauiSession.OpenShipmentInspection<ShipmentInspectionPage2>("0000000203");
                 MauiSession.Type(page2, "LocationEntry", "A-01-02");
                 MauiSession.Type(page2, "ArticleEntry", "4901234567900");
                 MauiSession.Type(page2, "ArticleEntry", "4901234567900");
@@ -254,10 +248,7 @@ namespace ZaikoSuite.Tests.Maui
             settings.ShipmentReservationEnabled = false;
             try
             {
-                var header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
-                MauiSession.Type(header, "TargetSlipNoEntry", "0000000201");
-                MauiSession.Press(header, "ConfirmButton");
-                var page = MauiSession.WaitFor<ShipmentInspectionPage>();
+                var page = MauiSession.OpenShipmentInspection<ShipmentInspectionPage>("0000000201");
                 log?.WriteLine(ChooseArticleWhileServerDown(page, "ノート"));
                 Assert.Same(page, MauiHost.CurrentPage);
                 Assert.True(MauiSession.IsShown(page, "ArticleEntry"), ScreenText.Dump(page));
@@ -265,10 +256,7 @@ namespace ZaikoSuite.Tests.Maui
 
                 settings.QuantityCountUpShipmentInspection = true;
                 settings.HT_UseLot1 = settings.HT_UseLot2 = false;
-                header = MauiSession.Open(MauiSession.Begin(ApplicationEditionType.INV), "出荷", "出荷検品");
-                MauiSession.Type(header, "TargetSlipNoEntry", "0000000203");
-                MauiSession.Press(header, "ConfirmButton");
-                var page2 = MauiSession.WaitFor<ShipmentInspectionPage2>();
+                var page2 = MauiSession.OpenShipmentInspection<ShipmentInspectionPage2>("0000000203");
                 MauiSession.Type(page2, "LocationEntry", "A-01-02");
                 log?.WriteLine(ChooseArticleWhileServerDown(page2, "ノート"));
                 Assert.Same(page2, MauiHost.CurrentPage);
@@ -392,13 +380,7 @@ namespace ZaikoSuite.Tests.Maui
             Enter(page, "Lot2Entry", "");
             Push(page, "SwitchButton");
 
-            var list = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
-            var rows = MauiHost.Control<CollectionView>(list, "DetailCollectionView");
-            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
-                .FindIndex(i => i.Location == "B-01-01" && i.StockStatus == "01");
-            Assert.True(row >= 0, ScreenText.Dump(list));
-            MauiHost.TapItem(rows, row);
-            MauiSession.Press(list, "CopyButton");
+            MauiSession.ChooseStock(i => i.Location == "B-01-01" && i.StockStatus == "01");
             if (MauiHostPlatform.Dialogs.Any() || CommunityToolkit.Maui.Views.PopupExtensions.OpenPopups.Any()) MauiSession.Answer("OK");
             MauiSession.WaitFor<ShipmentReturnPage>();
             Assert.True(MauiSession.IsShown(page, "QuantityEntry"), ScreenText.Dump(page));
@@ -463,13 +445,7 @@ namespace ZaikoSuite.Tests.Maui
                 Enter(page, "Lot1Entry", "");
                 Enter(page, "Lot2Entry", "");
                 Push(page, "SwitchButton"); // 在庫照会
-                var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
-                var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
-                int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
-                    .FindIndex(i => i.Location == "B-01-01" && i.StockStatus == "01");
-                Assert.True(row >= 0, ScreenText.Dump(stock));
-                MauiHost.TapItem(rows, row);
-                Push(stock, "CopyButton");
+                MauiSession.ChooseStock(i => i.Location == "B-01-01" && i.StockStatus == "01");
                 Assert.True(MauiHost.RunUntil(() => MauiHost.CurrentPage == page && MauiSession.IsShown(page, "QuantityEntry")), ScreenText.Dump(MauiHost.CurrentPage));
                 Enter(page, "QuantityEntry", "1");
                 Push(page, "SkipButton"); // 品目入力で［登録］

@@ -143,13 +143,7 @@ namespace ZaikoSuite.Tests.Maui
             while (MauiHost.CurrentPage == search) MauiSession.Press(search, "SkipButton");
 
             // 在庫の行を選んで「決定」（残数が転記される旨を確かめる）
-            var stock = MauiSession.WaitFor<MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailPage>();
-            var rows = MauiHost.Control<CollectionView>(stock, "DetailCollectionView");
-            int row = MauiHost.Items(rows).Select(v => (MelleLix.ZaikoSuite.Maui.Views.Stock.StockDetailItem)v.BindingContext).ToList()
-                .FindIndex(i => i.Location == "A-01-01" && i.StockStatus == "00");
-            Assert.True(row >= 0, ScreenText.Dump(stock));
-            MauiHost.TapItem(rows, row);
-            MauiSession.Press(stock, "CopyButton");
+            MauiSession.ChooseStock(i => i.Location == "A-01-01" && i.StockStatus == "00");
             MauiSession.Answer("OK");
 
             var page = MauiSession.WaitFor<GeneralChangePage>();
