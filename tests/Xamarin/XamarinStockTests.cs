@@ -51,6 +51,23 @@ namespace ZaikoSuite.Tests.Xamarin
         }
 
         [Fact]
+        public void StockByArticleListUnwrapsAnArticleNameWhenItsLabelWidens()
+        {
+            XamarinSession.Begin(ApplicationEditionType.INV);
+            XamarinSession.Open<SubMenuActivity>("在庫参照");
+            XamarinSession.Open<StockSummarySearchActivity>("品目別");
+            AndroidHost.Tap(AndroidHost.Find<Android.Widget.Button>(Resource.Id.SearchButton));
+            Assert.True(AndroidHost.RunUntil(() => AndroidHost.CurrentActivity is StockSummaryListActivity, 10000), AndroidHost.ScreenText());
+
+            // 品名の欄が狭い幅で並べられて折り返した後、画面の回転などで広がると、一行に戻る
+            var name = XamarinSession.FindText("ボールペン 黒");
+            name.Layout(0, 0, (int)name.Paint.MeasureText(name.Text) / 2, 100);
+            Assert.Contains("\n", name.Text);
+            name.Layout(0, 0, 1000, 100);
+            Assert.Equal("ボールペン 黒", name.Text);
+        }
+
+        [Fact]
         public void StockDetailSearchAppliesArticleNameAndRefusesAnUnknownArticle()
         {
             XamarinSession.Begin(ApplicationEditionType.INV);

@@ -16,6 +16,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
     public class MultilineTextViewFilter : Java.Lang.Object, IInputFilter
     {
         private TextView view;
+        private string givenText;
 
         public MultilineTextViewFilter(TextView view)
         {
@@ -24,6 +25,19 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
 
         public Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, Android.Text.ISpanned dest, int dstart, int dend)
         {
+            // The text set again after layout still holds the breaks inserted here for the old width,
+            // so the text as last given is wrapped again instead; real line breaks in it stay.
+            if (givenText != null && source.SubSequence(start, end) == view.Text)
+            {
+                source = new SpannableStringBuilder(givenText);
+                start = 0;
+                end = givenText.Length;
+            }
+            else
+            {
+                givenText = source.SubSequence(start, end);
+            }
+
             Android.Text.TextPaint sourcePaint = view.Paint;
             int viewWidth = view.Width;
             int viewPaddingLeft = view.CompoundPaddingLeft;
