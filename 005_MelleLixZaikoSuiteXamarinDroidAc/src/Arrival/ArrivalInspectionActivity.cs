@@ -105,6 +105,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         private MultilineTextView AttentionMessageCommonTextView;
         private MultilineTextView AttentionMessageArrivalTextView;
         private DateTime startTime = DateTime.MinValue;
+        private Task stockStatusLoad; // 品質リストの取得
         #endregion
 
         #region 画面アクションイベント
@@ -394,7 +395,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                 resultDetail = new ResultSlipDetail();
                 ArticleInputActivation();
                 // 品質リスト [WEB-HT] 品目情報取得API
-                Task.Run(() =>
+                stockStatusLoad = Task.Run(() =>
                 {
                     try
                     {
@@ -2395,8 +2396,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
             // 初期品質ステータスをセットする
             resultDetail.StockStatus.Code.CodeValue = helper.SystemSettings.InitialStockStatusCode;
             // This requires stockStatusList to be loaded and to contain InitialStockStatusCode.
-            // The list is fetched on a background task in ActivityInit, and an index of -1 would
-            // fail here.
+            // The list is fetched on a background task in ActivityInit, so that task is waited
+            // for; an index of -1 would fail here.
+            stockStatusLoad.Wait();
             int idx = stockStatusList.FindIndex(s => s.Code.CodeValue == helper.SystemSettings.InitialStockStatusCode);
             StockStatusSpinner.Text = stockStatusList[idx].Name;
             Detailfixed(detailList.Count);

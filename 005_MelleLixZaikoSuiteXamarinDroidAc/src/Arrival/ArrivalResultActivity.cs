@@ -76,6 +76,11 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         private bool onlyDetailInput = false;
 
         /// <summary>
+        /// 在庫状態一覧の取得
+        /// </summary>
+        private Task stockStatusLoad;
+
+        /// <summary>
         /// 入荷情報
         /// </summary>
         private ArrivalResult arrivalResult;
@@ -567,7 +572,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
                         });
                     }
                 };
-                Task.Run(action);
+                stockStatusLoad = Task.Run(action);
 
                 this.resultDetail = new ResultSlipDetail();
             }
@@ -1779,6 +1784,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Arrival
         {
             this.activityStatus = ActivityStatus.StockStatusInput;
             this.resultDetail.StockStatus.Code.CodeValue = helper.SystemSettings.InitialStockStatusCode;
+            //在庫状態一覧は ActivityInit で別スレッドが取得するので、取得を終えるまで待つ
+            stockStatusLoad.Wait();
             int stockStatusIndex = stockStatusList.FindIndex((s) => s.Code.CodeValue == helper.SystemSettings.InitialStockStatusCode);
             StockStatusSpinner.Text = stockStatusList[stockStatusIndex].Name;
             StockStatusSetFocus();

@@ -61,6 +61,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         private int count;
         private string locationCodeDefault = "";
         private string token = "";
+        //在庫状態一覧の取得
+        private Task stockStatusLoad;
 
         private TextView CounterLabel;
         private ScrollView HeaderScrollView;
@@ -314,7 +316,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
 
                 // The stock status list is loaded off the UI thread; an error is shown on the UI
                 // thread and closes the screen.
-                Task.Run(() =>
+                stockStatusLoad = Task.Run(() =>
                 {
                     try
                     {
@@ -1452,8 +1454,9 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.Shipment
         {
             activityStatus = ActivityStatus.StockStatusInput;   //入力画面
             resultDetail.StockStatus.Code.CodeValue = "00"; //「良品」の在庫状態コードを初期値として表示しておく。
-            // stockStatusList is filled on a background task in ActivityInit; until that finishes
-            // this index would fail on an empty or unset list.
+            // stockStatusList is filled on a background task in ActivityInit; it is waited for
+            // here, as this index would fail on the list before that task has filled it.
+            stockStatusLoad.Wait();
             StockStatusSpinner.Text = stockStatusList[0].Name;
             StockStatusSetFocus();
             EnableControls(activityStatus);
