@@ -679,25 +679,25 @@ public partial class ShipmentResultPage2 : ContentPage, IBasePage
 				string[] inputAssist = vmodel.QuantityInputAssist;
 				Task[] tasks = new Task[inputAssist.Length];
 
-				// Tasks are created in reverse index order (subtract, add, digits), but all start
-				// at once, so the order in which they run is not guaranteed. Each non-empty entry
-				// goes through QuantityInputProcess, which adds to TotalQuantity and calls
-				// AddDetail.
+				// Tasks are created in reverse index order (subtract, add, digits) and each is
+				// queued to the main thread, so they run one after another in that order. Each
+				// non-empty entry goes through QuantityInputProcess, which adds to TotalQuantity
+				// and calls AddDetail.
 				for(int j = 0, i = inputAssist.Length - 1; j < inputAssist.Length; j++, i--) {
 					int index = i;
-					tasks[j] = Task.Factory.StartNew(new Action(() => {
+					tasks[j] = MainThread.InvokeOnMainThreadAsync(() => {
 						if(string.IsNullOrEmpty(inputAssist[index]))
 							return;
 						try { QuantityInputProcess(inputAssist[index], ""); }
 						finally { MainThread.BeginInvokeOnMainThread(() => vmodel.BeepOK()); }
-					}));
+					});
 				}
-				// The continuation runs on a pool thread after every task has ended, including
-				// ones that threw, and then re-enables the buttons and refocuses the entry.
-				Task.WhenAll(tasks).ContinueWith(r => {
+				// After every task has ended, including ones that threw, the continuation
+				// re-enables the buttons and refocuses the entry on the main thread.
+				Task.WhenAll(tasks).ContinueWith(r => MainThread.BeginInvokeOnMainThread(() => {
 					TransitionButtonEnabled(true);
 					inputEntry.Focus();
-				});
+				}));
 			});
 		} catch(Exception) {
 			TransitionButtonEnabled(true);
