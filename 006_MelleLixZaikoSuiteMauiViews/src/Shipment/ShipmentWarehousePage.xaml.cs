@@ -358,7 +358,7 @@ public partial class ShipmentWarehousePage : ContentPage, IBasePage
     /// barcode is empty. Fills the display, then chooses the next input step from the lot and
     /// location settings.
     /// </summary>
-    private async void AfterArticleInputProcess()
+    private void AfterArticleInputProcess()
     {
         if (vcHelper.resultDetail.Article != null && vcHelper.resultDetail.Article.Barcode.CodeValue != "")
         {
