@@ -27,7 +27,8 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
         {
             // The text set again after layout still holds the breaks inserted here for the old width,
             // so the text as last given is wrapped again instead; real line breaks in it stay.
-            if (givenText != null && source.SubSequence(start, end) == view.Text)
+            string text = source.SubSequence(start, end);
+            if (givenText != null && text == view.Text)
             {
                 source = new SpannableStringBuilder(givenText);
                 start = 0;
@@ -35,7 +36,7 @@ namespace MelleLix.ZaikoSuite.Xamarin.Droid.Activity.UIControls
             }
             else
             {
-                givenText = source.SubSequence(start, end);
+                givenText = text;
             }
 
             Android.Text.TextPaint sourcePaint = view.Paint;
